@@ -1,0 +1,482 @@
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using System;
+using System.Collections;
+using System.Data;
+using System.Runtime.CompilerServices;
+
+namespace BaseCode6
+{
+	internal class objCtNotes : objTbl
+	{
+		private string _tableNameEx;
+
+		private string _fldNamesEx;
+
+		private string _fldLabelsEx;
+
+		private string _fldTypesEx;
+
+		private string _fldLengthsEx;
+
+		private string _fldFormatsEx;
+
+		private string _fldRequiredEx;
+
+		private string _fldVisibleEx;
+
+		private string _fldCalcsEx;
+
+		private string _fldControlsEx;
+
+		private string _fldButtonsEx;
+
+		private string _fldWidthsEx;
+
+		private string _fldGroupsEx;
+
+		private string _fldSectionsEx;
+
+		private string _navigatorFldEx;
+
+		private string _copyFieldEx;
+
+		private string _dupCheckFldEx;
+
+		private string _colorFldEx;
+
+		private string _colorFieldsEx;
+
+		private string _autoNumFieldEx;
+
+		private int _autoNumStartEx;
+
+		private string _column2FieldEx;
+
+		private string _defSortEx;
+
+		private string _defLabelTemplateEx;
+
+		private string _formTitleEx;
+
+		private int _defaultColumnWidthEx;
+
+		private int _defaultColumnWidthEx2;
+
+		private string _crossLinkFldEx;
+
+		private string _filterFieldsEx;
+
+		private string _typeAheadFieldsEx;
+
+		private string _storageFolderSettingEx;
+
+		private string _storageFieldEx;
+
+		private string _parentTableEx;
+
+		private string _parentKeyFldEx;
+
+		private string _parentNavFldEx;
+
+		private string _childTablesEx;
+
+		private string _optionBtnsEx;
+
+		private string _optionSheetBtnsEx;
+
+		private string _newItemOptionsEx;
+
+		private string _contactTypes;
+
+		public objCtNotes()
+		{
+			this._tableNameEx = "Contact_Notes";
+			// These pipe-separated lists line up by position, so entry n of every field list
+			// (labels, types, lengths, formats, required, visible, calcs, controls, buttons,
+			// widths, groups) describes the nth name here. When you add, remove or reorder a
+			// field, do the same at that position in every list, or settings will land on the
+			// wrong column.
+			this._fldNamesEx = "KeyID|IsActive|IsDeleted|IsEdited|Editor|EditDate|Contacts_ID|Contact_Date|Communication_Type|Contact_Month|Contact_Year|Person_Name|Customer_Request|Contact_Subject|Notes|Mileage|Time_Spent|Contacts_KeyID|DupCheck|Contact_Notes_ID";
+			// Communication_Type and Time_Spent have empty labels. The label before each one
+			// ("Date / Contact Type", "Mileage / Hours") names both fields of the pair.
+			this._fldLabelsEx = "System Key|Record Is Active|Marked For Deletion|Is Edited|Last Editor|Last Edited On|Contact|Date / Contact Type||Contact Month|Contact Year|Person Contacted|Requested by Contact|Subject|Contact Notes (What Happened)|Mileage / Hours||Contacts Key|DupCheck|Contact Notes ID";
+			this._fldTypesEx = "VARCHAR|VARCHAR|VARCHAR|VARCHAR|VARCHAR|NUMERIC|VARCHAR|DATETIME|VARCHAR|VARCHAR|VARCHAR|VARCHAR|VARCHAR|VARCHAR|TEXT|NUMERIC|NUMERIC|VARCHAR|VARCHAR|VARCHAR";
+			this._fldLengthsEx = "100|4|4|4|50|0|255|0|50|20|10|255|4|80|0|0|0|50|255|255";
+			this._fldFormatsEx = "sys|sys|sys|sys|sys|sys||d||||||||n2|n2|||";
+			this._fldRequiredEx = "||||||x|x||||x||x||||||";
+			this._fldVisibleEx = "|x|x||||x|x|x|g|g|x|x|x|x|x|x|||";
+			// Contact_Month and Contact_Year are derived from Contact_Date. DupCheck combines
+			// date, person, subject, type and the contact key, so the same note logged twice for
+			// one contact yields the same DupCheck text.
+			this._fldCalcsEx = "|@DEFAULT(Yes)|@DEFAULT(No)|@DEFAULT(Yes)|@EDITOR|@EDITDATENUM||@TODAY||@MONTHTEXT([Contact_Date])|@YEAR([Contact_Date])||||||||@TEXT([Contact_Date] - [Person_Name]: [Contact_Subject] ([Communication_Type]) - [Contacts_KeyID])|[Contact_Date] - [Person_Name]: [Contact_Subject] ([Communication_Type])";
+			this._fldControlsEx = "txt|chktxt|chktxt|txt|txt|txt|cbo-refresh|txt|cbo-add|txt|txt|txt|chktxt|txt|txt-mmmm|txt|txt|txt|txt|txt";
+			this._fldButtonsEx = "||||||||||||||Print|||||";
+			this._fldWidthsEx = "1|1|1|1|1|0.5|1|1|1|1|1|1|1|1|1|0.5|0.5|1|1|1";
+			this._fldGroupsEx = "|1+||||||1+||||1+||||1+||||";
+			this._fldSectionsEx = "|||||||||||||||||||";
+			// This gives "Contact_Notes_ID", the last field in the name list.
+			this._navigatorFldEx = this._tableNameEx + "_ID";
+			this._copyFieldEx = "Contact_Subject";
+			this._dupCheckFldEx = "DupCheck";
+			this._colorFldEx = "Communication_Type";
+			this._colorFieldsEx = "Communication_Type|Contact_Year|Customer_Request";
+			this._autoNumFieldEx = "";
+			this._autoNumStartEx = 0;
+			this._column2FieldEx = "";
+			this._defSortEx = "Contacts_ID ASC, Contact_Date DESC";
+			this._defLabelTemplateEx = "[Person_Name] - [Communication_Type]|[Contact_Subject]";
+			this._formTitleEx = "Contact Notes";
+			this._defaultColumnWidthEx = 400;
+			this._defaultColumnWidthEx2 = 300;
+			this._crossLinkFldEx = "";
+			this._filterFieldsEx = "IsActive|Communication_Type|Contact_Month|Contact_Year|Contact_Subject|Mileage|Time_Spent|Customer_Request";
+			this._typeAheadFieldsEx = "Person_Name|Contact_Subject";
+			this._storageFolderSettingEx = "";
+			this._storageFieldEx = "";
+			this._parentTableEx = "Contacts";
+			this._parentKeyFldEx = "Contacts_KeyID";
+			this._parentNavFldEx = "Contacts_ID";
+			this._childTablesEx = "";
+			this._optionBtnsEx = "";
+			this._optionSheetBtnsEx = "";
+			this._newItemOptionsEx = "";
+			// These are the default entries for the Communication_Type pick list. FillLists adds
+			// them to whatever values are already stored.
+			this._contactTypes = "Phone Call|In Person|Email|Text Message|IM|Skpye|Other";
+		}
+
+		internal override void InitializeDesign()
+		{
+			try
+			{
+				this._tableName = this._tableNameEx;
+				this._fldNames = this._fldNamesEx;
+				this._fldLabels = this._fldLabelsEx;
+				this._fldTypes = this._fldTypesEx;
+				this._fldLengths = this._fldLengthsEx;
+				this._fldFormats = this._fldFormatsEx;
+				this._fldRequired = this._fldRequiredEx;
+				this._fldVisible = this._fldVisibleEx;
+				this._fldCalcs = this._fldCalcsEx;
+				this._fldControls = this._fldControlsEx;
+				this._fldButtons = this._fldButtonsEx;
+				this._fldWidths = this._fldWidthsEx;
+				this._fldGroups = this._fldGroupsEx;
+				this._fldSections = this._fldSectionsEx;
+				this._navigatorFld = this._navigatorFldEx;
+				this._copyField = this._copyFieldEx;
+				this._dupCheckFld = this._dupCheckFldEx;
+				this._colorFld = this._colorFldEx;
+				this._colorFields = this._colorFieldsEx;
+				this._autoNumField = this._autoNumFieldEx;
+				this._autoNumStart = this._autoNumStartEx;
+				this._column2Field = this._column2FieldEx;
+				this._defSort = this._defSortEx;
+				this._defLabelTemplate = this._defLabelTemplateEx;
+				this._formTitle = this._formTitleEx;
+				this._defaultColumnWidth = this._defaultColumnWidthEx;
+				this._defaultColumnWidth2 = this._defaultColumnWidthEx2;
+				this._filterFields = this._filterFieldsEx;
+				this._crossLinkFld = this._crossLinkFldEx;
+				this._parentTable = this._parentTableEx;
+				this._parentKeyFld = this._parentKeyFldEx;
+				this._parentNavFld = this._parentNavFldEx;
+				this._childTables = this._childTablesEx;
+				this._optionBtns = this._optionBtnsEx;
+				this._optionSheetBtns = this._optionSheetBtnsEx;
+				this._newItemOptions = this._newItemOptionsEx;
+				this._storageFolderSetting = this._storageFolderSettingEx;
+				this._storageField = this._storageFieldEx;
+				this._typeAheadFields = this._typeAheadFieldsEx;
+				// The empty table is built only once. Later calls keep the existing one, even if
+				// the field lists have changed.
+				if (this._newTbl == null)
+				{
+					this._newTbl = this.mData.CreateEmptyTable(ref this._fldNames, ref this._fldTypes, this._tableName, false);
+				}
+			}
+			catch (Exception exception1)
+			{
+				ProjectData.SetProjectError(exception1);
+				Exception exception = exception1;
+				this.gLogs.WriteToLog(ref exception, true, "");
+				ProjectData.ClearProjectError();
+			}
+		}
+
+		internal override string ActiveConnection()
+		{
+			return this.mData.CurrentConnectionString;
+		}
+
+		internal override void CloseTableObject()
+		{
+			int num = 0;
+			int num1 = 0;
+			try
+			{
+				ProjectData.ClearProjectError();
+				num = -2;
+			}
+			catch (Exception exception1) when (exception1 != null && num != 0 && num1 == 0)
+			{
+				ProjectData.SetProjectError(exception1);
+			}
+			if (num1 != 0)
+			{
+				ProjectData.ClearProjectError();
+			}
+		}
+
+		internal override void FillLists(ref ctrlFlds cFlds)
+		{
+			ArrayList arrayLists = new ArrayList();
+			ArrayList arrayLists1 = new ArrayList();
+			string[] strArrays = this._fldNames.Split(('|'));
+			string[] strArrays1 = this._fldControls.Split(('|'));
+			try
+			{
+				string fILTERACTIVE = this.mData.FILTER_ACTIVE;
+				string item = "";
+				bool flag = true;
+				bool flag1 = true;
+				// The loop bound comes from the controls list, so the names list must have at
+				// least as many entries.
+				int upperBound = checked((int)strArrays1.GetUpperBound(0));
+				int num = 0;
+				while (num <= upperBound)
+				{
+					item = strArrays[num];
+					flag = true;
+					flag1 = true;
+					if ((Operators.CompareString(strArrays1[num], "cbo-refresh", false) == 0 ? true : Operators.CompareString(strArrays1[num], "cbo-refresh-", false) == 0))
+					{
+						// Refresh combos (here Contacts_ID) fill their own list through the
+						// parent-table read in case 300, so arrayLists stays empty for them.
+						this.RunToolsOption(item, "", "", 300, "");
+					}
+					else if ((Operators.CompareString(strArrays1[num], "txt", false) == 0 ? true : strArrays1[num].StartsWith("txt")))
+					{
+						this.TypeAheadFillList(item);
+					}
+					else if (Operators.CompareString(item, "Communication_Type", false) != 0)
+					{
+						// Clearing the name keeps fields that are neither combo nor text out of
+						// the list-box fill below.
+						item = "";
+					}
+					else
+					{
+						// Stored values come first. Default types are appended only when missing,
+						// so no entry appears twice.
+						arrayLists = this.ReadFieldList(item, fILTERACTIVE, "");
+						string[] strArrays2 = this._contactTypes.Split(('|'));
+						int length = checked((int)strArrays2.Length);
+						for (int i = 0; i < length; i = checked(i + 1))
+						{
+							string str = strArrays2[i];
+							if (!arrayLists.Contains(str))
+							{
+								arrayLists.Add(str);
+							}
+						}
+					}
+					if (item.Length > 0)
+					{
+						arrayLists1.Add(item);
+						// Fields with no values are still passed to FillListBoxes, but their combo
+						// is left untouched.
+						if ((arrayLists == null ? false : arrayLists.Count > 0))
+						{
+							cFlds.FillComboListBox(arrayLists, item, flag, flag1);
+							// The list is reused for the next field, so it must be emptied here.
+							arrayLists.Clear();
+						}
+					}
+					num = checked(num + 1);
+				}
+				this.FillListBoxes(ref cFlds, ref arrayLists1);
+			}
+			catch (Exception exception1)
+			{
+				ProjectData.SetProjectError(exception1);
+				Exception exception = exception1;
+				this.gLogs.WriteToLog(ref exception, true, "");
+				ProjectData.ClearProjectError();
+			}
+			finally
+			{
+				if (arrayLists != null)
+				{
+					arrayLists.Clear();
+					arrayLists = null;
+				}
+				if (arrayLists1 != null)
+				{
+					arrayLists1.Clear();
+					arrayLists1 = null;
+				}
+				strArrays = null;
+				strArrays1 = null;
+			}
+		}
+
+		internal override bool RunToolsOption(string fieldName, string buttonText, string fieldValue, int ctrlAction, string currentKeyID)
+		{
+			bool flag = false;
+			try
+			{
+				// The action code chooses the work. 200 copies a picked navigator value to its
+				// key, 300 fills the parent combo, 600 handles field buttons, and 800 opens the
+				// color dialog.
+				switch (ctrlAction)
+				{
+					case 200:
+					{
+						string str = "";
+						string str1 = "";
+						string str2 = "";
+						if (Operators.CompareString(fieldName, this._parentNavFld, false) == 0)
+						{
+							str = this._parentTable;
+							str1 = this._parentKeyFld;
+							// An empty navigator value leaves str2 empty, so the parent key field
+							// is cleared rather than looked up.
+							if (fieldValue.Length > 0)
+							{
+								str2 = this.gBase.ReadKeyByNavigatorValue(str, fieldName, fieldValue, false);
+							}
+							this._cFlds.SetFieldValue(str2, str1, "");
+						}
+						break;
+					}
+					case 300:
+					{
+						string fILTERACTIVE = this.mData.FILTER_ACTIVE;
+						ArrayList arrayLists = null;
+						if (Operators.CompareString(fieldName, this._parentNavFld, false) == 0)
+						{
+							arrayLists = this.gBase.ReadFieldList(this._parentTable, fieldName, fILTERACTIVE, "", false, false);
+							this._cFlds.FillComboListBox(arrayLists, fieldName, true, true);
+							arrayLists.Clear();
+						}
+						break;
+					}
+					case 600:
+					{
+						// Only the Print button on the Notes field prints. An empty note prints
+						// nothing.
+						if ((Operators.CompareString(fieldName, "Notes", false) != 0 ? false : Operators.CompareString(buttonText, "Print", false) == 0))
+						{
+							string fieldValue1 = this._cFlds.GetFieldValue(fieldName);
+							if (fieldValue1.Length > 0)
+							{
+								this.gPrintText.PrintText(fieldValue1, null, false, "", "", 0);
+							}
+						}
+						break;
+					}
+					case 800:
+					{
+						this.gBase.ShowColorDialog(this._cFlds, fieldName, fieldValue);
+						break;
+					}
+				}
+			}
+			catch (Exception exception1)
+			{
+				ProjectData.SetProjectError(exception1);
+				flag = false;
+				ProjectData.ClearProjectError();
+			}
+			return flag;
+		}
+
+		internal override bool ValidateDataRow(ref DataRow dRow, bool isNewRecord, bool promptUser)
+		{
+			bool flag;
+			try
+			{
+				// All checks come from the shared field lists, so required and length rules are
+				// changed there, not here.
+				flag = this.gBase.ValidateInput(ref dRow, this._fldNames, this._fldTypes, this._fldLabels, this._fldFormats, this._fldLengths, this._fldRequired, this._fldCalcs, this._fldControls, isNewRecord, promptUser);
+			}
+			catch (Exception exception1)
+			{
+				ProjectData.SetProjectError(exception1);
+				Exception exception = exception1;
+				this.gLogs.WriteToLog(ref exception, true, "");
+				flag = false;
+				ProjectData.ClearProjectError();
+			}
+			return flag;
+		}
+
+		/// <summary>
+		/// This creates one Email note per contact key and logs how many were saved. A null or
+		/// empty array does nothing and writes no log line.
+		/// </summary>
+		internal void UpdateEmailedCustomers(ref string[] customerKeyIDs, string emailSubject)
+		{
+			string str = gApp._tblContacts;
+			int num = 0;
+			try
+			{
+				if ((customerKeyIDs == null ? false : (int)customerKeyIDs.Length != 0))
+				{
+					string[] strArrays = customerKeyIDs;
+					int length = checked((int)strArrays.Length);
+					for (int i = 0; i < length; i = checked(i + 1))
+					{
+						string str1 = strArrays[i];
+						// Blank keys are skipped, and keys with no matching contact row are
+						// skipped too.
+						if (str1.Length > 0)
+						{
+							DataRow dataRow = this.gBase.ReadDataRow(str, str1, "", "");
+							if (dataRow != null)
+							{
+								DataRow dataRow1 = this.CreateNewRecord(true, false);
+								dataRow1["Contacts_ID"] = RuntimeHelpers.GetObjectValue(dataRow["Contacts_ID"]);
+								dataRow1["Contact_Date"] = DateAndTime.Today;
+								dataRow1["Communication_Type"] = "Email";
+								dataRow1["Person_Name"] = RuntimeHelpers.GetObjectValue(dataRow["Full_Name"]);
+								dataRow1["Customer_Request"] = "No";
+								// The subject gets an "Email: " prefix, for example "Email: Spring
+								// Offer".
+								dataRow1["Contact_Subject"] = "Email: ".ToString() + emailSubject;
+								dataRow1["Notes"] = "Email message sent using Emailer.";
+								// Mileage and time are set to zero because a bulk e-mail has no
+								// travel or time cost for each recipient.
+								dataRow1["Mileage"] = 0;
+								dataRow1["Time_Spent"] = 0;
+								dataRow1["Contacts_KeyID"] = str1;
+								// Only saves that report more than zero rows are counted. A failed
+								// save still lets the loop move on to the next key.
+								if (this.SaveDataRow(ref dataRow1, true, false, true) > 0)
+								{
+									num = checked(num + 1);
+								}
+								dataRow = null;
+							}
+						}
+					}
+					// The count has no decimals. For example, 3 keys with one blank and one
+					// unsaved give "1 Contact Notes created by Emailer, for message 'Spring Offer'
+					// sent."
+					string[] strArrays1 = new string[] { Strings.FormatNumber(num, 0, TriState.UseDefault, TriState.UseDefault, TriState.UseDefault), " Contact Notes created by Emailer, for message '", emailSubject, "' sent." };
+					this.gLogs.WriteErrorLog(string.Concat(strArrays1), "", false);
+				}
+			}
+			catch (Exception exception1)
+			{
+				ProjectData.SetProjectError(exception1);
+				Exception exception = exception1;
+				// Unlike the other handlers, this one passes false as the second log argument.
+				this.gLogs.WriteToLog(ref exception, false, "");
+				ProjectData.ClearProjectError();
+			}
+		}
+	}
+}
