@@ -106,7 +106,10 @@ namespace BaseCode6
                     // After the reminder closes, the licence is checked again and the program
                     // exits when this second check fails.
                     if (!lib.CheckLicense())
+                    {
                         Application.Exit();
+                        return;
+                    }
 
                     // Trial mode is cleared only if the second check turned the user into a
                     // licensed user.

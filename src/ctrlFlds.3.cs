@@ -1,4 +1,3 @@
-using lorsaRix.Common;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System;

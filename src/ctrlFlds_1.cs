@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using LorsaRix;
 using System.Collections;
 using System.Linq;
 using Microsoft.VisualBasic;

@@ -1,6 +1,5 @@
 using System;
 using Microsoft.VisualBasic;
-using lorsaRix.Common;
 
 namespace BaseCode6
 {

@@ -1,17 +1,9 @@
 using DataReports;
-using GlobalSection;
-using ImageHelper;
-using IniFile;
-using Legalligence;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using MSOutlook;
-using PdfUtilities;
-using StringUtilities;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
-using Validation;
 namespace BaseCode6
 {
     [Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]

@@ -1,15 +1,8 @@
 using DataReports;
 using DataReports.Design.UserDesigner;
 using DataReports.Viewer;
-using GlobalSection;
-using ImageHelper;
-using IniFile;
-using Legalligence;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using MSOutlook;
-using PdfUtilities;
-using StringUtilities;
 using System;
 using System.Collections;
 using System.Data;
@@ -17,7 +10,6 @@ using System.Drawing;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Validation;
 namespace BaseCode6
 {
     internal partial class ctrlRptPreview

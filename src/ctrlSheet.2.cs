@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Collections;
-using System.Data.SQLite;
 
 namespace BaseCode6
 {

@@ -7,15 +7,6 @@ namespace BaseCode6
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using System.Drawing;
-    using DataReports;
-    using DataReports.Design;
-    using DataReports.Utilities;
-    using DataReports.Viewer;
-    using DataReports.Render.Excel97;
-    using LorsaRix.CommonCode;
-    using System.Data.SQLite;
-    using Ionic.Zip;
-    using PDFUtilities;
     using System.Collections.Generic;
 
     internal partial class ctrlSheet : UserControl

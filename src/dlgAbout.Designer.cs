@@ -1,4 +1,3 @@
-using VBCore;
 using Microsoft.VisualBasic;
 using System;
 using System.Windows.Forms;

@@ -1,4 +1,3 @@
-using LorsaRix;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System;

@@ -1,14 +1,7 @@
 using System;
 using System.Windows.Forms;
-using BaseCode6.My.Resources;
-using baseDB;
-using baseForms;
-using baseGlobal;
-using baseLogMessages;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using Utilities;
-using static Utilities.GlobalRoutines;
 
 namespace BaseCode6
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using LorsaRix.Common;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 

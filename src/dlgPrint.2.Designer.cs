@@ -4,9 +4,6 @@ using System;
 using System.Drawing.Printing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using LorsaRix.Common;
-using LorsaRix.Common_Gui;
-using DataReports;
 namespace BaseCode6
 {
     [global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]

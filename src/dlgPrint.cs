@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using System.Runtime.CompilerServices;
 using System.Drawing.Printing;
-using LorsaRix;
 
 
 

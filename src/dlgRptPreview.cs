@@ -1,4 +1,3 @@
-using LorsaRix.Common;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Drawing;

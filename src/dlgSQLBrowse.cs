@@ -3,7 +3,6 @@ using System.Collections;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using LorsaRix.Common;
 using Microsoft.VisualBasic.CompilerServices;
 
 namespace BaseCode6

@@ -11,8 +11,6 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using BaseCode6;
 using System.Data.SqlClient;
-using System.Data.SQLite;
-using static BaseCode6.modProcs;
 
 
 namespace BaseCode6

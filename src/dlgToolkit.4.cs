@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using LorsaRix;
 using Microsoft.VisualBasic.CompilerServices;
 using static Microsoft.VisualBasic.CompilerServices.Conversions;
 using static Microsoft.VisualBasic.CompilerServices.LateBinding;

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using LorsaRix.Common;
-using DataReports.Viewer;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using File = System.IO.File;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Threading;
 using System.Windows.Forms;
-using LorsaRix.BaseCode;
 using Microsoft.VisualBasic.CompilerServices;
 
 

@@ -3,10 +3,6 @@
 using System; 
 using System.IO; 
 using System.Windows.Forms; 
-using LorsaRix.Common.Controls;
-using LorsaRix.Resources;
-using static LorsaRix.Common.ModuleVariables;
-using static LorsaRix.Common.Globals;
 
 namespace BaseCode6 {
     internal partial class fMain : baseMain {

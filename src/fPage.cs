@@ -12,8 +12,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using BaseCode6.My;
-using LorsaRix.Common;
-using LorsaRix.Common.Controls;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 

@@ -2,10 +2,7 @@ using System;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Data;
-using lorsaRix.Common;
-using lorsaRix.Common.CommonGlobals;
 using System.Windows.Forms;
-using lorsaRix.Common.Gui;
 using System.Drawing;
 
 namespace BaseCode6

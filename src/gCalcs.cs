@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Linq;
-using LorsaRix.Common;
 using System.Windows.Forms;
 using System.IO;
 using Microsoft.VisualBasic;
@@ -189,7 +188,7 @@ namespace BaseCode6 {
                             string tmpPicFile = gFiles.CreateTempDirTempFile(".bmp", "", "");
                             if (gFiles.WriteBinaryFile(tmpPicFile, ref imgBytes)) {
                                 if (System.IO.File.Exists(tmpPicFile)) {
-                                    string tmpPhotoDateTaken = gUtils.PhotoDateTaken(tmpPicFile);
+                                    string tmpPhotoDateTaken = gText.PhotoDateTaken(tmpPicFile);
                                     if (tmpPhotoDateTaken.Length > 0 & Microsoft.VisualBasic.Information.IsDate(tmpPhotoDateTaken)) {
                                         photoDate = Conversions.ToDate(tmpPhotoDateTaken);
                                     }

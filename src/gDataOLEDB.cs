@@ -6,7 +6,6 @@ using System.Data.OleDb;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
-using lorsaRix.Common;
 using Microsoft.VisualBasic.CompilerServices;
 
 namespace BaseCode6

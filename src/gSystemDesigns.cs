@@ -7,8 +7,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using Microsoft.VisualBasic;
-using LorsaRix.BaseCode_Gui;
-using LorsaRix.BaseCode;
 
 namespace BaseCode6
 {

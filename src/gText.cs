@@ -16,7 +16,6 @@ using System.Data;
 
 using BaseCode6.My;
 using System.Linq;
-using DataReports;
 
 namespace BaseCode6
 {

@@ -3,18 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using BaseCode6;
-using DataReportsSQL.Prod;
-using LorsaRix.Dialogs;
 using Microsoft.VisualBasic;
-using static BaseCode6.mDataOLEDB;
 using static BaseCode6.gBase;
-using static BaseCode6.pTextBox;
-using static BaseCode6.pForms;
-using static BaseCode6.pConvert;
-using static BaseCode6.pMessageBox;
-using static BaseCode6.pDateTime;
-using static BaseCode6.pException;
-using static BaseCode6.pRegistry;
 using static BaseCode6.gLogs;
 
 namespace BaseCode6

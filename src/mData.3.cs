@@ -4,13 +4,12 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using LorsaRix.Common;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
 namespace BaseCode6
 {
-	internal sealed partial class mData
+	static partial class mData
 	{
 		/// <summary>
 		/// Prompts the user through table, source, and field mapping, then writes source values

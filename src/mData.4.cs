@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using System.Collections;
-using System.Data.SQLite;
 using System.Data.SqlClient;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;

@@ -2,15 +2,12 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DataReports;
-using LorsaRix.Controls;
-using LorsaRix.Common;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
 namespace BaseCode6
 {
-	internal sealed partial class mData
+	static partial class mData
 	{
 		/// <summary>
 		/// Builds a month/day/year literal for a query: wrapped in # for Access, in single quotes

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using System.Data.SQLite;
 
 namespace BaseCode6
 {
@@ -27,7 +26,7 @@ namespace BaseCode6
         {
             // Import accepts every database type plus Excel and CSV files. Export uses its own
             // fixed list, which includes XML and BDF.
-            get { return DatabaseTypesAll + "|" + FileTypeExcel + "|" + FileTypeCSV; }
+            get { return gBase.DatabaseTypesAll + "|" + FileTypeExcel + "|" + FileTypeCSV; }
         }
         internal static string ExportTypesAll
         {
@@ -393,12 +392,12 @@ namespace BaseCode6
         internal static string PromptUserForDatabaseType(string currentDatabaseType, bool excludeCurrentType = false, bool isNewDatabase = false)
         {
             string databaseType = "";
-            string allTypes = DatabaseTypesAll;
+            string allTypes = gBase.DatabaseTypesAll;
             try
             {
                 if (isNewDatabase)
                 {
-                    allTypes = DatabaseTypesAllNewDB;
+                    allTypes = gBase.DatabaseTypesAllNewDB;
                 }
                 // With only one type, meaning no pipe in the list, it is returned without showing
                 // the dialog.

@@ -9,7 +9,7 @@ using Microsoft.VisualBasic.CompilerServices;
 
 namespace BaseCode6
 {
-    internal sealed partial class mData
+    static partial class mData
     {
         /// <summary>
         /// Builds the pipe-separated field and type lists that record navigation reads, returned

@@ -2,12 +2,8 @@ using System;
 using Microsoft.VisualBasic;
 using System.Data;
 using System.Windows.Forms;
-using DataReports;
 using System.Collections;
 using Microsoft.VisualBasic.CompilerServices;
-using seCtrls2;
-using iSecCSM;
-using LorsaRix.CommonGraphical;
 
 namespace BaseCode6
 {

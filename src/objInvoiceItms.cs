@@ -5,7 +5,6 @@ using System.Collections;
 using System.Data;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using static LorsaRix.cDims.gObj;
 namespace BaseCode6
 {
 	internal class objInvoiceItms : objTbl

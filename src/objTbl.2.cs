@@ -4,14 +4,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using BaseCode6.My;
-using DataReports;
-using LorsaRix_Platform_NameSpace;
 using Microsoft.VisualBasic.CompilerServices;
-using PrintManager;
-using static BaseCode6.gFront;
 using static BaseCode6.mData;
-using static BaseCode6.mReports;
-using static PDFUtilities.mExtractText;
 
 namespace BaseCode6
 {

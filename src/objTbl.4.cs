@@ -4,8 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using LorsaRix.Gui;
-using LorsaRix.Utility;
 
 namespace BaseCode6
 {

@@ -1,5 +1,4 @@
 using BaseCode6;
-using LorsaRix.Framework;
 using Microsoft.VisualBasic;
 using System;
 using System.Collections;

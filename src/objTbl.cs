@@ -1,9 +1,6 @@
 using System.Data;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using LorsaRix;
-using DataReports.Viewer;
-using PDFUtilities;
 
 namespace BaseCode6
 {

@@ -1,0 +1,6 @@
+namespace BaseCode6
+{
+    internal class objSysAttach : objTbl
+    {
+    }
+}
