@@ -23,3 +23,4 @@ using System.Runtime.InteropServices;
 [assembly: AssemblyCulture("")]
 [assembly: AssemblyVersion("1.1.*")]
 [assembly: AssemblyFileVersion("1.1.*")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("BaseCode6.Tests")]

@@ -12,7 +12,7 @@ namespace BaseCode6
     /// <summary>
     /// This is a private routines for gData that handle OLEDB data
     /// </summary>
-    internal sealed class gData
+    internal sealed partial class gData
     {
 
         private static string _sectionKey = "DataSettings";
@@ -51,6 +51,7 @@ namespace BaseCode6
                     case mData.FileTypeSQL:
                     case mData.FileTypeSQLEXP:
                     case mData.FileTypeAccess:
+                    case mData.FileTypeSQLite:
 
                         if (qry.Length > 0)
                         {
@@ -66,7 +67,7 @@ namespace BaseCode6
                                 // With no explicit count, a leading "SELECT TOP n" is removed from
                                 // selectQry and n is kept in numRows. Only the Excel and CSV paths
                                 // use numRows and selectQry later, while qry still holds the TOP
-                                // clause for the SQL and Access readers.
+                                // clause for the SQL, Access and SQLite readers (SQLite turns it into a LIMIT).
                                 if (selectQry.ToUpper().StartsWith("SELECT TOP "))
                                 {
                                     selectQry = selectQry.Trim();
@@ -1354,13 +1355,11 @@ namespace BaseCode6
                             File.Delete(replicaDB);
                         }
 
-                        if (File.Exists(replicaDB) || gDataAccess.CreateDatabase(replicaDB, podPassword, Conversions.ToString(showMessages), true))
+                        if (File.Exists(replicaDB) || gDataAccess.CreateDatabase(replicaDB, "", podPassword, showMessages))
                         {
 
                             sourceDB = dbConnStr;
-                            // Conversions.ToBoolean on the password throws for text that is not
-                            // boolean, and that exception returns -1.
-                            targetDB = mData.CreateConnectionString(replicaDB, "", "", Conversions.ToBoolean(podPassword), false, false, false, showMessages);
+                            targetDB = mData.CreateConnectionString(replicaDB, "", podPassword, false, false, false, false, showMessages);
 
                         }
                         else
@@ -1372,7 +1371,7 @@ namespace BaseCode6
                     if (restoreFromBackupOnly == true)
                     {
 
-                        sourceDB = mData.CreateConnectionString(replicaDB, "", "", Conversions.ToBoolean(podPassword), false, false, false, showMessages);
+                        sourceDB = mData.CreateConnectionString(replicaDB, "", podPassword, false, false, false, false, showMessages);
                         targetDB = dbConnStr;
 
                         // delete the system tables in the current database
@@ -1427,7 +1426,7 @@ namespace BaseCode6
 
                         isBidirectional = true;
                         sourceDB = dbConnStr;
-                        targetDB = mData.CreateConnectionString(replicaDB, "", "", Conversions.ToBoolean(podPassword), false, false, false, showMessages);
+                        targetDB = mData.CreateConnectionString(replicaDB, "", podPassword, false, false, false, false, showMessages);
 
                     }
 
@@ -1631,8 +1630,7 @@ namespace BaseCode6
 
         /// <summary>
         /// Drops a table; an empty databaseType is worked out from the connection. The result is
-        /// false for SQLite and other unlisted types, and true when the drop returned anything
-        /// above -1.
+        /// false for unlisted types, and true when the drop returned anything above -1.
         /// </summary>
         internal static bool DeleteTable(string connStr, string databaseType, string tableName)
         {
@@ -1652,6 +1650,7 @@ namespace BaseCode6
                     case mData.FileTypeSQL:
                     case mData.FileTypeSQLEXP:
                     case mData.FileTypeAccess:
+                    case mData.FileTypeSQLite:
 
                         result = (ExecuteUpdateQuery(connStr, "DROP TABLE " + tableName, false, false) > -1);
                         break;

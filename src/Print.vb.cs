@@ -151,7 +151,7 @@ internal partial class dlgPrint : baseDlg
 				// The saved margins are stored as "right|left|top|bottom", which is the order
 				// PrintSettingMargins is expected to write. A value with fewer than four parts
 				// throws here.
-				idListAsString = gPrefs.UserPrefRead(_tableName, "PrintMargins", blnSilent: false);
+				idListAsString = gPrefs.UserPrefRead(_tableName, "PrintMargins", false);
 				if (idListAsString.Length > 0)
 				{
 					idList = idListAsString.Split('|');
@@ -203,7 +203,7 @@ internal partial class dlgPrint : baseDlg
 					lblSngReports.Text = "Choose One or More SINGLE RECORD Reports to Print";
 
 					idCount = 0;
-					idListAsString = gPrefs.UserPrefRead(_tableName, "SingleReports", blnSilent: false);
+					idListAsString = gPrefs.UserPrefRead(_tableName, "SingleReports", false);
 					if (idListAsString.Length > 0)
 					{
 						idList = idListAsString.Split('|');
@@ -272,7 +272,7 @@ internal partial class dlgPrint : baseDlg
 					lblFullReports.Text = "Choose One or More MULTIPLE RECORD Reports to Print";
 
 					idCount = 0;
-					idListAsString = gPrefs.UserPrefRead(_tableName, "AllReports", blnSilent: false);
+					idListAsString = gPrefs.UserPrefRead(_tableName, "AllReports", false);
 					if (idListAsString.Length > 0)
 					{
 						idList = idListAsString.Split('|');
@@ -329,7 +329,7 @@ internal partial class dlgPrint : baseDlg
 				// The system labels table always opens on the Labels tab. Other tables reopen the
 				// tab saved by caption. If no caption matches exactly, the current tab is left as
 				// it is.
-				idListAsString = Operators.CompareString(this._tableName, gBase._tblSysLabels, TextCompare: false) != 0 ? gPrefs.UserPrefRead(this._tableName, "PrintTabSelected", blnSilent: false) : "Labels";
+				idListAsString = Operators.CompareString(this._tableName, gBase._tblSysLabels, TextCompare: false) != 0 ? gPrefs.UserPrefRead(this._tableName, "PrintTabSelected", false) : "Labels";
 				var _with5 = TabControl1;
 				foreach (TabPage tempTabPage in _with5.TabPages)
 				{
@@ -343,7 +343,7 @@ internal partial class dlgPrint : baseDlg
             }
 			catch (Exception ex)
 			{
-				gLogs.WriteToLog(ref ex, blnShowMessage: true);
+				gLogs.WriteToLog(ref ex, showErrorMessage: true);
 			}
 			finally
 			{
@@ -383,7 +383,7 @@ internal partial class dlgPrint : baseDlg
                 _with6 = null;
 				// Removes the trailing separator. For example, "A|B|" is saved as "A|B".
 				printSelection = printSelection.TrimEnd('|');
-				gPrefs.UserPrefSave(_tableName, "SingleReports", printSelection, blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "SingleReports", printSelection, false);
 				
 				printSelection = "";
                 var _with7 = lstReports;
@@ -397,7 +397,7 @@ internal partial class dlgPrint : baseDlg
 				}
                 _with7 = null;
 				printSelection = printSelection.TrimEnd('|');
-				gPrefs.UserPrefSave(_tableName, "AllReports", printSelection, blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "AllReports", printSelection, false);
 
                 SaveLabelPrintSettings();
 				
@@ -406,53 +406,53 @@ internal partial class dlgPrint : baseDlg
 				{
 					printSelection = "1";
 				}
-				gPrefs.UserPrefSave(_tableName, "ExcludeEmptyValues", printSelection, blnSilent: false);
-				gPrefs.UserPrefSave(_tableName, "ChartType", this.cboChtType.Text, blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "ExcludeEmptyValues", printSelection, false);
+				gPrefs.UserPrefSave(_tableName, "ChartType", this.cboChtType.Text, false);
 				
 				printSelection = "0";
 				if (this.chkChtSortByDisplayFld.Checked)
 				{
 					printSelection = "1";
 				}
-				gPrefs.UserPrefSave(_tableName, "SortByDisplayFld", printSelection, blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "SortByDisplayFld", printSelection, false);
 				
 				printSelection = "0";
 				if (this.chkChtIncludeCount.Checked)
 				{
 					printSelection = "1";
 				}
-				gPrefs.UserPrefSave(_tableName, "IncludeCountOnLabel", printSelection, blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "IncludeCountOnLabel", printSelection, false);
 				
 				printSelection = "0";
 				if (this.chkChtPercentTotal.Checked)
 				{
 					printSelection = "1";
 				}
-				gPrefs.UserPrefSave(_tableName, "IncludePercentAndTotal", printSelection, blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "IncludePercentAndTotal", printSelection, false);
 				
-				gPrefs.UserPrefSave(_tableName, "BarColor", this.cboChtColors.Text, blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "BarColor", this.cboChtColors.Text, false);
 				
 				// A blank project is not written, so the last real project choice is kept.
 				if (this.cboChtProjects.Text.Length > 0)
 				{
-					gPrefs.UserPrefSave(_tableName, "LastProject", this.cboChtProjects.Text, blnSilent: false);
+					gPrefs.UserPrefSave(_tableName, "LastProject", this.cboChtProjects.Text, false);
 				}
 				
-				gPrefs.UserPrefSave(_tableName, "DisplayTextField", this.cboChtDisplayFld.Text, blnSilent: false);
-				gPrefs.UserPrefSave(_tableName, "ValueField", this.cboChtValueFld.Text, blnSilent: false);
-				gPrefs.UserPrefSave(_tableName, "ChartTitle", this.txtChtTitle.Text, blnSilent: false);
-				gPrefs.UserPrefSave(_tableName, "NumberDecimals", this.txtChtNumDec.Text, blnSilent: false);
-				gPrefs.UserPrefSave(_tableName, "CalculationType", this.cboChtCalcType.Text, blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "DisplayTextField", this.cboChtDisplayFld.Text, false);
+				gPrefs.UserPrefSave(_tableName, "ValueField", this.cboChtValueFld.Text, false);
+				gPrefs.UserPrefSave(_tableName, "ChartTitle", this.txtChtTitle.Text, false);
+				gPrefs.UserPrefSave(_tableName, "NumberDecimals", this.txtChtNumDec.Text, false);
+				gPrefs.UserPrefSave(_tableName, "CalculationType", this.cboChtCalcType.Text, false);
 				
 				printSelection = "0";
 				if (rBtnL.Checked)
 				{
 					printSelection = "1";
 				}
-				gPrefs.UserPrefSave(_tableName, "CalendarOrientation", printSelection, blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "CalendarOrientation", printSelection, false);
 				
-				gPrefs.UserPrefSave(_tableName, "CalendarDateField", this.cboCalDateFlds.Text, blnSilent: false);
-				gPrefs.UserPrefSave(_tableName, "CalendarSubjectField", this.cboCalTextFlds.Text, blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "CalendarDateField", this.cboCalDateFlds.Text, false);
+				gPrefs.UserPrefSave(_tableName, "CalendarSubjectField", this.cboCalTextFlds.Text, false);
 				
 				string tempFooterText1 = "";
 				string tempFooterText2 = "";
@@ -483,27 +483,27 @@ internal partial class dlgPrint : baseDlg
 				// empty footer still keeps its slot.
 				_footerText = tempFooterText1 + "|" + tempFooterText2 + "|" + tempFooterText3;
 				
-				gPrefs.UserPrefSave(_tableName, "CalendarFooterText", _footerText, blnSilent: false);
-				gPrefs.UserPrefSave(_tableName, "CalendarTitle1", this.txtCalTitle1.Text, blnSilent: false);
-				gPrefs.UserPrefSave(_tableName, "CalendarTitle2", this.txtCalTitle3.Text, blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "CalendarFooterText", _footerText, false);
+				gPrefs.UserPrefSave(_tableName, "CalendarTitle1", this.txtCalTitle1.Text, false);
+				gPrefs.UserPrefSave(_tableName, "CalendarTitle2", this.txtCalTitle3.Text, false);
 				
 				// The tab caption is saved and matched back by exact text on the next open.
 				printSelection = this.TabControl1.SelectedTab.Text;
-				gPrefs.UserPrefSave(_tableName, "PrintTabSelected", printSelection, blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "PrintTabSelected", printSelection, false);
 				
 				printSelection = PrintSettingMargins();
-				gPrefs.UserPrefSave(_tableName, "PrintMargins", printSelection, blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "PrintMargins", printSelection, false);
 				
 				printSelection = cboViewList.Text;
-				gPrefs.UserPrefSave(_tableName, "LastCustomView", printSelection, blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "LastCustomView", printSelection, false);
 
                 // SAVE LAST SCRIPT SELECTED
                 printSelection = cboScripts.Text;
-                gPrefs.UserPrefSave(_tableName, "LastCustomScript", printSelection, blnSilent: false);
+                gPrefs.UserPrefSave(_tableName, "LastCustomScript", printSelection, false);
             }
 			catch (Exception ex)
 			{
-				gLogs.WriteToLog(ref ex, blnShowMessage: false);
+				gLogs.WriteToLog(ref ex, showErrorMessage: false);
 			}
 		}
 	
@@ -585,7 +585,7 @@ internal partial class dlgPrint : baseDlg
 			}
 			catch (Exception ex)
 			{
-				gLogs.WriteToLog(ref ex, blnShowMessage: true);
+				gLogs.WriteToLog(ref ex, showErrorMessage: true);
 			}
 		}
 	
@@ -629,7 +629,7 @@ internal partial class dlgPrint : baseDlg
             }
 			catch (Exception ex)
 			{
-				gLogs.WriteToLog(ref ex, blnShowMessage: true);
+				gLogs.WriteToLog(ref ex, showErrorMessage: true);
 			}
 			finally
 			{
@@ -682,7 +682,7 @@ internal partial class dlgPrint : baseDlg
             }
             catch (Exception ex)
             {
-                gLogs.WriteToLog(ref ex, blnShowMessage: true);
+                gLogs.WriteToLog(ref ex, showErrorMessage: true);
             }
         }
 	
@@ -788,7 +788,7 @@ internal partial class dlgPrint : baseDlg
             }
             catch (Exception ex)
             {
-                gLogs.WriteToLog(ref ex, blnShowMessage: true);
+                gLogs.WriteToLog(ref ex, showErrorMessage: true);
             }
         }
 	
@@ -899,7 +899,7 @@ internal partial class dlgPrint : baseDlg
 					_with12.Items.Add(tempLabelTmp);
 				}
 				
-				tempPref = gPrefs.UserPrefRead(_tableName, "LabelType", blnSilent: false);
+				tempPref = gPrefs.UserPrefRead(_tableName, "LabelType", false);
 				if (tempPref.Length == 0)
 				{
 					tempPref = "Mailing";
@@ -916,7 +916,7 @@ internal partial class dlgPrint : baseDlg
 				{
 					FillLabelNumbers();
 				}
-				tempPref = gPrefs.UserPrefRead(_tableName, "LabelStartNo", blnSilent: false);
+				tempPref = gPrefs.UserPrefRead(_tableName, "LabelStartNo", false);
 				if (tempPref.Length == 0)
 				{
 					tempPref = "1";
@@ -928,7 +928,7 @@ internal partial class dlgPrint : baseDlg
 					cboLblNo.Text = tempPref;
 				}
 
-                tempPref = gPrefs.UserPrefRead(_tableName, "LabelUseCurrent", blnSilent: false);
+                tempPref = gPrefs.UserPrefRead(_tableName, "LabelUseCurrent", false);
                 // Anything other than "1", including no saved value, leaves "current record"
                 // unchecked. "Unique" defaults to checked instead.
                 chkCurLbl.Checked = Operators.CompareString(tempPref, "1", false) == 0;
@@ -942,7 +942,7 @@ internal partial class dlgPrint : baseDlg
 			}
 			catch (Exception ex)
 			{
-				gLogs.WriteToLog(ref ex, blnShowMessage: true);
+				gLogs.WriteToLog(ref ex, showErrorMessage: true);
             }
             finally
             {
@@ -968,16 +968,16 @@ internal partial class dlgPrint : baseDlg
 				tempLabelTemplate = tempLabelTemplate.Replace("\r\n", "|");
 				
 				gPrefs.UserPrefSave(_tableName, "LabelTemplate", tempLabelTemplate, false);
-				gPrefs.UserPrefSave(_tableName, "LabelFontName", txtLblSample.Font.Name, blnSilent: false);
-				gPrefs.UserPrefSave(_tableName, "LabelFontSize", txtLblSample.Font.Size.ToString(), blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "LabelFontName", txtLblSample.Font.Name, false);
+				gPrefs.UserPrefSave(_tableName, "LabelFontSize", txtLblSample.Font.Size.ToString(), false);
 				// The style is saved as the FontStyle name text, for example "Bold" or "Bold,
 				// Italic". The default used when nothing is saved is "0".
-				gPrefs.UserPrefSave(_tableName, "LabelFontStyle", txtLblSample.Font.Style.ToString(), blnSilent: false);
-				gPrefs.UserPrefSave(_tableName, "LabelFontColor", txtLblSample.ForeColor.ToArgb().ToString(), blnSilent: false);
-				gPrefs.UserPrefSave(_tableName, "LabelIndex", cboLblNo.Text.ToString(), blnSilent: false);
-				gPrefs.UserPrefSave(_tableName, "LabelCopyCount", txtLblNum.Text, blnSilent: false);
-                gPrefs.UserPrefSave(_tableName, "LabelType", cboLblType.Text, blnSilent: false);
-                gPrefs.UserPrefSave(_tableName, "LabelStartNo", cboLblNo.Text, blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "LabelFontStyle", txtLblSample.Font.Style.ToString(), false);
+				gPrefs.UserPrefSave(_tableName, "LabelFontColor", txtLblSample.ForeColor.ToArgb().ToString(), false);
+				gPrefs.UserPrefSave(_tableName, "LabelIndex", cboLblNo.Text.ToString(), false);
+				gPrefs.UserPrefSave(_tableName, "LabelCopyCount", txtLblNum.Text, false);
+                gPrefs.UserPrefSave(_tableName, "LabelType", cboLblType.Text, false);
+                gPrefs.UserPrefSave(_tableName, "LabelStartNo", cboLblNo.Text, false);
                 
 				tempLabelTemplate = "0";
 				if (this.chkCurLbl.Checked)
@@ -985,18 +985,18 @@ internal partial class dlgPrint : baseDlg
 					tempLabelTemplate = "1";
 				}
 				
-				gPrefs.UserPrefSave(_tableName, "LabelUseCurrent", tempLabelTemplate, blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "LabelUseCurrent", tempLabelTemplate, false);
 				
 				tempLabelTemplate = "0";
 				if (this.chkLblUnique.Checked)
 				{
 					tempLabelTemplate = "1";
 				}
-				gPrefs.UserPrefSave(_tableName, "LabelUnique", tempLabelTemplate, blnSilent: false);
+				gPrefs.UserPrefSave(_tableName, "LabelUnique", tempLabelTemplate, false);
 			}
 			catch (Exception ex)
 			{
-				gLogs.WriteToLog(ref ex, blnShowMessage: true);
+				gLogs.WriteToLog(ref ex, showErrorMessage: true);
 			}
 		}
 	}

@@ -265,7 +265,7 @@ namespace BaseCode6
             }
         }
 
-        internal int SaveDataRow(ref DataRow dRow, bool isNewRecord, bool promptUser, bool validateRow = true)
+        internal int SaveDataRow(ref DataRow dRow, bool isNewRecord = false, bool promptUser = false, bool validateRow = true)
         {
             int rVal = 0;
             bool dataIsValid = true;

@@ -48,6 +48,7 @@ namespace BaseCode6
             Load += new EventHandler(baseMain_Load);
             Closing += new CancelEventHandler(baseMain_Closing);
             base.KeyDown += new KeyEventHandler(baseMain_KeyDown);
+            KeyPreview = true;      // Ctrl+Space reaches the form while a button has the focus
             base.Shown += new EventHandler(MainForm_Shown);
             _isloaded = false;
             _isLoggedIn = false; // assume user has not logged in yet
@@ -138,6 +139,7 @@ namespace BaseCode6
                 Text = "";
 
                 // check if there is a preference key for this
+                gPrefs.InitializePrefsFile();
                 string key = gPrefs.UserPrefRead(_sectionKey, "FloatList", false);
 
                 // Only the exact value "1" turns floating on; any other or empty value means not

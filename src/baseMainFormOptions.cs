@@ -233,7 +233,7 @@ namespace BaseCode6
         private void miMailbox_Click(System.Object sender, EventArgs e)
         {
             mnuFeatures.Close();
-            gMailbox.AddFileToMailbox();
+            gMailbox.AddFileToMailbox("");
         }
 
         private void miLabelMaker_Click(System.Object sender, EventArgs e)

@@ -380,8 +380,13 @@ namespace BaseCode6
 
             try
             {
-                // Set print coordinates in pixels.
-                e.Graphics.PageUnit = GraphicsUnit.Pixel;
+                // Set print coordinates in pixels. On a printer they are points, 72 to the
+                // inch: Mono draws and measures text on a printer in points whatever the unit.
+                e.Graphics.PageUnit = PrintController.IsPreview ? GraphicsUnit.Pixel : GraphicsUnit.Point;
+                float dpiX = PrintController.IsPreview ? e.Graphics.DpiX : 72f;
+                float dpiY = PrintController.IsPreview ? e.Graphics.DpiY : 72f;
+                // Mono hands every page the same Graphics, still clipped to the last cell drawn.
+                e.Graphics.ResetClip();
 
                 if (_pageCount == 0)
                 {
@@ -406,7 +411,7 @@ namespace BaseCode6
                     // The scale is the printer DPI over the screen DPI. For example, a 600 DPI
                     // printer against a 96 DPI screen gives 6.25, which turns grid pixel widths
                     // into printer pixels.
-                    if (e.Graphics.DpiX != GraphicObject.DpiX | e.Graphics.DpiY != GraphicObject.DpiY)
+                    if (dpiX != GraphicObject.DpiX | dpiY != GraphicObject.DpiY)
 
                     {
                         // In landscape the printer DPI axes are swapped, because the grid is laid
@@ -415,13 +420,13 @@ namespace BaseCode6
                         {
                             // the x and y scale for landscape will be inverted, because DataGridViews are intended for
                             // print in a portrait mode, so if the page is printen is "landscape", the scales must be altered.
-                            _xScale = e.Graphics.DpiY / GraphicObject.DpiX;
-                            _yScale = e.Graphics.DpiX / GraphicObject.DpiY;
+                            _xScale = dpiY / GraphicObject.DpiX;
+                            _yScale = dpiX / GraphicObject.DpiY;
                         }
                         else
                         {
-                            _xScale = e.Graphics.DpiX / GraphicObject.DpiX;
-                            _yScale = e.Graphics.DpiY / GraphicObject.DpiY;
+                            _xScale = dpiX / GraphicObject.DpiX;
+                            _yScale = dpiY / GraphicObject.DpiY;
 
                         }
                     }
@@ -449,8 +454,8 @@ namespace BaseCode6
 
                     // Paper sizes and margins are in hundredths of an inch. For example, 1100 −
                     // 200 = 900 hundredths at 600 DPI gives 5400 pixels.
-                    _pageHeight = _pageHeight / 100 * e.Graphics.DpiY;                        // dots per 100th in inch, to pixels
-                    _pageWidth = _pageWidth / 100 * e.Graphics.DpiX;
+                    _pageHeight = _pageHeight / 100 * dpiY;                        // dots per 100th in inch, to pixels
+                    _pageWidth = _pageWidth / 100 * dpiX;
 
                     printerSettings = null;
 
@@ -600,17 +605,17 @@ namespace BaseCode6
                 {
                     // In landscape the margins are taken rotated: Left serves as the top and
                     // Bottom as the left.
-                    topMarginInPxl = (DefaultPageSettings.Margins.Top / 100d * e.Graphics.DpiY);
-                    leftMarginInPxl = (DefaultPageSettings.Margins.Left / 100d * e.Graphics.DpiX);
+                    topMarginInPxl = (DefaultPageSettings.Margins.Top / 100d * dpiY);
+                    leftMarginInPxl = (DefaultPageSettings.Margins.Left / 100d * dpiX);
                 }
                 else
                 {
-                    topMarginInPxl = (DefaultPageSettings.Margins.Left / 100.0 * e.Graphics.DpiX);
-                    leftMarginInPxl = (DefaultPageSettings.Margins.Bottom / 100d * e.Graphics.DpiY);
+                    topMarginInPxl = (DefaultPageSettings.Margins.Left / 100.0 * dpiX);
+                    leftMarginInPxl = (DefaultPageSettings.Margins.Bottom / 100d * dpiY);
                 }
 
                 // height in pixels of printable page
-                printAreaHeight = GetBottomOfPrintablePage(_defaultTextHeight, e.Graphics.DpiY);
+                printAreaHeight = GetBottomOfPrintablePage(_defaultTextHeight, dpiY);
                 // One inch of slack is taken off the printable height as spacing before the
                 // footer.
                 printAreaHeight -= 100;                              // reduce 1 inch to allow for spacing
@@ -935,7 +940,7 @@ namespace BaseCode6
                     return;
 
                 // The footer sits one and a half text lines above the bottom limit.
-                topMarginInPxl = GetBottomOfPrintablePage(_defaultTextHeight, e.Graphics.DpiY);
+                topMarginInPxl = GetBottomOfPrintablePage(_defaultTextHeight, dpiY);
                 topMarginInPxl -= _defaultTextHeight * 1.5;
 
                 int j;
@@ -1002,7 +1007,7 @@ namespace BaseCode6
             {
                 SetProjectError(exc);
                 var ex = exc;
-                gLogs.WriteErrorLog(_myName + "PrintPage Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), logHdr: "", auditMsgBox: true);
+                gLogs.WriteErrorLog(_myName + "PrintPage Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), "", true);
                 ClearProjectError();
             }
             
@@ -1087,7 +1092,7 @@ namespace BaseCode6
                 SetProjectError(exc);
                 var ex = exc;
                 footerText = "";
-                gLogs.WriteErrorLog(_myName + "GetFooterValue Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), logHdr: "", auditMsgBox: false);
+                gLogs.WriteErrorLog(_myName + "GetFooterValue Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), "", false);
                 ClearProjectError();
             }
             return footerText;
@@ -1217,7 +1222,7 @@ namespace BaseCode6
                 SetProjectError(exc);
                 var ex = exc;
                 res = singleRowHeight;
-                gLogs.WriteErrorLog(_myName + "AdjustRowHeight Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), logHdr: "", auditMsgBox: false);
+                gLogs.WriteErrorLog(_myName + "AdjustRowHeight Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), "", false);
                 ClearProjectError();
             }
 
@@ -1253,7 +1258,7 @@ namespace BaseCode6
                 SetProjectError(exc);
                 var ex = exc;
                 res = 0;
-                gLogs.WriteErrorLog(_myName + "AdjustAlignment Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), logHdr: "", auditMsgBox: false);
+                gLogs.WriteErrorLog(_myName + "AdjustAlignment Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), "", false);
                 ClearProjectError();
             }
             return res;
@@ -1292,7 +1297,7 @@ namespace BaseCode6
             {
                 SetProjectError(exc);
                 var ex = exc;
-                gLogs.WriteErrorLog(_myName + "CalcPageCols Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), logHdr: "", auditMsgBox: false);
+                gLogs.WriteErrorLog(_myName + "CalcPageCols Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), "", false);
                 ClearProjectError();
             }
         }                                                               // CalcPageCols
@@ -1366,7 +1371,7 @@ namespace BaseCode6
             {
                 SetProjectError(exc);
                 var ex = exc;
-                gLogs.WriteErrorLog(_myName + "GetColCount Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), logHdr: "", auditMsgBox: false);
+                gLogs.WriteErrorLog(_myName + "GetColCount Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), "", false);
                 ClearProjectError();
             }
             return UBound;
@@ -1399,7 +1404,7 @@ namespace BaseCode6
             {
                 SetProjectError(exc);
                 var ex = exc;
-                gLogs.WriteErrorLog(_myName + "GetRowCount Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), logHdr: "", auditMsgBox: false);
+                gLogs.WriteErrorLog(_myName + "GetRowCount Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), "", false);
                 ClearProjectError();
             }
             return UBound;

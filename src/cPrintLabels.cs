@@ -261,8 +261,11 @@ namespace BaseCode6
             Brush myBrush = new SolidBrush(_fontColor);
             try
             {
-                //Printing graphics mode
-                e.Graphics.PageUnit = GraphicsUnit.Pixel;
+                //Printing graphics mode: pixels, or on a printer points, 72 to the inch (Mono
+                //draws and measures text on a printer in points whatever the unit)
+                e.Graphics.PageUnit = PrintController.IsPreview ? GraphicsUnit.Pixel : GraphicsUnit.Point;
+                float dpiX = PrintController.IsPreview ? e.Graphics.DpiX : 72f;
+                float dpiY = PrintController.IsPreview ? e.Graphics.DpiY : 72f;
 
                 //  On the first call, page settings are calculated.
                 if (_pageCount == 0)
@@ -272,18 +275,18 @@ namespace BaseCode6
                     Graphics dpiGraphic = f.CreateGraphics();
                     // The scale is the target DPI over the screen DPI. In landscape the axes are
                     // swapped.
-                    if (!(e.Graphics.DpiX == dpiGraphic.DpiX) | !(e.Graphics.DpiY == dpiGraphic.DpiY))
+                    if (!(dpiX == dpiGraphic.DpiX) | !(dpiY == dpiGraphic.DpiY))
                     {
                         //NOTE: there is a .net bug about landscape printer settings and the dpi
                         if (DefaultPageSettings.Landscape)
                         {
-                            _xScale = e.Graphics.DpiY / dpiGraphic.DpiX;
-                            _yScale = e.Graphics.DpiX / dpiGraphic.DpiY;
+                            _xScale = dpiY / dpiGraphic.DpiX;
+                            _yScale = dpiX / dpiGraphic.DpiY;
                         }
                         else
                         {
-                            _xScale = e.Graphics.DpiX / dpiGraphic.DpiX;
-                            _yScale = e.Graphics.DpiY / dpiGraphic.DpiY;
+                            _xScale = dpiX / dpiGraphic.DpiX;
+                            _yScale = dpiY / dpiGraphic.DpiY;
                         }
                     }
                     else
@@ -310,8 +313,8 @@ namespace BaseCode6
                     _pageWidth = checked(ps.PaperSize.Width - (ps.Margins.Left + ps.Margins.Right));
 
                     //Converting the width and height in hunderdth of inch to pixels
-                    _pageHeight = _pageHeight / 100 * e.Graphics.DpiY;
-                    _pageWidth = _pageWidth / 100 * e.Graphics.DpiX;
+                    _pageHeight = _pageHeight / 100 * dpiY;
+                    _pageWidth = _pageWidth / 100 * dpiX;
 
                     ps = null;
                     // PaperSize is always given upright, so in landscape the width and height are
@@ -356,13 +359,13 @@ namespace BaseCode6
                 {
                     // In landscape the axes are swapped, so the left margin sets the vertical
                     // start and the bottom margin sets the horizontal start.
-                    NewY = (float)(DefaultPageSettings.Margins.Left / 100.0 * e.Graphics.DpiX);
-                    NewX = (float)(DefaultPageSettings.Margins.Bottom / 100.0 * e.Graphics.DpiY);
+                    NewY = (float)(DefaultPageSettings.Margins.Left / 100.0 * dpiX);
+                    NewX = (float)(DefaultPageSettings.Margins.Bottom / 100.0 * dpiY);
                 }
                 else
                 {
-                    NewY = (float)(DefaultPageSettings.Margins.Top / 100.0 * e.Graphics.DpiY);
-                    NewX = (float)(DefaultPageSettings.Margins.Left / 100.0 * e.Graphics.DpiX);
+                    NewY = (float)(DefaultPageSettings.Margins.Top / 100.0 * dpiY);
+                    NewX = (float)(DefaultPageSettings.Margins.Left / 100.0 * dpiX);
                 }
 
                 //  Y2 keeps the left edge of the first label in each row
@@ -437,7 +440,8 @@ namespace BaseCode6
                 {
                     // The indent is 0.25 in when there are 3 columns or fewer, and 0.15 in
                     // otherwise. For example, at 600 dpi that is 150 px or 90 px.
-                    Position = _labelColumns <= 3 ? 0.25 * GraphicObject.DpiX : 0.15 * GraphicObject.DpiX;
+                    float dpi = GraphicObject.PageUnit == GraphicsUnit.Point ? 72f : GraphicObject.DpiX;
+                    Position = _labelColumns <= 3 ? 0.25 * dpi : 0.15 * dpi;
                 }
                 else
                 {

@@ -146,7 +146,7 @@ namespace BaseCode6
                         string fKeyID = _attTbl.Rows[i][mData.FLD_KEYID].ToString();
                         if (fKeyID.Length > 0)
                         {
-                            gBase.ReadAttachmentsByParentKey(fKeyID, false);
+                            gBase.ReattachAttachmentByKeyID(fKeyID);
                         }
                     }
                 }
@@ -476,7 +476,7 @@ namespace BaseCode6
                 }
                 else
                 {
-                    MessageBox.Show("Please click on the Document you want to re-attach.", "No Selection", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show("Please click on the Document you want to rename.", "No Selection", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
             catch (Exception ex)

@@ -36,12 +36,12 @@ internal partial class ctrlFlds : UserControl
 	{
 		get
 		{
-			return bv;
+			return _ToolStripSeparator1;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			bv = value;
+			_ToolStripSeparator1 = value;
 		}
 	}
 
@@ -73,12 +73,12 @@ internal partial class ctrlFlds : UserControl
 	{
 		get
 		{
-			return bw;
+			return _mnuDefaults;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			bw = value;
+			_mnuDefaults = value;
 		}
 	}
 
@@ -134,12 +134,12 @@ internal partial class ctrlFlds : UserControl
 	{
 		get
 		{
-			return bx;
+			return _btnColor;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			bx = value;
+			_btnColor = value;
 		}
 	}
 
@@ -147,12 +147,12 @@ internal partial class ctrlFlds : UserControl
 	{
 		get
 		{
-			return bz;
+			return _btnHelp;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			bz = value;
+			_btnHelp = value;
 		}
 	}
 
@@ -160,12 +160,12 @@ internal partial class ctrlFlds : UserControl
 	{
 		get
 		{
-			return ca;
+			return _pnlControls;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			ca = value;
+			_pnlControls = value;
 		}
 	}
 
@@ -173,12 +173,12 @@ internal partial class ctrlFlds : UserControl
 	{
 		get
 		{
-			return cb;
+			return _btnComment;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			cb = value;
+			_btnComment = value;
 		}
 	}
 
@@ -186,12 +186,12 @@ internal partial class ctrlFlds : UserControl
 	{
 		get
 		{
-			return cc;
+			return _ToolTip1;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			cc = value;
+			_ToolTip1 = value;
 		}
 	}
 
@@ -199,12 +199,12 @@ internal partial class ctrlFlds : UserControl
 	{
 		get
 		{
-			return cd;
+			return _btnDown;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			cd = value;
+			_btnDown = value;
 		}
 	}
 
@@ -212,12 +212,12 @@ internal partial class ctrlFlds : UserControl
 	{
 		get
 		{
-			return ce;
+			return _btnUp;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			ce = value;
+			_btnUp = value;
 		}
 	}
 
@@ -249,12 +249,12 @@ internal partial class ctrlFlds : UserControl
 	{
 		get
 		{
-			return cf;
+			return _sepList;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			cf = value;
+			_sepList = value;
 		}
 	}
 
@@ -262,12 +262,12 @@ internal partial class ctrlFlds : UserControl
 	{
 		get
 		{
-			return cg;
+			return _btnCustomFront;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			cg = value;
+			_btnCustomFront = value;
 		}
 	}
 
@@ -299,12 +299,12 @@ internal partial class ctrlFlds : UserControl
 	{
 		get
 		{
-			return ch;
+			return _mnuOpts;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			ch = value;
+			_mnuOpts = value;
 		}
 	}
 
@@ -336,12 +336,12 @@ internal partial class ctrlFlds : UserControl
 	{
 		get
 		{
-			return ci;
+			return _btnStickyNote;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			ci = value;
+			_btnStickyNote = value;
 		}
 	}
 

@@ -24,7 +24,9 @@ namespace BaseCode6
 {
 	internal partial class ctrlFlds : UserControl
 	{
+#if false
 		internal virtual PictureBox btnOpts { get; set; }
+#endif
 		#region ========================= CONTROL METHODS =========================
 
 		internal void SelectControlByFieldName(string fieldName)

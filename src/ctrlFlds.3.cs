@@ -80,7 +80,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Exception exThrow = ex;
-                Common.gLogs.WriteToLog(ref exThrow, true);
+                gLogs.WriteToLog(ref exThrow, true);
             }
         }
 
@@ -108,7 +108,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Exception exThrow = ex;
-                Common.gLogs.WriteToLog(ref exThrow, true);
+                gLogs.WriteToLog(ref exThrow, true);
             }
         }
 
@@ -147,7 +147,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Exception exThrow = ex;
-                Common.gLogs.WriteToLog(ref exThrow, true);
+                gLogs.WriteToLog(ref exThrow, true);
             }
         }
 
@@ -179,7 +179,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Exception exThrow = ex;
-                Common.gLogs.WriteToLog(ref exThrow, true);
+                gLogs.WriteToLog(ref exThrow, true);
             }
         }
         internal bool EditRichText(ref string rtfData, string fieldName)
@@ -187,7 +187,7 @@ namespace BaseCode6
             bool isChanged = false;
             // Templates are stored per field under a key built from the field name, so each field
             // keeps its own template set.
-            string TEMPLATES_RTF = Common.gPrefs.UserPrefRead("RTFEditor", "RTFTxt-" + fieldName, false);
+            string TEMPLATES_RTF = gPrefs.UserPrefRead("RTFEditor", "RTFTxt-" + fieldName, false);
 
             try
             {
@@ -215,7 +215,7 @@ namespace BaseCode6
                     if (_dlgDocWriter.ShowDocWriter(ref editTitle, ref rtfData, ref TEMPLATES_RTF, ref templateUsed, "", true, false, fieldName, "") == true)
                     {
                         isChanged = true;
-                        Common.gPrefs.UserPrefSave("RTFEditor", "RTFTxt-" + fieldName, TEMPLATES_RTF, false);
+                        gPrefs.UserPrefSave("RTFEditor", "RTFTxt-" + fieldName, TEMPLATES_RTF, false);
                     }
                 }
 
@@ -224,7 +224,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Exception exThrow = ex;
-                Common.gLogs.WriteToLog(ref exThrow, true);
+                gLogs.WriteToLog(ref exThrow, true);
 
                 // Any failure reports no change, so callers never overwrite the field with partly
                 // edited text.
@@ -354,7 +354,7 @@ namespace BaseCode6
             if (cboList == null) { return; }
 
             // An empty or cancelled entry returns an empty string, which ends the search below.
-            searchValue = Interaction.InputBox("Search For...", "Enter Text To Find (NOT Case-Sensitive)", "");
+            searchValue = Interaction.InputBox("Enter Text To Find (NOT Case-Sensitive)", "Search For...", "");
             if (searchValue.Length < 1) { return; }
 
             i = 0;

@@ -14,6 +14,7 @@ namespace BaseCode6
     internal partial class ctrlFlds : System.Windows.Forms.UserControl
     {
 
+#if false
         //UserControl overrides dispose to clean up the component list.
         [DebuggerNonUserCode()]
         protected override void Dispose(bool disposing)
@@ -30,10 +31,12 @@ namespace BaseCode6
                 base.Dispose(disposing);
             }
         }
+#endif
 
         //Required by the Windows Form Designer
         private System.ComponentModel.IContainer components;
 
+#if false
         //NOTE: The following procedure is required by the Windows Form Designer
         //It can be modified using the Windows Form Designer.  
         //Do not modify it using the code editor.
@@ -401,6 +404,7 @@ namespace BaseCode6
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+#endif
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         [AccessedThroughProperty("Panel1")]

@@ -24,7 +24,9 @@ namespace BaseCode6
             remove { _DefaultValueChangedEvent = (_DefaultValueChangedEventHandler)Delegate.Remove(_DefaultValueChangedEvent, value); }
         }
 
+#if false
         public delegate void _DefaultValueChangedEventHandler(string arg1, string arg2, bool arg3, string arg4);
+#endif
 
         internal event _RequestDefaultValueEventHandler _RequestDefaultValue
         {
@@ -32,7 +34,9 @@ namespace BaseCode6
             remove { _RequestDefaultValueEvent = (_RequestDefaultValueEventHandler)Delegate.Remove(_RequestDefaultValueEvent, value); }
         }
 
+#if false
         public delegate void _RequestDefaultValueEventHandler(string arg1, int arg2);
+#endif
 
         internal event _RequestAddAttachmentsEventHandler _RequestAddAttachments
         {
@@ -40,7 +44,9 @@ namespace BaseCode6
             remove { _RequestAddAttachmentsEvent = (_RequestAddAttachmentsEventHandler)Delegate.Remove(_RequestAddAttachmentsEvent, value); }
         }
 
+#if false
         public delegate void _RequestAddAttachmentsEventHandler();
+#endif
 
         internal event _RequestLinkListButtonClickEventHandler _RequestLinkListButtonClick
         {
@@ -48,7 +54,9 @@ namespace BaseCode6
             remove { _RequestLinkListButtonClickEvent = (_RequestLinkListButtonClickEventHandler)Delegate.Remove(_RequestLinkListButtonClickEvent, value); }
         }
 
+#if false
         public delegate void _RequestLinkListButtonClickEventHandler(string arg1, string arg2, bool arg3);
+#endif
 
         internal event _ImageMarkerUpdatedEventHandler _ImageMarkerUpdated
         {
@@ -56,7 +64,9 @@ namespace BaseCode6
             remove { _ImageMarkerUpdatedEvent = (_ImageMarkerUpdatedEventHandler)Delegate.Remove(_ImageMarkerUpdatedEvent, value); }
         }
 
+#if false
         public delegate void _ImageMarkerUpdatedEventHandler(string arg1);
+#endif
 
         internal event _ImageChangedEventHandler _ImageChanged
         {
@@ -64,7 +74,9 @@ namespace BaseCode6
             remove { _ImageChangedEvent = (_ImageChangedEventHandler)Delegate.Remove(_ImageChangedEvent, value); }
         }
 
+#if false
         public delegate void _ImageChangedEventHandler(string arg1);
+#endif
 
         internal event _TextBoxLookupTypeaheadValueEventHandler _TextBoxLookupTypeaheadValue
         {
@@ -72,7 +84,9 @@ namespace BaseCode6
             remove { _TextBoxLookupTypeaheadValueEvent = (_TextBoxLookupTypeaheadValueEventHandler)Delegate.Remove(_TextBoxLookupTypeaheadValueEvent, value); }
         }
 
+#if false
         public delegate void _TextBoxLookupTypeaheadValueEventHandler(string arg1, string arg2);
+#endif
 
         internal event _TextBoxLostFocusEventHandler _TextBoxLostFocus
         {
@@ -80,7 +94,9 @@ namespace BaseCode6
             remove { _TextBoxLostFocusEvent = (_TextBoxLostFocusEventHandler)Delegate.Remove(_TextBoxLostFocusEvent, value); }
         }
 
+#if false
         public delegate void _TextBoxLostFocusEventHandler(string arg1, string arg2);
+#endif
 
         internal event _RequestRTFDataUpdatedEventHandler _RequestRTFDataUpdated
         {
@@ -88,7 +104,9 @@ namespace BaseCode6
             remove { _RequestRTFDataUpdatedEvent = (_RequestRTFDataUpdatedEventHandler)Delegate.Remove(_RequestRTFDataUpdatedEvent, value); }
         }
 
+#if false
         public delegate void _RequestRTFDataUpdatedEventHandler(string arg1, long arg2);
+#endif
 
         public ctrlFlds()
         {

@@ -300,7 +300,7 @@ namespace BaseCode6
 			}
 		}
 
-		internal void SetFieldValue(string newText, string fieldName, string fieldFormat)
+		internal void SetFieldValue(string newText, string fieldName, string fieldFormat = "")
 		{
 			var ndx = 0;
 

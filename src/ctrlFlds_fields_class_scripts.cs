@@ -45,7 +45,7 @@ namespace BaseCode6
                     string sComp = GetFieldValue(_attachFldComp);
                     string sFile = GetFieldValue(_attachFldFile);
                     // The compression flag is passed as true only for the exact string "Yes".
-                    string tFile = gBase.DetachAttachment(ref oTag, "", sFile, Operators.CompareString(sComp, "Yes", false) == 0, false);
+                    string tFile = gBase.DetachAttachment(ref oTag, "", sFile, Operators.CompareString(sComp, "Yes", false) == 0, false, false);
                     // Missing extraction output is not an error; the preview simply stays blank.
                     if (File.Exists(tFile))
                     {
@@ -368,7 +368,7 @@ namespace BaseCode6
             {
                 // Reentry guard: SetItemChecked below raises this handler again, so while the flag
                 // is set the nested calls return at once instead of unchecking items in a loop.
-                if (_0024STATIC_0024CheckedListBoxItemChecked_002420211C12809D_0024isRunning == true)
+                if (_checkedListBoxItemCheckedIsRunning == true)
                     return;
                 int i;
                 CheckedListBox lbx = (CheckedListBox)sender;
@@ -386,7 +386,7 @@ namespace BaseCode6
                 handler?.Invoke(ref defaultValue, lbx.Name);
                 if (defaultValue == null || (defaultValue.Length <= 0))
                     return;
-                _0024STATIC_0024CheckedListBoxItemChecked_002420211C12809D_0024isRunning = true;
+                _checkedListBoxItemCheckedIsRunning = true;
                 // When the default value itself was just picked it becomes the only checked item;
                 // picking any other value unchecks the default. For items A, B and default N:
                 // checking N clears A and B, checking A clears only N.
@@ -412,7 +412,7 @@ namespace BaseCode6
                         }
                     }
                 }
-                _0024STATIC_0024CheckedListBoxItemChecked_002420211C12809D_0024isRunning = false;
+                _checkedListBoxItemCheckedIsRunning = false;
             }
 
             catch (Exception ex)

@@ -276,7 +276,7 @@ namespace BaseCode6
                     // disk because LoadSelectedImage loads from a path.
                     if (binaryValue.Length > 1)
                     {
-                        _imageFileName = gFiles.CreateTempDirTempFile(extension: ".bmp", subDirectory: "");
+                        _imageFileName = gFiles.CreateTempDirTempFile(fileExt: ".bmp", subFolderName: "");
                         btnShowClipper.Enabled = true;
                         if (WriteBinaryFile(fileName: _imageFileName, bAry: ref binaryValue))
                         {
@@ -315,7 +315,7 @@ namespace BaseCode6
 
                 if (value is not null && value is Array && value.Length > 1)
                 {
-                    _imageFileName = gFiles.CreateTempDirTempFile(extension: ".bmp", subDirectory: "");
+                    _imageFileName = gFiles.CreateTempDirTempFile(fileExt: ".bmp", subFolderName: "");
                     btnShowClipper.Enabled = true;
                     if (WriteBinaryFile(fileName: _imageFileName, bAry: ref value))
                     {
@@ -423,7 +423,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                gLogs.WriteToLog(ref ex, displayError: false);
+                gLogs.WriteToLog(ref ex, showErrorMessage: false);
             }
         }
 
@@ -458,7 +458,7 @@ namespace BaseCode6
             catch (System.Exception ex)
             {
                 writeSuccess = false;
-                gLogs.WriteToLog(ref ex, displayError: false);
+                gLogs.WriteToLog(ref ex, showErrorMessage: false);
             }
 
             return writeSuccess;
@@ -560,7 +560,7 @@ namespace BaseCode6
                 if ((_imageFileName.Length == 0) && (picImage.Image is not null))
                 {
                     btnShowClipper.Enabled = true;
-                    _imageFileName = gFiles.CreateTempDirTempFile(extension: ".jpg", subDirectory: "");
+                    _imageFileName = gFiles.CreateTempDirTempFile(fileExt: ".jpg", subFolderName: "");
 
                     bitmapImage = new Bitmap(picImage.Image);
                     bitmapImage.Save(_imageFileName);
@@ -569,7 +569,7 @@ namespace BaseCode6
 
                 if ((_imageFileName.Length > 0) && (File.Exists(_imageFileName)))
                 {
-                    gFiles.LaunchFile(fileName: _imageFileName, fileLaunchType: 0, appendDateString: false);
+                    gFiles.LaunchFile(_imageFileName, 0);
                 }
             }
             catch (Exception ex)
@@ -588,7 +588,7 @@ namespace BaseCode6
                 if ((_imageFileName.Length == 0) && (picImage.Image is not null))
                 {
                     btnShowClipper.Enabled = true;
-                    _imageFileName = gFiles.CreateTempDirTempFile(extension: ".jpg", subDirectory: "");
+                    _imageFileName = gFiles.CreateTempDirTempFile(fileExt: ".jpg", subFolderName: "");
                     bitmapImage = new Bitmap(picImage.Image);
                     bitmapImage.Save(_imageFileName);
                     bitmapImage.Dispose();
@@ -611,12 +611,9 @@ namespace BaseCode6
                     }
 
                     fileName = gDialogs.ShowSaveDialog(
-                        sDescription: "Save Image As...",
-                        sDefaultExtension: "jpg",
-                        sOpenToDir_AndOrFile: _lastPath,
-                        reserved: "",
-                        isOpenDialog: true,
-                        filter: "");
+                        userPrompt: "Save Image As...",
+                        fileExtensions: "*.jpg",
+                        currentPath: _lastPath);
 
                     if (fileName.Length > 0)
                     {
@@ -816,7 +813,7 @@ namespace BaseCode6
             {
                 _imageFileName = "";
                 btnShowClipper.Enabled = false;
-                gLogs.WriteToLog(ref ex, displayError: false);
+                gLogs.WriteToLog(ref ex, showErrorMessage: false);
             }
         }
 
@@ -973,7 +970,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                gLogs.WriteToLog(ref ex, displayError: false);
+                gLogs.WriteToLog(ref ex, showErrorMessage: false);
             }
         }
 
@@ -987,7 +984,7 @@ namespace BaseCode6
 
                     if (withBlock.Image is not null)
                     {
-                        _imageFileName = gFiles.CreateTempDirTempFile(extension: ".bmp", subDirectory: "");
+                        _imageFileName = gFiles.CreateTempDirTempFile(fileExt: ".bmp", subFolderName: "");
                         btnShowClipper.Enabled = true;
 
                         withBlock.Image.Save(_imageFileName);
@@ -1017,7 +1014,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                gLogs.WriteToLog(ref ex, displayError: false);
+                gLogs.WriteToLog(ref ex, showErrorMessage: false);
             }
         }
 
@@ -1118,7 +1115,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                gLogs.WriteToLog(ref ex, displayError: false);
+                gLogs.WriteToLog(ref ex, showErrorMessage: false);
             }
         }
 
@@ -1157,7 +1154,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                gLogs.WriteToLog(ref ex, displayError: false);
+                gLogs.WriteToLog(ref ex, showErrorMessage: false);
             }
         }
 
@@ -1199,12 +1196,13 @@ namespace BaseCode6
                                 AddMarker(Conversions.ToInteger(locVals[0]), lblLeft, lblTop);
 
                                 // pick local running value for new label creation
-                                if (Information.IsNumeric(locVals[0]) && Conversions.ToInteger(locVals[0]) > _lblCtr)
+                                if (Information.IsNumeric(locVals[0]))
                                 {
-                                    _lblCtr = Conversions.ToInteger(locVals[0]);
-                                    if (!alNo.Contains(_lblCtr))
+                                    if (Conversions.ToInteger(locVals[0]) > _lblCtr)
+                                        _lblCtr = Conversions.ToInteger(locVals[0]);
+                                    if (!alNo.Contains(Conversions.ToInteger(locVals[0])))
                                     {
-                                        alNo.Add(_lblCtr);
+                                        alNo.Add(Conversions.ToInteger(locVals[0]));
                                     }
                                 }
                             }
@@ -1217,11 +1215,8 @@ namespace BaseCode6
                 // add to available control list all available numbers up to current locals value
                 if (alNo.Count > 0)
                 {
-                    // Every number from 1 up to the counter that is not in alNo goes into _ctrList
-                    // as reusable. Because alNo holds only the numbers that raised the counter, a
-                    // lower marker that is also shown can still be listed here. For example,
-                    // loading "3" and then "1" leaves 1 and 2 in _ctrList, although 1 is on
-                    // screen.
+                    // Every number from 1 up to the counter that is not on screen goes into
+                    // _ctrList as reusable.
                     for (lr = 1; lr <= _lblCtr; lr++)
                     {
                         if (!alNo.Contains(lr))
@@ -1235,7 +1230,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                gLogs.WriteToLog(ref ex, displayError: false);
+                gLogs.WriteToLog(ref ex, showErrorMessage: false);
             }
         }
 
@@ -1272,7 +1267,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                gLogs.WriteToLog(ref ex, displayError: false);
+                gLogs.WriteToLog(ref ex, showErrorMessage: false);
             }
         }
 
@@ -1322,7 +1317,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                gLogs.WriteToLog(ref ex, displayError: false);
+                gLogs.WriteToLog(ref ex, showErrorMessage: false);
             }
         }
 
@@ -1334,8 +1329,7 @@ namespace BaseCode6
                 {
                     int lblIdx = 0;
                     // When no numbers are free, the counter is incremented and used. Otherwise the
-                    // lowest free number is reused. _ctrList holds strings, so Sort orders them as
-                    // text: with "10" and "2" both free, "10" is picked before "2".
+                    // lowest free number is reused.
                     if (_ctrList.Count == 0)
                     {
                         _lblCtr += 1;
@@ -1343,8 +1337,9 @@ namespace BaseCode6
                     }
                     else
                     {
-                        _ctrList.Sort();
-                        lblIdx = Conversions.ToInteger(_ctrList[0]);
+                        lblIdx = int.MaxValue;
+                        foreach (object freeNo in _ctrList)
+                            lblIdx = Math.Min(lblIdx, Conversions.ToInteger(freeNo));
                     }
 
                     _ImageMarkerUpdatedEventHandler evt = _ImageMarkerUpdated;

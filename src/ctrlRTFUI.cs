@@ -2473,16 +2473,16 @@ namespace BaseCode6
 				arrayList.Add("[[Image2]]");
 				arrayList.Add("[[Image3]]");
 				arrayList.Add("[[Image4]]");
-				arrayList.Add("[InfoText1]]");
-				arrayList.Add("[InfoText2]]");
-				arrayList.Add("[InfoText3]]");
-				arrayList.Add("[InfoText4]]");
-				arrayList.Add("[InfoText5]]");
-				arrayList.Add("[InfoText6]]");
-				arrayList.Add("[InfoText7]]");
-				arrayList.Add("[InfoText8]]");
-				arrayList.Add("[InfoText9]]");
-				arrayList.Add("[InfoText10]]");
+				arrayList.Add("[[InfoText1]]");
+				arrayList.Add("[[InfoText2]]");
+				arrayList.Add("[[InfoText3]]");
+				arrayList.Add("[[InfoText4]]");
+				arrayList.Add("[[InfoText5]]");
+				arrayList.Add("[[InfoText6]]");
+				arrayList.Add("[[InfoText7]]");
+				arrayList.Add("[[InfoText8]]");
+				arrayList.Add("[[InfoText9]]");
+				arrayList.Add("[[InfoText10]]");
 				// _mergeFields is a '|'-separated list. It is sorted, and any name already in the
 				// system fields is skipped, so fixed tags appear first and then the remaining
 				// fields in alphabetical order.
@@ -2542,8 +2542,7 @@ namespace BaseCode6
 
 		private void _dlgFlds_ListItemSelected(string selectedItem)
 		{
-			// All brackets are stripped and exactly two are added back on each side, so items such
-			// as "[InfoText1]]" are inserted as "[[InfoText1]]".
+			// All brackets are stripped and exactly two are added back on each side.
 			selectedItem = selectedItem.Replace("[", "");
 			selectedItem = selectedItem.Replace("]", "");
 			selectedItem = "[[" + selectedItem + "]]";
@@ -2739,9 +2738,8 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				// On any error here the import dialog is opened, and the error is not logged.
 				ProjectData.SetProjectError(ex);
-				ImportRTFFile();
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -2772,7 +2770,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				ImportRTFFile();
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -2788,7 +2786,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				ImportRTFFile();
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}

@@ -987,11 +987,9 @@ namespace BaseCode6
                         _imageExtension = Path.GetExtension(imagePath);
                     }
                     _imageExtension = _imageExtension.Replace(".", "");
-                    // The last three characters of the renamed path are replaced with the target
-                    // extension. For a 3-letter extension, "Report.bmp" with "png" gives
-                    // "Report.png". A 4-letter extension such as "tiff" instead leaves the dot
-                    // out, for example "Report.tiff" becomes "Reporttiff".
-                    renamedPath = renamedPath.Substring(0, renamedPath.Length - 3) + _imageExtension;
+                    // The renamed path takes the target extension, for example "Report.bmp"
+                    // with "png" gives "Report.png" and "Report.tif" with "tiff" "Report.tiff".
+                    renamedPath = Path.ChangeExtension(renamedPath, _imageExtension);
                     string tempFolderName = gFiles.TempFolderName();
                     string convertedPath = gFiles.GetTempDirectory();
                     convertedPath = convertedPath + tempFolderName + "\\";

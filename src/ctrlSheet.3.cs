@@ -126,7 +126,7 @@ namespace BaseCode6
                             // the reload.
                             _currentRecordKeyID = recordID;
                             _currentFilter = currLastFilter;
-                            LoadData(preserveCurrentSelection: true);
+                            LoadData(true);
                             _preserveCurrentFilter = false;
                         }
                     }
@@ -173,7 +173,7 @@ namespace BaseCode6
                             // handler reports a change.
                             _RequestBatchEditEvent?.Invoke(ref blnBatchUpdate, idList, isCopyFunction, _tableName);
                             if (blnBatchUpdate)
-                                LoadData(preserveCurrentSelection: true);
+                                LoadData(true);
                         }
                     }
                     else
@@ -354,19 +354,18 @@ namespace BaseCode6
                     if (filterStrings[i].ToString().Trim().Length > 0)
                     {
                         groupCounter += 1;
-                        // The counter is raised before the address is appended. The first flush
-                        // happens on the 50th address and holds 49 of them; every later group
-                        // holds 50. The address that triggered the flush starts the next group.
-                        if (groupCounter == 50)
+                        // The counter is raised before the address is appended. A full group of 50
+                        // is flushed on the 51st address, which starts the next group.
+                        if (groupCounter > 50)
                         {
                             if (thisGroup.Length > 0)
                             {
                                 groupList.Add(thisGroup);
-                                allText = allText.Length <= 0 ? thisGroup : allText + "; " + thisGroup;
+                                allText = allText + thisGroup;
                             }
 
                             thisGroup = "";
-                            groupCounter = 0;
+                            groupCounter = 1;
                         }
 
                         thisGroup = thisGroup + filterStrings[i].ToString().Trim() + "; ";
@@ -377,7 +376,7 @@ namespace BaseCode6
                 if (thisGroup.Length > 0)
                 {
                     groupList.Add(thisGroup);
-                    allText = allText.Length <= 0 ? thisGroup : allText + "; " + thisGroup;
+                    allText = allText + thisGroup;
                 }
 
                 string filename = gFiles.CreateTempDirTempFile(".txt", "Email_List");
@@ -400,7 +399,7 @@ namespace BaseCode6
                 // actually exists.
                 if (File.Exists(filename))
                 {
-                    gFiles.LaunchFile(filename);
+                    gFiles.LaunchFile(filename, 0);
                     Clipboard.SetText(fullText);
                     Interaction.Beep();
                 }
@@ -447,7 +446,7 @@ namespace BaseCode6
                 gMSExcel.ExportDataToSpreadsheet(ref dt, filename, "Email_Info", false, false, false);
                 if (File.Exists(filename))
                 {
-                    gFiles.LaunchFile(filename);
+                    gFiles.LaunchFile(filename, 0);
                 }
                 else
                 {
@@ -656,6 +655,7 @@ namespace BaseCode6
                 var clr = DataGridView1.AlternatingRowsDefaultCellStyle.BackColor;
                 clr = gDialogs.ShowColorDialog(clr);
                 DataGridView1.AlternatingRowsDefaultCellStyle.BackColor = clr;
+                _altBackColor = clr;
                 // Colours are stored as the ARGB integer in text form. An empty string marks the
                 // setting as cleared.
                 gPrefs.UserPrefSave(_userPrefsKey, "AlternateRowBackColor", clr.ToArgb().ToString());
@@ -678,6 +678,8 @@ namespace BaseCode6
                 // striping without needing a separate off switch.
                 dgv.AlternatingRowsDefaultCellStyle.BackColor = dgv.RowsDefaultCellStyle.BackColor;
                 dgv.AlternatingRowsDefaultCellStyle.ForeColor = dgv.RowsDefaultCellStyle.ForeColor;
+                _altBackColor = dgv.RowsDefaultCellStyle.BackColor;
+                _altForeColor = dgv.RowsDefaultCellStyle.ForeColor;
                 dgv = null;
                 gPrefs.UserPrefSave(_userPrefsKey, "AlternateRowBackColor", "");
                 gPrefs.UserPrefSave(_userPrefsKey, "AlternateRowForeColor", "");
@@ -698,6 +700,7 @@ namespace BaseCode6
             {
                 clr = gDialogs.ShowColorDialog(clr);
                 DataGridView1.AlternatingRowsDefaultCellStyle.ForeColor = clr;
+                _altForeColor = clr;
                 gPrefs.UserPrefSave(_userPrefsKey, "AlternateRowForeColor", clr.ToArgb().ToString());
             }
             catch (Exception ex)
@@ -716,6 +719,7 @@ namespace BaseCode6
             {
                 clr = gDialogs.ShowColorDialog(clr);
                 DataGridView1.DefaultCellStyle.SelectionBackColor = clr;
+                _selectionBackClr = clr;
                 gPrefs.UserPrefSave(_userPrefsKey, "SelectionBackColor", clr.ToArgb().ToString());
             }
             catch (Exception ex)
@@ -737,6 +741,7 @@ namespace BaseCode6
                 var dgv = DataGridView1;
                 dgv.DefaultCellStyle.SelectionBackColor = _selectionBackClrDefault;
                 dgv.DefaultCellStyle.SelectionForeColor = Color.Black;
+                _selectionForeClr = Color.Black;
                 gPrefs.UserPrefSave(_userPrefsKey, "SelectionBackColor", "");
                 gPrefs.UserPrefSave(_userPrefsKey, "SelectionForeColor", "");
             }
@@ -775,6 +780,7 @@ namespace BaseCode6
             {
                 clr = gDialogs.ShowColorDialog(clr);
                 DataGridView1.DefaultCellStyle.SelectionForeColor = clr;
+                _selectionForeClr = clr;
                 gPrefs.UserPrefSave(_userPrefsKey, "SelectionForeColor", clr.ToArgb().ToString());
             }
             catch (Exception ex)
@@ -891,7 +897,7 @@ namespace BaseCode6
                     _RequestTextFormattingEvent?.Invoke(ref dataWasUpdated, filterString, selList, formatTxt, _tableName);
 
                     if (dataWasUpdated)
-                        LoadData(preserveCurrentSelection: true);
+                        LoadData(true);
                 }
             }
             catch (Exception ex)

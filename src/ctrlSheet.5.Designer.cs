@@ -32,13 +32,13 @@ namespace BaseCode6
         {
             get
             {
-                return gt;
+                return _sepCopyCell;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                gt = value;
+                _sepCopyCell = value;
             }
         }
 
@@ -118,13 +118,13 @@ namespace BaseCode6
         {
             get
             {
-                return gu;
+                return _sepEntry1;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                gu = value;
+                _sepEntry1 = value;
             }
         }
 
@@ -132,13 +132,13 @@ namespace BaseCode6
         {
             get
             {
-                return gv;
+                return _sepSummary;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                gv = value;
+                _sepSummary = value;
             }
         }
 
@@ -194,13 +194,13 @@ namespace BaseCode6
         {
             get
             {
-                return gw;
+                return _sepSort;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                gw = value;
+                _sepSort = value;
             }
         }
 

@@ -364,7 +364,7 @@ namespace BaseCode6
                         minVal = Conversions.ToDouble(userText);
                     }
 
-                    userText = Interaction.InputBox("Enter the largest number to search for:", "Enter Date", maxVal.ToString(), -1, -1);
+                    userText = Interaction.InputBox("Enter the largest number to search for:", "Enter Number", maxVal.ToString(), -1, -1);
                     if (userText.Length > 0)
                     {
                         if (Versioned.IsNumeric(userText))

@@ -645,28 +645,28 @@ namespace BaseCode6
                 {
                     case System.Windows.Forms.Keys.ControlKey:
                     case System.Windows.Forms.Keys.Control:
-                        _ctrlKey = 10;
+                        _keyDownCtrlKey = 10;
                         return;
                     case System.Windows.Forms.Keys.N:
-                        if (_allowEdit && _ctrlKey == 10)
+                        if (_allowEdit && _keyDownCtrlKey == 10)
                         {
-                            _ctrlKey = 0;
+                            _keyDownCtrlKey = 0;
                             AddNewRecord();
                             return;
                         }
                         break;
                     case System.Windows.Forms.Keys.E:
-                        if (_ctrlKey == 10)
+                        if (_keyDownCtrlKey == 10)
                         {
-                            _ctrlKey = 0;
+                            _keyDownCtrlKey = 0;
                             EditCurrentRecord();
                             return;
                         }
                         break;
                     case System.Windows.Forms.Keys.C:
-                        if (_allowEdit && _ctrlKey == 10)
+                        if (_allowEdit && _keyDownCtrlKey == 10)
                         {
-                            _ctrlKey = 0;
+                            _keyDownCtrlKey = 0;
                             CopyRecord();
                             return;
                         }
@@ -675,7 +675,7 @@ namespace BaseCode6
                         DeleteCurrentRecord();
                         return;
                     default:
-                        _ctrlKey = 0;
+                        _keyDownCtrlKey = 0;
                         break;
                 }
 

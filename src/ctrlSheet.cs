@@ -17,40 +17,39 @@ namespace BaseCode6
 			remove { _RequestTextSearchEvent -= value; }
 		}
 		/// <summary>
-		/// The argument is passed by ref, so a handler can change fIsForward and the caller sees
-		/// the new value.
+		/// The host runs its own text search for this table.
 		/// </summary>
-		public delegate void _RequestTextSearchEventHandler(ref string fIsForward);
+		public delegate void _RequestTextSearchEventHandler();
 		internal event _RequestOptionClickedEventHandler _RequestOptionClicked
 		{
 			add { _RequestOptionClickedEvent += value; }
 			remove { _RequestOptionClickedEvent -= value; }
 		}
-		public delegate void _RequestOptionClickedEventHandler(string Index);
+		public delegate void _RequestOptionClickedEventHandler(string tableName, string buttonText);
 		internal event _RequestNewItemClickedEventHandler _RequestNewItemClicked
 		{
 			add { _RequestNewItemClickedEvent += value; }
 			remove { _RequestNewItemClickedEvent -= value; }
 		}
-		public delegate void _RequestNewItemClickedEventHandler();
+		public delegate void _RequestNewItemClickedEventHandler(string tableName, string buttonText);
 		internal event _RequestShowWorksheetEventHandler _RequestShowWorksheet
 		{
 			add { _RequestShowWorksheetEvent += value; }
 			remove { _RequestShowWorksheetEvent -= value; }
 		}
-		public delegate void _RequestShowWorksheetEventHandler(string parentKeyValue);
+		public delegate void _RequestShowWorksheetEventHandler(string tableName, string filterText);
 		internal event _RequestShowPageViewEventHandler _RequestShowPageView
 		{
 			add { _RequestShowPageViewEvent += value; }
 			remove { _RequestShowPageViewEvent -= value; }
 		}
-		public delegate void _RequestShowPageViewEventHandler();
+		public delegate void _RequestShowPageViewEventHandler(string tableName, string recordKeyID);
 		internal event _RequestToggleYesNoEventHandler _RequestToggleYesNo
 		{
 			add { _RequestToggleYesNoEvent += value; }
 			remove { _RequestToggleYesNoEvent -= value; }
 		}
-		public delegate void _RequestToggleYesNoEventHandler();
+		public delegate void _RequestToggleYesNoEventHandler(ref bool reloadData, ArrayList keyList, string tableName, string fieldName);
 		internal event _RequestViewReadOnlyFormEventHandler _RequestViewReadOnlyForm
 		{
 			add { _RequestViewReadOnlyFormEvent += value; }
@@ -62,19 +61,32 @@ namespace BaseCode6
 			add { _RequestSplitEntryDeleteEvent += value; }
 			remove { _RequestSplitEntryDeleteEvent -= value; }
 		}
-		public delegate void _RequestSplitEntryDeleteEventHandler();
+		public delegate void _RequestSplitEntryDeleteEventHandler(string recordKey);
 		internal event _RequestSplitEntryEditEventHandler _RequestSplitEntryEdit
 		{
 			add { _RequestSplitEntryEditEvent += value; }
 			remove { _RequestSplitEntryEditEvent -= value; }
 		}
-		public delegate void _RequestSplitEntryEditEventHandler();
+		public delegate void _RequestSplitEntryEditEventHandler(string recordKey);
 		internal event _RequestCustomEditEventHandler _RequestCustomEdit
 		{
 			add { _RequestCustomEditEvent += value; }
 			remove { _RequestCustomEditEvent -= value; }
 		}
 		public delegate void _RequestCustomEditEventHandler(string buttonIndex);
+		public delegate void _ClosePageEventHandler();
+		public delegate void _RequestEditEventHandler(ref bool reloadGrid, ArrayList idList, bool isNewRecord, bool editRecord, bool doDelete, bool unDeleteRecord, bool purgeRecord, string tableName);
+		public delegate void _RequestLoadDataEventHandler(ref System.Data.DataTable dtTbl, string navigatorFilter, string tableName);
+		public delegate void _RequestPrintReportsEventHandler(string recordKeyID, string tableName);
+		public delegate void _RequestCopyRecordEventHandler(ref bool copySuccessful, string recordKeyID, string tableName);
+		public delegate void _RequestBatchEditEventHandler(ref bool reloadData, ArrayList keyList, bool isCopyFunction, string tableName);
+		public delegate void _RequestTextFormattingEventHandler(ref bool reloadData, string filterText, ArrayList columnList, string formatText, string tableName);
+		public delegate void _RequestDeduplicateTableEventHandler(ref bool reloadData, string filterText);
+		public delegate void _RequestResaveTableEventHandler(ref bool reloadData, string filterText, bool useValidation);
+		public delegate void _RequestImportDataEventHandler(ref bool reloadData);
+		public delegate void _RequestExportDataEventHandler(string filterText, string recordKeyID, bool exportAll, bool exportDisplayed, bool exportRecord);
+		public delegate void _RequestRenumberAutoNumberFieldEventHandler(ref bool reloadData, string filterText, string sortOrder, ArrayList keyList, int gapNo, string tableName);
+		public delegate void _RequestSwapAutoNumberValuesEventHandler(ref bool reloadData, string rowOneKey, string rowTwoKey, bool moveDown, string tableName);
 
 		/// <summary>
 		/// All fields get their defaults before InitializeComponent, so anything it triggers,

@@ -363,7 +363,7 @@ namespace BaseCode6
         {
             // Each colour is stored as an ARGB integer string. An empty pref leaves the current
             // colour unchanged.
-            var temp = this.gPrefs.UserPrefRead(this._userPrefsKey, "AlternateRowBackColor", false);
+            var temp = gPrefs.UserPrefRead(this._userPrefsKey, "AlternateRowBackColor", false);
             try
             {
                 if (temp.Length > 0)
@@ -371,7 +371,7 @@ namespace BaseCode6
                     this._altBackColor = Color.FromArgb(Conversions.ToInteger(temp));
                 }
 
-                temp = this.gPrefs.UserPrefRead(this._userPrefsKey, "AlternateRowForeColor", false);
+                temp = gPrefs.UserPrefRead(this._userPrefsKey, "AlternateRowForeColor", false);
                 if (temp.Length > 0)
                 {
                     this._altForeColor = Color.FromArgb(Conversions.ToInteger(temp));
@@ -379,15 +379,15 @@ namespace BaseCode6
 
                 // The default selection colour always comes from the global preference, whatever
                 // the per-user value says.
-                this._selectionBackClrDefault = this.gPrefs.PrefGridSelectionColor;
+                this._selectionBackClrDefault = gImages.LightenColor(gPrefs.PrefGridSelectionColor, 0.9f);
 
-                temp = this.gPrefs.UserPrefRead(this._userPrefsKey, "SelectionBackColor", false);
+                temp = gPrefs.UserPrefRead(this._userPrefsKey, "SelectionBackColor", false);
                 if (temp.Length > 0)
                 {
                     this._selectionBackClr = Color.FromArgb(Conversions.ToInteger(temp));
                 }
 
-                temp = this.gPrefs.UserPrefRead(this._userPrefsKey, "SelectionForeColor", false);
+                temp = gPrefs.UserPrefRead(this._userPrefsKey, "SelectionForeColor", false);
                 if (temp.Length > 0)
                 {
                     this._selectionForeClr = Color.FromArgb(Conversions.ToInteger(temp));
@@ -469,9 +469,9 @@ namespace BaseCode6
                 this._settingColOrder = newValues.TrimEnd('|');
                 this._settingColAlign = newAlign;
 
-                this.gPrefs.UserPrefSave(this._userPrefsKey, "SheetColWidths", temp, false);
-                this.gPrefs.UserPrefSave(this._userPrefsKey, "SheetDisplayOrder", newValues, false);
-                this.gPrefs.UserPrefSave(this._userPrefsKey, "SheetColAlign", newAlign, false);
+                gPrefs.UserPrefSave(this._userPrefsKey, "SheetColWidths", temp, false);
+                gPrefs.UserPrefSave(this._userPrefsKey, "SheetDisplayOrder", newValues, false);
+                gPrefs.UserPrefSave(this._userPrefsKey, "SheetColAlign", newAlign, false);
             }
             catch (Exception ex)
             {
@@ -561,7 +561,7 @@ namespace BaseCode6
 
                 // The dialog returns the reordered headers joined by pipes, or "" if cancelled. A
                 // cancel leaves the order unchanged.
-                string currOrder = this.gDialogs.ShowListBox(usedVals, "", "Move Fields Up/Down To Re-Order", false, true, false, false);
+                string currOrder = gDialogs.ShowListBox(usedVals, "", "Move Fields Up/Down To Re-Order", false, true, false, false);
                 if (currOrder.Length > 0)
                 {
                     lstVals = currOrder.Split('|');
@@ -591,7 +591,7 @@ namespace BaseCode6
 
                     // UPDATE THE GRID COLUMN ORDER, RESET COL POSITIONS, AND SAVE LOCAL USER PREFS
                     this._settingColOrder = currOrder + hiddenOnes;
-                    this.gPrefs.UserPrefSave(this._userPrefsKey, "SheetDisplayOrder", this._settingColOrder, false);
+                    gPrefs.UserPrefSave(this._userPrefsKey, "SheetDisplayOrder", this._settingColOrder, false);
                     // The saved order is applied to the grid right away.
                     this.UpdateColumnOrderWidths();
                 }
@@ -662,7 +662,7 @@ namespace BaseCode6
                     colNames.Add(fldHdrs[i] + Microsoft.VisualBasic.Strings.Space(j - fldHdrs[i].Length) + "(" + fldNames[i] + ")");
                 }
 
-                string colName = this.gDialogs.ShowListBox(colNames, "", "Choose Column to Go To", true, false, true, false);
+                string colName = gDialogs.ShowListBox(colNames, "", "Choose Column to Go To", true, false, true, false);
                 if (colName.Length > 0)
                 {
                     // The column name is read back from after the last "(", so a header containing
@@ -756,7 +756,7 @@ namespace BaseCode6
 
                 if (this._settingHiddenCols.Length == 0)
                 {
-                    this._settingHiddenCols = this.gPrefs.UserPrefRead(this._userPrefsKey, "HiddenColumns", false);
+                    this._settingHiddenCols = gPrefs.UserPrefRead(this._userPrefsKey, "HiddenColumns", false);
                 }
 
                 if (this._settingHiddenCols.Length > 0)
@@ -804,7 +804,7 @@ namespace BaseCode6
                 gLogs.WriteToLog(ref exception1, true, "");
                 // If the saved hidden list cannot be turned into a menu, it is wiped and the grid
                 // is reformatted so that all columns can be reached again.
-                this.gPrefs.UserPrefSave(this._userPrefsKey, "HiddenColumns", "", false);
+                gPrefs.UserPrefSave(this._userPrefsKey, "HiddenColumns", "", false);
                 this._settingHiddenCols = "";
                 this.FormatDataGrid();
                 ProjectData.ClearProjectError();
@@ -852,7 +852,7 @@ namespace BaseCode6
                     this._settingHiddenCols = this._settingHiddenCols.Replace("||", "|").Trim();
                     this.DataGridView1.Columns[fldName].Visible = false;
 
-                    this.gPrefs.UserPrefSave(this._userPrefsKey, "HiddenColumns", this._settingHiddenCols, false);
+                    gPrefs.UserPrefSave(this._userPrefsKey, "HiddenColumns", this._settingHiddenCols, false);
                     this.ShowHiddenColumnList();
                 }
             }
@@ -887,7 +887,7 @@ namespace BaseCode6
                     }
                     this._settingHiddenCols = "";
 
-                    this.gPrefs.UserPrefSave(this._userPrefsKey, "HiddenColumns", this._settingHiddenCols, false);
+                    gPrefs.UserPrefSave(this._userPrefsKey, "HiddenColumns", this._settingHiddenCols, false);
                     this.ShowHiddenColumnList();
                     this.FormatDataGrid();
                 }
@@ -895,7 +895,7 @@ namespace BaseCode6
                 {
                     if (this._settingHiddenCols.Length == 0)
                     {
-                        this._settingHiddenCols = this.gPrefs.UserPrefRead(this._userPrefsKey, "HiddenColumns", false);
+                        this._settingHiddenCols = gPrefs.UserPrefRead(this._userPrefsKey, "HiddenColumns", false);
                     }
 
                     // The list is wrapped in extra pipes so that its first and last names also
@@ -914,7 +914,7 @@ namespace BaseCode6
                             this._settingHiddenCols = "";
                         }
 
-                        this.gPrefs.UserPrefSave(this._userPrefsKey, "HiddenColumns", this._settingHiddenCols, false);
+                        gPrefs.UserPrefSave(this._userPrefsKey, "HiddenColumns", this._settingHiddenCols, false);
                         this.ShowHiddenColumnList();
                     }
                 }
@@ -1164,7 +1164,7 @@ namespace BaseCode6
                 // The clear-filters entry is added only once the control has loaded.
                 if (this._isLoaded)
                 {
-                    this.UnfilterAddFilter(this.CLEAR_FILTERS, false);
+                    this.UnfilterAddFilter(CLEAR_FILTERS, false);
                 }
                 btn.Visible = false;
                 this.sepFilter.Visible = false;

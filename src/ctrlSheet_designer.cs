@@ -4,7 +4,9 @@ using Microsoft.VisualBasic.CompilerServices;
 
 namespace BaseCode6
 {
+#if false
 [Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
+#endif
 internal partial class ctrlSheet : UserControl
 {
     /// <summary>

@@ -13,7 +13,7 @@ namespace BaseCode6
 			this.InitializeComponent();
 		}
 
-		internal void OpenAboutDialog(string appTitle, string currentDatabase, bool userIsLoggedIn, bool isEvalVersion)
+		internal void OpenAboutDialog(string appTitle, string currentDatabase, bool userIsLoggedIn, bool isEvalVersion = false)
 		{
 			try
 			{

@@ -605,7 +605,7 @@ namespace BaseCode6 {
                 // This flag and the back colour are set before the dialog is shown, so they are in
                 // place when ShowDialog runs.
                 this._allowEnterToCloseForm = false;
-                this._backcolorDark = this.gPrefs.PrefFormBackColor;
+                this._backcolorDark = gPrefs.PrefFormBackColor;
                 ComboBox cbo = this.cboType;
                 // Conversions.ToChar takes the first character of _delimPipe. That character is
                 // used to split the type list.
@@ -620,7 +620,7 @@ namespace BaseCode6 {
                 Form frm = this;
                 // This is called with the form before it is shown. LocateMeSave is called with the
                 // form after it closes.
-                this.gForms.LocateMe(ref frm, false, "", false, false);
+                gForms.LocateMe(ref frm, false, "", false, false);
                 // ShowDialog blocks until a button sets DialogResult. Only btnOK sets OK, so
                 // Cancel returns an empty string. Close returns whatever txtResults holds at that
                 // moment.
@@ -628,7 +628,7 @@ namespace BaseCode6 {
                     sResult = this.txtResults.Text;
                 }
                 frm = this;
-                this.gForms.LocateMeSave(ref frm, "");
+                gForms.LocateMeSave(ref frm, "");
             }
             catch (Exception ex) {
                 // This mirrors the exception into the Visual Basic runtime's Err object while the
@@ -638,7 +638,7 @@ namespace BaseCode6 {
                 // Any failure while showing the dialog also returns an empty string, so the caller
                 // cannot tell an error apart from a cancel.
                 sResult = "";
-                this.gLogs.WriteErrorLog("ShowConverter Failed:\r\n" + err.Message + "\r\n" + err.ToString(), Conversions.ToString(true), false);
+                gLogs.WriteErrorLog("ShowConverter Failed:\r\n" + err.Message + "\r\n" + err.ToString(), Conversions.ToString(true), false);
                 ProjectData.ClearProjectError();
             }
             return sResult;
@@ -708,7 +708,7 @@ namespace BaseCode6 {
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
                 Exception err = ex;
-                this.gLogs.WriteToLog(ref err, true, "");
+                gLogs.WriteToLog(ref err, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -781,7 +781,7 @@ namespace BaseCode6 {
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
                 Exception err = ex;
-                this.gLogs.WriteToLog(ref err, true, "");
+                gLogs.WriteToLog(ref err, true, "");
                 ProjectData.ClearProjectError();
             }
             finally {
@@ -1568,7 +1568,7 @@ namespace BaseCode6 {
                                             break;
                                         case "milliliter(s)":
                                         case "cubic centimeter(s)":
-                                            dblAnswer = dblNum * 9464.0;
+                                            dblAnswer = dblNum * 946.4;
                                             break;
                                         case "quart(s)":
                                             dblAnswer = dblNum;
@@ -1679,11 +1679,11 @@ namespace BaseCode6 {
                                     switch (Strings.LCase(sTo)) {
                                         case "liter(s)":
                                         case "cubic decimeter(s)":
-                                            dblAnswer = dblNum * 0.0018;
+                                            dblAnswer = dblNum * 0.2366;
                                             break;
                                         case "milliliter(s)":
                                         case "cubic centimeter(s)":
-                                            dblAnswer = dblNum * 1.8;
+                                            dblAnswer = dblNum * 236.6;
                                             break;
                                         case "quart(s)":
                                             dblAnswer = dblNum / 4.0;
@@ -1732,13 +1732,13 @@ namespace BaseCode6 {
                                             dblAnswer = dblNum * 7.478;
                                             break;
                                         case "cup(s)":
-                                            dblAnswer = dblNum * 239.2;
+                                            dblAnswer = dblNum * 119.7;
                                             break;
                                         case "cubic feet":
                                             dblAnswer = dblNum;
                                             break;
                                         case "fluid ounce(s)":
-                                            dblAnswer = dblNum * 1913.6;
+                                            dblAnswer = dblNum * 957.5;
                                             break;
                                         case "cubic inch(es)":
                                             // There are 12³ = 1728 cubic inches in a cubic foot.
@@ -1782,7 +1782,7 @@ namespace BaseCode6 {
                                             dblAnswer = dblNum;
                                             break;
                                         case "cubic inch(es)":
-                                            dblAnswer = dblNum * 1.775;
+                                            dblAnswer = dblNum * 1.805;
                                             break;
                                         default:
                                             dblAnswer = -1;
@@ -1794,11 +1794,11 @@ namespace BaseCode6 {
                                     switch (Strings.LCase(sTo)) {
                                         case "liter(s)":
                                         case "cubic decimeter(s)":
-                                            dblAnswer = dblNum * 0.0162;
+                                            dblAnswer = dblNum * 0.01639;
                                             break;
                                         case "milliliter(s)":
                                         case "cubic centimeter(s)":
-                                            dblAnswer = dblNum * 16.2;
+                                            dblAnswer = dblNum * 16.39;
                                             break;
                                         case "quart(s)":
                                             dblAnswer = dblNum * 0.0173;
@@ -2092,7 +2092,7 @@ namespace BaseCode6 {
                 // the dialog.
                 ProjectData.SetProjectError(ex);
                 Exception err = ex;
-                this.gLogs.WriteToLog(ref err, true, "");
+                gLogs.WriteToLog(ref err, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -2113,7 +2113,7 @@ namespace BaseCode6 {
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
                 Exception err = ex;
-                this.gLogs.WriteToLog(ref err, true, "");
+                gLogs.WriteToLog(ref err, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -2143,7 +2143,7 @@ namespace BaseCode6 {
                 ProjectData.SetProjectError(ex);
                 Exception err = ex;
                 bResult = false;
-                this.gLogs.WriteErrorLog("ValidateInput:\r\n" + err.Message + "\r\n" + err.ToString(), Conversions.ToString(false), false);
+                gLogs.WriteErrorLog("ValidateInput:\r\n" + err.Message + "\r\n" + err.ToString(), Conversions.ToString(false), false);
                 ProjectData.ClearProjectError();
             }
             return bResult;

@@ -179,7 +179,7 @@ namespace BaseCode6
             {
                 functionReturnValue = false;
                 var exx = ex;
-                gLogs.WriteToLog(ref exx, to_screen: false);
+                gLogs.WriteToLog(ref exx, showErrorMessage: false);
             }
 
             return functionReturnValue;

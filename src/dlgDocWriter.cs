@@ -89,8 +89,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ShowDocWriter = false;
-				var withEventsField_gLogs = gLogs;
-				withEventsField_gLogs.WriteToLog(ref ex, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 			}
 
 			return ShowDocWriter;
@@ -165,8 +164,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var withEventsField_gLogs = gLogs;
-				withEventsField_gLogs.WriteToLog(ref ex, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 			}
 		}
 
@@ -179,8 +177,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var withEventsField_gLogs = gLogs;
-				withEventsField_gLogs.WriteToLog(ref ex, false, "");
+				gLogs.WriteToLog(ref ex, false, "");
 			}
 		}
 
@@ -194,6 +191,7 @@ namespace BaseCode6
 				if (_ctrlRTF != null)
 				{
 					pnlRTF.Controls.Remove(_ctrlRTF);
+					_ctrlRTF.Dispose();
 					// Setting the property to null also unhooks _BeforeImportLoads.
 					_ctrlRTF = null;
 				}
@@ -202,8 +200,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var withEventsField_gLogs = gLogs;
-				withEventsField_gLogs.WriteToLog(ref ex, false, "");
+				gLogs.WriteToLog(ref ex, false, "");
 			}
 		}
 
@@ -241,8 +238,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var withEventsField_gLogs = gLogs;
-				withEventsField_gLogs.WriteToLog(ref ex, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 			}
 
 		}
@@ -273,8 +269,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var withEventsField_gLogs = gLogs;
-				withEventsField_gLogs.WriteToLog(ref ex, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 			}
 		}
 
@@ -292,8 +287,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var withEventsField_gLogs = gLogs;
-				withEventsField_gLogs.WriteToLog(ref ex, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 			}
 		}
 
@@ -317,8 +311,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ValidateInput = false;
-				var withEventsField_gLogs = gLogs;
-				withEventsField_gLogs.WriteToLog(ref ex, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 			}
 
 			return ValidateInput;

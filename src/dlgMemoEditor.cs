@@ -14,7 +14,7 @@ namespace BaseCode6
 		private bool _spellCheckEnabled;
 		private string _printCaption;
 		private string _defaultValue;
-		private ContextMenu _blankContextMenu;
+		private ContextMenu _blankContextMenu = new ContextMenu();
 		private string _undoFindText;
 
 		#region ShowTextEditor
@@ -28,6 +28,7 @@ namespace BaseCode6
 				_myName = "MemoEditor.";
 				_allowEnterToCloseForm = false;
 				_isClosing = false;
+				_allowEdit = allowEdit;
 
 				btnFormula.Visible = showFormulaBtn;
 

@@ -168,12 +168,12 @@ namespace BaseCode6
         {
             get
             {
-                return aat;
+                return _txtScriptDesc;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                aat = value;
+                _txtScriptDesc = value;
             }
         }
 
@@ -181,12 +181,12 @@ namespace BaseCode6
         {
             get
             {
-                return aau;
+                return _Label14;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                aau = value;
+                _Label14 = value;
             }
         }
 
@@ -194,12 +194,12 @@ namespace BaseCode6
         {
             get
             {
-                return aav;
+                return _Label23;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                aav = value;
+                _Label23 = value;
             }
         }
 
@@ -207,12 +207,12 @@ namespace BaseCode6
         {
             get
             {
-                return aaw;
+                return _lblScripts;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                aaw = value;
+                _lblScripts = value;
             }
         }
 
@@ -220,12 +220,12 @@ namespace BaseCode6
         {
             get
             {
-                return aax;
+                return _TabPage7;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                aax = value;
+                _TabPage7 = value;
             }
         }
 
@@ -233,12 +233,12 @@ namespace BaseCode6
         {
             get
             {
-                return aay;
+                return _pnlDocs;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                aay = value;
+                _pnlDocs = value;
             }
         }
 
@@ -246,12 +246,12 @@ namespace BaseCode6
         {
             get
             {
-                return aaz;
+                return _Label25;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                aaz = value;
+                _Label25 = value;
             }
         }
 
@@ -259,12 +259,12 @@ namespace BaseCode6
         {
             get
             {
-                return aba;
+                return _TableLayoutPanel7;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                aba = value;
+                _TableLayoutPanel7 = value;
             }
         }
 
@@ -272,12 +272,12 @@ namespace BaseCode6
         {
             get
             {
-                return abb;
+                return _Label26;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                abb = value;
+                _Label26 = value;
             }
         }
 
@@ -285,12 +285,12 @@ namespace BaseCode6
         {
             get
             {
-                return abc;
+                return _Label27;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                abc = value;
+                _Label27 = value;
             }
         }
 
@@ -338,12 +338,12 @@ namespace BaseCode6
         {
             get
             {
-                return abd;
+                return _lstDocs;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                abd = value;
+                _lstDocs = value;
             }
         }
 
@@ -351,12 +351,12 @@ namespace BaseCode6
         {
             get
             {
-                return abe;
+                return _lblDocs;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                abe = value;
+                _lblDocs = value;
             }
         }
 
@@ -364,12 +364,12 @@ namespace BaseCode6
         {
             get
             {
-                return abf;
+                return _chkDocCurRecord;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                abf = value;
+                _chkDocCurRecord = value;
             }
         }
 
@@ -397,12 +397,12 @@ namespace BaseCode6
         {
             get
             {
-                return abg;
+                return _chkChtIncludeCount;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                abg = value;
+                _chkChtIncludeCount = value;
             }
         }
 
@@ -410,12 +410,12 @@ namespace BaseCode6
         {
             get
             {
-                return abh;
+                return _chkChtExcludeZeroValues;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                abh = value;
+                _chkChtExcludeZeroValues = value;
             }
         }
 
@@ -423,12 +423,12 @@ namespace BaseCode6
         {
             get
             {
-                return abi;
+                return _chkChtCalcGrTotal;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                abi = value;
+                _chkChtCalcGrTotal = value;
             }
         }
 
@@ -436,12 +436,12 @@ namespace BaseCode6
         {
             get
             {
-                return abj;
+                return _Label28;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                abj = value;
+                _Label28 = value;
             }
         }
 
@@ -449,12 +449,12 @@ namespace BaseCode6
         {
             get
             {
-                return abk;
+                return _cboSortByNums;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                abk = value;
+                _cboSortByNums = value;
             }
         }
 
@@ -462,12 +462,12 @@ namespace BaseCode6
         {
             get
             {
-                return abl;
+                return _Label13;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                abl = value;
+                _Label13 = value;
             }
         }
 
@@ -475,12 +475,12 @@ namespace BaseCode6
         {
             get
             {
-                return abm;
+                return _chkChtOutlineBars;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                abm = value;
+                _chkChtOutlineBars = value;
             }
         }
 
@@ -488,12 +488,12 @@ namespace BaseCode6
         {
             get
             {
-                return abn;
+                return _pShipping6;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                abn = value;
+                _pShipping6 = value;
             }
         }
 

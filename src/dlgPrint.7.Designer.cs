@@ -85,7 +85,7 @@ namespace BaseCode6
 						}
 						if ((Operators.CompareString(cboChtType.Text, "Bar Chart", TextCompare: false) == 0) && (cboChtColors.Text.Length == 0))
 						{
-							cboChtColors.Text = LorsaRix.Common.gCharts.BARCHART_COLORS_DEFAULT;
+							cboChtColors.Text = gCharts.BARCHART_COLORS_DEFAULT;
 						}
 						if (txtChtTitle.Text.Length == 0)
 						{
@@ -150,10 +150,10 @@ namespace BaseCode6
 				string text4 = txtCalTitle1.Text;
 				string text5 = txtCalTitle3.Text;
 				Font font = txtCalTitle2.Font;
-				string fontToText5 = LorsaRix.Common.gText.ConvertFontToText(ref font, txtCalTitle2.ForeColor.ToString());
+				string fontToText5 = gText.ConvertFontToText(ref font, txtCalTitle2.ForeColor.ToString());
 				txtCalTitle2.Font = font;
 				font = txtCalSample.Font;
-				string fontToText6 = LorsaRix.Common.gText.ConvertFontToText(ref font, txtCalSample.ForeColor.ToString());
+				string fontToText6 = gText.ConvertFontToText(ref font, txtCalSample.ForeColor.ToString());
 				txtCalSample.Font = font;
 				string text6 = "";
 				string fldName = ConvertFooterStringForSaving((cboCalF1.Text), ref textIsUserDefined);

@@ -9,7 +9,6 @@ namespace BaseCode6
     using global::System.Runtime.CompilerServices;
     using global::System.Windows.Forms;
 
-    [DesignerGenerated]
     internal partial class dlgPrint : baseDlg
     {
         private IContainer components;

@@ -47,10 +47,10 @@ namespace BaseCode6
 
 						}
 						else if (queryString.ToUpper().StartsWith("UPDATE") | queryString.ToUpper().StartsWith("INSERT INTO") | queryString.ToUpper().StartsWith("DELETE FROM")) {
-							// This row count decides the prompt below, and a Yes executes the same
-							// statement again. A negative count means the helper reported a
-							// failure.
-							records = gData.ExecuteUpdateQuery(connString, queryString);
+							// The test run is rolled back; its row count decides the prompt below,
+							// and a Yes executes the statement for real. A negative count means the
+							// helper reported a failure.
+							records = gData.ExecuteUpdateQuery(connString, queryString, true);
 							if (records < 0) {
 								results = "Results = ERROR!";
 							} else if ((queryString.ToUpper().StartsWith("UPDATE"))) {

@@ -1060,9 +1060,9 @@ namespace BaseCode6
             try
             {
                 string appName = gApp.AppTitleCustom;
-                // The path ends with a backslash and is built under the user's Personal folder
+                // The path ends with a separator and is built under the user's Personal folder
                 // from the application's custom title; the folder is created on first use.
-                repPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\" + appName + @"\_replication\";
+                repPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), appName, "_replication") + System.IO.Path.DirectorySeparatorChar;
                 if (!System.IO.Directory.Exists(repPath))
                     System.IO.Directory.CreateDirectory(repPath);
             }

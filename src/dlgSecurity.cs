@@ -57,9 +57,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 {
-                    var withBlock = gLogs;
                     retv = false;
-                    withBlock.WriteToLog(ref ex, true, "");
+                    gLogs.WriteToLog(ref ex, true, "");
                 }
             }
 
@@ -82,8 +81,7 @@ namespace BaseCode6
             catch (Exception ex1)
             {
                 {
-                    var withBlock1 = gLogs;
-                    withBlock1.WriteToLog(ref ex1, false, "");
+                    gLogs.WriteToLog(ref ex1, false, "");
                 }
             }
         }
@@ -128,8 +126,7 @@ namespace BaseCode6
             catch (Exception ex1)
             {
                 {
-                    var withBlock2 = gLogs;
-                    withBlock2.WriteToLog(ref ex1, true, "");
+                    gLogs.WriteToLog(ref ex1, true, "");
                 }
             }
         }
@@ -152,8 +149,7 @@ namespace BaseCode6
             catch (Exception ex1)
             {
                 {
-                    var withBlock3 = gLogs;
-                    withBlock3.WriteToLog(ref ex1, true, "");
+                    gLogs.WriteToLog(ref ex1, true, "");
                 }
             }
         }
@@ -183,8 +179,7 @@ namespace BaseCode6
             catch (Exception ex1)
             {
                 {
-                    var withBlock4 = gLogs;
-                    withBlock4.WriteToLog(ref ex1, true, "");
+                    gLogs.WriteToLog(ref ex1, true, "");
                 }
             }
         }
@@ -206,8 +201,7 @@ namespace BaseCode6
             catch (Exception ex1)
             {
                 {
-                    var withBlock5 = gLogs;
-                    withBlock5.WriteToLog(ref ex1, true, "");
+                    gLogs.WriteToLog(ref ex1, true, "");
                 }
             }
         }
@@ -259,9 +253,8 @@ namespace BaseCode6
             catch (Exception ex1)
             {
                 {
-                    var withBlock6 = gLogs;
                     retv = false;
-                    withBlock6.WriteToLog(ref ex1, false, "");
+                    gLogs.WriteToLog(ref ex1, false, "");
                 }
             }
 

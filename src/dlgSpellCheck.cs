@@ -318,14 +318,14 @@ namespace BaseCode6
                 if (_wordDoc != null)
                 {
                     NewLateBinding.LateCall(_wordDoc, null, "Close", new object[] { false }, new string[] { "SaveChanges" }, null, null, true);
-                    Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(_wordDoc));
+                    if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(_wordDoc))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(_wordDoc));
                     GC.Collect();
                 }
 
                 if (_wordApp != null)
                 {
                     NewLateBinding.LateCall(_wordApp, null, "Quit", new object[0], null, null, null, true);
-                    Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(_wordApp));
+                    if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(_wordApp))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(_wordApp));
                     GC.Collect();
                 }
 

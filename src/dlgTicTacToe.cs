@@ -1311,7 +1311,7 @@ namespace BaseCode6
                     strEnd = strEnd + "Player X is in the lead with " + Conversions.ToString(_player2Wins) + "!";
                 }
 
-                MessageBox.Show("EndTheGame: " + strEnd, "Error");
+                MessageBox.Show(strEnd, "Results");
                 // Counters are raised before ResetTheBoard because ResetTheBoard copies them into
                 // the score boxes. Reversing the order would show totals one game behind.
                 _ctrGames += 1;

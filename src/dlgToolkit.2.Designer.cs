@@ -60,12 +60,12 @@ namespace BaseCode6
         {
             get
             {
-                return ama;
+                return _Label24;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                ama = value;
+                _Label24 = value;
             }
         }
 
@@ -97,12 +97,12 @@ namespace BaseCode6
         {
             get
             {
-                return amb;
+                return _chkExclude;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                amb = value;
+                _chkExclude = value;
             }
         }
 
@@ -110,12 +110,12 @@ namespace BaseCode6
         {
             get
             {
-                return amc;
+                return _Label22;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                amc = value;
+                _Label22 = value;
             }
         }
 
@@ -123,12 +123,12 @@ namespace BaseCode6
         {
             get
             {
-                return amd;
+                return _Label23;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                amd = value;
+                _Label23 = value;
             }
         }
 
@@ -256,12 +256,12 @@ namespace BaseCode6
         {
             get
             {
-                return ame;
+                return _Label25;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                ame = value;
+                _Label25 = value;
             }
         }
 
@@ -269,12 +269,12 @@ namespace BaseCode6
         {
             get
             {
-                return amf;
+                return _TabPage6;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                amf = value;
+                _TabPage6 = value;
             }
         }
 
@@ -282,12 +282,12 @@ namespace BaseCode6
         {
             get
             {
-                return amg;
+                return _Label26;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                amg = value;
+                _Label26 = value;
             }
         }
 
@@ -343,12 +343,12 @@ namespace BaseCode6
         {
             get
             {
-                return amh;
+                return _ToolStrip1;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                amh = value;
+                _ToolStrip1 = value;
             }
         }
 
@@ -380,12 +380,12 @@ namespace BaseCode6
         {
             get
             {
-                return ami;
+                return _TabPage2;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                ami = value;
+                _TabPage2 = value;
             }
         }
 
@@ -417,12 +417,12 @@ namespace BaseCode6
         {
             get
             {
-                return amj;
+                return _Label11;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                amj = value;
+                _Label11 = value;
             }
         }
 
@@ -502,12 +502,12 @@ namespace BaseCode6
         {
             get
             {
-                return amk;
+                return _Label17;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                amk = value;
+                _Label17 = value;
             }
         }
 
@@ -563,12 +563,12 @@ namespace BaseCode6
         {
             get
             {
-                return aml;
+                return _Label18;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                aml = value;
+                _Label18 = value;
             }
         }
 
@@ -672,12 +672,12 @@ namespace BaseCode6
         {
             get
             {
-                return amm;
+                return _Label19;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                amm = value;
+                _Label19 = value;
             }
         }
 

@@ -584,7 +584,7 @@ namespace BaseCode6
 		/// folder adds nothing but still returns true. An exception, such as a folder that can't be
 		/// read, returns false and leaves dirList holding whatever had already been added.
 		/// </summary>
-		private bool ReadDirectoryAndSubFolders(ref ArrayList dirList, string startDirectory, bool searchSubFolders)
+		private bool ReadDirectoryAndSubFolders(ref ArrayList dirList, string startDirectory, bool searchSubFolders = true)
 		{
 			bool result = true;
 			string text = "";

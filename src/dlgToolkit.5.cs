@@ -783,7 +783,7 @@ namespace BaseCode6
         }
         private void ReadFileInfoInFolder()
         {
-            var folder = gDialogs.ShowOpenFolder("Open Folder", "");
+            var folder = gDialogs.ShowOpenFolder("Open Folder", txtFileReaderFolder.Text);
             string[] files = null;
             ArrayList folders = new ArrayList();
             ArrayList files2 = new ArrayList();

@@ -443,9 +443,7 @@ namespace BaseCode6
                 {
                 if (txtFileReaderFolder.Text.Trim().Length > 0)
                     {
-                    // The guard checks txtFileReaderFolder, but the value saved comes from
-                    // txtFRFolder.
-                    gPrefs.SaveSetting(_sectionKey, "FileReader_Folder", txtFRFolder.Text);
+                    gPrefs.SaveSetting(_sectionKey, "FileReader_Folder", txtFileReaderFolder.Text);
                     }
                 }
             catch (Exception ex)

@@ -4,39 +4,28 @@ using System.Windows.Forms;
 
 namespace BaseCode6
 {
-    [Microsoft.VisualBasic.CompilerServices.DesignerGenerated]
-    internal class dlgToolkit : baseDlg
+    internal partial class dlgToolkit : baseDlg
     {
         private System.ComponentModel.IContainer components;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("TabControl1")]
         private TabControl _TabControl1;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("TabControl1")]
-        private TabControl TabControl1;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("TabPage1")]
         private TabPage _TabPage1;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("TabPage1")]
-        private TabPage TabPage1;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label3")]
         private System.Windows.Forms.Label _Label3;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label3")]
-        private System.Windows.Forms.Label Label3;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("lstFRText")]
         private System.Windows.Forms.ListBox _lstFRText;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("lstFRText")]
-        private System.Windows.Forms.ListBox lstFRText;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label2")]
         private System.Windows.Forms.Label _Label2;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label2")]
-        private System.Windows.Forms.Label Label2;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("btnFRBrowseFldr")]
@@ -44,14 +33,10 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("txtFRFolder")]
         private TextBox _txtFRFolder;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("txtFRFolder")]
-        private TextBox txtFRFolder;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label1")]
         private System.Windows.Forms.Label _Label1;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label1")]
-        private System.Windows.Forms.Label Label1;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("btnFRRun")]
@@ -74,14 +59,10 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("lblProjectPath")]
         private Label _lblProjectPath;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("lblProjectPath")]
-        private Label lblProjectPath;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label4")]
         private System.Windows.Forms.Label _Label4;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label4")]
-        private System.Windows.Forms.Label Label4;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("btnFRNewProject")]
@@ -89,14 +70,10 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("TabPage3")]
         private TabPage _TabPage3;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("TabPage3")]
-        private TabPage TabPage3;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Panel2")]
         private Panel _Panel2;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Panel2")]
-        private Panel Panel2;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("btnVerify2")]
@@ -107,20 +84,14 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label16")]
         private System.Windows.Forms.Label _Label16;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label16")]
-        private System.Windows.Forms.Label Label16;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("txtPath2")]
         private TextBox _txtPath2;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("txtPath2")]
-        private TextBox txtPath2;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label12")]
         private System.Windows.Forms.Label _Label12;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label12")]
-        private System.Windows.Forms.Label Label12;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("btnBrowse2")]
@@ -128,32 +99,22 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label13")]
         private System.Windows.Forms.Label _Label13;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label13")]
-        private System.Windows.Forms.Label Label13;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("txtPwd2")]
         private TextBox _txtPwd2;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("txtPwd2")]
-        private TextBox txtPwd2;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label14")]
         private System.Windows.Forms.Label _Label14;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label14")]
-        private System.Windows.Forms.Label Label14;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("txtLogin2")]
         private TextBox _txtLogin2;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("txtLogin2")]
-        private TextBox txtLogin2;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label15")]
         private System.Windows.Forms.Label _Label15;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label15")]
-        private System.Windows.Forms.Label Label15;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("cboDBUtility")]
@@ -161,8 +122,6 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Panel3")]
         private Panel _Panel3;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Panel3")]
-        private Panel Panel3;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("btnVerify1")]
@@ -173,50 +132,34 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label7")]
         private System.Windows.Forms.Label _Label7;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label7")]
-        private System.Windows.Forms.Label Label7;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label5")]
         private System.Windows.Forms.Label _Label5;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label5")]
-        private System.Windows.Forms.Label Label5;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label6")]
         private System.Windows.Forms.Label _Label6;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label6")]
-        private System.Windows.Forms.Label Label6;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label8")]
         private System.Windows.Forms.Label _Label8;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label8")]
-        private System.Windows.Forms.Label Label8;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label9")]
         private System.Windows.Forms.Label _Label9;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label9")]
-        private System.Windows.Forms.Label Label9;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("txtLogin1")]
         private TextBox _txtLogin1;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("txtLogin1")]
-        private TextBox txtLogin1;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("txtPwd1")]
         private TextBox _txtPwd1;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("txtPwd1")]
-        private TextBox txtPwd1;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("txtPath1")]
         private TextBox _txtPath1;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("txtPath1")]
-        private TextBox txtPath1;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("btnBrowse1")]
@@ -224,8 +167,6 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label10")]
         private System.Windows.Forms.Label _Label10;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label10")]
-        private System.Windows.Forms.Label Label10;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("btnDBUtility")]
@@ -233,8 +174,6 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("TabPage4")]
         private TabPage _TabPage4;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("TabPage4")]
-        private TabPage TabPage4;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("btnFileReaderRun")]
@@ -245,20 +184,14 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("txtFileReaderFolder")]
         private TextBox _txtFileReaderFolder;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("txtFileReaderFolder")]
-        private TextBox txtFileReaderFolder;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label21")]
         private System.Windows.Forms.Label _Label21;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label21")]
-        private System.Windows.Forms.Label Label21;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("TabPage5")]
         private TabPage _TabPage5;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("TabPage5")]
-        private TabPage TabPage5;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("btnCodeSearchRun")]
@@ -266,38 +199,26 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("txtFolder")]
         private TextBox _txtFolder;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("txtFolder")]
-        private TextBox txtFolder;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("lstExcludeFolders")]
         private ListBox _lstExcludeFolders;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("lstExcludeFolders")]
-        private ListBox lstExcludeFolders;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label20")]
         private System.Windows.Forms.Label _Label20;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label20")]
-        private System.Windows.Forms.Label Label20;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("chkCase")]
         private CheckBox _chkCase;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("chkCase")]
-        private CheckBox chkCase;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("chkSpaces")]
         private CheckBox _chkSpaces;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("chkSpaces")]
-        private CheckBox chkSpaces;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("chkSubFldrs")]
         private CheckBox _chkSubFldrs;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("chkSubFldrs")]
-        private CheckBox chkSubFldrs;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("btnASP")]
@@ -320,8 +241,6 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label24")]
         private System.Windows.Forms.Label _Label24;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label24")]
-        private System.Windows.Forms.Label Label24;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("txtTypes")]
@@ -329,20 +248,14 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("chkExclude")]
         private CheckBox _chkExclude;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("chkExclude")]
-        private CheckBox chkExclude;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label22")]
         private System.Windows.Forms.Label _Label22;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label22")]
-        private System.Windows.Forms.Label Label22;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label23")]
         private System.Windows.Forms.Label _Label23;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label23")]
-        private System.Windows.Forms.Label Label23;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("chkExcludeFldrs")]
@@ -362,20 +275,14 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label25")]
         private System.Windows.Forms.Label _Label25;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label25")]
-        private System.Windows.Forms.Label Label25;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("TabPage6")]
         private TabPage _TabPage6;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("TabPage6")]
-        private TabPage TabPage6;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label26")]
         private System.Windows.Forms.Label _Label26;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label26")]
-        private System.Windows.Forms.Label Label26;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("lstGenUtils")]
@@ -386,8 +293,6 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("ToolStrip1")]
         private ToolStrip _ToolStrip1;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("ToolStrip1")]
-        private ToolStrip ToolStrip1;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("btnOK")]
@@ -395,8 +300,6 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("TabPage2")]
         private TabPage _TabPage2;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("TabPage2")]
-        private TabPage TabPage2;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("btnRelInclude")]
@@ -404,8 +307,6 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label11")]
         private System.Windows.Forms.Label _Label11;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label11")]
-        private System.Windows.Forms.Label Label11;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("lstRelInclude")]
@@ -419,8 +320,6 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label17")]
         private System.Windows.Forms.Label _Label17;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label17")]
-        private System.Windows.Forms.Label Label17;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("lstRelExclude")]
@@ -431,8 +330,6 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label18")]
         private System.Windows.Forms.Label _Label18;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label18")]
-        private System.Windows.Forms.Label Label18;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("lblClrSingle")]
@@ -449,8 +346,6 @@ namespace BaseCode6
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("Label19")]
         private System.Windows.Forms.Label _Label19;
-        [System.Runtime.CompilerServices.AccessedThroughProperty("Label19")]
-        private System.Windows.Forms.Label Label19;
 
         private string _sectionKey;
         private string _lastFRProjectPath;

@@ -215,7 +215,7 @@ namespace BaseCode6
 			try
 			{
 				_tableName = tableName;
-				_isEditor = LorsaRix.BaseCode.gBase.UserIsEditor(_tableName);
+				_isEditor = gBase.UserIsEditor(_tableName);
 				_caption = dialogCaption;
 				_isNewRecord = isNewRecord;
 				// The section key decides where size and position are remembered. The default is
@@ -323,7 +323,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				Exception exx = ex;
-				LorsaRix.BaseCode.gLogs.WriteToLog(ref exx, true, "");
+				gLogs.WriteToLog(ref exx, true, "");
 			}
 			return functionReturnValue;
 		}
@@ -372,7 +372,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				Exception exx = ex;
-				LorsaRix.BaseCode.gLogs.WriteToLog(ref exx, true, "");
+				gLogs.WriteToLog(ref exx, true, "");
 			}
 		}
 		/// <summary>
@@ -441,7 +441,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				Exception exx = ex;
-				LorsaRix.BaseCode.gLogs.WriteToLog(ref exx, true, "");
+				gLogs.WriteToLog(ref exx, true, "");
 			}
 		}
 		private void btnOK_Click(object sender, EventArgs e)
@@ -505,13 +505,13 @@ namespace BaseCode6
 			{
 				if (id.Length > 0)
 				{
-					LorsaRix.BaseCode.gBase.AttachmentsShowByParentKey(id, _tableName);
+					gBase.AttachmentsShowByParentKey(id, _tableName);
 				}
 			}
 			catch (Exception ex)
 			{
 				Exception exx = ex;
-				LorsaRix.BaseCode.gLogs.WriteToLog(ref exx, true, "");
+				gLogs.WriteToLog(ref exx, true, "");
 			}
 		}
 
@@ -524,13 +524,13 @@ namespace BaseCode6
 				// there is no record key.
 				if (_currentRecordKey.Length > 0)
 				{
-					LorsaRix.BaseCode.gBase.AddAttachmentsFromOutlook(_currentRecordKey, _tableName, "", false);
+					gBase.AddAttachmentsFromOutlook(_currentRecordKey, _tableName, "", false);
 				}
 			}
 			catch (Exception ex)
 			{
 				Exception exx = ex;
-				LorsaRix.BaseCode.gLogs.WriteToLog(ref exx, true, "");
+				gLogs.WriteToLog(ref exx, true, "");
 			}
 		}
 
@@ -541,13 +541,13 @@ namespace BaseCode6
 				mnuAttach.Close();
 				if (_currentRecordKey.Length > 0)
 				{
-					LorsaRix.BaseCode.gBase.PasteFromClipboard(true, false, _currentRecordKey, _tableName, false);
+					gBase.PasteFromClipboard(true, false, _currentRecordKey, _tableName, false);
 				}
 			}
 			catch (Exception ex)
 			{
 				Exception exx = ex;
-				LorsaRix.BaseCode.gLogs.WriteToLog(ref exx, true, "");
+				gLogs.WriteToLog(ref exx, true, "");
 			}
 		}
 
@@ -558,13 +558,13 @@ namespace BaseCode6
 				mnuAttach.Close();
 				if (_currentRecordKey.Length > 0)
 				{
-					LorsaRix.BaseCode.gBase.PasteFromClipboard(false, false, _currentRecordKey, _tableName, false);
+					gBase.PasteFromClipboard(false, false, _currentRecordKey, _tableName, false);
 				}
 			}
 			catch (Exception ex)
 			{
 				Exception exx = ex;
-				LorsaRix.BaseCode.gLogs.WriteToLog(ref exx, true, "");
+				gLogs.WriteToLog(ref exx, true, "");
 			}
 		}
 

@@ -12,7 +12,7 @@ namespace BaseCode6
 	/// on demand by IsObjectInitialized and released by CloseAppObject, so one instance at a time
 	/// is shared across the whole program.
 	/// </summary>
-	sealed class gApp
+	sealed partial class gApp
 	{
 
 		private static string _sectionKey = "gApp";

@@ -1403,7 +1403,7 @@ namespace BaseCode6
             bool wasInitialized = false;
 
             if (gBase.IsObjectInitialized(ref wasInitialized, gBase._tblSysSettings) == true)
-                retVal = gBase._oSysSettings.DeleteRecord(ref systemKey);
+                retVal = gBase._oSysSettings.DeleteRecord(ref systemKey, false);
 
             return retVal;
         }
@@ -2204,7 +2204,7 @@ namespace BaseCode6
 
                         if (crossRow == null)
                         {
-                            crossRow = gBase._oSysLinks.CreateNewRecord();
+                            crossRow = gBase._oSysLinks.CreateNewRecord(true);
                             isNewRecord = true;
                         }
 
@@ -2219,7 +2219,7 @@ namespace BaseCode6
                         }
 
                         // Save the Record
-                        retVal = gBase._oSysLinks.SaveDataRow(ref crossRow, isNewRecord) >= 0;
+                        retVal = gBase._oSysLinks.SaveDataRow(ref crossRow, isNewRecord, false) >= 0;
                     }
                 }
             }
@@ -2402,7 +2402,7 @@ namespace BaseCode6
                                     // This runs without a transaction, so an orphan that fails to
                                     // delete does not undo the others. orphanHits counts what
                                     // succeeded.
-                                    orphanHits = gData.ExecuteUpdateQueryArray(dataConn, ref sqlStmts, UseTransaction: false, logErrors: false);
+                                    orphanHits = gData.ExecuteUpdateQueryArray(dataConn, ref sqlStmts, false, false);
 
                                     sqlStmts = null;
 
@@ -2473,7 +2473,7 @@ namespace BaseCode6
 
                                 // 5B. EXECUTE CHGS
                                 gWait.ShowProgressBar("Updating Parent records...");
-                                updtHits = gData.ExecuteUpdateQueryArray(dataConn, ref sqlStmts, UseTransaction: false, logErrors: false);
+                                updtHits = gData.ExecuteUpdateQueryArray(dataConn, ref sqlStmts, false, false);
                                 sqlStmts = null;
                                 retVal = updtHits > 0;
 
@@ -2497,7 +2497,7 @@ namespace BaseCode6
 
                                     // 6B. Execute Updates
                                     gWait.ShowProgressBar("Updating Unlinked Parent records...");
-                                    int unlinkedHits = gData.ExecuteUpdateQueryArray(dataConn, ref sqlStmts, UseTransaction: false, logErrors: false);
+                                    int unlinkedHits = gData.ExecuteUpdateQueryArray(dataConn, ref sqlStmts, false, false);
                                     if (unlinkedHits > 0)
                                     {
                                         updtHits += unlinkedHits;
@@ -2628,7 +2628,7 @@ namespace BaseCode6
                         // still saved with the empty message.
                         if (noteRow == null & noteMessage.Length > 0)
                         {
-                            noteRow = gBase._oSysNotes.CreateNewRecord();
+                            noteRow = gBase._oSysNotes.CreateNewRecord(true);
                             isNewRow = true;
                         }
 
@@ -2650,7 +2650,7 @@ namespace BaseCode6
                             if (isNewRow == false)
                                 noteRow.EndEdit();
 
-                            gBase._oSysNotes.SaveDataRow(ref noteRow, isNewRow);
+                            gBase._oSysNotes.SaveDataRow(ref noteRow, isNewRow, false);
                             noteRow = null;
                         }
                     }
@@ -2937,7 +2937,7 @@ namespace BaseCode6
                 if (backupDBFolder.Length <= 0)
                     return;
 
-                numRecords = mData.RestoreDatabase(ref restoredDB, backupDBFolder);
+                numRecords = mData.RestoreDatabase(ref restoredDB, backupDBFolder, true);
                 if (numRecords > 0L & restoredDB.Length > 0)
                 {
                     // Whichever the answer, all objects are closed and the application restarts,
@@ -3040,7 +3040,7 @@ namespace BaseCode6
                     if (whereClause.Length > 0)
                         stmt += " AND (" + whereClause + ")";
 
-                    numUpdated = gData.ExecuteUpdateQuery(connString, stmt, LogErrors: false);
+                    numUpdated = gData.ExecuteUpdateQuery(connString, stmt, showMessage: false);
 
                     string errText = "";
                     string labelText = tableToUpdate.Replace("_", " ");
@@ -5380,7 +5380,7 @@ namespace BaseCode6
                             {
                                 if (selectQuery.Length > 0)
                                 {
-                                    var lookupTbl = gData.ReadDataTable(mData.CurrentConnectionString, selectQuery);
+                                    var lookupTbl = gData.ReadDataTable(mData.CurrentConnectionString, selectQuery, "");
                                     if (lookupTbl is object)
                                     {
                                         if (lookupTbl.Rows.Count > 0)

@@ -767,7 +767,7 @@ namespace BaseCode6 {
                             }
                         }
 
-                    } else if (checkForDefault == formula.ToUpper().Contains("@MONTHENDDATE")) {
+                    } else if (checkForDefault == formula.ToUpper().Contains("@MONTHENDDATE") && formula.Contains(",")) {
 
                         KeyWord = "@MONTHENDDATE(";
                         formula = formula.Substring(KeyWord.Length).Trim();
@@ -885,10 +885,6 @@ namespace BaseCode6 {
                             int tmpYear = (tmpDate).Year;
                             tmpDate = Conversions.ToDate(KeyWord);
                             int tempMonth = (tmpDate).Month;
-                            if (tempMonth == 1) {
-                                tempMonth = 12;
-                                tmpYear -= 1;
-                            }
                             switch (tempMonth) {
                                 case 1:
                                 case 3:
@@ -1080,7 +1076,7 @@ namespace BaseCode6 {
                     } else if (checkForDefault == formula.ToUpper().StartsWith("@TIMEORDER")) {
 
                         results = "";
-                        formula = formula.Substring("@TIMEORDER(".Length).Trim();
+                        formula = formula.Length > "@TIMEORDER(".Length ? formula.Substring("@TIMEORDER(".Length).Trim() : "";
                         formula = formula.TrimEnd(new char[] { ')' });
                         results = formula.Trim();
                         if (formula.Length > 0) {
@@ -1100,7 +1096,7 @@ namespace BaseCode6 {
 
                     } else if (checkForDefault == formula.ToUpper().StartsWith("@YEARMONTHTEXT")) {
 
-                        formula = formula.Substring("@YEARMONTHTEXT(".Length).Trim();
+                        formula = formula.Length > "@YEARMONTHTEXT(".Length ? formula.Substring("@YEARMONTHTEXT(".Length).Trim() : "";
                         formula = formula.TrimEnd(new char[] { ')' });
                         i = Microsoft.VisualBasic.DateAndTime.Month(System.DateTime.Today);
                         string monthNum = i.ToString();
@@ -1946,8 +1942,8 @@ namespace BaseCode6 {
                     bool checkForDefault = true;
                     compareSign = (checkForDefault == calcSearch.Contains(">=") ? ">=" : (checkForDefault == calcSearch.Contains("<=") ? "<=" : (checkForDefault == calcSearch.Contains("!=") ? "!=" : (checkForDefault == calcSearch.Contains("=") ? "=" : (checkForDefault == calcSearch.Contains("<>") ? "<>" : (checkForDefault == calcSearch.Contains("<") ? "<" : (checkForDefault == calcSearch.Contains(">") ? ">" : (checkForDefault == calcSearch.ToUpper().Contains(" CONTAINS ") ? "CONTAINS" : (checkForDefault != calcSearch.Contains(" DOES NOT CONTAIN ") ? "" : "DOES NOT CONTAIN")))))))));
                     if (compareSign.Length > 0) {
-                        fieldValue = calculation.Substring(0, calculation.IndexOf(compareSign));
-                        howMuch = calculation.Substring((calculation.IndexOf(compareSign) + compareSign.Length));
+                        fieldValue = calculation.Substring(0, calculation.IndexOf(compareSign, StringComparison.OrdinalIgnoreCase));
+                        howMuch = calculation.Substring((calculation.IndexOf(compareSign, StringComparison.OrdinalIgnoreCase) + compareSign.Length));
                         fieldValue = fieldValue.ToString().Replace("'", "");
                         fieldValue = fieldValue.ToString().Replace("\"", "");
                         fieldValue = fieldValue.ToString().Trim();
@@ -2291,7 +2287,7 @@ namespace BaseCode6 {
                         fText = fText.TrimEnd(new char[] { ')' });
                         workingFormula = !fText.Contains(",") ? fText : fText.Substring((fText.LastIndexOf(",") + 1));
 
-                    } else if (checkForDefault == formula.ToUpper().StartsWith("@RIGHTSPACE")) {
+                    } else if (checkForDefault == formula.ToUpper().StartsWith("@RIGHTSPACE(")) {
 
                         string fText = formula.Substring("@RIGHTSPACE(".Length);
                         fText = fText.TrimEnd(new char[] { ')' });
@@ -2301,7 +2297,7 @@ namespace BaseCode6 {
 
                         string fText = formula.Substring("@RIGHTSPACEDASH(".Length);
                         fText = fText.TrimEnd(new char[] { ')' });
-                        workingFormula = !fText.Contains(" - ") ? fText : fText.Substring(fText.LastIndexOf(" - ") + 2);
+                        workingFormula = !fText.Contains(" - ") ? fText : fText.Substring(fText.LastIndexOf(" - ") + 3);
                     } else if (checkForDefault == formula.ToUpper().StartsWith("@RIGHTPOUND")) {
 
                         string fText = formula.Substring("@RIGHTPOUND(".Length);

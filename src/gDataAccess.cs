@@ -120,12 +120,11 @@ namespace BaseCode6
 		{
 			bool result = false;
 			string fileName = "ACEOLEDB.DLL";
-			// The trailing space after "Microsoft" is part of the literal path, and the check
-			// depends on the folder existing with exactly that name.
-			result = gDataAccess.FileExistsInFolder("C:\\Program Files (x86)\\Common Files\\Microsoft \\", fileName, true);
+			// The ACE provider lives under Common Files\Microsoft Shared, as mData checks.
+			result = gDataAccess.FileExistsInFolder("C:\\Program Files (x86)\\Common Files\\Microsoft Shared\\", fileName, true);
 			if (!result)
 			{
-				result = gDataAccess.FileExistsInFolder("C:\\Program Files\\Common Files\\Microsoft \\", fileName, true);
+				result = gDataAccess.FileExistsInFolder("C:\\Program Files\\Common Files\\Microsoft Shared\\", fileName, true);
 			}
 			return result;
 		}

@@ -37,7 +37,9 @@ namespace BaseCode6
 		/// </summary>
 		internal const string BDF_CR_PLACEHLDR = "@@@CCRCC@@@";
 		internal const string BDF_SCHEMA_FILE = "_schema.txt";
-		internal const string BDF_DATAFLDR = @"_Data\";
+		// The data folder and path separator follow the system (\ on Windows, / on Linux).
+		internal static readonly string BDF_DATAFLDR = "_Data" + System.IO.Path.DirectorySeparatorChar;
+		private static readonly string SEP = System.IO.Path.DirectorySeparatorChar.ToString();
 		internal const string BDF_EXT = ".bdf";
 		internal const string BDF_EDITDATEFLD = "EditDate";
 
@@ -598,8 +600,8 @@ namespace BaseCode6
 				newPath = CheckSeparator(newPath);
 				// Any path not already ending in "Data\" gets "Data\" added, so C:\New becomes
 				// C:\New\Data\.
-				if (!newPath.EndsWith("Data\\")) {
-                    newPath += "Data\\";
+				if (!newPath.EndsWith("Data" + SEP)) {
+                    newPath += "Data" + SEP;
                 }
 
 				if (!System.IO.Directory.Exists(newPath)) {
@@ -610,11 +612,11 @@ namespace BaseCode6
 				string[] folders = System.IO.Directory.GetDirectories(curSrcPath);
 				if ((folders != null)) {
 					foreach (string tblFolder in folders) {
-						string srcTblPath = tblFolder.TrimEnd('\\');
+						string srcTblPath = tblFolder.TrimEnd(System.IO.Path.DirectorySeparatorChar);
 						// Keeps only the last path part, the table name, to build the same layout
 						// under newPath.
-						srcTblPath = srcTblPath.Substring(srcTblPath.LastIndexOf("\\"));
-						srcTblPath = srcTblPath.TrimStart('\\');
+						srcTblPath = srcTblPath.Substring(srcTblPath.LastIndexOf(SEP));
+						srcTblPath = srcTblPath.TrimStart(System.IO.Path.DirectorySeparatorChar);
 						string destTblPath = newPath + srcTblPath;
 						destTblPath = CheckSeparator(destTblPath);
 						if (!System.IO.Directory.Exists(destTblPath)) {
@@ -627,7 +629,7 @@ namespace BaseCode6
 							// Builds the source path again from the table name alone; a file
 							// already at the target makes File.Copy throw, and the catch then
 							// stops the whole copy.
-							string[] rFiles = System.IO.Directory.GetFiles(curSrcPath + srcTblPath + "\\");
+							string[] rFiles = System.IO.Directory.GetFiles(curSrcPath + srcTblPath + SEP);
 							if ((rFiles != null)) {
 								string fName = "";
 								foreach (string srcFileName in rFiles) {
@@ -730,10 +732,10 @@ namespace BaseCode6
                         System.IO.Directory.CreateDirectory(folderPath);
                     }
 
-                    folderPath += tableName + "\\";
+                    folderPath += tableName + SEP;
                 }
                 else {
-                    folderPath = connectionString + tableName + "\\";
+                    folderPath = connectionString + tableName + SEP;
                 }
 
                 if (shouldAddTable & !System.IO.Directory.Exists(folderPath)) {
@@ -805,13 +807,14 @@ namespace BaseCode6
 
             bool retVal = false;
             try {
-                if ((System.IO.File.Exists((databasePath)))) {
-                    //Here databasePath will be a full file path - with the filename (must exist)
-                    string folderPath = System.IO.Path.GetDirectoryName(databasePath);
-                    folderPath = CheckSeparator(folderPath);
-                    // Adds "_Data" with two separators, so this path has a doubled separator
-                    // before the table name.
-                    folderPath += "_Data\\\\" + tableName + "\\";
+                // databasePath is the .bdf file or, as in a connection string, its data folder.
+                if ((System.IO.File.Exists((databasePath))) || System.IO.Directory.Exists(databasePath)) {
+                    string folderPath = CheckSeparator(databasePath) + tableName + SEP;
+                    if (System.IO.File.Exists(databasePath)) {
+                        folderPath = System.IO.Path.GetDirectoryName(databasePath);
+                        folderPath = CheckSeparator(folderPath);
+                        folderPath += BDF_DATAFLDR + tableName + SEP;
+                    }
 
                     if ((System.IO.Directory.Exists((folderPath)))) {
 						//Provide delete functionality as well as cleanup (RemoveDir)
@@ -840,14 +843,14 @@ namespace BaseCode6
 		/// <remarks></remarks>
 		internal static bool BDFTableExists(string databaseConnStr, string tableName) {
 
-			// The loop compares full subfolder paths with the bare table name.
+			// The loop compares each subfolder's name with the table name.
 			bool retVal = false;
 			try {
 				if ((System.IO.Directory.Exists(databaseConnStr))) {
                     string[] folders = System.IO.Directory.GetDirectories(databaseConnStr);
                     if ((folders != null)) {
                         foreach (string f in folders) {
-                            if (String.Compare(f.ToUpper(), tableName.ToUpper(), StringComparison.Ordinal) == 0) {
+                            if (String.Compare(System.IO.Path.GetFileName(f.TrimEnd(System.IO.Path.DirectorySeparatorChar)).ToUpper(), tableName.ToUpper(), StringComparison.Ordinal) == 0) {
                                 retVal = true;
                                 break;
                             }
@@ -878,7 +881,7 @@ namespace BaseCode6
                 //removes the .bdf filename
                 if (databaseConnStr.ToLower().EndsWith(BDF_EXT.ToLower())) {
                     // A ".bdf" path is cut back to its folder, keeping the trailing separator.
-                    databaseConnStr = Strings.Left(databaseConnStr, (databaseConnStr.LastIndexOf("\\") + 1));
+                    databaseConnStr = Strings.Left(databaseConnStr, (databaseConnStr.LastIndexOf(SEP) + 1));
                 }
 
                 if ((System.IO.Directory.Exists(databaseConnStr))) {
@@ -887,7 +890,7 @@ namespace BaseCode6
                     if ((folders != null)) {
                         foreach (string tblPath in folders) {
                             // The table name is the folder name after the last separator.
-                            string tblName = tblPath.Substring(tblPath.LastIndexOf("\\") + 1);
+                            string tblName = tblPath.Substring(tblPath.LastIndexOf(SEP) + 1);
                             retVal.Add(tblName);
                         }
 
@@ -922,13 +925,13 @@ namespace BaseCode6
 			
 			try {
                 if (databaseConnStr.ToLower().EndsWith(BDF_EXT.ToLower())) {
-                    databaseConnStr = Strings.Left(databaseConnStr, (databaseConnStr.LastIndexOf("\\") + 1));
-                    tableRoot = databaseConnStr + tableName + "\\";
+                    databaseConnStr = Strings.Left(databaseConnStr, (databaseConnStr.LastIndexOf(SEP) + 1));
+                    tableRoot = databaseConnStr + tableName + SEP;
                 }
 
                 // Built here again for both kinds of path, so the assignment inside the branch
                 // above has no effect.
-                tableRoot = databaseConnStr + tableName + "\\";
+                tableRoot = databaseConnStr + tableName + SEP;
 
                 if ((System.IO.Directory.Exists(tableRoot))) {
                     string schemaCfg = tableRoot + BDF_SCHEMA_FILE;
@@ -1098,10 +1101,10 @@ namespace BaseCode6
 			try {
                 if ((tableName.Length > 0)) {
                     if (databasePath.ToLower().EndsWith(BDF_EXT.ToLower())) {
-                        databasePath = Strings.Left(databasePath, databasePath.LastIndexOf("\\") + 1);
+                        databasePath = Strings.Left(databasePath, databasePath.LastIndexOf(SEP) + 1);
                     }
 
-                    folderPath = databasePath + tableName + "\\";
+                    folderPath = databasePath + tableName + SEP;
 
                     // Reading a table that does not exist creates an empty folder for it.
                     if (!System.IO.Directory.Exists(folderPath)) {
@@ -1373,7 +1376,7 @@ namespace BaseCode6
 			
 			// databasePath must already be the data folder with a trailing separator; no ".bdf"
 			// handling is done here.
-			string folderPath = databasePath + tableName + "\\";
+			string folderPath = databasePath + tableName + SEP;
 
 			try {
                 if (!System.IO.Directory.Exists(folderPath)) {
@@ -1512,10 +1515,10 @@ namespace BaseCode6
                         System.IO.Directory.CreateDirectory(folderPath);
                     }
 
-                    folderPath += tableName + "\\";
+                    folderPath += tableName + SEP;
                 }
                 else {
-                    folderPath = databasePath + tableName + "\\";
+                    folderPath = databasePath + tableName + SEP;
                 }
 
                 if ((bdfFldNames.Length > 0 & bdfFldTypes.Length > 0)) {
@@ -1631,7 +1634,7 @@ namespace BaseCode6
 
 			System.Collections.ArrayList fNames = new System.Collections.ArrayList();
 
-			string folderPath = databasePath + tableName + "\\";
+			string folderPath = databasePath + tableName + SEP;
 			int i = 0;
 
 			try {
@@ -1987,8 +1990,8 @@ namespace BaseCode6
             string retVal = null;
 
             try {
-                if (!dirPath.EndsWith("\\")) {
-                    dirPath += "\\";
+                if (!dirPath.EndsWith(SEP)) {
+                    dirPath += SEP;
                 }
 
                 retVal = dirPath;

@@ -44,13 +44,13 @@ namespace BaseCode6
 				// attempts, later failures log the query and return null without retrying.
 				if (readQueryTryCount >= 5)
 				{
-					mData.WriteToLog(ref ex2, showMsgBox: false, "ExecuteReadDataQuery:\r\n(QRY: " + selectQry + ")");
+					mData.WriteToLog(ref ex2, false, "ExecuteReadDataQuery:\r\n(QRY: " + selectQry + ")");
 					outDataTable = null;
 				}
 				else if (conn.State != ConnectionState.Open)
 				{
 					readQueryTryCount = checked(readQueryTryCount + 1);
-					mData.WriteToLog(ref ex2, showMsgBox: false, "ExecuteReadDataQuery:\r\nUnable to connect; (TRY#: " + readQueryTryCount.ToString() + ")");
+					mData.WriteToLog(ref ex2, false, "ExecuteReadDataQuery:\r\nUnable to connect; (TRY#: " + readQueryTryCount.ToString() + ")");
 					// The retry replaces conn with a connection that has no connection string. The
 					// query is not run again, so this call still returns an empty table, not null.
 					// The counter is then reset, because ReTryConnection never leaves conn null.
@@ -234,7 +234,7 @@ namespace BaseCode6
 				// failure in the process skips the retry until a call succeeds.
 				if (saveRowTryCount < 1)
 				{
-					lorsaRix.Common.mData.WriteToLog(ref ex2, showMsgBox: false);
+					mData.WriteToLog(ref ex2, false);
 					saveRowTryCount = checked(saveRowTryCount + 1);
 					recCnt = SaveDataRow(ref dRow, connString, updateQry, fldNames, fldTypes, isSQL, isNewData, showMessages);
 					if (recCnt > -1)
@@ -245,7 +245,7 @@ namespace BaseCode6
 				else
 				{
 					recCnt = -1;
-					lorsaRix.Common.mData.WriteToLog(ref ex2, showMessages);
+					mData.WriteToLog(ref ex2, showMessages);
 				}
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
@@ -434,7 +434,7 @@ namespace BaseCode6
             {
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
 				System.Exception ex2 = ex;
-				lorsaRix.Common.mData.WriteToLog(ref ex2, showMsgBox: false);
+				mData.WriteToLog(ref ex2, false);
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 				}
 			finally
@@ -528,7 +528,7 @@ namespace BaseCode6
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
 				System.Exception ex2 = ex;
 				thisQry = "";
-				lorsaRix.Common.mData.WriteToLog(ref ex2, showMsgBox: false);
+				mData.WriteToLog(ref ex2, false);
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 				}
 			finally
@@ -583,7 +583,7 @@ namespace BaseCode6
 			{
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
 				System.Exception ex2 = ex;
-				lorsaRix.Common.mData.WriteToLog(ref ex2, showMessage, "ExecuteUpdateQuery:\r\n(QRY: " + updateQry + ")");
+				mData.WriteToLog(ref ex2, showMessage, "ExecuteUpdateQuery:\r\n(QRY: " + updateQry + ")");
 				recCnt = -1;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
@@ -661,7 +661,7 @@ namespace BaseCode6
 			{
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
 				System.Exception ex2 = ex;
-				lorsaRix.Common.mData.WriteToLog(ref ex2, showMessage);
+				mData.WriteToLog(ref ex2, showMessage);
 				recCnt = -1;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
@@ -704,7 +704,7 @@ namespace BaseCode6
 			{
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
 				System.Exception ex2 = ex;
-				lorsaRix.Common.mData.WriteToLog(ref ex2, showMsgBox: false);
+				mData.WriteToLog(ref ex2, false);
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
 			return outQry;
@@ -733,7 +733,7 @@ namespace BaseCode6
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
 				System.Exception ex2 = ex;
 				outVal = false;
-				lorsaRix.Common.mData.WriteToLog(ref ex2, showMsgBox: false, "ValidateSQLConnectionString FAILED!\r\nConnection String = " + HidePassword(connString));
+				mData.WriteToLog(ref ex2, false, "ValidateSQLConnectionString FAILED!\r\nConnection String = " + HidePassword(connString));
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
 			finally
@@ -786,7 +786,7 @@ namespace BaseCode6
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
 				System.Exception ex2 = ex;
 				recCnt = -1;
-				lorsaRix.Common.mData.WriteToLog(ref ex2, showMessage, "ExecuteSchemaUpdateQuery: \r\n(QRY: " + updateQry + ")");
+				mData.WriteToLog(ref ex2, showMessage, "ExecuteSchemaUpdateQuery: \r\n(QRY: " + updateQry + ")");
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
 			finally
@@ -841,7 +841,7 @@ namespace BaseCode6
 			{
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
 				System.Exception ex2 = ex;
-				lorsaRix.Common.mData.WriteToLog(ref ex2, showMsgBox: false);
+				mData.WriteToLog(ref ex2, false);
 				outVal = false;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
@@ -913,7 +913,7 @@ namespace BaseCode6
             {
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
 				System.Exception ex2 = ex;
-				lorsaRix.Common.mData.WriteToLog(ref ex2, showMsgBox: false);
+				mData.WriteToLog(ref ex2, false);
 				outVal = null;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 				}

@@ -278,11 +278,11 @@ namespace BaseCode6
                     for (fileExtIndex = 0; fileExtIndex <= ubd; fileExtIndex++)
                     {
                         // The first piece of the split extension string that contains the type key
-                        // sets the filter index; if nothing contains it, the index stays
-                        // unchanged.
+                        // sets the filter index (1-based, one filter per piece); if nothing
+                        // contains it, the index stays unchanged.
                         if (arrExt[fileExtIndex].Contains(fileExtSubstring))
                         {
-                            saveFileDialog.FilterIndex = fileExtIndex;
+                            saveFileDialog.FilterIndex = fileExtIndex + 1;
                             break;
                         }
                     }

@@ -17,10 +17,7 @@ namespace BaseCode6
 
             try
             {
-                // The type is lowered before the ordinal comparisons, so a branch matches only
-                // when its mData constant is lower case as well. Anything unmatched falls through
-                // to the CSV or BDF default.
-                exportType = exportType.ToLower();
+                // Anything unmatched falls through to the CSV or BDF default.
                 switch (exportType)
                 {
                     case var s when string.Compare(s, mData.FileTypeAccess, StringComparison.Ordinal) == 0:
@@ -376,7 +373,7 @@ namespace BaseCode6
                 newFile = rawId.Substring(0, 8) + ".csv";
 
                 // Personal resolves to the user's Documents folder.
-                fullPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\" + newFile;
+                fullPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), newFile);
             }
             catch (Exception ex)
             {

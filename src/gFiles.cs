@@ -515,7 +515,7 @@ namespace BaseCode6
             return isWriteable;
         }
 
-        internal static bool LaunchFile(string filePath, int intOption, bool minimizeOpenFile = false)
+        internal static bool LaunchFile(string filePath, int intOption = 0, bool minimizeOpenFile = false)
         {
             bool launched = true;
             var runFile = new System.Diagnostics.Process();
@@ -1388,9 +1388,7 @@ namespace BaseCode6
                     if (tmpDrive.IsReady)
                     {
                         section = section + "Volume Label:".PadRight(_padSpace, ' ') + tmpDrive.VolumeLabel.ToString() + "\r\n";
-                        // The label says "Drive Name", but the value is the file system format,
-                        // for example NTFS.
-                        section = section + "Drive Name:".PadRight(_padSpace, ' ') + tmpDrive.DriveFormat.ToString() + "\r\n";
+                        section = section + "Drive Name:".PadRight(_padSpace, ' ') + tmpDrive.Name.ToString() + "\r\n";
                         section = section + "Drive Type:".PadRight(_padSpace, ' ') + tmpDrive.DriveType.ToString() + "\r\n";
 
                         tmpSize = tmpDrive.TotalSize;

@@ -127,7 +127,7 @@ namespace BaseCode6
                 // and ReleaseComObject rejects null.
                 try
                 {
-                    Marshal.ReleaseComObject(@object);
+                    if (Marshal.IsComObject(@object)) Marshal.ReleaseComObject(@object);
                 }
                 catch (Exception ex)
                 {
@@ -584,7 +584,7 @@ namespace BaseCode6
                                 // instead, so this cast throws and the method returns 0.
                                 dataAry = (object[,])NewLateBinding.LateGet(objRange, null, "Value", new object[] { 10 }, null, null, null);  // 10=xlRangeValueDefault
 
-                                Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkSheet));
+                                if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(objWorkSheet))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkSheet));
 
                                 GC.Collect();
 
@@ -673,7 +673,7 @@ namespace BaseCode6
 
                     if (objWorkBook is not null)
                     {
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkBook));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(objWorkBook))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkBook));
                         GC.Collect();
                     }
 
@@ -685,7 +685,7 @@ namespace BaseCode6
 
                         NewLateBinding.LateCall(@object, null, "Quit", new object[0], null, null, null, true);
 
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(@object));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(@object))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(@object));
 
                         @object = null;
 
@@ -755,19 +755,19 @@ namespace BaseCode6
                     // are left to the GC.Collect calls.
                     if (objXl is not null)
                     {
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objXl));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(objXl))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objXl));
                         GC.Collect();
                     }
 
                     if (objWorkSheets is not null)
                     {
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkSheets));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(objWorkSheets))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkSheets));
                         GC.Collect();
                     }
 
                     if (objWorkBook is not null)
                     {
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkBook));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(objWorkBook))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkBook));
                         GC.Collect();
                     }
 
@@ -779,7 +779,7 @@ namespace BaseCode6
 
                         NewLateBinding.LateCall(@object, null, "Quit", new object[0], null, null, null, true);
 
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(@object));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(@object))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(@object));
 
                         @object = null;
 
@@ -975,7 +975,7 @@ namespace BaseCode6
 
                     if (objXl is not null)
                     {
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objXl));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(objXl))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objXl));
                         GC.Collect();
                     }
 
@@ -983,13 +983,13 @@ namespace BaseCode6
 
                     if (objWorkSheets is not null)
                     {
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkSheets));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(objWorkSheets))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkSheets));
                         GC.Collect();
                     }
 
                     if (objWorkBook is not null)
                     {
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkBook));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(objWorkBook))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkBook));
                         GC.Collect();
                     }
 
@@ -1001,7 +1001,7 @@ namespace BaseCode6
 
                         NewLateBinding.LateCall(@object, null, "Quit", new object[0], null, null, null, true);
 
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(@object));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(@object))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(@object));
                         GC.Collect();
                     }
 
@@ -1069,7 +1069,7 @@ namespace BaseCode6
 
                     if (objXl is not null)
                     {
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objXl));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(objXl))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objXl));
                         GC.Collect();
                     }
 
@@ -1077,7 +1077,7 @@ namespace BaseCode6
 
                     if (objWorkBook is not null)
                     {
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkBook));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(objWorkBook))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkBook));
                         GC.Collect();
                     }
 
@@ -1089,7 +1089,7 @@ namespace BaseCode6
 
                         NewLateBinding.LateCall(@object, null, "Quit", new object[0], null, null, null, true);
 
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(@object));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(@object))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(@object));
                         GC.Collect();
                     }
 
@@ -1164,13 +1164,13 @@ namespace BaseCode6
 
                     if (objWorkSheets is not null)
                     {
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkSheets));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(objWorkSheets))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkSheets));
                         GC.Collect();
                     }
 
                     if (objXL is not null)
                     {
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objXL));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(objXL))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objXL));
                         GC.Collect();
                     }
 
@@ -1182,7 +1182,7 @@ namespace BaseCode6
 
                         NewLateBinding.LateCall(@object, null, "Quit", new object[0], null, null, null, true);
 
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(@object));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(@object))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(@object));
                         GC.Collect();
                     }
 
@@ -1612,7 +1612,7 @@ namespace BaseCode6
                         NewLateBinding.LateSet(excel, null, "ScreenUpdating", new object[] { true }, null, null);
                         NewLateBinding.LateSet(excel, null, "AskToUpdateLinks", new object[] { true }, null, null);
 
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(excel));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(excel))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(excel));
                         GC.Collect();
 
                         excel = null;
@@ -1983,7 +1983,7 @@ namespace BaseCode6
                         NewLateBinding.LateSet(excel, null, "ScreenUpdating", new object[] { true }, null, null);
                         NewLateBinding.LateSet(excel, null, "AskToUpdateLinks", new object[] { true }, null, null);
 
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(excel));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(excel))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(excel));
                         GC.Collect();
                     }
 
@@ -2067,7 +2067,7 @@ namespace BaseCode6
                         NewLateBinding.LateSet(excel, null, "ScreenUpdating", new object[] { true }, null, null);
                         NewLateBinding.LateSet(excel, null, "AskToUpdateLinks", new object[] { true }, null, null);
 
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(excel));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(excel))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(excel));
                         GC.Collect();
                     }
 
@@ -2262,7 +2262,7 @@ namespace BaseCode6
                                 NewLateBinding.LateSet(excel, null, "ScreenUpdating", new object[] { true }, null, null);
                                 NewLateBinding.LateSet(excel, null, "AskToUpdateLinks", new object[] { true }, null, null);
 
-                                Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(excel));
+                                if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(excel))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(excel));
                                 GC.Collect();
                             }
                         }
@@ -2484,19 +2484,19 @@ namespace BaseCode6
 
                     if (objWorkSheet is not null)
                     {
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkSheet));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(objWorkSheet))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkSheet));
                         GC.Collect();
                     }
 
                     if (excelSheets is not null)
                     {
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(excelSheets));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(excelSheets))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(excelSheets));
                         GC.Collect();
                     }
 
                     if (objWorkBook is not null)
                     {
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkBook));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(objWorkBook))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkBook));
                         GC.Collect();
                     }
 
@@ -2508,7 +2508,7 @@ namespace BaseCode6
 
                         NewLateBinding.LateCall(excel, null, "Quit", new object[0], null, null, null, true);
 
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(excel));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(excel))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(excel));
                         GC.Collect();
                     }
 
@@ -2559,7 +2559,7 @@ namespace BaseCode6
 
                     if (objWorkBook is not null)
                     {
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkBook));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(objWorkBook))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(objWorkBook));
                         GC.Collect();
                     }
                     
@@ -2569,7 +2569,7 @@ namespace BaseCode6
                         NewLateBinding.LateSet(excel, null, "ScreenUpdating", new object[] { true }, null, null);
                         NewLateBinding.LateSet(excel, null, "AskToUpdateLinks", new object[] { true }, null, null);
 
-                        Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(excel));
+                        if (Marshal.IsComObject(RuntimeHelpers.GetObjectValue(excel))) Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(excel));
                         GC.Collect();
                     }
 

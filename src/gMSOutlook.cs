@@ -212,7 +212,7 @@ namespace BaseCode6
 					{
 						if (OutlookThere)
 						{
-							object outTest = Interaction.GetObject(null, "Outlook.Application");
+							object outTest = null; try { outTest = Interaction.GetObject(null, "Outlook.Application"); } catch (Exception) { }
 							if (outTest == null)
 							{
 								outTest = Interaction.CreateObject("Outlook.Application", "");
@@ -266,8 +266,8 @@ namespace BaseCode6
 				{
 					object outlookEmail = null;
 
-					outlookEmail = Interaction.GetObject(null, "Outlook.Application");
-					if (Information.Err().Number == 429)
+					outlookEmail = null; try { outlookEmail = Interaction.GetObject(null, "Outlook.Application"); } catch (Exception) { }
+					if (outlookEmail == null)
 					{
 						outlookEmail = Interaction.CreateObject("Outlook.Application", "");
 					}
@@ -633,8 +633,8 @@ namespace BaseCode6
 				{
 					object outlookEmail;
 
-					outlookEmail = Interaction.GetObject(null, "Outlook.Application");
-					if (Information.Err().Number == 429)
+					outlookEmail = null; try { outlookEmail = Interaction.GetObject(null, "Outlook.Application"); } catch (Exception) { }
+					if (outlookEmail == null)
 					{
 						outlookEmail = Interaction.CreateObject("Outlook.application", "");
 						outlookOpenedByUs = true;
@@ -809,8 +809,8 @@ namespace BaseCode6
 					outlookOpenedByUs = false;
 					inboxDir = gFiles.GetTempDirectory();
 
-					outlookEmail = Interaction.GetObject(null, "Outlook.Application");
-					if (Information.Err().Number == 429)
+					outlookEmail = null; try { outlookEmail = Interaction.GetObject(null, "Outlook.Application"); } catch (Exception) { }
+					if (outlookEmail == null)
 					{
 						outlookEmail = Interaction.CreateObject("Outlook.application", "");
 						outlookOpenedByUs = true;
@@ -1119,8 +1119,8 @@ namespace BaseCode6
 					outlookOpenedByUs = false;
 					inboxDir = gFiles.GetTempDirectory();
 
-					outlookEmail = Interaction.GetObject(null, "Outlook.Application");
-					if (Information.Err().Number == 429)
+					outlookEmail = null; try { outlookEmail = Interaction.GetObject(null, "Outlook.Application"); } catch (Exception) { }
+					if (outlookEmail == null)
 					{
 						outlookEmail = Interaction.CreateObject("Outlook.application", "");
 						outlookOpenedByUs = true;
@@ -1357,8 +1357,8 @@ namespace BaseCode6
 					outlookOpenedByUs = false;
 					isAlreadyCreated = false;
 
-					outlookEmail = Interaction.GetObject(null, "Outlook.Application");
-					if (Information.Err().Number == 429)
+					outlookEmail = null; try { outlookEmail = Interaction.GetObject(null, "Outlook.Application"); } catch (Exception) { }
+					if (outlookEmail == null)
 					{
 						outlookEmail = Interaction.CreateObject("Outlook.application", "");
 						outlookOpenedByUs = true;
@@ -1464,8 +1464,8 @@ namespace BaseCode6
 
 					outlookOpenedByUs = false;
 
-					outlookEmail = Interaction.GetObject(null, "Outlook.Application");
-					if (Information.Err().Number == 429)
+					outlookEmail = null; try { outlookEmail = Interaction.GetObject(null, "Outlook.Application"); } catch (Exception) { }
+					if (outlookEmail == null)
 					{
 						outlookEmail = Interaction.CreateObject("Outlook.application", "");
 						outlookOpenedByUs = true;
@@ -1995,8 +1995,8 @@ namespace BaseCode6
 					object miMail1 = null;
 					string emailText;
 
-					outlookEmail = Interaction.GetObject(null, "Outlook.Application");
-					if (Information.Err().Number == 429)
+					outlookEmail = null; try { outlookEmail = Interaction.GetObject(null, "Outlook.Application"); } catch (Exception) { }
+					if (outlookEmail == null)
 					{
 						outlookEmail = Interaction.CreateObject("Outlook.application", "");
 						outlookOpenedByUs = true;
@@ -2133,8 +2133,8 @@ namespace BaseCode6
 
 					outlookOpenedByUs = false;
 
-					outlookEmail = Interaction.GetObject(null, "Outlook.Application");
-					if (Information.Err().Number == 429)
+					outlookEmail = null; try { outlookEmail = Interaction.GetObject(null, "Outlook.Application"); } catch (Exception) { }
+					if (outlookEmail == null)
 					{
 						outlookEmail = Interaction.CreateObject("Outlook.application", "");
 						outlookOpenedByUs = true;

@@ -103,8 +103,9 @@ namespace BaseCode6
                 if (_wordVerified == false)
                 {
                     // Word counts as present when its Word.Application ProgID key exists under
-                    // HKEY_CLASSES_ROOT. Whether Word actually starts is not tested.
-                    _wordExists = !(Registry.ClassesRoot.OpenSubKey("word.Application") == null);
+                    // HKEY_CLASSES_ROOT, or when the program holds a Word.Application class that
+                    // CreateObject makes where there is no COM. Whether Word starts is not tested.
+                    _wordExists = !(Registry.ClassesRoot.OpenSubKey("word.Application") == null) || Type.GetType("Word.Application") != null;
                     _wordVerified = true;
                 }
                 WordExists = _wordExists;
@@ -146,7 +147,7 @@ namespace BaseCode6
                 {
                     // Runs even when creation failed. ReleaseComObject on null throws and is
                     // swallowed here.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(Word);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(Word)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Word);
                 }
                 catch (Exception excep)
                 {
@@ -427,7 +428,7 @@ namespace BaseCode6
                     // before this point.
                     if (Word != null)
                     {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(Word);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(Word)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Word);
                         GC.Collect();
                     }
                 }
@@ -617,7 +618,7 @@ namespace BaseCode6
                 if (myDoc != null)
                 {
                     // The document COM reference is released whether or not the save succeeded.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(myDoc);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(myDoc)) System.Runtime.InteropServices.Marshal.ReleaseComObject(myDoc);
                     myDoc = null;
                 }
                 // Word is quit only when this method started it. A Word session the user already
@@ -625,7 +626,7 @@ namespace BaseCode6
                 if (wordCreated == true && oApp != null)
                 {
                     NewLateBinding.LateCall(oApp, null, "Quit", new object[] { }, null, null, null, true);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(oApp);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(oApp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(oApp);
                     GC.Collect();
                 }
                 fileCreated = myResult;
@@ -1009,14 +1010,14 @@ namespace BaseCode6
 
                 if (newDoc != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(newDoc);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(newDoc)) System.Runtime.InteropServices.Marshal.ReleaseComObject(newDoc);
                     newDoc = null;
                 }
 
                 if (doQuit == true && oApp != null)
                 {
                     NewLateBinding.LateCall(oApp, null, "Quit", new object[] { }, null, null, null, true);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(oApp);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(oApp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(oApp);
                     GC.Collect();
                 }
                 oApp = null;

@@ -47,8 +47,8 @@ namespace BaseCode6
                 PageSettings tmpPgSettings = pgSettings;
                 tmpPgSettings.Landscape = (orientatn == 1);
                 // Margins default to 75 on each side. marginSettings must be
-                // "left|right|top|bottom". Any other part count keeps the defaults, and a
-                // non-numeric part throws and is logged below.
+                // "right|left|top|bottom", as the Print dialog writes it. Any other part count
+                // keeps the defaults, and a non-numeric part throws and is logged below.
                 tmpPgSettings.Margins.Left = 75;
                 tmpPgSettings.Margins.Right = 75;
                 tmpPgSettings.Margins.Top = 75;
@@ -58,8 +58,8 @@ namespace BaseCode6
                     tmpStrArry = marginSettings.Split('|');
                     if (tmpStrArry.Length == 4)
                     {
-                        tmpPgSettings.Margins.Left = Conversions.ToInteger(tmpStrArry[0]);
-                        tmpPgSettings.Margins.Right = Conversions.ToInteger(tmpStrArry[1]);
+                        tmpPgSettings.Margins.Left = Conversions.ToInteger(tmpStrArry[1]);
+                        tmpPgSettings.Margins.Right = Conversions.ToInteger(tmpStrArry[0]);
                         tmpPgSettings.Margins.Top = Conversions.ToInteger(tmpStrArry[2]);
                         tmpPgSettings.Margins.Bottom = Conversions.ToInteger(tmpStrArry[3]);
                     }
@@ -202,8 +202,10 @@ namespace BaseCode6
                     // Column width is the default printer's printable-area height minus its top
                     // and bottom margins, split over 7 columns less 2. For example, a height of
                     // 1100 with 100 for each margin gives 900 / 7 - 2 = 126.57, which rounds to
-                    // 127.
-                    colWidth = checked((int)Math.Round((double)(printSettings.DefaultPageSettings.PrintableArea.Height - printSettings.DefaultPageSettings.Margins.Top - printSettings.DefaultPageSettings.Margins.Bottom)));
+                    // 127. Where the printer reports no printable area (Mono), the paper height
+                    // stands in for it.
+                    float printHeight = printSettings.DefaultPageSettings.PrintableArea.Height > 0 ? printSettings.DefaultPageSettings.PrintableArea.Height : printSettings.DefaultPageSettings.PaperSize.Height;
+                    colWidth = checked((int)Math.Round((double)(printHeight - printSettings.DefaultPageSettings.Margins.Top - printSettings.DefaultPageSettings.Margins.Bottom)));
                     colWidth = checked((int)Math.Round((double)(colWidth / 7.0 - 2.0)));
 
                     for (i = 0; i <= checked(withBlock.ColumnCount - 1); i++)

@@ -488,11 +488,11 @@ namespace BaseCode6
 
                     // save in the new Labels table design
                     if (isNewLabel == false) iRow.EndEdit();
-                    if (objDsn.SaveDataRow(ref iRow, isNewLabel) > 0) {
+                    if (objDsn.SaveDataRow(ref iRow, isNewLabel, true) > 0) {
                         // switch the grid to this item
                         var acu = iRow[objDsn._navigatorFld].ToString();
                         objDsn.LoadNavigator(true, true, 0, "", "", true);
-                        objDsn._cNav.SelectItem(acu); //-- need this because it's a different table from requested
+                        objDsn._cNav.SelectItem(acu, true); //-- need this because it's a different table from requested
                     }
                     
                     iRow = null;

@@ -190,6 +190,8 @@ namespace BaseCode6
 								bool flag15 = searchDocuments;
 								if (flag15)
 								{
+									// The attachments are searched once, not once per table.
+									searchDocuments = false;
 									DataTable dataTable3 = gBase.ReadTableData(gBase._tblSysAttach, false, 0, "IsDeleted = 'No'", "", false, false);
 									bool flag16 = dataTable3 != null && dataTable3.Rows.Count > 0;
 									if (flag16)
@@ -235,7 +237,7 @@ namespace BaseCode6
 													dataRow4["Document_ID"] = dataRow3["Display_Value"].ToString();
 													dataRow4["Search_For"] = text;
 													dataRow4["Search_Results"] = text10;
-													dataRow4["Table_Name"] = "File_Attachments";
+													dataRow4["Table_Name"] = gBase._tblSysAttach;
 													dataRow4["Field_Name"] = dataColumn.ColumnName;
 													dataTable.Rows.Add(dataRow4);
 												}

@@ -73,7 +73,7 @@ namespace BaseCode6
 		/// Showing the text already in the title does nothing. An empty message hides the window.
 		/// VB string comparison treats null as empty, so a null message also hides it.
 		/// </summary>
-		internal static void ShowProgressBar(string currentMessage)
+		internal static void ShowProgressBar(string currentMessage = "")
 		{
 			try
 			{

@@ -402,10 +402,10 @@ namespace BaseCode6
 							{
 								if (fSQLServerName.Length > 0)
 								{
-									UserPrefSave(_sectionKey, "LastSQLServer", fSQLServerName, false);
+									UserPrefSave(_sectionKey, "LastSQLServerName", fSQLServerName, false);
 									if (fSQLDBDisplayName.Length > 0)
 									{
-										UserPrefSave(fSQLDBDisplayName, "LastSQLDatabase", fSQLDBDisplayName, false);
+										UserPrefSave(_sectionKey, "LastSQLDatabase", fSQLDBDisplayName, false);
 									}
 								}
 								// The role credentials are only saved for SQL logins, so a
@@ -847,9 +847,9 @@ namespace BaseCode6
 		string fRet = null;
 		try
 		{
-			if (dirPath.EndsWith("\\") == false)
+			if (dirPath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()) == false)
 			{
-				dirPath += "\\";
+				dirPath += System.IO.Path.DirectorySeparatorChar;
 			}
 			fRet = dirPath;
 		}

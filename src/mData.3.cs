@@ -531,6 +531,7 @@ namespace BaseCode6
 							fldNames = "";
 							fldTypes = "";
 							fldFormats = "";
+							fldLengths = "";
 							int upbnd = fldArr.GetUpperBound(0);
 							for (i = 0; i <= upbnd; i++)
 							{
@@ -671,21 +672,21 @@ namespace BaseCode6
 								i = 0;
 								while (i <= upbnd)
 								{
-									// Appending "\" makes GetDirectoryName return the folder
+									// Appending a separator makes GetDirectoryName return the folder
 									// itself, so C:\Db\Orders is zipped to C:\Db\Orders.zip beside
 									// it.
-									string zipFile = System.IO.Path.GetDirectoryName(dirsToZip[i] + "\\") + ".zip";
-									bool flag6 = gFileZip.CompressFile(dirsToZip[i], zipFile, backupPwd);
+									string zipFile = System.IO.Path.GetDirectoryName(dirsToZip[i] + System.IO.Path.DirectorySeparatorChar) + ".zip";
+									bool flag6 = gFileZip.CompressFolder(dirsToZip[i], zipFile, backupPwd);
 									if (flag6)
 									{
 										dirsZipped.Add(zipFile);
 									}
 									i++;
 								}
-								bool flag7 = !saveToFolder.EndsWith("\\");
+								bool flag7 = !saveToFolder.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString());
 								if (flag7)
 								{
-									saveToFolder += "\\";
+									saveToFolder += System.IO.Path.DirectorySeparatorChar;
 								}
 								bool flag8 = !System.IO.Directory.Exists(saveToFolder);
 								if (flag8)
@@ -803,7 +804,7 @@ namespace BaseCode6
 									// Each zip's file name is taken as the table name, matching
 									// how backups are named.
 									string dbName = System.IO.Path.GetFileNameWithoutExtension(restoreFile);
-									string unzipFolder = tempFolder + dbName + "\\";
+									string unzipFolder = tempFolder + dbName + System.IO.Path.DirectorySeparatorChar;
 									bool flag6 = !gFileZip.UncompressFolder(restoreFile, unzipFolder, backupPwd);
 									if (flag6)
 									{

@@ -119,7 +119,7 @@ namespace BaseCode6
                     {
                         if ((fieldValue.ToString().Length > mLen))
                         {
-                            fieldValue = fieldValue.ToString().Substring(0, mLen - 1);
+                            fieldValue = fieldValue.ToString().Substring(0, mLen);
                         }
                     }
                     switch (fieldName)

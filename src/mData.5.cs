@@ -568,7 +568,7 @@ namespace BaseCode6
 				dataSource = gDialogs.ShowListBox(ImportTypesAll, curImport, "Choose Data Source", true, false, false, false);
 				if (dataSource.Length == 0)
 					return;
-				gPrefs.UserPrefSave("ReadDataSource", "LastImport", dataSource, false);
+				gPrefs.UserPrefSave("ReadDataSource", "LastDataSource", dataSource, false);
 
 				switch (dataSource ?? "")
 				{
@@ -752,7 +752,7 @@ namespace BaseCode6
 							int loopTo = Information.UBound(bdfFldrs);
 							for (f = 0; f <= loopTo; f++)
 							{
-								bdfFldrs[f] = bdfFldrs[f].Substring(bdfFldrs[f].LastIndexOf(@"\") + 1);
+								bdfFldrs[f] = bdfFldrs[f].Substring(bdfFldrs[f].LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 							}
 
 							if (bdfFldrs.Length > 1)
@@ -777,7 +777,7 @@ namespace BaseCode6
 								f = gMSExcel.ExportDataToSpreadsheet(ref rtnTable, newFile, dataDir);
 								if (System.IO.File.Exists(newFile))
 								{
-									gFiles.LaunchFile(newFile);
+									gFiles.LaunchFile(newFile, 0);
 								}
 
 								rtnTable = null;

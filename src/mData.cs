@@ -919,7 +919,7 @@ namespace BaseCode6
         /// delimiter is SQL even if it ends with a file extension, and "SQLEXPRESS" anywhere marks
         /// the Express type.
         /// </summary>
-        internal static string DatabaseTypeFromPath(ref string databasePath, bool showMessage)
+        internal static string DatabaseTypeFromPath(ref string databasePath, bool showMessage = false)
         {
             string databaseType = "";
             try

@@ -360,17 +360,14 @@ namespace BaseCode6
                 string columnType = fieldType;
                 if (Operators.CompareString(columnType, mData.FLDTYPE_DECIMAL, false).Equals(0) || Operators.CompareString(columnType, mData.FLDTYPE_NUMERIC, false).Equals(0))
                 {
-                    // These are starting bounds that the first real value replaces. Numbers at or
-                    // above 1,000,000,000 never lower the minimum, and numbers at or below
-                    // -100,000,000 never raise the maximum. In those cases the bound itself is
-                    // reported.
-                    minimum = 1000000000;
-                    maximum = -100000000;
+                    // These are starting bounds that the first real value replaces.
+                    minimum = double.MaxValue;
+                    maximum = double.MinValue;
                 }
                 else if (Operators.CompareString(columnType, mData.FLDTYPE_BIGINT, false).Equals(0) || Operators.CompareString(columnType, mData.FLDTYPE_INT, false).Equals(0))
                 {
-                    minimum = 1000000000;
-                    maximum = -100000000;
+                    minimum = double.MaxValue;
+                    maximum = double.MinValue;
                 }
                 else if (Operators.CompareString(columnType, mData.FLDTYPE_DATE, false).Equals(0))
                 {
@@ -393,12 +390,6 @@ namespace BaseCode6
                         DataGridViewRow row = grid.Rows[rowIndex];
                         if (!row.IsNewRow && row.Visible)
                         {
-                            // Empty cells are written back as "" in the grid. This changes the
-                            // bound data as a side effect.
-                            if (row.Cells[fieldName].Value == null)
-                            {
-                                row.Cells[fieldName].Value = "";
-                            }
                             if (row.Cells[fieldName].Value != null)
                             {
                                 cellValue = row.Cells[fieldName].Value.ToString();

@@ -193,21 +193,21 @@ namespace BaseCode6
 				// the field lists have changed.
 				if (this._newTbl == null)
 				{
-					this._newTbl = this.mData.CreateEmptyTable(ref this._fldNames, ref this._fldTypes, this._tableName, false);
+					this._newTbl = mData.CreateEmptyTable(ref this._fldNames, ref this._fldTypes, this._tableName, false);
 				}
 			}
 			catch (Exception exception1)
 			{
 				ProjectData.SetProjectError(exception1);
 				Exception exception = exception1;
-				this.gLogs.WriteToLog(ref exception, true, "");
+				gLogs.WriteToLog(ref exception, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
 
 		internal override string ActiveConnection()
 		{
-			return this.mData.CurrentConnectionString;
+			return mData.CurrentConnectionString;
 		}
 
 		internal override void CloseTableObject()
@@ -237,7 +237,7 @@ namespace BaseCode6
 			string[] strArrays1 = this._fldControls.Split(('|'));
 			try
 			{
-				string fILTERACTIVE = this.mData.FILTER_ACTIVE;
+				string fILTERACTIVE = mData.FILTER_ACTIVE;
 				string item = "";
 				bool flag = true;
 				bool flag1 = true;
@@ -302,7 +302,7 @@ namespace BaseCode6
 			{
 				ProjectData.SetProjectError(exception1);
 				Exception exception = exception1;
-				this.gLogs.WriteToLog(ref exception, true, "");
+				gLogs.WriteToLog(ref exception, true, "");
 				ProjectData.ClearProjectError();
 			}
 			finally
@@ -345,7 +345,7 @@ namespace BaseCode6
 							// is cleared rather than looked up.
 							if (fieldValue.Length > 0)
 							{
-								str2 = this.gBase.ReadKeyByNavigatorValue(str, fieldName, fieldValue, false);
+								str2 = gBase.ReadKeyByNavigatorValue(str, fieldName, fieldValue, false);
 							}
 							this._cFlds.SetFieldValue(str2, str1, "");
 						}
@@ -353,11 +353,11 @@ namespace BaseCode6
 					}
 					case 300:
 					{
-						string fILTERACTIVE = this.mData.FILTER_ACTIVE;
+						string fILTERACTIVE = mData.FILTER_ACTIVE;
 						ArrayList arrayLists = null;
 						if (Operators.CompareString(fieldName, this._parentNavFld, false) == 0)
 						{
-							arrayLists = this.gBase.ReadFieldList(this._parentTable, fieldName, fILTERACTIVE, "", false, false);
+							arrayLists = gBase.ReadFieldList(this._parentTable, fieldName, fILTERACTIVE, "", false, false);
 							this._cFlds.FillComboListBox(arrayLists, fieldName, true, true);
 							arrayLists.Clear();
 						}
@@ -372,14 +372,14 @@ namespace BaseCode6
 							string fieldValue1 = this._cFlds.GetFieldValue(fieldName);
 							if (fieldValue1.Length > 0)
 							{
-								this.gPrintText.PrintText(fieldValue1, null, false, "", "", 0);
+								gPrintText.PrintText(fieldValue1, null, false, "", "", 0);
 							}
 						}
 						break;
 					}
 					case 800:
 					{
-						this.gBase.ShowColorDialog(this._cFlds, fieldName, fieldValue);
+						gBase.ShowColorDialog(this._cFlds, fieldName, fieldValue);
 						break;
 					}
 				}
@@ -400,13 +400,13 @@ namespace BaseCode6
 			{
 				// All checks come from the shared field lists, so required and length rules are
 				// changed there, not here.
-				flag = this.gBase.ValidateInput(ref dRow, this._fldNames, this._fldTypes, this._fldLabels, this._fldFormats, this._fldLengths, this._fldRequired, this._fldCalcs, this._fldControls, isNewRecord, promptUser);
+				flag = gBase.ValidateInput(ref dRow, this._fldNames, this._fldTypes, this._fldLabels, this._fldFormats, this._fldLengths, this._fldRequired, this._fldCalcs, this._fldControls, isNewRecord, promptUser);
 			}
 			catch (Exception exception1)
 			{
 				ProjectData.SetProjectError(exception1);
 				Exception exception = exception1;
-				this.gLogs.WriteToLog(ref exception, true, "");
+				gLogs.WriteToLog(ref exception, true, "");
 				flag = false;
 				ProjectData.ClearProjectError();
 			}
@@ -434,7 +434,7 @@ namespace BaseCode6
 						// skipped too.
 						if (str1.Length > 0)
 						{
-							DataRow dataRow = this.gBase.ReadDataRow(str, str1, "", "");
+							DataRow dataRow = gBase.ReadDataRow(str, str1, "", "");
 							if (dataRow != null)
 							{
 								DataRow dataRow1 = this.CreateNewRecord(true, false);
@@ -466,7 +466,7 @@ namespace BaseCode6
 					// unsaved give "1 Contact Notes created by Emailer, for message 'Spring Offer'
 					// sent."
 					string[] strArrays1 = new string[] { Strings.FormatNumber(num, 0, TriState.UseDefault, TriState.UseDefault, TriState.UseDefault), " Contact Notes created by Emailer, for message '", emailSubject, "' sent." };
-					this.gLogs.WriteErrorLog(string.Concat(strArrays1), "", false);
+					gLogs.WriteErrorLog(string.Concat(strArrays1), "", false);
 				}
 			}
 			catch (Exception exception1)
@@ -474,7 +474,7 @@ namespace BaseCode6
 				ProjectData.SetProjectError(exception1);
 				Exception exception = exception1;
 				// Unlike the other handlers, this one passes false as the second log argument.
-				this.gLogs.WriteToLog(ref exception, false, "");
+				gLogs.WriteToLog(ref exception, false, "");
 				ProjectData.ClearProjectError();
 			}
 		}

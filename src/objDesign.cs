@@ -568,6 +568,18 @@ namespace BaseCode6
         }
 
         /// <summary>
+        /// A saved Sales Tax Rates record updates the rates of the contacts in its state, as its
+        /// design's section says ("All Contacts Are Updated When You Save Your Changes").
+        /// </summary>
+        internal override void RecordSaved(ref DataRow dRow, bool isNewRecord)
+        {
+            if (_tableName == gApp._tblSalesTaxRates && _cFlds != null && _cFlds.GetFieldValue(mData.FLD_KEYID) == dRow[mData.FLD_KEYID].ToString())
+            {
+                UpdateTaxRatesByState();
+            }
+        }
+
+        /// <summary>
         /// Copies the sales tax rates on the current record to every Contacts row whose State_Name
         /// matches the record's Entity_Name, or its Entity_Abbreviation when that is filled in. It
         /// returns without doing anything when there is no Contacts custom table or the entity name
@@ -629,11 +641,12 @@ namespace BaseCode6
                     // The system field assignments come first in the SET list, so the audit
                     // columns change together with the rates in one statement.
                     string systemFields = mData.SystemFieldUpdateQry();
-                    string sql = "UPDATE Contacts SET " + systemFields + ", Sales_Tax_Rate_1 = " + rate1.ToString() + ", Sales_Tax_Rate_2 = " + rate2.ToString() + " WHERE State_Name = '" + safeName + "' ";
+                    string sql = "UPDATE Contacts SET " + systemFields + ", Sales_Tax_Rate_1 = " + rate1.ToString() + ", Sales_Tax_Rate_2 = " + rate2.ToString() + " WHERE IsDeleted = 'No' AND (State_Name = '" + safeName + "'";
                     if (entityAbbreviation.Length > 0)
                     {
-                        sql = sql + " OR State_Name = '" + safeAbbreviation + "' AND IsDeleted = 'No'";
+                        sql = sql + " OR State_Name = '" + safeAbbreviation + "'";
                     }
+                    sql = sql + ")";
                     // The returned row count drives the result message only, and it is shown only
                     // when promptUser is true.
                     int updatedCount = gData.ExecuteUpdateQuery(_connString, sql, false, false);

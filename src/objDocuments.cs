@@ -317,7 +317,7 @@ namespace BaseCode6
 						empty = gBase.ReadKeyByNavigatorValue(parentTable, fieldName, fieldValue, false);
 					}
 					// An empty navigator value clears the parent key field.
-					_cFlds.SetFieldValue(empty, parentKeyFld);
+					_cFlds.SetFieldValue(empty, parentKeyFld, "");
 					break;
 				}
 				case 300:
@@ -345,7 +345,7 @@ namespace BaseCode6
 					string fieldValue3 = _cFlds.GetFieldValue("Document_TableName");
 					if (EditRichText(ref fieldValue2, fieldName, fieldValue3))
 					{
-						_cFlds.SetFieldValue(fieldValue2, fieldName);
+						_cFlds.SetFieldValue(fieldValue2, fieldName, "");
 					}
 					break;
 				}
@@ -488,7 +488,7 @@ namespace BaseCode6
 			{
 				if (fieldName.Length > 0 && _cFlds != null)
 				{
-					_cFlds.SetFieldValue(rtfData, fieldName);
+					_cFlds.SetFieldValue(rtfData, fieldName, "");
 				}
 			}
 			catch (Exception ex)
@@ -573,7 +573,7 @@ namespace BaseCode6
 							ctrlRTFI.SaveFile(text2);
 							if (File.Exists(text2))
 							{
-								gFiles.LaunchFile(text2);
+								gFiles.LaunchFile(text2, 0);
 							}
 						}
 					}
@@ -611,7 +611,7 @@ namespace BaseCode6
 					// edited; an empty key on the form is treated as a match.
 					if (Operators.CompareString(fieldValue, documentKeyID, TextCompare: false) == 0)
 					{
-						_cFlds.SetFieldValue(rtfData, "Document_Body");
+						_cFlds.SetFieldValue(rtfData, "Document_Body", "");
 						SaveFormChanges(false, false, false);
 					}
 				}

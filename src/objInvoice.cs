@@ -381,8 +381,8 @@ namespace BaseCode6
                             RecalculateRecord(true);
 
                             break;
-                        case "All Invoice Details":
-							OpenChildWorksheet(gApp._tblInvoiceItems);
+                        case "All Invoice Items":
+							OpenChildWorksheet(gApp._tblInvoiceItems, "");
 							break;
                         case "Update Billing History":
 
@@ -425,7 +425,7 @@ namespace BaseCode6
                                         bool hasChanges = om.AddReceipts(ref dataTbl, thisRecordKey);
                                         if (hasChanges)
                                         {
-                                            LoadChildSheetData(thisRecordKey);
+                                            LoadChildSheetData(thisRecordKey, false);
                                         }
 
                                         //If We Opened The Object, Then We Should Close Out The Object.
@@ -525,7 +525,7 @@ namespace BaseCode6
                                             if (aDr != null)
                                             {
                                                 //Set the Table Keys
-                                                _cFlds.SetFieldValue(aDr[_keyFld].ToString(), "Contacts_KeyID");
+                                                _cFlds.SetFieldValue(aDr[_keyFld].ToString(), "Contacts_KeyID", "");
 
                                                 //Set the Standard Fields
                                                 string aAdrs = aDr["Alternate_Billing_Address"].ToString();
@@ -536,12 +536,12 @@ namespace BaseCode6
                                                     aAdrs = aDr["Full_Address"].ToString();
                                                 }
 
-                                                _cFlds.SetFieldValue(aAdrs, "Mailing_Address");
-                                                _cFlds.SetFieldValue(aDr["Primary_Contact"].ToString(), "Contact_Name");
-                                                _cFlds.SetFieldValue(aDr["Finance_Terms"].ToString(), "Finance_Terms");
-                                                _cFlds.SetFieldValue(aDr["Phone_1"].ToString(), "Phone_1");
-                                                _cFlds.SetFieldValue(aDr["FAX_Number"].ToString(), "FAX_Number");
-                                                _cFlds.SetFieldValue(aDr["Sales_Tax_No"].ToString(), "Sales_Tax_No");
+                                                _cFlds.SetFieldValue(aAdrs, "Mailing_Address", "");
+                                                _cFlds.SetFieldValue(aDr["Primary_Contact"].ToString(), "Contact_Name", "");
+                                                _cFlds.SetFieldValue(aDr["Finance_Terms"].ToString(), "Finance_Terms", "");
+                                                _cFlds.SetFieldValue(aDr["Phone_1"].ToString(), "Phone_1", "");
+                                                _cFlds.SetFieldValue(aDr["FAX_Number"].ToString(), "FAX_Number", "");
+                                                _cFlds.SetFieldValue(aDr["Sales_Tax_No"].ToString(), "Sales_Tax_No", "");
 
                                                 // A tax-exempt customer gets zero rates no matter
                                                 // what rates are stored on the customer.
@@ -571,7 +571,7 @@ namespace BaseCode6
                                             //Set the Table Keys - Clear if no data
                                             foreach (var aCtrl in "Contacts_KeyID|Mailing_Address|Contact_Name|Finance_Terms|Phone_1|FAX_Number|Sales_Tax_No".Split(new char[] { '|' }))
                                             {
-                                                _cFlds.SetFieldValue("", aCtrl);
+                                                _cFlds.SetFieldValue("", aCtrl, "");
                                             }
 
                                             _cFlds.SetFieldValue("0", "Sales_Tax_Rate_1", "n6");
@@ -628,12 +628,12 @@ namespace BaseCode6
                                         if (fieldValueX.Length > 0)
                                         {
                                             //Update The Combo
-                                            _cFlds.SetFieldValue(fieldValueX, fieldName);
+                                            _cFlds.SetFieldValue(fieldValueX, fieldName, "");
 
                                             if (addMode && fieldValue.Length > 0)
                                             {
                                                 fkID = gBase.ReadKeyByNavigatorValue(adTbl, fieldName, fieldValue, false);
-                                                _cFlds.SetFieldValue(fkID, fkFld);
+                                                _cFlds.SetFieldValue(fkID, fkFld, "");
                                             }
                                         }
                                     }
@@ -767,7 +767,7 @@ namespace BaseCode6
 				//Set Custom Field Values in New Row
 				DataRow aRow = _newTbl.Rows[0];
                 aRow["Invoice_Date"] = DateTime.Today;
-                aRow["Reference_No"] = NextAutoNumber();
+                aRow["Reference_No"] = NextAutoNumber("IsDeleted = 'No'");
                 aRow["PO_Number"] = "";
                 aRow["Comments_Billing"] = "";
                 aRow["Comments_Internal"] = "";
@@ -811,7 +811,7 @@ namespace BaseCode6
 					if (!updateNavi)
 					{
 						//this call refreshes the worksheet after changing key to what was just saved
-						LoadChildSheetData(newRecordKey);
+						LoadChildSheetData(newRecordKey, false);
 					}
 
 				}
@@ -873,6 +873,9 @@ namespace BaseCode6
                             aInv["Billing_History"] = (existVal.Length <= 0) ? updateValue : updateValue + "\r\n" + existVal;
 
                             aInv.EndEdit();
+                            // The invoice on screen gets the same line, so the save of the displayed record
+                            // below does not write its old history back.
+                            if (aInv[_keyFld].ToString() == _cFlds.GetFieldValue(_keyFld)) { _cFlds.SetFieldValue(aInv["Billing_History"].ToString(), "Billing_History", ""); }
 
                             DataRow invDr = aInv;
                             // Each record is saved on its own as the loop runs, so a failure part
@@ -895,7 +898,7 @@ namespace BaseCode6
                         updateValue = updateValue + "\r\n" + curHistory;
                     }
 
-                    _cFlds.SetFieldValue(updateValue, "Billing_History");
+                    _cFlds.SetFieldValue(updateValue, "Billing_History", "");
                 }
 
                 //update record

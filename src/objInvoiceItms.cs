@@ -813,9 +813,9 @@ namespace BaseCode6
 							string text3 = "";
 							string text4 = "";
 							string text5 = "";
-							// Every receipt uses one product row read here; with no product found,
+							// Every receipt uses the default receipt product (Is_Default_Receipt_Entry); with no product found,
 							// nothing is saved and the summary reports zero.
-							DataRow dataRow = gBase.ReadDataRow(gApp._tblProducts, "", "", "");
+							DataRow dataRow = gBase.ReadDataRow(gApp._tblProducts, "", "", "Is_Default_Receipt_Entry = 'Yes' AND " + mData.FILTER_ACTIVE);
 							if (dataRow != null)
 							{
 								text = dataRow["KeyID"].ToString();
@@ -868,7 +868,7 @@ namespace BaseCode6
 										dataRow2["Internal_Description"] = text7;
 										dataRow2["Billing_Comment"] = "";
 										dataRow2["Item_Qty"] = 1;
-										dataRow2["Item_Date"] = DateTime.Today;
+										dataRow2["Item_Date"] = dataTable.Rows[num3]["Item_Date"] is DateTime itemDate ? itemDate : DateTime.Today;
 										dataRow2["Is_Taxable"] = "No";
 										dataRow2["Is_Receipt"] = "Yes";
 										// Price, totals and rates are zero, so the recalculated

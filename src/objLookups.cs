@@ -330,10 +330,10 @@ namespace BaseCode6
                                     fieldValue = mData.ShowScriptManager(fieldValue, mData.CurrentConnectionString, "");
                                     if (fieldValue.Length > 0)
                                     {
-                                        _cFlds.SetFieldValue(fieldValue, fieldName);
+                                        _cFlds.SetFieldValue(fieldValue, fieldName, "");
                                         // Marks List_Values so the row is known to draw its values
                                         // from the stored query rather than from a typed list.
-                                        _cFlds.SetFieldValue("SELECT QUERY", "List_Values");
+                                        _cFlds.SetFieldValue("SELECT QUERY", "List_Values", "");
                                     }
                                 }
                                 else if ((Operators.CompareString(fieldName, "List_Values", false) == 0))
@@ -366,7 +366,7 @@ namespace BaseCode6
                                                 fieldValue = string.Join(";", values);
                                                 fieldValue = fieldValue.Replace(";;", ";");
                                                 fieldValue = fieldValue.Replace(";", "; ");
-                                                _cFlds.SetFieldValue(fieldValue, fieldName);
+                                                _cFlds.SetFieldValue(fieldValue, fieldName, "");
                                             }
                                         }
                                             break;
@@ -425,7 +425,7 @@ namespace BaseCode6
                                             fieldValue = fieldValue.Trim(';');
                                             fieldValue = fieldValue.Replace(";;", ";");
                                             fieldValue = fieldValue.Replace(";", "; ");
-                                            _cFlds.SetFieldValue(fieldValue, fieldName);
+                                            _cFlds.SetFieldValue(fieldValue, fieldName, "");
                                         }
                                             break;
                                     }
@@ -465,7 +465,7 @@ namespace BaseCode6
                                 {
                                     string standardOptionValue = _cFlds.GetFieldValue(fieldName);
                                     if (standardOptionValue.Length > 0)
-                                        _cFlds.SetFieldValue(standardOptionValue, "List_Values");
+                                        _cFlds.SetFieldValue(standardOptionValue, "List_Values", "");
                                 }
                             }
                                 break;

@@ -471,9 +471,9 @@ namespace BaseCode6
                         // Cancelling leaves the form as it was.
                         if (mData.ShowQueryBuilder(ref query, ref queryCalc, ref queryGrp, qrySourceType, qrySource))
                         {
-                            _cFlds.SetFieldValue(query, "Data_Query");
-                            _cFlds.SetFieldValue(queryCalc, "Data_Query_Calc");
-                            _cFlds.SetFieldValue(queryGrp, "Data_Query_Group");
+                            _cFlds.SetFieldValue(query, "Data_Query", "");
+                            _cFlds.SetFieldValue(queryCalc, "Data_Query_Calc", "");
+                            _cFlds.SetFieldValue(queryGrp, "Data_Query_Group", "");
                         }
                         return result;
                 }
@@ -508,7 +508,7 @@ namespace BaseCode6
                             // Conversions.ToInteger throws on non-numeric text, and the outer
                             // catch then returns false.
                             Color newColor = gDialogs.ShowColorDialog(Color.FromArgb(Conversions.ToInteger(curColor)), true);
-                            _cFlds.SetFieldValue(newColor.ToArgb().ToString(), "Default_Color");
+                            _cFlds.SetFieldValue(newColor.ToArgb().ToString(), "Default_Color", "");
                             _cFlds.SetFieldTextColor(newColor, "Default_Color", false);
                         }
                         break;
@@ -525,11 +525,11 @@ namespace BaseCode6
                             {
                                 //'---Hide those fields
                                 findEditedSource = false;
-                                _cFlds.SetFieldValue("", "Data_Source_Name");
-                                _cFlds.SetFieldValue("", "Data_Source_Type");
-                                _cFlds.SetFieldValue("", "Data_Source_Login");
-                                _cFlds.SetFieldValue("", "Data_Source_Pwd");
-                                _cFlds.SetFieldValue("", "Data_Source_Connection");
+                                _cFlds.SetFieldValue("", "Data_Source_Name", "");
+                                _cFlds.SetFieldValue("", "Data_Source_Type", "");
+                                _cFlds.SetFieldValue("", "Data_Source_Login", "");
+                                _cFlds.SetFieldValue("", "Data_Source_Pwd", "");
+                                _cFlds.SetFieldValue("", "Data_Source_Connection", "");
                             }
                             
                             // The source name and type are required again only when the current
@@ -625,8 +625,8 @@ namespace BaseCode6
                     // fields stay unchanged. "&" evaluates both sides.
                     if (nCon.Length > 0 & nSource.Length > 0)
                     {
-                        _cFlds.SetFieldValue(nSource, "Data_Source_Name");
-                        _cFlds.SetFieldValue(nCon, "Data_Source_Connection");
+                        _cFlds.SetFieldValue(nSource, "Data_Source_Name", "");
+                        _cFlds.SetFieldValue(nCon, "Data_Source_Connection", "");
                     }
                 }
                 else MessageBox.Show("Please choose the Type of Data Source.", "No Data Source Type Selected", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -322,7 +322,7 @@ namespace BaseCode6
                         fldList.Add(fldName);
                         if (((oList != null)) && (oList.Count > 0))
                         {
-                            cFlds.FillComboListBox(oList, fldName, isActive: isActive, checkExisting: checkExisting);
+                            cFlds.FillComboListBox(oList, fldName, isActive, checkExisting);
                             oList.Clear();
                         }
                     }
@@ -423,7 +423,7 @@ namespace BaseCode6
                                     case "User_Domain_Login":
                                         {
                                             string dLogin = gUtils.CurrentUserDomainLoginName;
-                                            _cFlds.SetFieldValue(dLogin, "User_Domain_Login");
+                                            _cFlds.SetFieldValue(dLogin, "User_Domain_Login", "");
                                             break;
                                         }
 
@@ -450,7 +450,7 @@ namespace BaseCode6
                                                 delimTables = string.Join("|", tblArray);
                                                 delimTables = delimTables.Replace("||", "|");
                                                 delimTables = delimTables.Replace("|", "; ");
-                                                _cFlds.SetFieldValue(delimTables, fieldName);
+                                                _cFlds.SetFieldValue(delimTables, fieldName, "");
                                             }
                                             else if ((string.Compare(buttonText.ToLower(), "add", false) == 0))
                                             {
@@ -477,7 +477,7 @@ namespace BaseCode6
 
                                                         allTables = allTables.TrimEnd('|');
                                                         allTables = allTables.Replace("|", "; ");
-                                                        _cFlds.SetFieldValue(allTables, fieldName);
+                                                        _cFlds.SetFieldValue(allTables, fieldName, "");
                                                     }
 
                                                     newList = null;
@@ -783,8 +783,8 @@ namespace BaseCode6
                         if (oRow is object)
                         {
                             userIsEditor = (string.Compare(oRow["IsActive"].ToString(), "Yes", false) == 0 | string.Compare(oRow["Is_Administrator"].ToString(), "Yes", false) == 0);
-                            userIsOwner = !(oRow["Owner_Tables"].ToString().Contains(tableName));
-                            userIsReader = !(oRow["Reader_Tables"].ToString().Contains(tableName));
+                            userIsOwner = (oRow["Owner_Tables"].ToString().Contains(tableName));
+                            userIsReader = (oRow["Reader_Tables"].ToString().Contains(tableName));
                             noAccess = oRow["No_Access_Tables"].ToString().Contains(tableName);
                             oRow = null;
                         }
@@ -1090,7 +1090,7 @@ namespace BaseCode6
                         {
                             int nmOrdinal = wTbl.Columns["User_Name"].Ordinal;
                             int emlOrdinal = wTbl.Columns["User_Email_Address"].Ordinal;
-                            rtnVal = gDialogs.ShowListBox(ref wTbl, "", "Select The Server Replicator", nmOrdinal, value: true, valOrdinal: emlOrdinal);
+                            rtnVal = gDialogs.ShowListBox(ref wTbl, "", "Select The Server Replicator", nmOrdinal, true, emlOrdinal);
                         }
                         else
                         {

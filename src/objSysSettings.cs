@@ -515,7 +515,7 @@ namespace BaseCode6
                 if (dRow == null)
                 {
                     isNewRow = true;
-                    dRow = CreateNewRecord();
+                    dRow = CreateNewRecord(true);
                 }
 
                 if (dRow != null)
@@ -556,7 +556,7 @@ namespace BaseCode6
                     if (isNewRow == false)
                         dRow.EndEdit();
 
-                    retValue = SaveDataRow(ref dRow, isNewRow) > 0;
+                    retValue = SaveDataRow(ref dRow, isNewRow, false) > 0;
                     dRow = null;
                 }
 
@@ -649,7 +649,7 @@ namespace BaseCode6
                             if (dRow == null)
                             {
                                 isNewRow = true;
-                                dRow = CreateNewRecord();
+                                dRow = CreateNewRecord(true);
                                 dRow[_idFld] = systemKey;
                             }
 
@@ -687,7 +687,7 @@ namespace BaseCode6
                 if (dRow != null)
                 {
                     // Only a negative result is logged. A result of zero is treated as success.
-                    if (SaveDataRow(ref dRow, isNewRow) < 0)
+                    if (SaveDataRow(ref dRow, isNewRow, false) < 0)
                     {
                         Exception noException = null;
                         gLogs.WriteToLog(ref noException, true, "WriteImageByKey:\r\nUnknown error saving Image for key called '" + systemKey + "'.");
@@ -989,21 +989,21 @@ namespace BaseCode6
 
             try
             {
-                whereClause = mData.CreateAllTablesFilter("System_Settings_ID", importKey + "-", ": ");
+                whereClause = mData.CreateAllTablesFilter("System_Settings_ID", importKey + "-", ": ", false);
                 tmpR = gResource.RestoreTableData(_tableName, whereClause);
 
                 if (tmpR > 0)
                     retValue = tmpR;
 
                 whereClause = "";
-                whereClause = mData.CreateAllTablesFilter("System_Settings_ID", chartKey + "-", ": ");
+                whereClause = mData.CreateAllTablesFilter("System_Settings_ID", chartKey + "-", ": ", false);
                 tmpR = gResource.RestoreTableData(_tableName, whereClause);
 
                 if (tmpR > 0)
                     retValue = retValue + tmpR;
 
                 whereClause = "";
-                whereClause = mData.CreateAllTablesFilter("System_Settings_ID", scriptKey + "-", ": ");
+                whereClause = mData.CreateAllTablesFilter("System_Settings_ID", scriptKey + "-", ": ", false);
                 tmpR = gResource.RestoreTableData(_tableName, whereClause);
 
                 if (tmpR > 0)

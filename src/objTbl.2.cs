@@ -37,7 +37,7 @@ namespace BaseCode6
                     __sheet._RequestShowPageView -= _sheet__RequestShowPageView;
                     __sheet._RequestCopyRecord -= _sheet__RequestCopyRecord;
                     __sheet._RequestPrintReports -= _sheet__RequestPrintReports;
-                    __sheet._RequestTextSearch -= e => { _sheet__RequestTextSearch(); };
+                    __sheet._RequestTextSearch -= _sheet__RequestTextSearch;
                     __sheet._RequestDeduplicateTable -= _sheet__RequestDeduplicateTable;
                     __sheet._RequestCustomEdit -= _sheet__RequestCustomEdit;
                     __sheet._RequestEdit -= _sheet__RequestEdit;
@@ -66,7 +66,7 @@ namespace BaseCode6
                     __sheet._RequestShowPageView += _sheet__RequestShowPageView;
                     __sheet._RequestCopyRecord += _sheet__RequestCopyRecord;
                     __sheet._RequestPrintReports += _sheet__RequestPrintReports;
-                    __sheet._RequestTextSearch += e => { _sheet__RequestTextSearch(); };
+                    __sheet._RequestTextSearch += _sheet__RequestTextSearch;
                     __sheet._RequestDeduplicateTable += _sheet__RequestDeduplicateTable;
                     __sheet._RequestCustomEdit += _sheet__RequestCustomEdit;
                     __sheet._RequestEdit += _sheet__RequestEdit;
@@ -114,7 +114,7 @@ namespace BaseCode6
                     __altSheet._RequestBatchEdit -= _sheet__RequestBatchEdit;
                     __altSheet._RequestCopyRecord -= _sheet__RequestCopyRecord;
                     __altSheet._RequestPrintReports -= _sheet__RequestPrintReports;
-                    __altSheet._RequestTextSearch -= e => { _sheet__RequestTextSearch(); };
+                    __altSheet._RequestTextSearch -= _sheet__RequestTextSearch;
                     __altSheet._RequestDeduplicateTable -= _sheet__RequestDeduplicateTable;
                     __altSheet._RequestCustomEdit -= _sheet__RequestCustomEdit;
                     __altSheet._RequestEdit -= _sheet__RequestEdit;
@@ -140,7 +140,7 @@ namespace BaseCode6
                     __altSheet._RequestBatchEdit += _sheet__RequestBatchEdit;
                     __altSheet._RequestCopyRecord += _sheet__RequestCopyRecord;
                     __altSheet._RequestPrintReports += _sheet__RequestPrintReports;
-                    __altSheet._RequestTextSearch += e => { _sheet__RequestTextSearch(); };
+                    __altSheet._RequestTextSearch += _sheet__RequestTextSearch;
                     __altSheet._RequestDeduplicateTable += _sheet__RequestDeduplicateTable;
                     __altSheet._RequestCustomEdit += _sheet__RequestCustomEdit;
                     __altSheet._RequestEdit += _sheet__RequestEdit;
@@ -571,7 +571,7 @@ namespace BaseCode6
 
                         if (_isParentTable)
                         {
-                            InitChildSheets();
+                            InitChildSheets(_lastRecordKey);
                             // Parent tables show child worksheets, so the page takes nearly the
                             // full working-area height.
                             _fPage.Height = My.MyProject.Computer.Screen.WorkingArea.Height - 10;

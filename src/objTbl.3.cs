@@ -183,7 +183,7 @@ namespace BaseCode6
                                                     sNewID = dRows[0][_keyFld].ToString();
                                                     if (sNewID.Length > 0)
                                                     {
-                                                        if (gBase.AddEditCrossLink(sParentKey, sNewID, _tableName, _crossLinkFld))
+                                                        if (gBase.AddEditCrossLink(sParentKey, sNewID, _tableName, _crossLinkFld, true, false))
                                                         {
                                                             // Update the link list on the form...
                                                             _cFlds.LinkListAddValue(_crossLinkFld, stemp);
@@ -240,7 +240,7 @@ namespace BaseCode6
                         if (selectedItem.Length > 0 && _cNav != null)
                         {
                             // Find this item in the navigator and scroll to it...
-                            _cNav.SelectItem(selectedItem);
+                            _cNav.SelectItem(selectedItem, true);
                         }
                         break;
                 }
@@ -515,7 +515,7 @@ namespace BaseCode6
                     _fldLabels, _fldTypes, _fldFormats, _fldVisible, _fldControls, _defSort, _autoNumField,
                     _autoNumStart, false, _optionSheetBtns, _newItemOptions))
                 {
-                    SetConditionalFormatting(ref _sheet);
+                    ctrlSheet sht = _sheet; SetConditionalFormatting(ref sht);
                     Form frmTmp = _dlg;
                     gForms.LocateMe(ref frmTmp, false, _tableName + "-grid", false);
                     _dlg = (baseDlg)frmTmp;
@@ -681,7 +681,7 @@ namespace BaseCode6
                     _fldLabels, _fldTypes, _fldFormats, _fldVisible, _fldControls, _defSort,
                     _autoNumField, _autoNumStart, false, _optionSheetBtns, _newItemOptions, _customEditOptions))
                 {
-                    SetConditionalFormatting(ref _altSheet);
+                    ctrlSheet sht = _altSheet; SetConditionalFormatting(ref sht);
                     Form frmTmp = _altDlg;
                     gForms.LocateMe(ref frmTmp, false, _tableName + "-grid", false);
                     _altDlg = (baseDlg)frmTmp;
@@ -800,13 +800,13 @@ namespace BaseCode6
 
         private void _sheet__RequestOptionClicked(string tableName, string buttonText)
         {
-            RunToolsOption("", buttonText, "", 600);
+            RunToolsOption("", buttonText, "", 600, "");
         }
 
         private void _sheet__RequestNewItemClicked(string tableName, string buttonText)
         {
             _newItemSelection = buttonText;
-            RunToolsOption("", buttonText, "", 700);
+            RunToolsOption("", buttonText, "", 700, "");
         }
 
         private void _sheet__RequestBatchEdit(ref bool reloadData, ArrayList keyList, bool isCopyFunction, string tableName)
@@ -1057,7 +1057,8 @@ namespace BaseCode6
                             gWait.ShowProgressBar("Loading " + sCt.Replace("_", " ") + "...");
                             if (AddChildTableOnTab(sCt))
                             {
-                                if (!(gBase.ChildInitializeWorksheet(ref _fPage, sCt, filter, sVal, parentKeyID, "",
+                                fPage pg = _fPage;
+                                if (!(gBase.ChildInitializeWorksheet(ref pg, sCt, filter, sVal, parentKeyID, "",
                                 top, left)))
                                 {
                                     // Failed table names are gathered and reported together, e.g.
@@ -1088,7 +1089,7 @@ namespace BaseCode6
             }
         }
 
-        internal void LoadChildSheetData(string parentKeyID, bool isDeletedRecord)
+        internal void LoadChildSheetData(string parentKeyID, bool isDeletedRecord = false)
         {
             string filter = "";
             string filter2 = "";

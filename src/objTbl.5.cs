@@ -70,7 +70,7 @@ namespace BaseCode6
                                 DataRow tblRow = dataRow;
                                 if (useValidation)
                                 {
-                                    ValidateDataRow(ref tblRow, false);
+                                    ValidateDataRow(ref tblRow, false, false);
                                 }
 
                                 // Only saves that report a positive result are counted, so the

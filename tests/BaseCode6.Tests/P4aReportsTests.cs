@@ -1,0 +1,291 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using BaseCode6;
+using Xunit;
+
+namespace BaseCode6.Tests
+{
+    /// <summary>
+    /// P4 (p4a): designed reports on a new SQLite database — a System_Reports definition whose
+    /// layout lists System_Lookups, run through objSysReports (PDF to a folder, print to the CUPS PDF
+    /// printer, preview with its toolbar), the System_Reports designer and utilities, and the Print
+    /// dialog's script runner.
+    /// </summary>
+    public class P4aReportsTests
+    {
+        private const string Layout = @"<?xml version=""1.0"" encoding=""utf-8""?>
+<Report>
+  <PageSettings PaperKind=""A4"" Orientation=""Portrait"" DefaultPaperSize=""False"" MarginLeft=""12.7"" MarginRight=""12.7"" MarginTop=""12.7"" MarginBottom=""12.7"" />
+  <Section Type=""ReportHeader"" Height=""40"">
+    <Label Name=""lblTitle"" Left=""0"" Top=""0"" Width=""500"" Height=""30"" Text=""Lookup List [ReportNumber]"" FontSize=""14"" FontStyle=""Bold"" ForeColor=""TextColor"" />
+  </Section>
+  <Section Type=""Detail"" Height=""20"">
+    <TextBox Name=""txtTable"" Left=""0"" Top=""0"" Width=""200"" Height=""18"" DataField=""Table_Name"" />
+    <TextBox Name=""txtField"" Left=""210"" Top=""0"" Width=""200"" Height=""18"" DataField=""Field_Name"" />
+  </Section>
+  <Section Type=""PageFooter"" Height=""25"">
+    <Label Left=""0"" Top=""5"" Width=""700"" Height=""18"" Text=""Page [PageNumber] of [PageCount]"" Align=""Center"" />
+  </Section>
+  <ScriptInfo ScriptLanguage=""VB"" Script=""x = _Report.Fields(&quot;Field_Name&quot;).Value"" />
+</Report>";
+
+        private static void Answer<T>(Action<T> act) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is T dlg && f.Visible)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        act(dlg);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        private static void AnswerMessage(string caption, DialogResult answer)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Visible && f.Text == caption)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        f.DialogResult = answer;
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            var mi = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            return mi.Invoke(target, args);
+        }
+
+        private static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        private static void SetField(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
+        }
+
+        private static string NewFolder(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p4a-" + name + "-" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>A new database with three lookups and the "Lookup List" report on System_Lookups.</summary>
+        private static objSysReports NewReportsDb(out objTbl lookups)
+        {
+            gPrefs.InitializePrefsFile();
+            string dbPath = Path.Combine(Path.GetTempPath(), "p4atest-" + Guid.NewGuid().ToString("N").Substring(0, 8) + mData._sqliteExt);
+            string conn = mData.CreateConnectionString(dbPath, "", "", false, true, false, false, false);
+            mData.CurrentDatabase = dbPath;
+            mData.CurrentConnectionString = conn;
+            gBase.CloseAllAppObjects(true);
+            bool was = false;
+            lookups = gBase.ReferenceToTableObject(ref was, gBase._tblSysLkups);
+            foreach (var pair in new[] { new[] { "Orders", "Status" }, new[] { "Orders", "Region" }, new[] { "Contacts", "City" } })
+            {
+                DataRow row = lookups.CreateNewRecord(true);
+                row["Table_Name"] = pair[0];
+                row["Field_Name"] = pair[1];
+                Assert.Equal(1, lookups.SaveDataRow(ref row, true, false));
+            }
+            var reports = (objSysReports)gBase.ReferenceToTableObject(ref was, gBase._tblSysReports);
+            Assert.NotNull(reports);
+            DataRow rpt = reports.CreateNewRecord(true);
+            rpt["Item_No"] = "7";
+            rpt["Report_Category"] = "Lists";
+            rpt["Report_Title"] = "Lookup List";
+            rpt["Use_Current_Connection"] = "Yes";
+            rpt["Data_Query"] = "SELECT * FROM System_Lookups";
+            rpt["Menu_Table"] = gBase._tblSysLkups;
+            rpt["Is_SingleReport"] = "No";
+            rpt["Default_Font"] = "Arial";
+            rpt["Default_Color"] = "0";
+            rpt["Report_Template"] = Encoding.UTF8.GetBytes(Layout);
+            Assert.Equal(1, reports.SaveDataRow(ref rpt, true, false));
+            return reports;
+        }
+
+        private static DataRow ReportRow(objSysReports reports)
+        {
+            return reports.ReadDataRowByFilter("Report_Title = 'Lookup List'", false);
+        }
+
+        private static string PdfText(string path)
+        {
+            var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + path + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return text;
+        }
+
+        [Fact]
+        public void DesignedReport_ExportsPdfToFolder_AndPrintsToThePrinter()
+        {
+            objTbl lookups;
+            objSysReports reports = NewReportsDb(out lookups);
+            string folder = NewFolder("pdf");
+            // Direct export to a folder (the route the Print dialog's Mailbox takes, with a folder).
+            reports.RunReports(new ArrayList(), new ArrayList { "Lookup List" }, "", gBase._tblSysLkups, false, true, folder, false, false);
+            string pdf = Path.Combine(folder, "Lookup List.pdf");
+            if (!File.Exists(pdf))
+                pdf = Directory.GetFiles(folder, "*.pdf", SearchOption.AllDirectories).FirstOrDefault() ?? pdf;
+            Assert.True(File.Exists(pdf), "no PDF in " + folder);
+            string text = PdfText(pdf);
+            Assert.Contains("Lookup List 7", text);
+            Assert.Contains("Contacts", text);
+            Assert.Contains("Region", text);
+            Assert.Contains("Page 1 of 1", text);
+
+            // Print (no preview): the pages go to the default printer, CUPS's PDF printer here.
+            string pdfDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            reports.RunReports(new ArrayList(), new ArrayList { "Lookup List" }, "", gBase._tblSysLkups, false, false, "", false, false);
+            string printed = null;
+            for (int i = 0; i < 100 && printed == null; i++)
+            {
+                Thread.Sleep(200);
+                if (!Directory.Exists(pdfDir))
+                    continue;
+                foreach (string f in Directory.GetFiles(pdfDir, "*.pdf"))
+                {
+                    try
+                    {
+                        if (File.GetLastWriteTime(f) >= start && new FileInfo(f).Length > 0 && PdfText(f).Contains("Lookup List 7"))
+                            printed = PdfText(f);
+                    }
+                    catch (IOException) { }
+                }
+            }
+            Assert.NotNull(printed);
+            Assert.Contains("Region", printed);
+            lookups.CloseObject();
+            reports.CloseObject();
+        }
+
+        [Fact]
+        public void Preview_ShowsPagesAndToolbar_ExportsHtml()
+        {
+            objTbl lookups;
+            objSysReports reports = NewReportsDb(out lookups);
+            int before = Application.OpenForms.Count;
+            reports.RunReports(new ArrayList(), new ArrayList { "Lookup List" }, "", gBase._tblSysLkups, true, false, "", false, false);
+            Application.DoEvents();
+            dlgRptPreview preview = Application.OpenForms.OfType<dlgRptPreview>().LastOrDefault();
+            Assert.NotNull(preview);
+            Assert.True(preview.Visible);
+            var ctrl = (ctrlRptPreview)preview.GetType().GetProperty("_ctrlPreview", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(preview);
+            var viewer = (DataReports.Viewer.PrintViewer)ctrl.GetType().GetProperty("_printViewer1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ctrl);
+            Assert.NotNull(viewer.Document);
+            Assert.Single(viewer.Document.Pages);
+            Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is dlgRptToolbar && f.Visible);
+
+            // Toolbar: HTML export to the report's export path.
+            string html = Path.Combine(NewFolder("html"), "lookups.pdf");
+            SetField(ctrl, "_exportFilePath", html);
+            Call(ctrl, "_toolbar__ExportAsHTML");
+            string htmlFile = Path.ChangeExtension(html, ".html");
+            Assert.True(File.Exists(htmlFile));
+            Assert.Contains("Contacts", File.ReadAllText(htmlFile));
+
+            // The preview's close button closes the toolbar with it.
+            Call(preview, "btnClose_Click", null, EventArgs.Empty);
+            Application.DoEvents();
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is dlgRptToolbar && f.Visible);
+            lookups.CloseObject();
+            reports.CloseObject();
+        }
+
+        [Fact]
+        public void Designer_EditsAndSavesTheLayout_UtilitiesClearTheScript()
+        {
+            objTbl lookups;
+            objSysReports reports = NewReportsDb(out lookups);
+            DataRow row = ReportRow(reports);
+            Answer<dlgRptLayout>(dlg =>
+            {
+                var designer = (DataReports.Design.UserDesigner.EndUserDesigner)Field(dlg, "__dsnBuild");
+                // Add a text box for a data field, then close (Close saves the layout).
+                designer.AddControl("TextBox", "Reference_No");
+                Call(dlg, "RunButtonClick", "close");
+            });
+            Assert.True(reports.OpenDesigner(ref row));
+            string xml = Encoding.UTF8.GetString((byte[])row["Report_Template"]);
+            Assert.Contains("DataField=\"Reference_No\"", xml);
+            Assert.Contains("_Report.Fields(&quot;Field_Name&quot;)", xml);
+
+            // Designer Utilities: Clear Script empties the layout's script.
+            AnswerMessage("Clear Scripts?", DialogResult.Yes);
+            Assert.True(reports.ClearScriptFromXML(ref row));
+            xml = Encoding.UTF8.GetString((byte[])row["Report_Template"]);
+            Assert.Contains("Script=\"\"", xml);
+            Assert.DoesNotContain("_Report.Fields", xml);
+            lookups.CloseObject();
+            reports.CloseObject();
+        }
+
+        [Fact]
+        public void CompanyInfo_IsSavedAndUsedByTheReport()
+        {
+            objTbl lookups;
+            objSysReports reports = NewReportsDb(out lookups);
+            Answer<dlgRptInfo>(dlg =>
+            {
+                var boxes = (TextBox[])Field(dlg, "_txtInfo");
+                boxes[1].Text = "ACME Trading";
+                var ok = dlg.Controls.OfType<Button>().First(b => b.Text == "OK");
+                ok.PerformClick();
+            });
+            reports.ShowCompanyInfo();
+            Assert.Equal("ACME Trading", gBase.CompanyInfoByIndex(1));
+            lookups.CloseObject();
+            reports.CloseObject();
+        }
+
+        [Fact]
+        public void Script_UpdateTestRunRollsBack_YesRunsItOnce()
+        {
+            objTbl lookups;
+            objSysReports reports = NewReportsDb(out lookups);
+            var dlg = new dlgPrint();
+            dlg.txtScripts.Text = "UPDATE System_Lookups SET Field_Name = Field_Name || 'X' WHERE Table_Name = 'Orders'";
+            AnswerMessage("Run Query?", DialogResult.No);
+            Call(dlg, "RunScript");
+            Assert.Equal(0, lookups.ReadTableData(false, 0, "Field_Name LIKE '%X'", "", false, false).Rows.Count);
+            AnswerMessage("Run Query?", DialogResult.Yes);
+            Call(dlg, "RunScript");
+            Assert.Equal(2, lookups.ReadTableData(false, 0, "Field_Name LIKE '%X'", "", false, false).Rows.Count);
+            Assert.Equal(0, lookups.ReadTableData(false, 0, "Field_Name LIKE '%XX'", "", false, false).Rows.Count);
+            dlg.Dispose();
+            lookups.CloseObject();
+            reports.CloseObject();
+        }
+    }
+}

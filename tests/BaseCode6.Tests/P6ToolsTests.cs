@@ -1,0 +1,308 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BaseCode6;
+using Xunit;
+
+namespace BaseCode6.Tests
+{
+    /// <summary>
+    /// P6 (tools): zip with a password, the Excel, Word and Outlook stand-ins through the
+    /// program's own gMSExcel / dlgSpellCheck / gMSOutlook code, the mailbox, the scanner, the
+    /// calculator, the memo editor's e-mail and System Info.
+    /// </summary>
+    public class P6ToolsTests
+    {
+        private static void Answer<T>(Action<T> act) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is T dlg && f.Visible)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        act(dlg);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        private static string NewFolder(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p6test-" + name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>Mail goes to a private stand-in mail folder, with Outlook support switched on.</summary>
+        private static string UseOutlook()
+        {
+            gPrefs.InitializePrefsFile();
+            gPrefs.MSOutlookSupported = true;
+            string store = NewFolder("outlook");
+            Environment.SetEnvironmentVariable("OUTLOOK_STANDIN_FOLDER", store);
+            return store;
+        }
+
+        [Fact]
+        public void Zip_FolderRoundTripsWithItsPassword()
+        {
+            gPrefs.InitializePrefsFile();
+            string src = NewFolder("zipsrc");
+            File.WriteAllText(Path.Combine(src, "a.txt"), "alpha");
+            File.WriteAllBytes(Path.Combine(src, "b.bin"), new byte[] { 1, 2, 3, 250 });
+            string zip = Path.Combine(NewFolder("zip"), "backup.zip");
+            Assert.True(gFileZip.CompressFolder(src, zip, "s3cret"));
+
+            string outDir = NewFolder("zipout");
+            Assert.True(gFileZip.UncompressFolder(zip, outDir, "s3cret"));
+            Assert.Equal("alpha", File.ReadAllText(Path.Combine(outDir, "a.txt")));
+            Assert.Equal(new byte[] { 1, 2, 3, 250 }, File.ReadAllBytes(Path.Combine(outDir, "b.bin")));
+
+            using (var z = Ionic.Zip.ZipFile.Read(zip))
+                Assert.All(z.Entries, e => Assert.True(e.UsesEncryption));
+        }
+
+        [Fact]
+        public void Excel_ExportedTableReadsBackFromTheXlsxFile()
+        {
+            gPrefs.InitializePrefsFile();
+            var dt = new DataTable("Products");
+            dt.Columns.Add("Name", typeof(string));
+            dt.Columns.Add("Qty", typeof(int));
+            dt.Rows.Add("Apple", 3);
+            dt.Rows.Add("Pear", 12);
+            string ext = gMSExcel.GetExcelExtensionByVersion();
+            Assert.Equal(".xlsx", ext);
+            string path = Path.Combine(NewFolder("excel"), "products" + ext);
+
+            Assert.Equal(2, gMSExcel.ExportDataToSpreadsheet(ref dt, path, "Products"));
+            Assert.True(File.Exists(path));
+            Assert.Contains("Products", gMSExcel.ReadWorksheetNames(path).Cast<string>());
+
+            object[,] data = null;
+            Assert.Equal(2, gMSExcel.ReadSpreadsheet(ref data, path, "Products"));
+            Assert.Equal("Name", data[1, 1]);
+            Assert.Equal("Pear", data[3, 1]);
+            Assert.Equal(12.0, Convert.ToDouble(data[3, 2]));
+        }
+
+        [Fact]
+        public void SpellCheck_ChangesAMisspelledWordToWordsSuggestion()
+        {
+            gPrefs.InitializePrefsFile();
+            Assert.True(gMSWord.WordIsEnabled);
+            string text = "This speling is wrong";
+            string rtf = "";
+            Answer<dlgSpellCheck>(dlg =>
+            {
+                Assert.Contains("spelling", dlg.lstSuggest.Items.Cast<object>().Select(o => o.ToString()));
+                dlg.lstSuggest.SelectedItem = "spelling";
+                dlg.btnChange.PerformClick();
+                dlg.btnOK.PerformClick();
+            });
+            Assert.True(gDialogs.ShowSpellCheck(ref text, ref rtf));
+            Assert.Equal("This spelling is wrong", text);
+        }
+
+        [Fact]
+        public void Outlook_SentMessageIsWrittenWithItsAttachment()
+        {
+            string store = UseOutlook();
+            string file = Path.Combine(NewFolder("attach"), "report.txt");
+            File.WriteAllText(file, "report body");
+            var attachments = new ArrayList { file };
+
+            Assert.True(gMSOutlook.SendEmailMessage("boss@example.com", "Monthly report", "See attached.", attachments, "", "", false, "HTML"));
+
+            string sent = Directory.GetFiles(Path.Combine(store, "Sent"), "*.eml").Single();
+            string mail = File.ReadAllText(sent);
+            Assert.Contains("To: boss@example.com", mail);
+            Assert.Contains("Subject: Monthly report", mail);
+            Assert.Contains("filename=\"report.txt\"", mail);
+            Assert.Contains(Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("report body")), mail);
+        }
+
+        [Fact]
+        public void MemoEditor_EmailButtonDisplaysTheTextAsADraft()
+        {
+            string store = UseOutlook();
+            Answer<dlgMemoEditor>(dlg =>
+            {
+                dlg.btnEmail.PerformClick();
+                dlg.btnCancel.PerformClick();
+            });
+            gDialogs.ShowTextEditor("Call the supplier on Monday.", true, null, 0, "Memo");
+            string draft = Directory.GetFiles(Path.Combine(store, "Drafts"), "*.eml").Single();
+            Assert.Contains(Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("Call the supplier on Monday.")), File.ReadAllText(draft));
+        }
+
+        [Fact]
+        public void Mailbox_ListsTheAddedFileWithItsRecord()
+        {
+            gPrefs.InitializePrefsFile();
+            string file = Path.Combine(NewFolder("mailbox"), "invoice.pdf");
+            File.WriteAllText(file, "%PDF-1.4");
+            gMailbox.AddFileToMailbox(file, "K42", "Invoices");
+            gMailbox.AddFileToMailbox(file, "K42", "Invoices");
+            dlgMailbox box = Application.OpenForms.OfType<dlgMailbox>().Single();
+            var list = (ListView)box.Controls.OfType<ListView>().Single();
+            Assert.Equal(1, list.Items.Count);
+            Assert.Equal(file, list.Items[0].Text);
+            Assert.Equal("Invoices", list.Items[0].SubItems[1].Text);
+            Assert.True(gMailbox.HideMailbox());
+            Assert.Equal(FormWindowState.Minimized, box.WindowState);
+            gMailbox.CloseMailbox();
+            Assert.True(box.IsDisposed);
+        }
+
+        [Fact]
+        public void Scanner_HandsBackTheNextPageOfTheFeeder()
+        {
+            gPrefs.InitializePrefsFile();
+            string feed = NewFolder("scanfeed");
+            Environment.SetEnvironmentVariable("SCANNER_FEED", feed);
+            using (var bmp = new Bitmap(20, 10))
+            {
+                using (var g = Graphics.FromImage(bmp)) g.Clear(Color.Red);
+                bmp.Save(Path.Combine(feed, "page1.png"), ImageFormat.Png);
+            }
+            var scanner = new objScanner();
+            string scanned = null;
+            scanner.ImageScanned += f => scanned = f;
+            scanner.Init(IntPtr.Zero);
+            scanner.StartScanner();
+
+            Assert.NotNull(scanned);
+            using (var img = Image.FromFile(scanned))
+                Assert.Equal(new Size(20, 10), img.Size);
+            Assert.False(File.Exists(Path.Combine(feed, "page1.png")));
+            Assert.True(File.Exists(Path.Combine(feed, "scanned", "page1.png")));
+
+            string choice = "";
+            Answer<dlgScanOK>(dlg => dlg.btnOK.PerformClick());
+            Assert.True(new dlgScanOK().ShowScanConfirmation(ref choice));
+        }
+
+        [Fact]
+        public void Calculator_AddsToTheFieldValue()
+        {
+            gPrefs.InitializePrefsFile();
+            string value = "12";
+            Answer<dlgCalculator>(dlg =>
+            {
+                dlg.btnPlus.PerformClick();
+                new[] { dlg.Button1, dlg.Button2, dlg.Button3, dlg.Button4, dlg.Button5, dlg.Button6, dlg.Button7, dlg.Button8, dlg.Button9, dlg.Button10 }
+                    .First(b => b.Text == "3").PerformClick();
+                dlg.btnEquals.PerformClick();
+                dlg.btnOK.PerformClick();
+            });
+            Assert.Equal("15", gDialogs.ShowStdCalculator(ref value));
+        }
+
+        [Fact]
+        public void SystemInfo_ListsTheDrivesByName()
+        {
+            gPrefs.InitializePrefsFile();
+            string info = gFiles.ReadSystemInfo(false, false);
+            Assert.Contains("Drive Information", info);
+            Assert.Contains("Drive Name:".PadRight(30, ' ') + "/", info);
+        }
+
+        private static T FindControl<T>(Control parent) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T t) return t;
+                T inner = FindControl<T>(c);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void Toolkit_CodeSearchExportsTheHitsOfAFolderToASpreadsheet()
+        {
+            gPrefs.InitializePrefsFile();
+            string src = NewFolder("codesearch");
+            File.WriteAllText(Path.Combine(src, "a.cs"), "int x = 1;\r\n// FindMe here\r\nint y = 2;\r\n");
+            File.WriteAllText(Path.Combine(src, "b.cs"), "nothing to see\r\n");
+            mData.ShowDeveloperUtilities("", true);
+            dlgToolkit kit = Application.OpenForms.OfType<dlgToolkit>().Single();
+            try
+            {
+                DateTime start = DateTime.Now.AddSeconds(-1);
+                kit.TabControl1.SelectedTab = kit.TabPage5;
+                kit.txtFolder.Text = src;
+                kit.txtItems.Text = "FindMe";
+                kit.txtTypes.Text = ".cs";
+                kit.btnCodeSearchRun.Enabled = true;
+                Application.DoEvents();
+                kit.btnCodeSearchRun.PerformClick();
+
+                string xlsx = new DirectoryInfo(gFiles.GetTempDirectory().Replace('\\', Path.DirectorySeparatorChar)).GetFiles("*.xlsx")
+                    .Where(f => f.LastWriteTime >= start).OrderByDescending(f => f.LastWriteTime).First().FullName;
+                object[,] data = null;
+                Assert.Equal(1, gMSExcel.ReadSpreadsheet(ref data, xlsx, "CodeSearch"));
+                Assert.Contains(Enumerable.Range(1, data.GetUpperBound(1)).Select(c => Convert.ToString(data[2, c])), v => v.Contains("FindMe"));
+            }
+            finally
+            {
+                kit.Close();
+            }
+        }
+
+        [Fact]
+        public void DocWriter_KeepsABackupAndReturnsTheEditedText()
+        {
+            gPrefs.InitializePrefsFile();
+            string title = "Letter";
+            string rtf = @"{\rtf1\ansi Dear customer}";
+            string fmt = "";
+            int orientation = 0;
+            string exported = Path.Combine(NewFolder("docwriter"), "letter.rtf");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Answer<dlgDocWriter>(dlg =>
+            {
+                ctrlRTFUI editor = FindControl<ctrlRTFUI>(dlg);
+                RichTextBox box = FindControl<CtrlRTFI>(editor);
+                box.SelectionStart = box.TextLength;
+                box.SelectedText = ", thank you.";
+                editor.SaveRTFDocument(exported);
+                dlg.btnOK.PerformClick();
+            });
+            Assert.True(new dlgDocWriter().ShowDocWriter(ref title, ref rtf, ref fmt, ref orientation, "Name|City", true, false, "Notes"));
+            Assert.Contains("Dear customer, thank you.", rtf);
+            var check = new RichTextBox();
+            check.LoadFile(exported);
+            Assert.Equal("Dear customer, thank you.", check.Text.Trim());
+            string backups = gPrefs.PrefRTFBackupFolder.Replace('\\', Path.DirectorySeparatorChar);
+            Assert.Contains(new DirectoryInfo(backups).GetFiles("Notes_*.rtf"), f => f.LastWriteTime >= start);
+        }
+
+        [Fact]
+        public void Excel_CsvFileBecomesAWorkbookThatReadsAsATable()
+        {
+            gPrefs.InitializePrefsFile();
+            string dir = NewFolder("csv");
+            string csv = Path.Combine(dir, "contacts.csv");
+            File.WriteAllText(csv, "Name,City\r\n\"Smith, Ann\",Boston\r\nLee,Denver\r\n");
+            string book = Path.Combine(dir, "contacts" + gMSExcel.GetExcelExtensionByVersion());
+            Assert.True(gMSExcel.ConvertExcelCompatFileToWorkbook(csv, book));
+            DataTable dt = gMSExcel.ReadSpreadsheetData(book, "contacts", false);
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.Equal("Smith, Ann", dt.Rows[0]["Name"].ToString());
+            Assert.Equal("Denver", dt.Rows[1]["City"].ToString());
+        }
+    }
+}
