@@ -421,7 +421,7 @@ internal partial class dlgPrint : baseDlg
 				{
 					printSelection = "1";
 				}
-				gPrefs.UserPrefSave(_tableName, "IncludeCountOnLabel", printSelection, false);
+				gPrefs.UserPrefSave(_tableName, "IncludeCountsOnLegend", printSelection, false);
 				
 				printSelection = "0";
 				if (this.chkChtPercentTotal.Checked)

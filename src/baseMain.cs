@@ -63,6 +63,7 @@ namespace BaseCode6
             _ctrlKey = false;
 
             InitializeComponent();
+            mnuTools.Items.Add("Tic Tac Toe", null, (s, e) => new dlgTicTacToe().ShowTicTacToeGame());
 
             // Add any initialization after the InitializeComponent() call.
             _version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Major.ToString();

@@ -65,6 +65,12 @@ namespace BaseCode6
         internal int ChartPrintMaxWidth { get; set; } = 7;
         internal int ChartPrintMaxHeight { get; set; } = 9;
 
+        /// <summary>TempDirectory as a real path: the image files are written by GDI+, which maps no backslashes.</summary>
+        private string TempDir
+        {
+            get { return (TempDirectory.Length > 0 ? TempDirectory : Path.GetTempPath()).Replace('\\', Path.DirectorySeparatorChar); }
+        }
+
         internal bool ShowCloseButton
         {
             get { return _btnClose.Visible; }
@@ -94,6 +100,7 @@ namespace BaseCode6
 
         public ctrlCharts()
         {
+            Size = new Size(880, 540);
             _tools = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
             _cboType = new ToolStripComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
             _cboType.Items.AddRange(new object[] { BAR_CHART, PIE_CHART });
@@ -244,7 +251,7 @@ namespace BaseCode6
                 string name = _chartTitle.Length > 0 ? _chartTitle : "Chart";
                 foreach (char c in Path.GetInvalidFileNameChars())
                     name = name.Replace(c, '_');
-                string filePath = Path.Combine(TempDirectory.Length > 0 ? TempDirectory : Path.GetTempPath(), name + ".bmp");
+                string filePath = Path.Combine(TempDir, name + ".bmp");
                 bmp.Save(filePath, ImageFormat.Bmp);
                 bmp.Dispose();
                 _RequestSaveChartBitmap?.Invoke(filePath);
@@ -341,8 +348,7 @@ namespace BaseCode6
             try
             {
                 // A new name each time: the shown pie keeps its file open.
-                string dir = TempDirectory.Length > 0 ? TempDirectory : Path.GetTempPath();
-                tempFileName = Path.Combine(dir, "Chart_" + Guid.NewGuid().ToString("N") + fileExt);
+                tempFileName = Path.Combine(TempDir, "Chart_" + Guid.NewGuid().ToString("N") + fileExt);
             }
             catch (Exception ex)
             {

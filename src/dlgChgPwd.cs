@@ -131,7 +131,7 @@ namespace BaseCode6
         txtNew.Text = "";
         txtConfirm.Text = "";
         Form frm = this;
-        gForms.LocateMe(ref frm);
+        gForms.LocateMe(ref frm, false);
         if (ShowDialog() == DialogResult.OK)
         {
           newPwd = txtNew.Text;

@@ -41,7 +41,6 @@ namespace BaseCode6
             tblParams.ColumnCount = 2;
             tblParams.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 160f));
             tblParams.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
-            tblParams.AutoSize = true;
             tblParams.BackColor = Color.Transparent;
             tblParams.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             btnOK.Text = "OK";
@@ -207,6 +206,11 @@ namespace BaseCode6
                 if (toAsk.Count > 0)
                 {
                     tblParams.RowCount = toAsk.Count;
+                    tblParams.Height = toAsk.Count * 29;
+                    foreach (string n in toAsk)
+                    {
+                        tblParams.RowStyles.Add(new RowStyle(SizeType.Absolute, 29f));
+                    }
                     foreach (string n in toAsk)
                     {
                         Label lbl = new Label();

@@ -37,7 +37,7 @@ namespace BaseCode6
 				_itemsTbl = itemsTbl;
 				ctrlQuickEntry1.LoadInvoices(invTbl, paymentTypes);
 				Form frm = this;
-				gForms.LocateMe(ref frm);
+				gForms.LocateMe(ref frm, false);
 				if (ShowDialog() == DialogResult.OK)
 				{
 					result = itemsTbl.Rows.Count > 0;

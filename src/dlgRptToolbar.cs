@@ -65,6 +65,19 @@ namespace BaseCode6
             _tools.Items.Add(btn);
         }
 
+        /// <summary>
+        /// Shows the toolbar over the form that holds owner (the preview control), so it stays above
+        /// that form; the owner form may not be visible yet.
+        /// </summary>
+        internal new void Show(IWin32Window owner)
+        {
+            Form ownerForm = owner is Control ctl ? ctl.FindForm() : owner as Form;
+            if (ownerForm != null && ownerForm != this && Owner != ownerForm)
+                Owner = ownerForm;
+            if (!Visible)
+                Show();
+        }
+
         /// <summary>Hides one button by its name (the preview hides btnOutlook and btnMailbox when Outlook is off).</summary>
         internal void HideButton(string buttonName)
         {

@@ -43,7 +43,7 @@ namespace BaseCode6
 
                 FormBorderStyle = FormBorderStyle.Sizable;
                 var frm = (Form)this;
-                gForms.LocateMe(ref frm);
+                gForms.LocateMe(ref frm, false);
                 if (ShowDialog() == DialogResult.OK)
                 {
                     userName = txtLogin.Text;
@@ -236,7 +236,6 @@ namespace BaseCode6
                         {
                             txtPwd.Select();
                             MessageBox.Show("Incorrect password; please re-enter your password. NOTE: passwords are case-sensitive.", "Incorrect Password", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                            thPwd = "";
                         }
                         else
                         {

@@ -142,7 +142,7 @@ namespace BaseCode6
         if (radiusMiles >= numRadius.Minimum && radiusMiles <= numRadius.Maximum) numRadius.Value = radiusMiles;
 
         Form frm = this;
-        gForms.LocateMe(ref frm);
+        gForms.LocateMe(ref frm, false);
         if (ShowDialog() == DialogResult.OK)
         {
           zip = txtZip.Text.Trim();

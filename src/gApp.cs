@@ -45,7 +45,7 @@ namespace BaseCode6
 		/// because every lookup below compares names case-sensitively.
 		/// </summary>
 		internal static string TABLES_CUSTOM = "Contacts|Contact_Notes|Tax_Categories|Sales_Tax_Rates|Invoices|Invoice_Items|Products";
-		internal static string TABLES_WKSHEET = gBase.TABLES_SYSTEM + "|Sales_Tax_Rate|Contacts|Invoices";
+		internal static string TABLES_WKSHEET = gBase.TABLES_SYSTEM + "|Sales_Tax_Rates|Contacts|Invoices";
 		/// <summary>
 		/// Pipe-delimited; returned unchanged by AppParentTables.
 		/// </summary>

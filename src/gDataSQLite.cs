@@ -164,6 +164,13 @@ namespace BaseCode6
                 }
                 qry = TranslateTopToLimit(qry);
                 conn.Open();
+                // SQLite has no INFORMATION_SCHEMA; its column list answers the same query.
+                if (qry.ToUpper().StartsWith("SELECT * FROM INFORMATION_SCHEMA.COLUMNS"))
+                {
+                    outDataTable = conn.GetSchema("Columns");
+                    outDataTable.TableName = "COLUMNS";
+                    return outDataTable;
+                }
                 using (SqliteDataAdapter adapter = new SqliteDataAdapter(qry, conn))
                 {
                     adapter.Fill(dataSet);

@@ -32,7 +32,7 @@ namespace BaseCode6
 
         private string _fldRequiredEx = "||||||||x|||||||||||";
 
-        private string _fldVisibleEx = "|x|x||||x|x|x|x|x|x|x||x|||x||";
+        private string _fldVisibleEx = "|x|x||||x|x|x|x|x|x|x||x||x|x||";
 
         private string _fldCalcsEx = "|@DEFAULT(Yes)|@DEFAULT(No)|@DEFAULT(Yes)|@EDITOR|@EDITDATENUM|||||||@DEFAULT(No)|@DEFAULT(No)|||||@TEXT([File_No] - [File_Description])|@TEXT([File_No] - [File_Description])";
 

@@ -520,6 +520,9 @@ namespace BaseCode6
                     gForms.LocateMe(ref frmTmp, false, _tableName + "-grid", false);
                     _dlg = (baseDlg)frmTmp;
                     _dlg.Show();
+                    // Mono's grid drops its generated columns and rows when its window is first
+                    // shown, so the data is bound again once the window is up.
+                    _sheet.LoadData(true);
                     // After the worksheet is shown, an open form page is closed, so the page and
                     // worksheet are not both open.
                     if (_frmIsOpen)
@@ -686,6 +689,7 @@ namespace BaseCode6
                     gForms.LocateMe(ref frmTmp, false, _tableName + "-grid", false);
                     _altDlg = (baseDlg)frmTmp;
                     _altDlg.Show();
+                    _altSheet.LoadData(true);
                 }
             }
             catch (Exception ex)

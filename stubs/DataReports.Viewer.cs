@@ -46,6 +46,8 @@ namespace DataReports.Viewer
             _tools.Items.AddRange(new ToolStripItem[] { btnPrint, new ToolStripSeparator(), btnFirst, btnPrev, _lblPage, btnNext, btnLast, new ToolStripSeparator(), new ToolStripLabel("Zoom:"), _cboZoom });
             _tools.Dock = DockStyle.Top;
             _tools.GripStyle = ToolStripGripStyle.Hidden;
+            // Room at the left for the host's close button, which sits over the viewer's corner.
+            _tools.Padding = new Padding(36, 0, 0, 0);
             _scroller.Dock = DockStyle.Fill;
             _scroller.AutoScroll = true;
             _scroller.BackColor = Color.DarkGray;

@@ -13,6 +13,8 @@
  *    final NUL; a value too long is cut and nSize-1 returned, a list too long is cut and nSize-2 returned;
  *  - Write: creates the file, the section (at the end) and the key (at the end of its section);
  *    lpString NULL deletes the key, lpKeyName NULL deletes the whole section; returns nonzero on success.
+ *  - The file name is a Windows path: a backslash separates folders as '/' does (the program builds its
+ *    paths with backslashes; MONO_IOMAP does not reach native code), so it is read with '/' here.
  *  - Lines starting with ';' are comments. Lines are written back with CRLF, as Windows writes them
  *    (a file that only has LF line ends keeps LF).
  */
@@ -65,14 +67,24 @@ static void ini_remove(inifile *f, int at)
     f->count--;
 }
 
+/* The Windows path with each backslash read as '/'. */
+static char *unix_path(const char *path)
+{
+    char *p = strdup(path), *c;
+    for (c = p; *c; c++) if (*c == '\\') *c = '/';
+    return p;
+}
+
 /* Reads the file into lines (without line ends). Returns 0 when the file cannot be read. */
-static int ini_load(const char *path, inifile *f)
+static int ini_load(const char *winpath, inifile *f)
 {
     FILE *fp;
+    char *path = unix_path(winpath);
     long size;
     char *buf, *p, *end;
     f->lines = NULL; f->count = 0; f->crlf = 1;
     fp = fopen(path, "rb");
+    free(path);
     if (!fp) return 0;
     fseek(fp, 0, SEEK_END); size = ftell(fp); fseek(fp, 0, SEEK_SET);
     buf = (char *)malloc(size + 1);
@@ -94,10 +106,12 @@ static int ini_load(const char *path, inifile *f)
     return 1;
 }
 
-static int ini_save(const char *path, inifile *f)
+static int ini_save(const char *winpath, inifile *f)
 {
     int i;
+    char *path = unix_path(winpath);
     FILE *fp = fopen(path, "wb");
+    free(path);
     if (!fp) return 0;
     for (i = 0; i < f->count; i++) {
         fputs(f->lines[i], fp);

@@ -51,7 +51,7 @@ namespace BaseCode6.Tests
         {
             gPrefs.InitializePrefsFile();
             string dbPath = Path.Combine(Path.GetTempPath(), "p1test-" + Guid.NewGuid().ToString("N").Substring(0, 8) + mData._sqliteExt);
-            string conn = mData.CreateConnectionString(dbPath, "", "", false, true, false, false, false);
+            string conn = mData.CreateConnectionString(dbPath, "", "", false, true, false, true, false);
             Assert.False(string.IsNullOrEmpty(conn));
             mData.CurrentDatabase = dbPath;
             mData.CurrentConnectionString = conn;

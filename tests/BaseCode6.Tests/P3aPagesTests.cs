@@ -266,5 +266,224 @@ namespace BaseCode6.Tests
                 tbl.CloseObject();
             }
         }
+
+        /// <summary>Types the text into the next input box whose caption is given and accepts it.</summary>
+        private static void AnswerInput(string caption, string text)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Visible && f.Text == caption)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        foreach (Control c in f.Controls)
+                        {
+                            if (c is TextBox)
+                                c.Text = text;
+                        }
+                        f.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void Navigator_FiltersSearchesAndViewsRecords()
+        {
+            objTbl tbl = NewLookupsTable();
+            try
+            {
+                Assert.Equal(1, AddLookup(tbl, "Orders", "Status"));
+                Assert.Equal(1, AddLookup(tbl, "Orders", "Region"));
+                Assert.Equal(1, AddLookup(tbl, "Contacts", "City"));
+                tbl.OpenFormPage();
+                Application.DoEvents();
+                Assert.Equal(3, Nav(tbl).Length);
+
+                // Filter by a field: the value picked in the list narrows the navigator.
+                Answer<dlgListbox>(d =>
+                {
+                    var lst = (ListBox)d.Controls.Find("ListBox1", true)[0];
+                    lst.SelectedItem = "Contacts";
+                    d.DialogResult = DialogResult.OK;
+                });
+                tbl._cNav.cboNav.Text = "Table Name";
+                Call(tbl._cNav, "ShowSelectedView");
+                Assert.Equal(new[] { "Contacts - City" }, Nav(tbl));
+                Assert.Contains("Table_Name = 'Contacts'", tbl._fPage.CurrentNavigatorFilter);
+
+                // Show All again, then a text search lists the matches as search results.
+                tbl._cNav.cboNav.Text = "<Show All>";
+                Call(tbl._cNav, "ShowSelectedView");
+                Assert.Equal(3, Nav(tbl).Length);
+                AnswerInput("Text Search", "regi");
+                Click(tbl._fPage, "btnSearch_Click");
+                Assert.Equal(new[] { "Orders - Region" }, Nav(tbl));
+                Assert.Equal("<Search Results>", tbl._cNav.cboNav.Text);
+                Assert.Equal("Region", tbl._cFlds.GetFieldValue("Field_Name"));
+
+                // View Record: the viewer shows the record, read only.
+                string key = tbl._cNav.CurrentRecordKey();
+                Assert.Equal(32, key.Length);
+                tbl.ViewRecord(key);
+                Application.DoEvents();
+                Assert.True(tbl._nEdit.Visible);
+                Assert.Equal("Region", tbl._nFlds.GetFieldValue("Field_Name"));
+                Assert.False(tbl._nEdit.btnOK.Visible);
+                tbl._nEdit.Close();
+
+                // Copy on the page: the copy is saved, listed and shown.
+                tbl._cNav.cboNav.Text = "<Show All>";
+                Call(tbl._cNav, "ShowSelectedView");
+                tbl._cNav.SelectItem("Contacts - City", true);
+                AnswerInput("Enter Number", "1");
+                Click(tbl._fPage, "btnCopy_Click");
+                Assert.Equal(4, RowCount(tbl, ""));
+                Assert.Equal(4, Nav(tbl).Length);
+            }
+            finally
+            {
+                tbl.CloseObject();
+            }
+        }
+
+        [Fact]
+        public void ParentPage_ShowsTheChildWorksheetOnATab()
+        {
+            NewLookupsTable().CloseObject();
+            bool was = false;
+            objTbl contacts = gBase.ReferenceToTableObject(ref was, "Contacts");
+            objTbl notes = gBase.ReferenceToTableObject(ref was, "Contact_Notes");
+            Assert.NotNull(contacts);
+            Assert.NotNull(notes);
+            try
+            {
+                DataRow c = contacts.CreateNewRecord(true);
+                c["Company_Name"] = "Acme Tools";
+                Assert.Equal(1, contacts.SaveDataRow(ref c, true, false));
+                string acmeKey = c["KeyID"].ToString();
+                string acmeID = contacts.ReadDataRow(acmeKey, "", "", false)["Contacts_ID"].ToString();
+                Assert.Equal("Acme Tools", acmeID);
+
+                // A note added through the dialog under the contact gets its parent key and name.
+                Answer<fEdit>(d =>
+                {
+                    var flds = (ctrlFlds)d.pnlFlds.Controls[0];
+                    flds.SetFieldValue("Pat", "Person_Name");
+                    flds.SetFieldValue("Price list", "Contact_Subject");
+                    Click(d, "btnOK_Click");
+                });
+                string noteKey = "";
+                Assert.NotEqual("", notes.AddEditRecord(ref noteKey, true, false, false, acmeKey, acmeID));
+                DataRow note = notes.ReadDataRow(noteKey, "", "", false);
+                Assert.Equal(acmeKey, note["Contacts_KeyID"].ToString());
+                Assert.Equal(acmeID, note["Contacts_ID"].ToString());
+
+                // The contact's page shows the notes on a tab, loaded for the selected contact.
+                contacts.OpenFormPage();
+                Application.DoEvents();
+                contacts._cNav.SelectItem("Acme Tools", true);
+                var tabs = (TabControl)typeof(fPage).GetField("__tabCtrl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(contacts._fPage);
+                Assert.NotNull(tabs);
+                Assert.Equal("Contact Notes (1)", tabs.TabPages[0].Text);
+                Assert.Equal(1, notes._sheet.DataGridView1.Rows.Count);
+            }
+            finally
+            {
+                contacts.CloseObject();
+                notes.CloseObject();
+            }
+        }
+
+        [Fact]
+        public void Worksheet_AddsThroughTheDialogAndBatchEditsSelectedRows()
+        {
+            objTbl tbl = NewLookupsTable();
+            try
+            {
+                Assert.Equal(1, AddLookup(tbl, "Orders", "Status"));
+                Assert.Equal(1, AddLookup(tbl, "Orders", "Region"));
+                tbl.OpenWorksheet();
+                Application.DoEvents();
+                ctrlSheet sheet = tbl._sheet;
+                Assert.NotNull(sheet);
+                Assert.Equal(2, sheet.DataGridView1.Rows.Count);
+
+                // New from the worksheet: the dialog's "Save & Add New" saves one record and
+                // starts the next, OK saves that one too; the sheet reloads with both.
+                Answer<fEdit>(d =>
+                {
+                    var flds = (ctrlFlds)d.pnlFlds.Controls[0];
+                    flds.SetFieldValue("Invoices", "Table_Name");
+                    flds.SetFieldValue("Terms", "Field_Name");
+                    Click(d, "btnSaveNew_Click");
+                    flds = (ctrlFlds)d.pnlFlds.Controls[0];
+                    Assert.Equal("", flds.GetFieldValue("Field_Name"));
+                    flds.SetFieldValue("Invoices", "Table_Name");
+                    flds.SetFieldValue("Agent", "Field_Name");
+                    Click(d, "btnOK_Click");
+                });
+                Click(sheet, "btnNew_Click");
+                Assert.Equal(4, RowCount(tbl, ""));
+                Assert.Equal(4, sheet.DataGridView1.Rows.Count);
+
+                // Batch edit two records: only the field changed on the empty form is written.
+                var keys = new ArrayList();
+                keys.Add(tbl.KeyIDByFilter("Field_Name = 'Status'"));
+                keys.Add(tbl.KeyIDByFilter("Field_Name = 'Region'"));
+                Answer<fEdit>(d =>
+                {
+                    var flds = (ctrlFlds)d.pnlFlds.Controls[0];
+                    flds.SetFieldValue("Sales", "Table_Name");
+                    Click(d, "btnOK_Click");
+                });
+                Assert.True(tbl.BatchEditRecord(keys, false));
+                Assert.Equal(2, RowCount(tbl, "Table_Name = 'Sales'"));
+                Assert.Equal(1, RowCount(tbl, "Table_Name = 'Sales' AND Field_Name = 'Region'"));
+                Assert.Equal(2, RowCount(tbl, "Table_Name = 'Invoices'"));
+                Assert.Equal("Sales - Region", tbl.ReadDataRow(keys[1].ToString(), "", "", false)["System_Lookups_ID"].ToString());
+            }
+            finally
+            {
+                tbl.CloseObject();
+            }
+        }
+
+        [Fact]
+        public void NavigatorColors_AreChosenSavedAndGivenToTheList()
+        {
+            objTbl tbl = NewLookupsTable();
+            try
+            {
+                Assert.Equal(1, AddLookup(tbl, "Orders", "Status"));
+                tbl.OpenFormPage();
+                Application.DoEvents();
+                int red = System.Drawing.Color.Red.ToArgb();
+                Answer<dlgNavColors>(d =>
+                {
+                    var colors = (System.Collections.Generic.Dictionary<string, System.Drawing.Color>)typeof(dlgNavColors)
+                        .GetField("_colors", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d);
+                    colors["Yes"] = System.Drawing.Color.Red;
+                    d.DialogResult = DialogResult.OK;
+                });
+                Click(tbl._fPage, "miNavColors_Click");
+                Assert.Equal("IsActive", gPrefs.UserPrefRead("System_Lookups", "ColorFieldSelected", false));
+                Assert.Equal("Yes", gPrefs.UserPrefRead("System_Lookups", "ColorFieldValues", false));
+                Assert.Equal(red.ToString(), gPrefs.UserPrefRead("System_Lookups", "ColorDisplayValues", false));
+                var brush = (System.Drawing.SolidBrush)Call(tbl._cNav, "ColorByText", "Orders - Status");
+                Assert.Equal(red, brush.Color.ToArgb());
+            }
+            finally
+            {
+                gPrefs.UserPrefSave("System_Lookups", "ColorFieldValues", "", false);
+                gPrefs.UserPrefSave("System_Lookups", "ColorDisplayValues", "", false);
+                tbl.CloseObject();
+            }
+        }
     }
 }

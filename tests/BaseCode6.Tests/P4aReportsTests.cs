@@ -140,6 +140,9 @@ namespace BaseCode6.Tests
 
         private static string PdfText(string path)
         {
+            // The program's temp paths are joined with backslashes (MONO_IOMAP maps them for the
+            // program itself, not for an outside tool).
+            path = path.Replace('\\', '/');
             var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + path + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
             string text = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
@@ -186,6 +189,31 @@ namespace BaseCode6.Tests
             }
             Assert.NotNull(printed);
             Assert.Contains("Region", printed);
+            lookups.CloseObject();
+            reports.CloseObject();
+        }
+
+        [Fact]
+        public void PrintDialog_ReportsTab_MailboxGetsThePdf()
+        {
+            objTbl lookups;
+            objSysReports reports = NewReportsDb(out lookups);
+            DataRow rec = lookups.ReadDataRowByFilter("Field_Name = 'City'", false);
+            Answer<dlgPrint>(dlg =>
+            {
+                Assert.Contains("Lookup List", dlg.lstReports.Items.Cast<string>());
+                dlg.lstReports.SetItemChecked(dlg.lstReports.Items.IndexOf("Lookup List"), true);
+                Call(dlg, "btnRptMailbox_Click", null, EventArgs.Empty);
+            });
+            gBase.PrintReports(ref rec, gBase._tblSysLkups, lookups._fldNames, lookups._fldTypes, lookups._fldFormats, "", "", "");
+            Application.DoEvents();
+            dlgMailbox mailbox = Application.OpenForms.OfType<dlgMailbox>().FirstOrDefault();
+            Assert.NotNull(mailbox);
+            var files = ((ListView)Field(mailbox, "lvFiles")).Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
+            string pdf = files.FirstOrDefault(f => f.EndsWith(".pdf"));
+            Assert.NotNull(pdf);
+            Assert.Contains("Contacts", PdfText(pdf));
+            mailbox.CloseThisDialog();
             lookups.CloseObject();
             reports.CloseObject();
         }
@@ -243,6 +271,7 @@ namespace BaseCode6.Tests
 
             // Designer Utilities: Clear Script empties the layout's script.
             AnswerMessage("Clear Scripts?", DialogResult.Yes);
+            AnswerMessage("Update Complete", DialogResult.OK);
             Assert.True(reports.ClearScriptFromXML(ref row));
             xml = Encoding.UTF8.GetString((byte[])row["Report_Template"]);
             Assert.Contains("Script=\"\"", xml);
@@ -267,6 +296,35 @@ namespace BaseCode6.Tests
             Assert.Equal("ACME Trading", gBase.CompanyInfoByIndex(1));
             lookups.CloseObject();
             reports.CloseObject();
+        }
+
+        [Fact]
+        public void PrintDialog_PageSetupKeepsTheMarginsForTheJobs()
+        {
+            var dlg = new dlgPrint();
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            int answered = 0;
+            timer.Tick += (s, e) =>
+            {
+                // The page setup dialog: OK with its current settings.
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Visible && f != dlg && f.Modal)
+                    {
+                        answered++;
+                        f.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            dlg.CurrentPageSettings.Margins = new System.Drawing.Printing.Margins(40, 60, 70, 80);
+            Call(dlg, "ShowPageSettings");
+            timer.Stop();
+            Assert.True(answered > 0);
+            // Margins leave the dialog as right|left|top|bottom.
+            Assert.Equal("60|40|70|80", (string)Call(dlg, "PrintSettingMargins"));
+            dlg.Dispose();
         }
 
         [Fact]

@@ -304,5 +304,51 @@ namespace BaseCode6.Tests
             Assert.Equal("Smith, Ann", dt.Rows[0]["Name"].ToString());
             Assert.Equal("Denver", dt.Rows[1]["City"].ToString());
         }
+
+        [Fact]
+        public void Clipper_ShowsTheImageWithItsZoomLevels()
+        {
+            gPrefs.InitializePrefsFile();
+            string png = Path.Combine(NewFolder("clipper"), "photo.png");
+            using (var bmp = new Bitmap(64, 48))
+                bmp.Save(png, ImageFormat.Png);
+            int zoomLevels = 0;
+            Size shown = Size.Empty;
+            Answer<dlgClipper>(dlg =>
+            {
+                zoomLevels = dlg.cboZoom.Items.Count;
+                shown = dlg.picImage.BackgroundImage.Size;
+                dlg.btnCancel.PerformClick();
+            });
+            Assert.False(gDialogs.ShowImageOnClipper(png));
+            Assert.Equal(10, zoomLevels);
+            Assert.Equal(new Size(64, 48), shown);
+        }
+
+        [Fact]
+        public void StickyNote_SavesTheEditedNoteOfTheRecord()
+        {
+            gPrefs.InitializePrefsFile();
+            using (var host = new Form())
+            {
+                host.Show();
+                Control parent = host;
+                var note = new dlgStickyNote();
+                string savedKey = null, savedText = null, savedTable = null;
+                bool closed = false;
+                note._StickyNoteSave += (k, t, tbl) => { savedKey = k; savedText = t; savedTable = tbl; };
+                note._StickyNotesClose += () => closed = true;
+                note.ShowStickyNote(ref parent, "K7", "Call back", "Invoices", true);
+                Assert.True(note.Visible);
+                note.txtNote.Text = "Call back on Friday";
+                note.btnClose.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(note.btnClose, new object[] { EventArgs.Empty });
+                Assert.Equal("K7", savedKey);
+                Assert.Equal("Call back on Friday", savedText);
+                Assert.Equal("Invoices", savedTable);
+                Assert.True(closed);
+                note.Close();
+            }
+        }
     }
 }

@@ -1,0 +1,281 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using BaseCode6;
+using Xunit;
+
+namespace BaseCode6.Tests
+{
+    /// <summary>
+    /// P2 (data layer): SQLite and BDF databases through gData/mData (create, read, save, update,
+    /// delete), connection-string types, SELECT TOP, replication, backup zips, export, import
+    /// mapping, the @ query prompt and the new application database.
+    /// </summary>
+    public class P2DataTests
+    {
+        private const string Names = "KeyID|IsActive|IsDeleted|IsEdited|Editor|EditDate|Name|Amount|Qty|Born|Notes";
+        private const string Types = "VARCHAR|VARCHAR|VARCHAR|VARCHAR|VARCHAR|NUMERIC|VARCHAR|DECIMAL|INT|DATETIME|TEXT";
+        private const string Lens = "100|4|4|4|50|0|50|0|0|0|0";
+
+        private static string NewFolder(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p2tests", name + "_" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        private static string NewSQLite(string dir, string name = "shop.sqlite")
+        {
+            return gDataSQLite.ValidateDatabase(Path.Combine(dir, name), true);
+        }
+
+        private static string NewBDF(string dir)
+        {
+            string bdf = Path.Combine(dir, "shop.bdf");
+            Assert.True(gDataBDF.BDFCreateDatabase(bdf, true, false));
+            return mData.CreateConnectionString(bdf, "", "", false, false, false, true);
+        }
+
+        private static DataTable Read(string conn, string qry, int rows = 0)
+        {
+            return gData.ReadDataTable(conn, qry, "", "Things", "", Names, Types, "", "", rows, false);
+        }
+
+        /// <summary>Creates the table and adds KEY1..KEY5 through gData.SaveDataRow.</summary>
+        private static void Fill(string conn)
+        {
+            bool upd = false;
+            Assert.True(gData.ValidateTable(ref upd, conn, "Things", Names, Types, Lens, true));
+            Assert.True(gData.TableExists(conn, "Things"));
+            DataTable dt = Read(conn, "SELECT * FROM Things");
+            Assert.Equal(0, dt.Rows.Count);
+            for (int i = 1; i <= 5; i++)
+            {
+                DataRow r = dt.NewRow();
+                mData.AddSystemDefaultsToDataRow(ref r);
+                r["KeyID"] = "KEY" + i;
+                r["Name"] = "Name " + i;
+                r["Amount"] = i * 1.5m;
+                r["Qty"] = i;
+                r["Born"] = new DateTime(2000, 1, i);
+                r["Notes"] = "line1\r\nline2";
+                dt.Rows.Add(r);
+                Assert.Equal(1, gData.SaveDataRow(ref r, conn, "Things", Names, Types, true, false));
+            }
+        }
+
+        private static void Crud(string conn)
+        {
+            Fill(conn);
+            DataTable dt = Read(conn, "SELECT * FROM Things WHERE Qty > 2");
+            Assert.Equal(3, dt.Rows.Count);
+            DataRow u = dt.Select("KeyID = 'KEY3'")[0];
+            u["Name"] = "Changed";
+            Assert.Equal(1, gData.SaveDataRow(ref u, conn, "Things", Names, Types, false, false));
+            DataRow back = Read(conn, "SELECT * FROM Things WHERE KeyID = 'KEY3'").Rows[0];
+            Assert.Equal("Changed", back["Name"].ToString());
+            Assert.Equal("line1\r\nline2", back["Notes"].ToString());
+            Assert.Equal(4.5m, Convert.ToDecimal(back["Amount"]));
+            Assert.True(gData.DeleteByQueryOrKey(conn, "Things", "KeyID = 'KEY1'", "", false, false) > 0);
+            Assert.True(gData.ExecuteUpdateQuery(conn, "DELETE FROM Things WHERE KeyID = 'KEY2'", false, false) > 0);
+            Assert.Equal(3, Read(conn, "SELECT * FROM Things").Rows.Count);
+            Assert.Contains("Things", gData.ReadTableNames(conn).ToArray());
+            Assert.Equal(11, ((object[,])gData.ReadFieldNames(conn, "Things", true)).GetLength(0));
+            Assert.True(gData.DeleteTable(conn, "", "Things"));
+            Assert.False(gData.TableExists(conn, "Things"));
+        }
+
+        [Fact]
+        public void SQLite_CreateReadSaveUpdateDelete()
+        {
+            string conn = NewSQLite(NewFolder("sqlite"));
+            Assert.StartsWith("Data Source=", conn);
+            Crud(conn);
+        }
+
+        [Fact]
+        public void BDF_CreateReadSaveUpdateDelete()
+        {
+            string conn = NewBDF(NewFolder("bdf"));
+            Assert.EndsWith("_Data" + Path.DirectorySeparatorChar, conn);
+            Crud(conn);
+        }
+
+        [Fact]
+        public void ConnectionStringTypes()
+        {
+            string dir = NewFolder("types");
+            string sq = NewSQLite(dir);
+            string bdf = NewBDF(dir);
+            Assert.Equal(mData.FileTypeSQLite, mData.DatabaseTypeFromConnectionString(ref sq, false));
+            Assert.Equal(mData.FileTypeBDF, mData.DatabaseTypeFromConnectionString(ref bdf, false));
+            string p = "srv" + mData.SQL_DELIM + "db";
+            Assert.Equal(mData.FileTypeSQL, mData.DatabaseTypeFromPath(ref p));
+            p = "x.mdb";
+            Assert.Equal(mData.FileTypeAccess, mData.DatabaseTypeFromPath(ref p));
+            string sqlConn = "Provider=SQLOLEDB;Data Source=SRV\\SQLEXPRESS;Initial Catalog=Sales";
+            Assert.Equal(mData.FileTypeSQLEXP, mData.DatabaseTypeFromConnectionString(ref sqlConn, false));
+            // A missing SQLite file gives no connection unless it is a new database.
+            Assert.Equal("", gDataSQLite.CreateConnectionString(Path.Combine(dir, "none.sqlite")));
+        }
+
+        [Fact]
+        public void SelectTopAndRowLimitOnSQLite()
+        {
+            Assert.Equal("SELECT a, b FROM t WHERE x = 1 LIMIT 10", gDataSQLite.TranslateTopToLimit("SELECT TOP 10 a, b FROM t WHERE x = 1;"));
+            Assert.Equal("SELECT a FROM t", gDataSQLite.TranslateTopToLimit("SELECT a FROM t"));
+            string conn = NewSQLite(NewFolder("top"));
+            Fill(conn);
+            Assert.Equal(2, Read(conn, "SELECT TOP 2 * FROM Things ORDER BY KeyID").Rows.Count);
+            Assert.Equal(3, Read(conn, "SELECT * FROM Things", 3).Rows.Count);
+            Assert.Equal("SELECT TOP 50 a FROM t", mData.AddTOPNumberToQuery("SELECT a FROM t", 50));
+        }
+
+        [Fact]
+        public void UpdateQueriesUseParameters()
+        {
+            Assert.Equal("INSERT INTO T (A, B) VALUES (@A, @B);", gDataSQLite.CreateUpdateQuery("", "T", "A|B", true));
+            Assert.Equal("UPDATE T SET A = @A, B = @B WHERE KeyID = 'x'", gDataSQLite.CreateUpdateQuery("KeyID = 'x'", "T", "A|B", false));
+            Assert.Equal("UPDATE T SET A = ?, B = ? WHERE K = 1", gDataOLEDB.CreateUpdateQuery("K = 1", "T", "A|B", false));
+            // A whole-table update on SQLite is matched row by row on the key.
+            string conn = NewSQLite(NewFolder("upd"));
+            Fill(conn);
+            DataTable dt = Read(conn, "SELECT * FROM Things");
+            foreach (DataRow r in dt.Rows)
+            {
+                r["Name"] = "N-" + r["KeyID"];
+            }
+            Assert.Equal(5, gData.SaveDataTable(ref dt, conn, "Things", Names, Types, false, false, "KeyID", ""));
+            Assert.Equal("N-KEY4", Read(conn, "SELECT * FROM Things WHERE KeyID = 'KEY4'").Rows[0]["Name"].ToString());
+        }
+
+        [Fact]
+        public void ReplicationNewAndMerge()
+        {
+            string dir = NewFolder("rep");
+            string sq = Path.Combine(dir, "src.sqlite");
+            string conn = gDataSQLite.ValidateDatabase(sq, true);
+            Fill(conn);
+            // SQLite -> new BDF -> new SQLite keeps every row and value.
+            string bdf = Path.Combine(dir, "bdf", "copy.bdf");
+            Directory.CreateDirectory(Path.GetDirectoryName(bdf));
+            gDataBDF.BDFCreateDatabase(bdf, true, false);
+            string src = sq, trg = bdf;
+            Assert.Equal(5L, mData.ReplicateDatabases(ref src, ref trg, true, "Qty > 0", true, null, "", "", false, false));
+            string sq2 = Path.Combine(dir, "back.sqlite");
+            src = bdf; trg = sq2;
+            Assert.Equal(5L, mData.ReplicateDatabases(ref src, ref trg, true, "", true, new[] { "Things" }, "", "", false, false));
+            string conn2 = mData.CreateConnectionString(sq2);
+            Assert.Equal("line1\r\nline2", Read(conn2, "SELECT * FROM Things WHERE KeyID = 'KEY3'").Rows[0]["Notes"].ToString());
+            // Merge: a newer edit replaces the target's row, a new key is added, the rest stay.
+            DataRow r = Read(conn, "SELECT * FROM Things WHERE KeyID = 'KEY4'").Rows[0];
+            r["Name"] = "Newer";
+            r["EditDate"] = Convert.ToDouble(r["EditDate"]) + 1;
+            gData.SaveDataRow(ref r, conn, "Things", Names, Types, false, false);
+            DataRow n = r.Table.NewRow();
+            mData.AddSystemDefaultsToDataRow(ref n);
+            n["KeyID"] = "KEY9";
+            gData.SaveDataRow(ref n, conn, "Things", Names, Types, true, false);
+            src = sq; trg = sq2;
+            Assert.Equal(2L, mData.ReplicateDatabases(ref src, ref trg, true, "", false, new[] { "Things" }, "", "", false, false));
+            Assert.Equal("Newer", Read(conn2, "SELECT * FROM Things WHERE KeyID = 'KEY4'").Rows[0]["Name"].ToString());
+            Assert.Equal(6, Read(conn2, "SELECT * FROM Things").Rows.Count);
+        }
+
+        [Fact]
+        public void BackupZipOfATableFolderRestores()
+        {
+            string dir = NewFolder("zip");
+            string conn = NewBDF(dir);
+            Fill(conn);
+            string zip = Path.Combine(dir, "Things.zip");
+            Assert.True(gFileZip.CompressFolder(conn + "Things", zip, mData._RepPkgPassword));
+            string restored = Path.Combine(dir, "restore", "shop.bdf");
+            Directory.CreateDirectory(Path.GetDirectoryName(restored));
+            gDataBDF.BDFCreateDatabase(restored, true, false);
+            string rconn = gDataBDF.BDFCreateConnectionString(restored);
+            Assert.True(gFileZip.UncompressFolder(zip, rconn + "Things" + Path.DirectorySeparatorChar, mData._RepPkgPassword));
+            Assert.Equal(5, gData.ReadDataTable(rconn, "SELECT * FROM Things", "", "Things", "", "", "", "", "", 0, false).Rows.Count);
+        }
+
+        [Fact]
+        public void ExportCsvAndXml()
+        {
+            string dir = NewFolder("export");
+            string conn = NewSQLite(dir);
+            Fill(conn);
+            DataTable dt = Read(conn, "SELECT * FROM Things");
+            string csv = Path.Combine(dir, "things.csv");
+            Assert.Equal(5, gExport.DataExportFromTable(ref dt, "", "Things", Names, Types, Lens, mData.FileTypeCSV, csv, false, true, false));
+            Assert.Equal(6, File.ReadAllLines(csv).Length);
+            Assert.StartsWith("KeyID,IsActive", File.ReadAllLines(csv)[0]);
+            string xml = Path.Combine(dir, "things.xml");
+            Assert.Equal(5, gExport.DataExportFromTable(ref dt, "", "Things", Names, Types, Lens, mData.FileTypeXML, xml, false, true, false));
+            DataSet ds = new DataSet();
+            ds.ReadXml(xml);
+            Assert.Equal(5, ds.Tables["Things"].Rows.Count);
+            Assert.Equal("*.xml", gExport.FileExtensionByExportType(mData.FileTypeXML));
+            Assert.Equal("*.mdb", gExport.FileExtensionByExportType(mData.FileTypeAccess));
+        }
+
+        [Fact]
+        public void ImportMappingCopiesAndMergesByKey()
+        {
+            Assert.Equal("[Full Name]", dlgImport.FindSourceByName("Full_Name", new[] { "City", "[Full Name]" }));
+            Assert.Equal("City", dlgImport.ReadMappings("Name = [Full Name]|City = City")["City"]);
+            DataTable targ = new DataTable("Things");
+            targ.Columns.Add("KeyID");
+            targ.Columns.Add("Name");
+            targ.Columns.Add("Qty", typeof(int));
+            targ.Rows.Add("K1", "Old", 1);
+            DataTable src = new DataTable("Src");
+            src.Columns.Add("Key");
+            src.Columns.Add("Full Name");
+            src.Columns.Add("Count", typeof(int));
+            src.Rows.Add("K1", "Replaced", 5);
+            src.Rows.Add("", "New", 7);
+            int dup = 0;
+            int n = gImport.CopyDataByFieldMaps(ref src, ref targ, ref dup, "KeyID = Key|Name = [Full Name]|Qty = Count", "KeyID");
+            Assert.Equal(2, n);
+            Assert.Equal(1, dup);
+            Assert.Equal(2, targ.Rows.Count);
+            Assert.Equal("Replaced", targ.Select("KeyID = 'K1'")[0]["Name"]);
+        }
+
+        [Fact]
+        public void QueryPromptFillsParameters()
+        {
+            string q = "SELECT * FROM T WHERE Name = @Name AND Owner = '@USERKEYID' AND Mail = 'a@b.com' AND D >= @Start AND N > @Num";
+            Assert.Equal(new[] { "Name", "USERKEYID", "Start", "Num" }, dlgQryPrompt.ReadQueryParameters(q).ToArray());
+            var v = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) { { "Name", "O'Neil" }, { "USERKEYID", "U1" }, { "Start", "3/5/2024" }, { "Num", "12.5" } };
+            Assert.Equal("SELECT * FROM T WHERE Name = 'O''Neil' AND Owner = 'U1' AND Mail = 'a@b.com' AND D >= '2024-03-05' AND N > 12.5",
+                dlgQryPrompt.ReplaceQueryParameters(q, v, mData.FileTypeSQLite));
+            Assert.Contains("D >= #3/5/2024#", dlgQryPrompt.ReplaceQueryParameters(q, v, mData.FileTypeBDF));
+            Assert.Equal("[Born] >= #3/5/2024#", dlgFilterMini.CreateCondition("Born", "DATETIME", ">=", "3/5/2024", mData.FileTypeBDF, true));
+            // A query without parameters runs as it is.
+            string plain = "SELECT * FROM T WHERE Mail = 'a@b.com'";
+            Assert.True(new dlgQryPrompt().PromptUserWithQuery(ref plain, "", mData.FileTypeSQLite));
+            Assert.Equal("SELECT * FROM T WHERE Mail = 'a@b.com'", plain);
+        }
+
+        [Fact]
+        public void NewApplicationDatabaseHasEveryTable()
+        {
+            string dir = NewFolder("appdb");
+            string sq = Path.Combine(dir, "app.sqlite");
+            string conn = "";
+            Assert.Equal(sq, mData.ValidateDatabase(ref conn, sq, true, "", gDataSQLite.SQLite_DBPassword, false));
+            Assert.True(gData.ReadTableNames(conn).Contains("Contacts"));
+            Assert.True(mData.ValidateIsAppDatabase(mData.CreateConnectionString(sq), false));
+            string bdf = Path.Combine(dir, "b", "app.bdf");
+            Directory.CreateDirectory(Path.GetDirectoryName(bdf));
+            gDataBDF.BDFCreateDatabase(bdf, true, false);
+            conn = "";
+            Assert.Equal(bdf, mData.ValidateDatabase(ref conn, bdf, true));
+            Assert.True(gData.ReadTableNames(conn).Contains("System_Settings"));
+            Assert.True(mData.ValidateIsAppDatabase(mData.CreateConnectionString(bdf), false));
+        }
+    }
+}
