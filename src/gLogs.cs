@@ -24,7 +24,7 @@ namespace BaseCode6
 
         private static string _break = Strings.StrDup(50, '-');
 
-        private static string _appNamespace = "";
+        private static string _appNamespace = typeof(gLogs).Namespace + ".";
 
         internal static string LogFilePath
         {
@@ -175,8 +175,6 @@ namespace BaseCode6
                                     text = text.Substring(0, text.IndexOf("("));
                                 }
                                 // Frames outside the app namespace are kept with their full name.
-                                // Because _appNamespace is "", every name matches and nothing is
-                                // removed.
                                 if (!text.StartsWith(_appNamespace))
                                 {
                                     break;

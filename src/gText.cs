@@ -2047,11 +2047,11 @@ namespace BaseCode6
         {
           // PageSettings measures in hundredths of an inch, so dividing by 100 gives inches.
           // Landscape uses the height, because the printed line runs along the long side.
-          inchPerHun = (pageSett.PrintableArea.Width - pageSett.Margins.Left - pageSett.Margins.Right) / 100.0f;
+          inchPerHun = ((pageSett.PrintableArea.Width > 0 ? pageSett.PrintableArea.Width : pageSett.PaperSize.Width) - pageSett.Margins.Left - pageSett.Margins.Right) / 100.0f;
         }
         else //Landscape 
         {
-          inchPerHun = (pageSett.PrintableArea.Height - pageSett.Margins.Top - pageSett.Margins.Bottom) / 100.0f;
+          inchPerHun = ((pageSett.PrintableArea.Height > 0 ? pageSett.PrintableArea.Height : pageSett.PaperSize.Height) - pageSett.Margins.Top - pageSett.Margins.Bottom) / 100.0f;
         }
 
         // The characters per inch are fixed for 8, 9 and 10 point fonts only, and any other size

@@ -439,14 +439,14 @@ namespace BaseCode6.Tests
                 Answer<fEdit>(d =>
                 {
                     var flds = (ctrlFlds)d.pnlFlds.Controls[0];
-                    flds.SetFieldValue("Sales", "Table_Name");
+                    flds.SetFieldValue("Contacts", "Table_Name");
                     Click(d, "btnOK_Click");
                 });
                 Assert.True(tbl.BatchEditRecord(keys, false));
-                Assert.Equal(2, RowCount(tbl, "Table_Name = 'Sales'"));
-                Assert.Equal(1, RowCount(tbl, "Table_Name = 'Sales' AND Field_Name = 'Region'"));
+                Assert.Equal(2, RowCount(tbl, "Table_Name = 'Contacts'"));
+                Assert.Equal(1, RowCount(tbl, "Table_Name = 'Contacts' AND Field_Name = 'Region'"));
                 Assert.Equal(2, RowCount(tbl, "Table_Name = 'Invoices'"));
-                Assert.Equal("Sales - Region", tbl.ReadDataRow(keys[1].ToString(), "", "", false)["System_Lookups_ID"].ToString());
+                Assert.Equal("Contacts - Region", tbl.ReadDataRow(keys[1].ToString(), "", "", false)["System_Lookups_ID"].ToString());
             }
             finally
             {
