@@ -290,6 +290,11 @@ namespace BaseCode6
                         _parentRecordKeyID = dRow[this._parentKeyFld].ToString();
                     }
                 }
+                else if (this._isParentTable && this._origRow != null && this._origRow[mData.FLD_KEYID].ToString() == dRow[mData.FLD_KEYID].ToString())
+                {
+                    // A parent's own navigator value before this edit, for the rename check below.
+                    origParentKeyID = this._origRow[this._parentNavFld].ToString();
+                }
 
                 // The auto number is set before validation so that a required auto-number field is
                 // not rejected as empty.

@@ -107,7 +107,9 @@ namespace BaseCode6
                 {
                     _curDatabase = dbName;
                     _isLoggedIn = gBase.UserIsLoggedIn();
-                    OpenPage();
+                    // CreateOrOpenDatabase has already restarted and logged in; OpenPage would
+                    // restart and prompt for the login a second time.
+                    SetSecurity();
                 }
             }
             catch (Exception ex)

@@ -256,7 +256,7 @@ namespace BaseCode6
             _optionSheetBtns = "";
             _newItemOptions = "";
             _newItemSelection = "";
-            _customEditOptions = "'";
+            _customEditOptions = "";
             _altSectionKey = "";
             _IsShowingPartialForm = false;
             _clrsDisabled = false;

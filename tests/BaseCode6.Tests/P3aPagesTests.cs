@@ -58,8 +58,13 @@ namespace BaseCode6.Tests
 
         private static object Call(object target, string method, params object[] args)
         {
-            var mi = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            return mi.Invoke(target, args);
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                var mi = t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (mi != null)
+                    return mi.Invoke(target, args);
+            }
+            throw new MissingMethodException(target.GetType().Name, method);
         }
 
         private static void Click(object target, string handler)
@@ -173,6 +178,18 @@ namespace BaseCode6.Tests
                 Assert.Equal("none", tbl._cFlds.PageModeCurrent);
                 Assert.Equal("Invoices", tbl._cFlds.GetFieldValue("Table_Name"));
 
+                // Save / Add New: saved, and the form goes on with a new record.
+                Click(tbl._fPage, "btnNew_Click");
+                tbl._cFlds.SetFieldValue("Invoices", "Table_Name");
+                tbl._cFlds.SetFieldValue("Agent", "Field_Name");
+                Click(tbl._fPage, "btnSaveNew_Click");
+                Assert.Equal(4, RowCount(tbl, ""));
+                Assert.Equal("add", tbl._cFlds.PageModeCurrent);
+                Assert.Equal("", tbl._cFlds.GetFieldValue("Field_Name"));
+                Click(tbl._fPage, "btnCancel_Click");
+                Assert.Equal("none", tbl._cFlds.PageModeCurrent);
+                Assert.Equal(4, RowCount(tbl, ""));
+
                 // Edit the first record, Cancel: nothing changes.
                 tbl._cNav.SelectItem("Orders - Status", true);
                 Click(tbl._fPage, "btnEdit_Click");
@@ -196,13 +213,24 @@ namespace BaseCode6.Tests
                 Click(tbl._fPage, "btnDelete_Click");
                 Assert.Equal(1, RowCount(tbl, "KeyID = '" + ordersKey + "' AND IsDeleted = 'Yes'"));
                 Assert.DoesNotContain("Orders - Phase", Nav(tbl));
-                Assert.Equal(2, Nav(tbl).Length);
+                Assert.Equal(3, Nav(tbl).Length);
 
                 // The deleted view lists it again.
                 tbl._cNav.cboNav.Text = "<Show Deleted>";
                 Call(tbl._cNav, "ShowSelectedView");
                 Assert.Equal(new[] { "Orders - Phase" }, Nav(tbl));
                 Assert.True(tbl._cNav.IsDeletedView);
+
+                // Close, then open the page again: it is built anew and lists the records.
+                fPage closed = tbl._fPage;
+                Click(closed, "btnClose_Click");
+                Assert.Null(tbl._fPage);
+                Assert.Null(tbl._cNav);
+                Assert.True(closed.IsDisposed || !closed.Visible);
+                tbl.OpenFormPage();
+                Application.DoEvents();
+                Assert.True(tbl._fPage.Visible);
+                Assert.Equal(3, Nav(tbl).Length);
             }
             finally
             {
@@ -337,6 +365,12 @@ namespace BaseCode6.Tests
                 Assert.False(tbl._nEdit.btnOK.Visible);
                 tbl._nEdit.Close();
 
+                // View Record in Worksheet: a worksheet with that record only.
+                Call(tbl, "_cNav__ViewItem", key, true);
+                Application.DoEvents();
+                Assert.Equal(1, tbl._altSheet.DataGridView1.Rows.Count);
+                Call(tbl, "_altSheet__ClosePage");
+
                 // Copy on the page: the copy is saved, listed and shown.
                 tbl._cNav.cboNav.Text = "<Show All>";
                 Call(tbl._cNav, "ShowSelectedView");
@@ -384,6 +418,15 @@ namespace BaseCode6.Tests
                 Assert.Equal(acmeKey, note["Contacts_KeyID"].ToString());
                 Assert.Equal(acmeID, note["Contacts_ID"].ToString());
 
+                // Type-ahead: a name typed in a type-ahead field is completed from the saved ones.
+                notes.TypeAheadFillList("Person_Name");
+                var txt = new TextBox { Text = "p" };
+                txt.SelectionStart = 1;
+                Call(notes, "_cFlds__TextBoxLookupTypeaheadValue", txt, "Person_Name", (int)Keys.P);
+                Assert.Equal("pat", txt.Text);
+                Assert.Equal(1, txt.SelectionStart);
+                Assert.Equal(2, txt.SelectionLength);
+
                 // The contact's page shows the notes on a tab, loaded for the selected contact.
                 contacts.OpenFormPage();
                 Application.DoEvents();
@@ -392,6 +435,31 @@ namespace BaseCode6.Tests
                 Assert.NotNull(tabs);
                 Assert.Equal("Contact Notes (1)", tabs.TabPages[0].Text);
                 Assert.Equal(1, notes._sheet.DataGridView1.Rows.Count);
+
+                // Saving the contact without renaming it leaves its notes alone; a rename is
+                // carried to them.
+                string noteEdited = notes.ReadDataRow(noteKey, "", "", false)["EditDate"].ToString();
+                System.Threading.Thread.Sleep(1100);
+                Click(contacts._fPage, "btnEdit_Click");
+                contacts._cFlds.SetFieldValue("Springfield", "City_Name");
+                Click(contacts._fPage, "btnSave_Click");
+                Assert.Equal("Springfield", contacts.ReadDataRow(acmeKey, "", "", false)["City_Name"].ToString());
+                Assert.Equal(noteEdited, notes.ReadDataRow(noteKey, "", "", false)["EditDate"].ToString());
+                Click(contacts._fPage, "btnEdit_Click");
+                contacts._cFlds.SetFieldValue("Acme Supply", "Company_Name");
+                Click(contacts._fPage, "btnSave_Click");
+                Assert.Equal("Acme Supply", notes.ReadDataRow(noteKey, "", "", false)["Contacts_ID"].ToString());
+                Assert.Contains("Acme Supply", contacts._cNav.NavigatorList().Cast<string>());
+
+                // Toggle Tabs: the page opens again with the contact on the first tab.
+                Click(contacts._fPage, "miToggleTabs_Click");
+                Application.DoEvents();
+                tabs = (TabControl)typeof(fPage).GetField("__tabCtrl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(contacts._fPage);
+                Assert.Equal(2, tabs.TabPages.Count);
+                Assert.Same(contacts._cFlds, tabs.TabPages[0].Controls[0]);
+                Assert.StartsWith("Contact Notes", tabs.TabPages[1].Text);
+                Assert.Equal("Acme Supply", contacts._cFlds.GetFieldValue("Company_Name"));
+                Click(contacts._fPage, "miToggleTabs_Click");
             }
             finally
             {
@@ -477,9 +545,31 @@ namespace BaseCode6.Tests
                 Assert.Equal(red.ToString(), gPrefs.UserPrefRead("System_Lookups", "ColorDisplayValues", false));
                 var brush = (System.Drawing.SolidBrush)Call(tbl._cNav, "ColorByText", "Orders - Status");
                 Assert.Equal(red, brush.Color.ToArgb());
+
+                // Custom Field Color: the checked fields get the chosen colour.
+                Answer<dlgChkListbox>(d =>
+                {
+                    var clb = (CheckedListBox)d.Controls.Find("CheckedListBox1", true)[0];
+                    clb.SetItemChecked(clb.Items.IndexOf("Reference No. (Reference_No)"), true);
+                    typeof(dlgChkListbox).GetField("_customColor", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(d, System.Drawing.Color.Red);
+                    Call(d, "ValidateCheckListSelection");
+                });
+                Click(tbl._fPage, "miColorFields_Click");
+                Assert.Equal(red.ToString(), gPrefs.UserPrefRead("System_Lookups", "CustomFieldColor", false));
+                Assert.Equal("Reference No. (Reference_No)", gPrefs.UserPrefRead("System_Lookups", "CustomColoredFields", false));
+                Assert.Contains("Reference_No", tbl._cFlds._coloredFields);
+                Assert.Equal(red, tbl._cFlds._colorCustomFields.ToArgb());
+
+                // Toggle Field Names shows the field names in place of the captions, and back.
+                Click(tbl._fPage, "miToggleFieldNames_Click");
+                Assert.Equal("IsActive", tbl._cFlds.FindMyControl("IsActive").Text);
+                Click(tbl._fPage, "miToggleFieldNames_Click");
+                Assert.Equal("Record Is Active", tbl._cFlds.FindMyControl("IsActive").Text);
             }
             finally
             {
+                gPrefs.UserPrefSave("System_Lookups", "CustomFieldColor", "", false);
+                gPrefs.UserPrefSave("System_Lookups", "CustomColoredFields", "", false);
                 gPrefs.UserPrefSave("System_Lookups", "ColorFieldValues", "", false);
                 gPrefs.UserPrefSave("System_Lookups", "ColorDisplayValues", "", false);
                 tbl.CloseObject();
