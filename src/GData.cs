@@ -1373,6 +1373,8 @@ namespace BaseCode6
 
                         sourceDB = mData.CreateConnectionString(replicaDB, "", podPassword, false, false, false, false, showMessages);
                         targetDB = dbConnStr;
+                        // No connection to the backup (no Access provider): the current tables stay.
+                        if (sourceDB.Length == 0) return backupID;
 
                         // delete the system tables in the current database
 
@@ -1430,6 +1432,7 @@ namespace BaseCode6
 
                     }
 
+                    if (targetDB.Length == 0) return backupID;
                     //  from here the targetDB is already created.  Now we just need to make sure the tables are valid and we can use the datatable SaveTable method
 
                     string[] ReplicatedTables = gText.ArrayListToStringArray(ref tableList);

@@ -95,6 +95,7 @@ internal partial class dlgPrint : baseDlg
 						
 						case 150:
 							// CALENDAR
+							gPrintCalendar._showPreview = _showPreview;
 							returnParams = new object[]{PrintSettingMargins(), printOrientation, _calendarSettings};
 							break;
 						

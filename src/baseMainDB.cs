@@ -76,7 +76,7 @@ namespace BaseCode6
         }
 
         /// <summary>
-        /// Reloads the login state and page only when a database was picked from the list.
+        /// Refreshes the login state and menus only when a database was picked from the list.
         /// </summary>
         internal void OpenDBFromList()
         {
@@ -86,7 +86,9 @@ namespace BaseCode6
                 {
                     _curDatabase = mData.CurrentDatabase;
                     _isLoggedIn = gBase.UserIsLoggedIn();
-                    OpenPage();
+                    // OpenDatabaseFromList has already restarted and logged in (see
+                    // OpenOrCreateDatabase).
+                    SetSecurity();
                 }
             }
             catch (Exception ex)

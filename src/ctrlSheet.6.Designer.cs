@@ -705,6 +705,9 @@ namespace BaseCode6
                     for (i = 0; i <= loopTo1; i++)
                     {
                         colnm = this._flds[i];
+                        // Mono's grid makes no column for a binary (image) field.
+                        if (dgv1.Columns[colnm] == null)
+                            continue;
                         string fldName = this._lbls[i];
                         fldName = gText.ParseColumnLabel(ref this._lbls, fldName, colnm, i);
                         dgv1.Columns[colnm].HeaderText = fldName;

@@ -170,7 +170,7 @@ namespace BaseCode6
 				btnRefresh.Select();
 
 				Form me = this;
-				gForms.LocateMe(ref me);
+				gForms.LocateMe(ref me, false);
 				// The MouseUp handler ignores clicks until this flag is set, which happens only
 				// after the lists and list box are filled.
 				_isLoaded = true;

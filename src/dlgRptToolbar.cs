@@ -54,7 +54,7 @@ namespace BaseCode6
             AddButton("btnExportData", "Data", "Export the report's data", () => _ExportData?.Invoke());
             AddButton("btnWorksheet", "Worksheet", "Show the report's data in a worksheet", () => _ShowWorksheet?.Invoke());
             Controls.Add(_tools);
-            ClientSize = new Size(470, 28);
+            ClientSize = new Size(540, 28);   // one row holds all eight buttons
             Shown += (s, e) => _RelocateToolbar?.Invoke();
         }
 

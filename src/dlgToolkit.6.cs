@@ -62,8 +62,8 @@ namespace BaseCode6
                         // that the saved preference is used instead.
                         if (appName.Length == 0)
                             {
-                            appName = folderToSearch.TrimEnd('\\');
-                            appName = appName.Substring(appName.LastIndexOf(@"\") + 1).Trim();
+                            appName = folderToSearch.TrimEnd('\\', '/');
+                            appName = appName.Substring(appName.LastIndexOfAny(new[] { '\\', '/' }) + 1).Trim();
                             appName = appName.StartsWith("_") ? "" : "basic " + appName + " v6.01";
                             }
                         }

@@ -232,10 +232,13 @@ namespace BaseCode6
 
             try
             {
-                // isNewDatabase is passed as closeSystemObjects. When reopening the same or an
-                // existing database, Settings and Security are kept open. For a new database
-                // everything is closed.
-                gBase.CloseAllAppObjects(isNewDatabase);
+                // isNewDatabase is passed as closeSystemObjects. When reopening the same
+                // database, Settings and Security are kept open. For a new database, or when they
+                // were opened on another database (the CurrentDatabase getter rebuilds the current
+                // connection), everything is closed, so security and the login come from the
+                // database being opened.
+                bool otherDB = gBase._oSysSettings != null && mData.CurrentDatabase.Length > 0 && gBase._oSysSettings._connString != mData.CurrentConnectionString;
+                gBase.CloseAllAppObjects(isNewDatabase || otherDB);
 
                 curDB = mData.CurrentDatabase;
 

@@ -62,9 +62,10 @@ namespace BaseCode6
 				// so a caller can connect to a database it is about to create.
 				if (File.Exists(databaseName) | isNewDatabase)
 				{
-					// Only the .mdb extension uses the Jet 4.0 provider. Every other extension,
-					// including .accdb, goes to ACE 12.0 and needs that provider installed.
-					if (databaseName.ToLower().EndsWith(".mdb"))
+					// Only the .mdb extension uses the Jet 4.0 provider, where Windows has it
+					// (msjetoledb40.dll in the system folder). Every other extension, including
+					// .accdb, goes to ACE 12.0 and needs that provider installed.
+					if (databaseName.ToLower().EndsWith(".mdb") && File.Exists(Path.Combine(Environment.SystemDirectory, "msjetoledb40.dll")))
 					{
 						text = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + databaseName + ";";
 						// Jet strings fall back to the stored password when none is given, but the
@@ -305,7 +306,7 @@ namespace BaseCode6
 				}
 				else
 				{
-					if (gDataAccess.ValidateResourceDB(false))
+					if (gDataAccess.ValidateResourceDB(showMessages))
 					{
 						if (defaultStarterDB.Length == 0)
 						{

@@ -413,8 +413,9 @@ namespace BaseCode6
             }
 
             // On error the name built so far is returned, which can be "". Callers should check
-            // for an empty result.
-            return newFileName;
+            // for an empty result. The name uses the system's separator, as image readers
+            // (Image.FromFile) take the path as it is.
+            return newFileName.Replace('\\', System.IO.Path.DirectorySeparatorChar);
         }
 
 

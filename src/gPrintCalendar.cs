@@ -21,6 +21,8 @@ namespace BaseCode6
         private static cPrintCalendar _dbCalendarPrt;
         private static Color _cellThisMonth = Color.White;
         private static Color _cellOtherMonth = Color.WhiteSmoke;
+        /// <summary>The Print dialog's choice: false prints the next calendar without the preview.</summary>
+        internal static bool _showPreview = true;
 
         internal static void PrintCalendar(ref System.Data.DataTable dtTbl, string title1, string title2, System.Drawing.Font titleFont, System.Drawing.Font gridFont, string dateField,
                                            string subjectField, string footerText, int orientatn, string marginSettings)
@@ -86,7 +88,7 @@ namespace BaseCode6
                     withBlock.CompressToPage = true;
                     withBlock.RepeatColumnHeadings = true;
 
-                    withBlock.PrintPreview();
+                    if (_showPreview) withBlock.PrintPreview(); else withBlock.Print();
 
                     withBlock.Dispose();
                 }
@@ -101,6 +103,7 @@ namespace BaseCode6
             {
                 tmpStrArry = null;
                 dataGvw = null; printSettings = null; pgSettings = null;
+                _showPreview = true;
             }
         }
 

@@ -103,7 +103,7 @@ namespace BaseCode6
                         totalRows += n;
                     }
                 }
-                WriteErrorLog("ReplicateDatabases: " + totalRows + " records written from " + DatabaseNameFromConnStr(srcConn) + " to " + DatabaseNameFromConnStr(targConn) + ".", "", false);
+                WriteErrorLog("ReplicateDatabases: " + totalRows + " records written from " + (sourceDatabase.Length > 0 ? sourceDatabase : DatabaseNameFromConnStr(srcConn)) + " to " + (targetDatabase.Length > 0 ? targetDatabase : DatabaseNameFromConnStr(targConn)) + ".", "", false);
             }
             catch (Exception ex)
             {

@@ -847,6 +847,9 @@ namespace BaseCode6
                         // The form is shown modeless, so this method returns while the window is
                         // still open. The caption is set after showing.
                         dlg.Show();
+                        // Mono's grid drops its generated columns and rows when its window is
+                        // first shown, so the table is bound again once the window is up.
+                        sheet.LoadDataTable(ref dtTbl, true, "", true);
                         if (formCaption.Length == 0)
                         {
                             formCaption = "View " + tableName.Replace("_", " ") + " Results";

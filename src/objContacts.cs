@@ -73,7 +73,7 @@ namespace BaseCode6
 			_fldControlsEx = "txt|chktxt|chktxt|txt|txt|txt|cbo-add|txt|txt|txt|txt|txt-ro|txt|txt|txt|txt|txt|cbo-add|txt-mm|txt-mm|txt|txt|txt|txt|txt|txt|cbo-add|txt|chktxt|txt|txt|txt|txt|txt|txt|txt-mm|txt";
 			_fldButtonsEx = "||||||||||||||||||||||||||||||||||||";
 			_fldWidthsEx = "1|1|1|1|1|0.5|1|1|0.4|0.2|0.4|1|1|1|0.4|0.2|0.4|1|1|1|0.34|0.33|0.33|1|1|1|1|1|1|0.5|0.5|0.5|0.5|0.5|0.5|1|1";
-			_fldGroupsEx = "|1+|||||||1+||||||1+||||||1+|||||||||1+||1+||1+|||";
+			_fldGroupsEx = "|1+|||||||2+||||||2+||||||2+|||||||||1+||1+||1+|||";
 			_fldSectionsEx = "||||||||||||||||||||||||||Billing Information-@byg||||||||||";
 			_navigatorFldEx = _tableNameEx + "_ID";
 			_copyFieldEx = "Company_Name";
@@ -82,7 +82,7 @@ namespace BaseCode6
 			_colorFieldsEx = "Contact_Type|State_Name|Country";
 			_autoNumFieldEx = "";
 			_autoNumStartEx = 0;
-			_column2FieldEx = "Contact_Type";
+			_column2FieldEx = "Finance_Terms";
 			_defSortEx = "Contacts_ID ASC";
 			_defLabelTemplateEx = "[Contacts_ID]|[Phone_1]|[Main_Email_Address]";
 			_formTitleEx = "Contacts & Customers";

@@ -143,7 +143,7 @@ namespace BaseCode6
 			this._newItemOptionsEx = "";
 			// These are the default entries for the Communication_Type pick list. FillLists adds
 			// them to whatever values are already stored.
-			this._contactTypes = "Phone Call|In Person|Email|Text Message|IM|Skpye|Other";
+			this._contactTypes = "Phone Call|In Person|Email|Text Message|IM|Skype|Other";
 		}
 
 		internal override void InitializeDesign()

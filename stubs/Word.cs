@@ -19,6 +19,7 @@ namespace Word
     {
         private static HashSet<string> _words;
         private const string Letters = "abcdefghijklmnopqrstuvwxyz'";
+        private static readonly char[] Punctuation = ".,;:!?\"()[]{}\r\n\t".ToCharArray();
 
         public Application()
         {
@@ -37,9 +38,14 @@ namespace Word
         public SpellingSuggestions GetSpellingSuggestions(string Word)
         {
             var result = new SpellingSuggestions();
-            string word = (Word ?? "").Trim();
+            // Punctuation around the word ("Denver." or "(blue)") is not spelling: the word is
+            // checked without it and each suggestion gets it back.
+            string text = (Word ?? "").Trim();
+            string word = text.Trim(Punctuation);
             if (word.Length == 0 || IsCorrect(word))
                 return result;
+            string prefix = text.Substring(0, text.IndexOf(word, StringComparison.Ordinal));
+            string suffix = text.Substring(prefix.Length + word.Length);
             string lower = word.ToLowerInvariant();
             HashSet<string> dict = Dictionary();
             var edits1 = Edits(lower);
@@ -48,7 +54,7 @@ namespace Word
                 found = Ranked(lower, edits1.SelectMany(Edits).Where(dict.Contains));
             bool capital = char.IsUpper(word[0]);
             foreach (string w in found.Take(10))
-                result.Add(capital ? char.ToUpperInvariant(w[0]) + w.Substring(1) : w);
+                result.Add(prefix + (capital ? char.ToUpperInvariant(w[0]) + w.Substring(1) : w) + suffix);
             return result;
         }
 

@@ -169,6 +169,75 @@ namespace BaseCode6.Tests
             Assert.Contains("blue widgets", gBase.AttachmentsReadTextFromDocument(ref row, "blue"));
         }
 
+        /// <summary>Answers every visible dialog of type T until the returned timer is stopped; counts the answers.</summary>
+        private static System.Windows.Forms.Timer AnswerEach<T>(Action<T> act, int[] count) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            var answered = new System.Collections.Generic.HashSet<Form>();
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is T dlg && f.Visible && answered.Add(f))
+                    {
+                        count[0]++;
+                        act(dlg);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [Fact]
+        public void OpenDatabaseFromList_SecurityAndLoginComeFromTheOpenedDatabase()
+        {
+            // A plain database, and a secured one with the user alice; the secured one is current.
+            string plainDb = NewDatabase();
+            Assert.False(gBase.SecurityEnabled());
+            string secureDb = NewDatabase();
+            bool wasInit = false;
+            objTbl sec = gBase.ReferenceToTableObject(ref wasInit, "System_Security");
+            DataRow user = sec.CreateNewRecord(true);
+            user["User_Name"] = "alice";
+            user["System_Security_ID"] = "alice";
+            user["User_Password"] = gPrefs.EncryptText("pw1");
+            user["Is_Administrator"] = "Yes";
+            Assert.True(sec.SaveDataRow(ref user, true, false, false) > 0);
+            Assert.True(gBase.SaveSystemSetting("NETBIOS", "1"));
+            Assert.True(gBase.SecurityEnabled());
+            ArrayList recent = gPrefs.PrefDatabaseList;
+            recent.Add(plainDb);
+            recent.Add(secureDb);
+            gPrefs.PrefDatabaseList = recent;
+
+            var logins = new int[1];
+            var loginTimer = AnswerEach<dlgSecurity>(d => { d.txtLogin.Text = "alice"; d.txtPwd.Text = "pw1"; d.btnOK.PerformClick(); }, logins);
+            fMain main = BaseCode6.My.MyProject.Forms.fMain;
+            try
+            {
+                // To the plain database: its settings are read (no security, no login prompt).
+                Answer<dlgListbox>(d => { var lb = (ListBox)Find(d, "ListBox1"); lb.SelectedIndex = lb.Items.IndexOf(plainDb); d.DialogResult = DialogResult.OK; });
+                main.OpenDBFromList();
+                Assert.Equal(plainDb, mData.CurrentDatabase);
+                Assert.False(gBase.SecurityEnabled());
+                Assert.Equal(0, logins[0]);
+
+                // Back to the secured database: the login dialog comes exactly once.
+                Answer<dlgListbox>(d => { var lb = (ListBox)Find(d, "ListBox1"); lb.SelectedIndex = lb.Items.IndexOf(secureDb); d.DialogResult = DialogResult.OK; });
+                main.OpenDBFromList();
+                Assert.Equal(secureDb, mData.CurrentDatabase);
+                Assert.True(gBase.SecurityEnabled());
+                Assert.Equal(1, logins[0]);
+                Assert.Equal("alice", gBase.UserName());
+            }
+            finally
+            {
+                loginTimer.Stop();
+            }
+        }
+
         [Fact]
         public void NewDatabase_GetsTheDefaultRowsOfTheResourceFile()
         {

@@ -3,6 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using BaseCode6;
 using Xunit;
 
@@ -36,6 +39,26 @@ namespace BaseCode6.Tests
             string bdf = Path.Combine(dir, "shop.bdf");
             Assert.True(gDataBDF.BDFCreateDatabase(bdf, true, false));
             return mData.CreateConnectionString(bdf, "", "", false, false, false, true);
+        }
+
+        /// <summary>Answers the next message box whose caption is given.</summary>
+        private static void AnswerMessage(string caption, DialogResult answer)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Visible && f.Text == caption)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        f.DialogResult = answer;
+                        return;
+                    }
+                }
+            };
+            timer.Start();
         }
 
         private static DataTable Read(string conn, string qry, int rows = 0)
@@ -276,6 +299,138 @@ namespace BaseCode6.Tests
             Assert.Equal(bdf, mData.ValidateDatabase(ref conn, bdf, true));
             Assert.True(gData.ReadTableNames(conn).Contains("System_Settings"));
             Assert.True(mData.ValidateIsAppDatabase(mData.CreateConnectionString(bdf), false));
+        }
+
+        [Fact]
+        public void MetaDataBackupIsAccessOnlyAndKeepsTheCurrentTables()
+        {
+            string dir = NewFolder("meta");
+            string conn = NewSQLite(dir);
+            Fill(conn);
+            string mdb = Path.Combine(dir, "backup.mdb");
+            File.WriteAllText(mdb, "");
+            // No OLE DB provider here: an Access file gives no connection string, so nothing reaches OLE DB.
+            Assert.Equal("", mData.CreateConnectionString(mdb));
+            string oldConn = mData.CurrentConnectionString;
+            mData.CurrentConnectionString = conn;
+            try
+            {
+                ArrayList tables = new ArrayList { "Things" };
+                // Restore stops before the current tables are emptied; Backup has no starter database.
+                Assert.Equal(0L, gData.BackupSystemTablesToAccess(tables, mdb, false, true, false));
+                Assert.Equal(0L, gData.BackupSystemTablesToAccess(tables, Path.Combine(dir, "new.mdb"), true, false, false));
+                Assert.Equal(5, Read(conn, "SELECT * FROM Things").Rows.Count);
+            }
+            finally
+            {
+                mData.CurrentConnectionString = oldConn;
+            }
+        }
+
+        [Fact]
+        public void DeDuplicateMarksTheNewerCopy()
+        {
+            string conn = NewSQLite(NewFolder("dedup"));
+            Fill(conn);
+            DataRow r = Read(conn, "SELECT * FROM Things WHERE KeyID = 'KEY2'").Rows[0];
+            DataRow copy = r.Table.NewRow();
+            copy.ItemArray = r.ItemArray;
+            copy["KeyID"] = "KEY2B";
+            copy["EditDate"] = Convert.ToDouble(r["EditDate"]) + 1;
+            gData.SaveDataRow(ref copy, conn, "Things", Names, Types, true, false);
+            DataTable dt = Read(conn, "SELECT * FROM Things");
+            ArrayList keep = null;
+            ArrayList remove = mData.DeDuplicateTable(ref dt, ref keep, "Name|Qty", "KeyID", "EditDate ASC", false);
+            Assert.Equal(new object[] { "KEY2B" }, remove.ToArray());
+        }
+
+        [Fact]
+        public void PurgeDeletedDataAndDeleteOrphanTablesOnBDF()
+        {
+            string dir = NewFolder("purge");
+            string bdf = Path.Combine(dir, "app.bdf");
+            gDataBDF.BDFCreateDatabase(bdf, true, false);
+            string conn = "";
+            mData.ValidateDatabase(ref conn, bdf, true);
+            Fill(conn); // "Things" is no table of the application
+            const string noteNames = "KeyID|IsActive|IsDeleted|IsEdited|Editor|EditDate|System_Notes_ID";
+            const string noteTypes = "VARCHAR|VARCHAR|VARCHAR|VARCHAR|VARCHAR|NUMERIC|VARCHAR";
+            DataTable notes = gData.ReadDataTable(conn, "SELECT * FROM System_Notes", "", "System_Notes", "", noteNames, noteTypes, "", "", 0, false);
+            foreach (string key in new[] { "N1", "N2" })
+            {
+                DataRow n = notes.NewRow();
+                mData.AddSystemDefaultsToDataRow(ref n);
+                n["KeyID"] = key;
+                n["IsDeleted"] = key == "N1" ? "Yes" : "No";
+                gData.SaveDataRow(ref n, conn, "System_Notes", noteNames, noteTypes, true, false);
+            }
+            string oldConn = mData.CurrentConnectionString, oldType = mData.CurrentDatabaseType;
+            mData.CurrentConnectionString = conn;
+            mData.CurrentDatabaseType = mData.FileTypeBDF;
+            try
+            {
+                AnswerMessage("Purge Data?", DialogResult.Yes);
+                AnswerMessage("Purge Complete", DialogResult.OK);
+                mData.PurgeDeletedRecords();
+                DataTable left = gData.ReadDataTable(conn, "SELECT * FROM System_Notes", "", "System_Notes", "", noteNames, noteTypes, "", "", 0, false);
+                Assert.Equal(new object[] { "N2" }, left.Rows.Cast<DataRow>().Select(x => x["KeyID"]).ToArray());
+                AnswerMessage("Delete Orphan Tables?", DialogResult.Yes);
+                AnswerMessage("Update Complete", DialogResult.OK);
+                mData.DeleteOrphanTables();
+                Assert.False(gData.TableExists(conn, "Things"));
+                Assert.True(gData.TableExists(conn, "System_Notes"));
+            }
+            finally
+            {
+                mData.CurrentConnectionString = oldConn;
+                mData.CurrentDatabaseType = oldType;
+            }
+        }
+
+        [Fact]
+        public void QueryResultsWorksheetShowsTheRows()
+        {
+            string conn = NewSQLite(NewFolder("sheet"));
+            Fill(conn);
+            DataTable dt = Read(conn, "SELECT KeyID, Name, Qty FROM Things");
+            mData.ShowWorksheet(ref dt, "Things", true, "Query Results");
+            baseDlg dlg = Application.OpenForms.OfType<baseDlg>().Last(f => f.Text == "Query Results");
+            try
+            {
+                Application.DoEvents();
+                Assert.Equal(5, dlg.Controls.OfType<ctrlSheet>().Single().DataGridView1.Rows.Count);
+            }
+            finally
+            {
+                dlg.Close();
+            }
+        }
+
+        [Fact]
+        public void MeasurementConverterResults()
+        {
+            dlgConverter dlg = new dlgConverter();
+            MethodInfo update = typeof(dlgConverter).GetMethod("UpdateMeasurementValues", BindingFlags.Instance | BindingFlags.NonPublic);
+            MethodInfo calc = typeof(dlgConverter).GetMethod("CalculateConversion", BindingFlags.Instance | BindingFlags.NonPublic);
+            Func<string, string, string, double, double> convert = (type, from, to, number) =>
+            {
+                dlg.cboType.Items.Clear();
+                dlg.cboType.Items.Add(type);
+                dlg.cboType.Text = type;
+                update.Invoke(dlg, new object[] { null, EventArgs.Empty });
+                dlg.cboFrom.Text = from;
+                dlg.cboTo.Text = to;
+                dlg.txtNumber.Text = number.ToString();
+                calc.Invoke(dlg, new object[] { null, EventArgs.Empty });
+                return double.Parse(dlg.txtResults.Text);
+            };
+            Assert.InRange(convert("Volume", "Quart(s)", "Milliliter(s)", 2), 1890, 1896);
+            Assert.InRange(convert("Volume", "Cup(s)", "Liter(s)", 4), 0.943, 0.95);
+            Assert.InRange(convert("Volume", "Cubic Feet", "Fluid Ounce(s)", 1), 955, 960);
+            Assert.InRange(convert("Length", "Statute Mile(s)", "Kilometer(s)", 3), 4.82, 4.83);
+            Assert.InRange(convert("Weight", "Pound(s)", "Kilogram(s)", 10), 4.53, 4.54);
+            Assert.Equal(100.0, convert("Temperature", "Degrees Fahrenheit", "Degrees Centigrade", 212), 6);
+            dlg.Dispose();
         }
     }
 }
