@@ -2591,10 +2591,13 @@ namespace BaseCode6
 			// Print returns the index of the first character that did not fit on this page; that
 			// index is carried into the next PrintPage call as the new start, so pages continue
 			// where the last one stopped.
+			int pageStart = _checkPrint;
 			_checkPrint = _richTxtCtrl.Print(_checkPrint, _richTxtCtrl.TextLength, e);
 			// More pages are requested only while the returned index is short of the text length,
-			// so a document that fits on one page prints exactly one page.
-			if (_checkPrint < _richTxtCtrl.TextLength)
+			// so a document that fits on one page prints exactly one page. A page that placed no
+			// text (where EM_FORMATRANGE is not answered, as under Mono) ends the job instead of
+			// asking for pages without end.
+			if (_checkPrint < _richTxtCtrl.TextLength && _checkPrint > pageStart)
 			{
 				e.HasMorePages = true;
 			}

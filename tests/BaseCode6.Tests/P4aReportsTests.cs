@@ -19,8 +19,23 @@ namespace BaseCode6.Tests
     /// printer, preview with its toolbar), the System_Reports designer and utilities, and the Print
     /// dialog's script runner.
     /// </summary>
-    public class P4aReportsTests
+    public class P4aReportsTests : IDisposable
     {
+        // No test may hang on a modal dialog: two minutes into a test, every modal form still open is cancelled.
+        private readonly System.Windows.Forms.Timer _watchdog = new System.Windows.Forms.Timer { Interval = 120000 };
+
+        public P4aReportsTests()
+        {
+            _watchdog.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.DialogResult = DialogResult.Cancel; };
+            _watchdog.Start();
+        }
+
+        public void Dispose()
+        {
+            _watchdog.Stop();
+            _watchdog.Dispose();
+        }
+
         private const string Layout = @"<?xml version=""1.0"" encoding=""utf-8""?>
 <Report>
   <PageSettings PaperKind=""A4"" Orientation=""Portrait"" DefaultPaperSize=""False"" MarginLeft=""12.7"" MarginRight=""12.7"" MarginTop=""12.7"" MarginBottom=""12.7"" />

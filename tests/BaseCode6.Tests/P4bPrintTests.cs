@@ -18,8 +18,23 @@ namespace BaseCode6.Tests
     /// the charts, on Contact_Notes rows of a new SQLite database. Printing goes to the CUPS PDF
     /// printer; each job's PDF is found in ~/PDF by its own text and read back with pdftotext.
     /// </summary>
-    public class P4bPrintTests
+    public class P4bPrintTests : IDisposable
     {
+        // No test may hang on a modal dialog: two minutes into a test, every modal form still open is cancelled.
+        private readonly System.Windows.Forms.Timer _watchdog = new System.Windows.Forms.Timer { Interval = 120000 };
+
+        public P4bPrintTests()
+        {
+            _watchdog.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.DialogResult = DialogResult.Cancel; };
+            _watchdog.Start();
+        }
+
+        public void Dispose()
+        {
+            _watchdog.Stop();
+            _watchdog.Dispose();
+        }
+
         private const string Table = "Contact_Notes";
         private static readonly HashSet<string> _seenPdfs = new HashSet<string>();
         private static readonly string PdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
@@ -167,6 +182,27 @@ namespace BaseCode6.Tests
             Assert.Contains("Review Quokka", text);
             Assert.Contains("April 2024", text);
             Assert.Contains("Pages:           2", Run("pdfinfo", "\"" + pdf + "\""));
+
+            // The Print dialog's Print Calendar prints straight away: no preview opens.
+            bool previewed = false;
+            var guard = new System.Windows.Forms.Timer { Interval = 200 };
+            guard.Tick += (s, e) => { foreach (Form p in Application.OpenForms.OfType<dlgPrintPreview>().ToList()) { previewed = true; p.Close(); } };
+            guard.Start();
+            DataRow row = tbl.ReadDataRow(key1, "", "", false);
+            Answer(f => f is dlgPrint, f =>
+            {
+                var dlg = (dlgPrint)f;
+                dlg.txtCalTitle1.Text = "(direct)";
+                dlg.cboCalDateFlds.Text = "Contact_Date";
+                dlg.cboCalTextFlds.Text = "Contact_Subject";
+                Click(dlg, "btnCalPrint_Click");
+            });
+            t0 = Now();
+            gBase.PrintReports(ref row, Table, tbl._fldNames, tbl._fldTypes, tbl._fldFormats, "", "", "");
+            guard.Stop();
+            guard.Dispose();
+            Assert.False(previewed);
+            Assert.Contains("Review Quokka", WaitForPdf(t0, "(direct)", out pdf));
         }
 
         [Fact]
