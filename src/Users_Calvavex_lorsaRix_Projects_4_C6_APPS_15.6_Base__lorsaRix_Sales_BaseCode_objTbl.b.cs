@@ -398,8 +398,8 @@ namespace BaseCode6
                                 string deleteStatus = dRow[_deleteFld].ToString();
                                 // If a parent's navigator value changed, each child table's copy
                                 // of that value is rewritten in one batch, matched by the parent's
-                                // key ID.
-                                if (Operators.CompareString(navigatorValue, origParentKeyID, false) != 0)
+                                // key ID. A new record has no children yet.
+                                if (!isNewRecord && Operators.CompareString(navigatorValue, origParentKeyID, false) != 0)
                                 {
                                     navigatorValue = navigatorValue.Replace("'", "''");
                                     string parentKeyID = dRow[mData.FLD_KEYID].ToString().Replace("'", "''");

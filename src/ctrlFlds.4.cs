@@ -76,6 +76,12 @@ namespace BaseCode6
                     top += 8;
                     AddOptionButtons(ref top, colWidth1, lblLeft, optionButtons);
                 }
+                else
+                {
+                    // Without options the options and sticky-note buttons are not shown.
+                    btnOpts.Visible = false;
+                    btnStickyNote.Visible = false;
+                }
 
                 int firstTop = top;
                 int tabCtr = 0;

@@ -452,6 +452,7 @@ namespace BaseCode6
                 MouseEventHandler _lstNav_MouseUp = lstNav_MouseUp;
                 DrawItemEventHandler _lstNav_DrawItem = lstNav_DrawItem;
                 KeyEventHandler _lstNav_KeyDown = lstNav_KeyDown;
+                KeyPressEventHandler _lstNav_KeyPress = lstNav_KeyPress;
                 if (_lstNav != null)
                 {
                     _lstNav.Click -= _lstNav_Click;
@@ -459,6 +460,7 @@ namespace BaseCode6
                     _lstNav.MouseUp -= _lstNav_MouseUp;
                     _lstNav.DrawItem -= _lstNav_DrawItem;
                     _lstNav.KeyDown -= _lstNav_KeyDown;
+                    _lstNav.KeyPress -= _lstNav_KeyPress;
                 }
 
                 _lstNav = value;
@@ -469,6 +471,7 @@ namespace BaseCode6
                     _lstNav.MouseUp += _lstNav_MouseUp;
                     _lstNav.DrawItem += _lstNav_DrawItem;
                     _lstNav.KeyDown += _lstNav_KeyDown;
+                    _lstNav.KeyPress += _lstNav_KeyPress;
                 }
             }
         }
@@ -2260,6 +2263,7 @@ namespace BaseCode6
                     if (navList.Items.Count == 0)
                         success = false;
                 }
+                ShowRecordCount();
             }
             catch (Exception ex)
             {
@@ -2409,9 +2413,8 @@ namespace BaseCode6
 
                     default:
                         {
-                            // Other keys are appended as the character of their key code, so
+                            // Other keys add their typed character in lstNav_KeyPress, so
                             // typing in the list builds the search text.
-                            txtSearch.Text = txtSearch.Text + Conversions.ToString(Strings.ChrW((int)e.KeyCode));
                             break;
                         }
                 }
@@ -2420,6 +2423,12 @@ namespace BaseCode6
             {
                 gLogs.WriteToLog(ref ex, true, "");
             }
+        }
+
+        private void lstNav_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (!char.IsControl(e.KeyChar))
+                txtSearch.Text = txtSearch.Text + e.KeyChar.ToString();
         }
 
         private void btnClear_Click_1(object sender, EventArgs e)

@@ -400,6 +400,7 @@ namespace BaseCode6
                 this.ShowUndeletedView();
                 this.LoadData(true);
                 this.ShowRecordCount();
+                this.ShowHideMenuOptions();
             }
             catch (System.Exception ex)
             {

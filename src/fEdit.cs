@@ -283,6 +283,7 @@ namespace BaseCode6
 				{
 					btnOK.Visible = false;
 					btnCancel.Text = "Close";
+					btnSaveNew.Visible = false;
 					dialogCaption = "View " + _caption + " Record";
 				}
 
@@ -356,6 +357,7 @@ namespace BaseCode6
 
 				btnOK.Visible = false;
 				sepSave.Visible = false;
+				btnSaveNew.Visible = false;
 				btnCancel.Text = "Close";
 				btnAttach.Visible = false;
 				sepAttach.Visible = false;

@@ -308,6 +308,8 @@ namespace BaseCode6
                 {
                     return false;
                 }
+                // A record marked or unmarked for deletion leaves the navigator's current view.
+                bool deletedChanged = DeletedStateChanged(isNewRecord, dRow);
 
                 int result = SaveDataRow(ref dRow, isNewRecord, promptUser);
                 if (result > 0 || (result == 0 && !isNewRecord))
@@ -317,14 +319,18 @@ namespace BaseCode6
                     string key = dRow[_keyFld].ToString();
                     if (result > 0 && _frmIsOpen && _cNav != null)
                     {
-                        if (!_cNav.UpdateNavigatorWithChange(ref dRow, isNewRecord, false))
+                        if (!_cNav.UpdateNavigatorWithChange(ref dRow, isNewRecord, deletedChanged))
                         {
                             LoadNavigator(true, true, 0, "", _defSort);
                         }
                     }
-                    if (_frmIsOpen && _cNav != null)
+                    if (_frmIsOpen && _cNav != null && !deletedChanged)
                     {
                         _cNav.SelectNavigatorItem(key);
+                    }
+                    else if (_frmIsOpen && _cNav != null)
+                    {
+                        key = _cNav.CurrentRecordKey();
                     }
                     if (addNewRecord)
                     {
@@ -619,6 +625,7 @@ namespace BaseCode6
                 {
                     return "";
                 }
+                SizeDialogToForm(dlg, dlgFlds);
                 // While the dialog is open its fields are the object's form, so the handlers
                 // and the objects' own code (RunToolsOption, FillLists ...) work on them.
                 _cFlds = dlgFlds;
@@ -733,6 +740,13 @@ namespace BaseCode6
             gBase.SetPageMode(ref dlgFlds, pageMode, _isEditor && allowEdit, _fldNames, _fldTypes, _fldFormats, _fldControls, _fldVisible, _fldRequired, _fldButtons, _tableName, _connString);
         }
 
+        /// <summary>True when the form changed the stored record's deleted mark.</summary>
+        private bool DeletedStateChanged(bool isNewRecord, DataRow dRow)
+        {
+            return !isNewRecord && _origRow != null && _origRow.Table.Columns.Contains(_deleteFld)
+                && _origRow[_deleteFld].ToString() != dRow[_deleteFld].ToString();
+        }
+
         /// <summary>
         /// Reads the dialog's form into the edited row and saves it, with the validation messages.
         /// A new record counts as saved only when it was written; an edit also when unchanged.
@@ -751,6 +765,7 @@ namespace BaseCode6
                 ctrlFlds fldCtrl = _cFlds;
                 if (ReadRowFromForm(ref fldCtrl, ref dRow))
                 {
+                    bool deletedChanged = DeletedStateChanged(isNewRecord, dRow);
                     int result = SaveDataRow(ref dRow, isNewRecord, true);
                     _editRow = dRow;
                     rowIsOK = result > 0 || (result == 0 && !isNewRecord);
@@ -761,7 +776,7 @@ namespace BaseCode6
                         _reloadGrid = true;
                         if (_frmIsOpen && _cNav != null)
                         {
-                            if (!_cNav.UpdateNavigatorWithChange(ref dRow, isNewRecord, false))
+                            if (!_cNav.UpdateNavigatorWithChange(ref dRow, isNewRecord, deletedChanged))
                             {
                                 LoadNavigator(true, true, 0, "", _defSort);
                             }
@@ -789,6 +804,22 @@ namespace BaseCode6
         /// <summary>
         /// Shows the record in the modeless viewer (read only). An open viewer shows the new record.
         /// </summary>
+        /// <summary>
+        /// Gives the add/edit dialog or the viewer the size of the form built in it (its design
+        /// size only holds the toolbar), within the screen; fEdit keeps MinimumSize.Width as the
+        /// narrowest it opens at, and a size the user saved for the table still wins.
+        /// </summary>
+        private static void SizeDialogToForm(fEdit dlg, ctrlFlds flds)
+        {
+            var area = Screen.PrimaryScreen.WorkingArea;
+            int extraW = dlg.Width - dlg.pnlFlds.Width + 30;
+            int extraH = dlg.Height - dlg.pnlFlds.Height + 20;
+            int w = Math.Min(flds.Width + extraW, area.Width);
+            int h = Math.Min(flds.Height + extraH, area.Height);
+            dlg.MinimumSize = new System.Drawing.Size(w, 0);
+            dlg.Size = new System.Drawing.Size(w, h);
+        }
+
         internal void ViewRecord(string recordKeyID)
         {
             try
@@ -818,6 +849,7 @@ namespace BaseCode6
                     {
                         return;
                     }
+                    SizeDialogToForm(viewer, viewFlds);
                     _nFlds = viewFlds;
                     FillLists(ref viewFlds);
                     BeforeFormShow(ref viewFlds);
@@ -863,6 +895,7 @@ namespace BaseCode6
                 {
                     return false;
                 }
+                SizeDialogToForm(dlg, dlgFlds);
                 _cFlds = dlgFlds;
                 formSwapped = true;
                 FillLists(ref dlgFlds);

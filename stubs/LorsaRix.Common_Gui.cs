@@ -16,6 +16,7 @@ namespace LorsaRix.Common_Gui
         private string _btnSaveCaption = "Save";
         private string _dateFormatString = "MM/dd/yyyy";
         private bool _showContactNames = false;
+        private string[] _types = new string[0];
 
         public ctrlQuickEntry()
         {
@@ -37,8 +38,10 @@ namespace LorsaRix.Common_Gui
             AddTextColumn("Item_Date", "Date", false);
             AddTextColumn("Item_Description", "Trans. No.", false);
             AddTextColumn("Amount_Received", "Amount", false).DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            var typeCol = new DataGridViewComboBoxColumn { Name = "Transaction_Type", HeaderText = "Type", FlatStyle = FlatStyle.Flat };
-            _grid.Columns.Add(typeCol);
+            // The payment type is picked from a menu that a click on the cell opens (Mono's grid
+            // combo-box cells open no list).
+            AddTextColumn("Transaction_Type", "Type", true);
+            _grid.CellClick += Grid_CellClick;
 
             Controls.Add(_grid);
             Controls.Add(_lblHint);
@@ -81,6 +84,20 @@ namespace LorsaRix.Common_Gui
             set { _showContactNames = value; _grid.Columns["Contacts_ID"].Visible = value; }
         }
 
+        private void Grid_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || _grid.Columns[e.ColumnIndex].Name != "Transaction_Type" || _types.Length == 0) return;
+            DataGridViewCell cell = _grid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            var menu = new ContextMenuStrip();
+            foreach (string t in _types)
+            {
+                string type = t;
+                menu.Items.Add(type, null, (s, a) => { cell.Value = type; });
+            }
+            System.Drawing.Rectangle r = _grid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+            menu.Show(_grid, r.Left, r.Bottom);
+        }
+
         private void Grid_KeyDown(object sender, KeyEventArgs e)
         {
             if (!PreviewKeyDownChecked || e.KeyCode != Keys.Enter || _grid.CurrentCell == null) return;
@@ -100,10 +117,8 @@ namespace LorsaRix.Common_Gui
         public void LoadInvoices(DataTable invTbl, string paymentTypes)
         {
             _grid.Rows.Clear();
-            var typeCol = (DataGridViewComboBoxColumn)_grid.Columns["Transaction_Type"];
-            typeCol.Items.Clear();
             string[] types = (paymentTypes ?? "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
-            typeCol.Items.AddRange(types);
+            _types = types;
             if (invTbl == null) return;
             string today = DateTime.Today.ToString(_dateFormatString, CultureInfo.InvariantCulture);
             foreach (DataRow r in invTbl.Rows)

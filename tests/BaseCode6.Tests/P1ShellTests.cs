@@ -214,6 +214,20 @@ namespace BaseCode6.Tests
 
             var logins = new int[1];
             var loginTimer = AnswerEach<dlgSecurity>(d => { d.txtLogin.Text = "alice"; d.txtPwd.Text = "pw1"; d.btnOK.PerformClick(); }, logins);
+            // No other window is expected (message box, main window, licence reminder); each one
+            // that comes is counted, and closed unless it is the main window, so the test cannot hang.
+            var otherWindows = new System.Collections.Generic.HashSet<Form>();
+            var otherTimer = new System.Windows.Forms.Timer { Interval = 200 };
+            otherTimer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Visible && !(f is dlgListbox) && !(f is dlgSecurity) && otherWindows.Add(f) && !(f is fMain))
+                    {
+                        f.DialogResult = DialogResult.Cancel;
+                        return;
+                    }
+            };
+            otherTimer.Start();
             fMain main = BaseCode6.My.MyProject.Forms.fMain;
             try
             {
@@ -235,7 +249,10 @@ namespace BaseCode6.Tests
             finally
             {
                 loginTimer.Stop();
+                otherTimer.Stop();
+                main.Hide();
             }
+            Assert.Empty(otherWindows);
         }
 
         [Fact]

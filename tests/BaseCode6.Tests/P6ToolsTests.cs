@@ -167,7 +167,7 @@ namespace BaseCode6.Tests
         }
 
         [Fact]
-        public void Scanner_HandsBackTheNextPageOfTheFeeder()
+        public void Scanner_ConfirmedScanReachesTheAttachmentBox()
         {
             gPrefs.InitializePrefsFile();
             string feed = NewFolder("scanfeed");
@@ -177,21 +177,73 @@ namespace BaseCode6.Tests
                 using (var g = Graphics.FromImage(bmp)) g.Clear(Color.Red);
                 bmp.Save(Path.Combine(feed, "page1.png"), ImageFormat.Png);
             }
-            var scanner = new objScanner();
-            string scanned = null;
-            scanner.ImageScanned += f => scanned = f;
-            scanner.Init(IntPtr.Zero);
-            scanner.StartScanner();
+            var box = new TextBox();
+            Answer<dlgScanOK>(dlg => dlg.btnOK.PerformClick());
+            gImages.ScannerStart(ref box, true);
 
-            Assert.NotNull(scanned);
+            string scanned = box.Text.Split('|')[0];
+            Assert.True(File.Exists(scanned));
             using (var img = Image.FromFile(scanned))
                 Assert.Equal(new Size(20, 10), img.Size);
-            Assert.False(File.Exists(Path.Combine(feed, "page1.png")));
             Assert.True(File.Exists(Path.Combine(feed, "scanned", "page1.png")));
+            gImages.ScannerClose();
+        }
 
-            string choice = "";
-            Answer<dlgScanOK>(dlg => dlg.btnOK.PerformClick());
-            Assert.True(new dlgScanOK().ShowScanConfirmation(ref choice));
+        [Fact]
+        public void TempFile_IsAPathImageReadersOpen()
+        {
+            gPrefs.InitializePrefsFile();
+            string file = gFiles.CreateTempDirTempFile(".png");
+            Assert.Equal(file.Replace('\\', Path.DirectorySeparatorChar), file);
+            using (var bmp = new Bitmap(8, 6))
+                bmp.Save(file, ImageFormat.Png);
+            using (var img = Image.FromFile(file))
+                Assert.Equal(new Size(8, 6), img.Size);
+        }
+
+        [Fact]
+        public void TicTacToe_ColumnOfOsWinsTheGame()
+        {
+            gPrefs.InitializePrefsFile();
+            var closeResults = new System.Windows.Forms.Timer { Interval = 100 };
+            closeResults.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f.Text == "Results") f.Close();
+            };
+            string score = null, games = null;
+            Answer<dlgTicTacToe>(dlg =>
+            {
+                closeResults.Start();
+                foreach (Button b in new[] { dlg.btnTTT0, dlg.btnTTT1, dlg.btnTTT3, dlg.btnTTT4, dlg.btnTTT6 })
+                    b.PerformClick();
+                closeResults.Stop();
+                score = dlg.txtScore1.Text;
+                games = dlg.txtGames.Text;
+                dlg.btnOK.PerformClick();
+            });
+            new dlgTicTacToe().ShowTicTacToeGame();
+            Assert.Equal("1", score);
+            Assert.Equal("1", games);
+        }
+
+        [Fact]
+        public void RichTextPreview_StopsWhenAPageTakesNoText()
+        {
+            gPrefs.InitializePrefsFile();
+            var editor = new ctrlRTFUI();
+            editor.RichTextData = @"{\rtf1\ansi Dear customer}";
+            var doc = (System.Drawing.Printing.PrintDocument)typeof(ctrlRTFUI)
+                .GetProperty("PrintDocument1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(editor);
+            int pages = 0;
+            doc.PrintPage += (s, e) =>
+            {
+                pages++;
+                if (pages > 3) { e.HasMorePages = false; e.Cancel = true; }
+            };
+            doc.PrintController = new System.Drawing.Printing.PreviewPrintController();
+            doc.Print();
+            Assert.Equal(1, pages);
         }
 
         [Fact]
