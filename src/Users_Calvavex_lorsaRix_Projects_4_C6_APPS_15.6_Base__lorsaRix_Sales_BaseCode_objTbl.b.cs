@@ -354,6 +354,7 @@ namespace BaseCode6
                                     if (Operators.CompareString(pKeyID, _parentRecordKeyID, false) == 0)
                                     {
                                         this._sheet.LoadDataByParent(_parentKeyFld + " = '" + _parentRecordKeyID.Replace("'", "''") + "'");
+                                        gBase.ParentUpdateRecordCountOnTab(_parentTable, _tableName, this._sheet.RecordCount());
                                     }
                                 }
                                 if (this._altSheet != null)

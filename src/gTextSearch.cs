@@ -238,6 +238,7 @@ namespace BaseCode6
 													dataRow4["Search_For"] = text;
 													dataRow4["Search_Results"] = text10;
 													dataRow4["Table_Name"] = gBase._tblSysAttach;
+													dataRow4["IsDeleted"] = "No";
 													dataRow4["Field_Name"] = dataColumn.ColumnName;
 													dataTable.Rows.Add(dataRow4);
 												}

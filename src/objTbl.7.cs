@@ -1080,16 +1080,8 @@ namespace BaseCode6
                 {
                     fieldValue = _cFlds.GetFieldValue(fieldName);
                 }
-                // The sticky note of the record on the form (keyed by _stickyNoteKeyFld).
-                if (buttonText == "Sticky Notes" && _useStickyNotes && _cFlds != null)
-                {
-                    string stickyKeyID = _cFlds.GetFieldValue(_stickyNoteKeyFld);
-                    if (stickyKeyID.Length > 0)
-                    {
-                        Form parentForm = _fPage;
-                        gBase.ShowSystemNote(ref parentForm, stickyKeyID, _tableName, _isEditor, true);
-                    }
-                }
+                // "Sticky Notes" is handled by the table's RunToolsOption (objInvoice opens the
+                // customer's note).
                 RunToolsOption(fieldName, buttonText, fieldValue, gData.ctrlActionValidateGS1, CurrentFormKeyID());
             }
             catch (Exception ex)
