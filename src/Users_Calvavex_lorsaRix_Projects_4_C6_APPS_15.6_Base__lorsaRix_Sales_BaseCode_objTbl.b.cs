@@ -392,6 +392,12 @@ namespace BaseCode6
                                 this._fPage.ShowEditInfo(txt);
                                 this._lastRecordKey = dRow[this._keyFld].ToString();
                                 this._fPage.CurrentRecordKey = this._lastRecordKey;
+                                // A record added by code while the page is open (a setting saved
+                                // from a dialog) is listed too; the navigator skips a key it has.
+                                if (isNewRecord && this._cNav != null)
+                                {
+                                    this._cNav.UpdateNavigatorWithChange(ref dRow, true, false);
+                                }
                             }
                             if (_isParentTable)
                             {

@@ -34,7 +34,10 @@ namespace BaseCode6
         /// <summary>Enter closes the dialog with OK unless the dialog turned that off.</summary>
         private void baseDlg_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Enter && _allowEnterToCloseForm && !(ActiveControl is TextBoxBase tb && tb.Multiline))
+            Control active = ActiveControl;
+            while (active is ContainerControl cc && cc.ActiveControl != null)
+                active = cc.ActiveControl;
+            if (e.KeyCode == Keys.Enter && _allowEnterToCloseForm && !(active is TextBoxBase tb && tb.Multiline))
             {
                 e.Handled = true;
                 _OKToClose = true;

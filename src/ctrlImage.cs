@@ -505,7 +505,7 @@ namespace BaseCode6
 
         private void miScanImage_Click(object sender, EventArgs e)
         {
-            gScanner.StartScanner();
+            gImages.ScannerStart(ref txtFileName, true);
         }
 
         private void miImageCrop_Click(object sender, System.EventArgs e)

@@ -2120,7 +2120,13 @@ namespace BaseCode6
                     hasClrValue = dRow[_clrField].ToString();
                 }
 
-                if (isNewRecord)
+                if (isNewRecord && _navTbl != null && _navTbl.Select(_keyFld + " = '" + key.Replace("'", "''") + "'").Length > 0)
+                {
+                    // Already listed (the save itself listed it).
+                    _lastKey = key;
+                    success = true;
+                }
+                else if (isNewRecord)
                 {
                     // Only the columns that both tables share are copied. Other navigator columns
                     // keep their defaults.

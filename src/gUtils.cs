@@ -39,7 +39,16 @@ namespace BaseCode6
         /// <summary>Opens a new note in the user's mail program through a mailto: link.</summary>
         internal static void SendEmailNote(string emailTo, string subject = "", string body = "")
         {
-            OpenWebSite("mailto:" + emailTo + "?subject=" + Uri.EscapeDataString(subject) + "&body=" + Uri.EscapeDataString(body));
+            OpenWebSite("mailto:" + emailTo + "?subject=" + Escape(subject) + "&body=" + Escape(body));
+        }
+
+        /// <summary>Uri.EscapeDataString takes at most 32766 characters at a time.</summary>
+        private static string Escape(string text)
+        {
+            var sb = new System.Text.StringBuilder();
+            for (int i = 0; i < text.Length; i += 30000)
+                sb.Append(Uri.EscapeDataString(text.Substring(i, Math.Min(30000, text.Length - i))));
+            return sb.ToString();
         }
 
         /// <summary>No machine of this source is marked as the developer's, so developer-only items stay hidden.</summary>

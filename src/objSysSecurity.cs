@@ -366,6 +366,7 @@ namespace BaseCode6
                 if ((_secTbl is object))
                 {
                     thisKey = dRow[_keyFld].ToString();
+                    bool inCache = false;
                     foreach (DataRow orow in _secTbl.Rows)
                     {
                         if (string.Compare(orow[_keyFld].ToString(), thisKey, false) == 0)
@@ -373,9 +374,13 @@ namespace BaseCode6
                             orow.BeginEdit();
                             orow.ItemArray = dRow.ItemArray;
                             orow.EndEdit();
+                            inCache = true;
                             break;
                         }
                     }
+                    // A user added since the cache was read joins it.
+                    if (!inCache)
+                        _secTbl.ImportRow(dRow);
                 }
                 else
                 {
@@ -639,9 +644,9 @@ namespace BaseCode6
             {
                 if (UserAccessByTable(ref isEd, ref isOw, ref isRd, tableName))
                 {
-                    // LOGGED-IN USER
+                    // LOGGED-IN USER; an owner edits its own rows (as the worksheet allows)
 
-                    rtnVal = isEd;
+                    rtnVal = isEd | isOw;
                 }
             }
             catch (Exception ex)

@@ -175,6 +175,9 @@ namespace BaseCode6.Tests
                 Click(tbl._fPage, "btnSave_Click");
                 Assert.Equal(3, RowCount(tbl, ""));
                 Assert.Contains("Invoices - Terms", Nav(tbl));
+                Assert.Equal("Count = 3", tbl._cNav.lblCount.Text);
+                // A table without option buttons shows no options button on its form.
+                Assert.False(tbl._cFlds.btnOpts.Visible);
                 Assert.Equal("none", tbl._cFlds.PageModeCurrent);
                 Assert.Equal("Invoices", tbl._cFlds.GetFieldValue("Table_Name"));
 
@@ -221,6 +224,19 @@ namespace BaseCode6.Tests
                 Assert.Equal(new[] { "Orders - Phase" }, Nav(tbl));
                 Assert.True(tbl._cNav.IsDeletedView);
 
+                // Unmarking it on the form and saving undeletes it: it leaves the deleted list.
+                tbl._cNav.SelectItem("Orders - Phase", true);
+                Click(tbl._fPage, "btnEdit_Click");
+                tbl._cFlds.SetFieldValue("No", "IsDeleted");
+                Click(tbl._fPage, "btnSave_Click");
+                Assert.Equal(1, RowCount(tbl, "KeyID = '" + ordersKey + "' AND IsDeleted = 'No'"));
+                Assert.Empty(Nav(tbl));
+                Assert.Equal("Count = 0", tbl._cNav.lblCount.Text);
+                tbl._cNav.cboNav.Text = "<Show All>";
+                Call(tbl._cNav, "ShowSelectedView");
+                Assert.Contains("Orders - Phase", Nav(tbl));
+                Assert.Equal(4, Nav(tbl).Length);
+
                 // Close, then open the page again: it is built anew and lists the records.
                 fPage closed = tbl._fPage;
                 Click(closed, "btnClose_Click");
@@ -230,7 +246,7 @@ namespace BaseCode6.Tests
                 tbl.OpenFormPage();
                 Application.DoEvents();
                 Assert.True(tbl._fPage.Visible);
-                Assert.Equal(3, Nav(tbl).Length);
+                Assert.Equal(4, Nav(tbl).Length);
             }
             finally
             {
@@ -246,9 +262,12 @@ namespace BaseCode6.Tests
             {
                 // Add through the fEdit dialog: the fields typed in are saved, the navigator value
                 // is returned and the key handed back.
+                int dialogWidth = 0, formWidth = 0;
                 Answer<fEdit>(d =>
                 {
                     var flds = (ctrlFlds)d.pnlFlds.Controls[0];
+                    dialogWidth = d.pnlFlds.ClientSize.Width;
+                    formWidth = flds.Width;
                     flds.SetFieldValue("Products", "Table_Name");
                     flds.SetFieldValue("Color", "Field_Name");
                     Click(d, "btnOK_Click");
@@ -256,6 +275,8 @@ namespace BaseCode6.Tests
                 string key = "";
                 string name = tbl.AddEditRecord(ref key, true);
                 Assert.Equal("Products - Color", name);
+                // The dialog opens wide enough for the form built in it.
+                Assert.True(dialogWidth >= formWidth, dialogWidth + " < " + formWidth);
                 Assert.Equal(32, key.Length);
                 Assert.Equal(1, RowCount(tbl, "KeyID = '" + key + "'"));
 
@@ -349,6 +370,15 @@ namespace BaseCode6.Tests
                 tbl._cNav.cboNav.Text = "<Show All>";
                 Call(tbl._cNav, "ShowSelectedView");
                 Assert.Equal(3, Nav(tbl).Length);
+
+                // Typing in the list adds the typed character to the search text, not the key code's.
+                Call(tbl._cNav, "lstNav_KeyDown", tbl._cNav.lstNav, new KeyEventArgs(Keys.NumPad5));
+                Call(tbl._cNav, "lstNav_KeyPress", tbl._cNav.lstNav, new KeyPressEventArgs('5'));
+                Call(tbl._cNav, "lstNav_KeyDown", tbl._cNav.lstNav, new KeyEventArgs(Keys.OemPeriod));
+                Call(tbl._cNav, "lstNav_KeyPress", tbl._cNav.lstNav, new KeyPressEventArgs('.'));
+                Assert.Equal("5.", tbl._cNav.txtSearch.Text);
+                Call(tbl._cNav, "btnClear_Click_1", null, EventArgs.Empty);
+
                 AnswerInput("Text Search", "regi");
                 Click(tbl._fPage, "btnSearch_Click");
                 Assert.Equal(new[] { "Orders - Region" }, Nav(tbl));
@@ -363,6 +393,7 @@ namespace BaseCode6.Tests
                 Assert.True(tbl._nEdit.Visible);
                 Assert.Equal("Region", tbl._nFlds.GetFieldValue("Field_Name"));
                 Assert.False(tbl._nEdit.btnOK.Visible);
+                Assert.False(tbl._nEdit.btnSaveNew.Visible);
                 tbl._nEdit.Close();
 
                 // View Record in Worksheet: a worksheet with that record only.
@@ -436,6 +467,16 @@ namespace BaseCode6.Tests
                 Assert.Equal("Contact Notes (1)", tabs.TabPages[0].Text);
                 Assert.Equal(1, notes._sheet.DataGridView1.Rows.Count);
 
+                // A note added from the tab's sheet shows in it and in the tab's count.
+                DataRow note2 = notes.CreateNewRecord(true);
+                note2["Contacts_KeyID"] = acmeKey;
+                note2["Contacts_ID"] = acmeID;
+                note2["Person_Name"] = "Lee";
+                note2["Contact_Subject"] = "Delivery";
+                Assert.Equal(1, notes.SaveDataRow(ref note2, true, false));
+                Assert.Equal(2, notes._sheet.DataGridView1.Rows.Count);
+                Assert.Equal("Contact Notes (2)", tabs.TabPages[0].Text);
+
                 // Saving the contact without renaming it leaves its notes alone; a rename is
                 // carried to them.
                 string noteEdited = notes.ReadDataRow(noteKey, "", "", false)["EditDate"].ToString();
@@ -465,6 +506,75 @@ namespace BaseCode6.Tests
             {
                 contacts.CloseObject();
                 notes.CloseObject();
+            }
+        }
+
+        [Fact]
+        public void SaveRules_NewParentRecordLeavesChildTablesAlone()
+        {
+            // Contacts is a parent table; its child table has not been created in this database.
+            NewLookupsTable().CloseObject();
+            bool was = false;
+            objTbl contacts = gBase.ReferenceToTableObject(ref was, "Contacts");
+            string shown = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Visible && f.Modal)
+                    {
+                        shown = f.Text;
+                        f.DialogResult = DialogResult.OK;
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                DataRow c = contacts.CreateNewRecord(true);
+                c["Company_Name"] = "Zeta Labs";
+                Assert.Equal(1, contacts.SaveDataRow(ref c, true, false));
+                Application.DoEvents();
+                Assert.Null(shown);
+            }
+            finally
+            {
+                timer.Stop();
+                contacts.CloseObject();
+            }
+        }
+
+        [Fact]
+        public void Navigator_ListsSettingsSavedByCodeWhileThePageIsOpen()
+        {
+            // A BDF database with the System Settings page open; the Company Information rows are
+            // then saved by code (as the Company Information dialog does).
+            gPrefs.InitializePrefsFile();
+            string dir = Path.Combine(Path.GetTempPath(), "p3abdf-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(dir);
+            string bdf = Path.Combine(dir, "shop.bdf");
+            Assert.True(gDataBDF.BDFCreateDatabase(bdf, true, false));
+            mData.CurrentDatabase = bdf;
+            mData.CurrentConnectionString = mData.CreateConnectionString(bdf, "", "", false, false, false, true);
+            gBase.CloseAllAppObjects(true);
+            bool was = false;
+            var settings = (objSysSettings)gBase.ReferenceToTableObject(ref was, gBase._tblSysSettings);
+            try
+            {
+                settings.OpenFormPage();
+                Application.DoEvents();
+                int before = Nav(settings).Length;
+                Assert.True(settings.AddCompanyLogosInfos(false));
+                string[] items = Nav(settings);
+                Assert.Equal(before + 15, items.Length);
+                Assert.Contains("CompanyInfo99", items);
+                Assert.Equal(items.Length, items.Distinct().Count());
+                Assert.Equal("Count = " + items.Length, settings._cNav.lblCount.Text);
+            }
+            finally
+            {
+                settings.CloseObject();
             }
         }
 

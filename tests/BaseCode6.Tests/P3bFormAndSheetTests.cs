@@ -174,6 +174,12 @@ namespace BaseCode6.Tests
                 sheet._RequestResaveTable += (ref bool reload, string filter, bool useValidation) => { validated = useValidation; reload = true; };
                 Run(sheet, "miResaveValidate_Click");
                 Assert.True(validated);
+
+                // Back from the deleted view to the current one, the Delete button is plain again.
+                Run(sheet, "miViewDeleted_Click");
+                Assert.Equal("Delete/Undelete", sheet.btnDelete.Text);
+                Run(sheet, "miViewCurrent_Click");
+                Assert.Equal("Delete", sheet.btnDelete.Text);
             }
             finally
             {
