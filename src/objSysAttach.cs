@@ -122,6 +122,11 @@ namespace BaseCode6
             return mData.CurrentConnectionString;
         }
 
+        internal override bool ValidateDataRow(ref DataRow dRow, bool isNewRecord, bool promptUser)
+        {
+            return gBase.ValidateInput(ref dRow, _fldNames, _fldTypes, _fldLabels, _fldFormats, _fldLengths, _fldRequired, _fldCalcs, _fldControls, isNewRecord, promptUser);
+        }
+
         internal int GetNextFileNo()
         {
             int fileNo = 0;

@@ -464,6 +464,18 @@ namespace Excel
             _mode = mode;
         }
 
+        /// <summary>Pastes the clipboard's tab- and line-separated text into the cells from this range on.</summary>
+        public void PasteSpecial(object Paste = null, object Operation = null)
+        {
+            string[] lines = System.Windows.Forms.Clipboard.GetText().Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
+            for (int r = 0; r < lines.Length; r++)
+            {
+                string[] vals = lines[r].Split('\t');
+                for (int c = 0; c < vals.Length; c++)
+                    Sheet.GetCell(R1 + r, C1 + c, true).Value = vals[c];
+            }
+        }
+
         /// <summary>
         /// Cells(row, column) relative to this range, Range("A1") / Range("A2:C11") / Columns("A:A")
         /// by address relative to it, or the n-th cell (column, row) of the range.
