@@ -439,6 +439,13 @@ namespace BaseCode6 {
                             results = currentValue;
                         }
 
+                    } else if (checkForDefault == formula.ToUpper().StartsWith("@FILETYPE(")) {
+
+                        // @FILETYPE(file name): its extension, without the dot, in upper case.
+                        formula = formula.Substring("@FILETYPE(".Length).Trim();
+                        formula = formula.TrimEnd(new char[] { ')' });
+                        results = System.IO.Path.GetExtension(formula).TrimStart('.').ToUpper();
+
                     } else if (checkForDefault == formula.ToUpper().StartsWith("@DATEDIFFTIME(")) {
 
                         KeyWord = "@DATEDIFFTIME(";
@@ -845,10 +852,10 @@ namespace BaseCode6 {
                             results = (tmpDate).ToShortDateString();
                         }
 
-                    } else if (checkForDefault == formula.ToUpper().Contains("@FORMATDATE")) {
+                    } else if (checkForDefault == (formula.ToUpper().Contains("@FORMATDATE") || formula.ToUpper().StartsWith("@FORMAT("))) {
 
                         results = "";
-                        KeyWord = "@FORMATDATE(";
+                        KeyWord = formula.Substring(0, formula.IndexOf('(') + 1);
                         formula = formula.Substring(KeyWord.Length).Trim();
                         formula = formula.TrimEnd(new char[] { ')' });
                         if (formula.Length > 0) {
@@ -1801,8 +1808,9 @@ namespace BaseCode6 {
                     }
                     if (DateTime.Compare(p, currentDate) != 0) {
                         if (returnDateAfterToday) {
+                            // Catch up in steps of the chosen period.
                             while (System.DateTime.Compare(p, System.DateTime.Today) < 0) {
-                                p = Microsoft.VisualBasic.DateAndTime.DateAdd(Microsoft.VisualBasic.DateInterval.Year, 1d, p);
+                                p = Conversions.ToDate(gCalcs.CalculateNextDate(p, timePeriod, numberOfPeriods, false));
                             }
                         }
                         results = p.ToShortDateString();

@@ -380,7 +380,7 @@ namespace BaseCode6
                     }
                     // A user added since the cache was read joins it.
                     if (!inCache)
-                        _secTbl.ImportRow(dRow);
+                        _secTbl.Rows.Add(dRow.ItemArray);
                 }
                 else
                 {
@@ -740,6 +740,9 @@ namespace BaseCode6
                         }
                     }
                 }
+                // The built-in administrator has no user row.
+                if (rtnVal.Length == 0 && returnName && userKeyID == _defaultSysID)
+                    rtnVal = _defaultSysName;
             }
             catch (Exception ex)
             {

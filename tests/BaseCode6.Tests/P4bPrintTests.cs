@@ -272,13 +272,14 @@ namespace BaseCode6.Tests
                 using (var bmp = new Bitmap(savePath))
                 {
                     Assert.True(bmp.Width > 100 && bmp.Height > 50);
-                    // Colour is drawn below the title: the bars or the slices.
+                    // Colour is drawn below the title: the bars or the slices (random slice colours
+                    // on a gradient from WhiteSmoke may be pale, so any tint counts).
                     bool drawn = false;
                     for (int x = 0; x < bmp.Width && !drawn; x += 3)
                         for (int y = 60; y < bmp.Height && !drawn; y += 3)
                         {
                             Color c = bmp.GetPixel(x, y);
-                            drawn = Math.Max(c.R, Math.Max(c.G, c.B)) - Math.Min(c.R, Math.Min(c.G, c.B)) > 80;
+                            drawn = Math.Max(c.R, Math.Max(c.G, c.B)) - Math.Min(c.R, Math.Min(c.G, c.B)) > 24;
                         }
                     Assert.True(drawn);
                 }
