@@ -616,22 +616,11 @@ namespace BaseCode6
                 ChangeUIFormat(ref dRow, isNewRecord);
                 DataRowIsBeingEdited(ref dRow, isNewRecord, isDeleted, parentKeyID, parentName);
 
-                if (_fEdit == null || _fEdit.IsDisposed)
-                {
-                    _fEdit = new fEdit();
-                }
-                fEdit dlg = _fEdit;
-                if (!BuildFormTemp(ref dlg, ref dlgFlds))
+                fEdit dlg = OpenEditDialog(ref dlgFlds, ref formSwapped);
+                if (dlg == null)
                 {
                     return "";
                 }
-                SizeDialogToForm(dlg, dlgFlds);
-                // While the dialog is open its fields are the object's form, so the handlers
-                // and the objects' own code (RunToolsOption, FillLists ...) work on them.
-                _cFlds = dlgFlds;
-                formSwapped = true;
-                FillLists(ref dlgFlds);
-                BeforeFormShow(ref dlgFlds);
 
                 _editRow = dRow;
                 _editParentKeyID = parentKeyID;
@@ -661,18 +650,7 @@ namespace BaseCode6
             finally
             {
                 _editRow = null;
-                if (formSwapped)
-                {
-                    _cFlds = pageFlds;
-                }
-                if (dlgFlds != null)
-                {
-                    dlgFlds.CloseControl();
-                }
-                if (_fEdit != null && !_fEdit.IsDisposed)
-                {
-                    _fEdit.Dispose();
-                }
+                CloseEditDialog(pageFlds, dlgFlds, formSwapped);
                 if (_IsShowingPartialForm)
                 {
                     InitializeDesign();
@@ -802,8 +780,46 @@ namespace BaseCode6
         }
 
         /// <summary>
-        /// Shows the record in the modeless viewer (read only). An open viewer shows the new record.
+        /// The add/edit dialog with this table's form built in it, or null. While the dialog is
+        /// open its fields are the object's form (formSwapped), so the handlers and the objects'
+        /// own code (RunToolsOption, FillLists ...) work on them.
         /// </summary>
+        private fEdit OpenEditDialog(ref ctrlFlds dlgFlds, ref bool formSwapped)
+        {
+            if (_fEdit == null || _fEdit.IsDisposed)
+            {
+                _fEdit = new fEdit();
+            }
+            fEdit dlg = _fEdit;
+            if (!BuildFormTemp(ref dlg, ref dlgFlds))
+            {
+                return null;
+            }
+            SizeDialogToForm(dlg, dlgFlds);
+            _cFlds = dlgFlds;
+            formSwapped = true;
+            FillLists(ref dlgFlds);
+            BeforeFormShow(ref dlgFlds);
+            return dlg;
+        }
+
+        /// <summary>Gives the page its fields back and closes the add/edit dialog.</summary>
+        private void CloseEditDialog(ctrlFlds pageFlds, ctrlFlds dlgFlds, bool formSwapped)
+        {
+            if (formSwapped)
+            {
+                _cFlds = pageFlds;
+            }
+            if (dlgFlds != null)
+            {
+                dlgFlds.CloseControl();
+            }
+            if (_fEdit != null && !_fEdit.IsDisposed)
+            {
+                _fEdit.Dispose();
+            }
+        }
+
         /// <summary>
         /// Gives the add/edit dialog or the viewer the size of the form built in it (its design
         /// size only holds the toolbar), within the screen; fEdit keeps MinimumSize.Width as the
@@ -820,6 +836,9 @@ namespace BaseCode6
             dlg.Size = new System.Drawing.Size(w, h);
         }
 
+        /// <summary>
+        /// Shows the record in the modeless viewer (read only). An open viewer shows the new record.
+        /// </summary>
         internal void ViewRecord(string recordKeyID)
         {
             try
@@ -886,20 +905,11 @@ namespace BaseCode6
                 }
 
                 DataRow blankRow = CreateNewRecord(false, true);
-                if (_fEdit == null || _fEdit.IsDisposed)
-                {
-                    _fEdit = new fEdit();
-                }
-                fEdit dlg = _fEdit;
-                if (!BuildFormTemp(ref dlg, ref dlgFlds))
+                fEdit dlg = OpenEditDialog(ref dlgFlds, ref formSwapped);
+                if (dlg == null)
                 {
                     return false;
                 }
-                SizeDialogToForm(dlg, dlgFlds);
-                _cFlds = dlgFlds;
-                formSwapped = true;
-                FillLists(ref dlgFlds);
-                BeforeFormShow(ref dlgFlds);
                 gBase.ShowDataRowOnFldCtrl(ref dlgFlds, ref blankRow, _fldNames, _fldTypes, _fldFormats, _fldControls, _tableName, _connString, _imageDirectory);
                 gBase.SetPageMode(ref dlgFlds, "edit", _isEditor, _fldNames, _fldTypes, _fldFormats, _fldControls, _fldVisible, _fldRequired, _fldButtons, _tableName, _connString);
                 dlg.ShowEditInfo(Strings.FormatNumber(keyList.Count, 0) + " record(s) selected; only the fields you change are updated.");
@@ -989,18 +999,7 @@ namespace BaseCode6
             finally
             {
                 _isBatchEditing = false;
-                if (formSwapped)
-                {
-                    _cFlds = pageFlds;
-                }
-                if (dlgFlds != null)
-                {
-                    dlgFlds.CloseControl();
-                }
-                if (_fEdit != null && !_fEdit.IsDisposed)
-                {
-                    _fEdit.Dispose();
-                }
+                CloseEditDialog(pageFlds, dlgFlds, formSwapped);
                 gWait.ShowProgressBar("");
             }
             return changed;

@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using BaseCode6;
 using Xunit;
+using static BaseCode6.Tests.Ui;
 
 namespace BaseCode6.Tests
 {
@@ -17,26 +18,6 @@ namespace BaseCode6.Tests
     /// </summary>
     public class P1ShellTests
     {
-        /// <summary>Answers the first visible dialog of type T once the modal call below has opened it.</summary>
-        private static void Answer<T>(Action<T> act) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f is T dlg && f.Visible)
-                    {
-                        timer.Stop();
-                        timer.Dispose();
-                        act(dlg);
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-        }
-
         private static Control Find(Form f, string name) => f.Controls.Find(name, true)[0];
 
         private static void UsProgramCulture()

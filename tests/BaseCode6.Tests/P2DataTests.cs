@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using BaseCode6;
 using Xunit;
+using static BaseCode6.Tests.Ui;
 
 namespace BaseCode6.Tests
 {
@@ -39,26 +40,6 @@ namespace BaseCode6.Tests
             string bdf = Path.Combine(dir, "shop.bdf");
             Assert.True(gDataBDF.BDFCreateDatabase(bdf, true, false));
             return mData.CreateConnectionString(bdf, "", "", false, false, false, true);
-        }
-
-        /// <summary>Answers the next message box whose caption is given.</summary>
-        private static void AnswerMessage(string caption, DialogResult answer)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.Visible && f.Text == caption)
-                    {
-                        timer.Stop();
-                        timer.Dispose();
-                        f.DialogResult = answer;
-                        return;
-                    }
-                }
-            };
-            timer.Start();
         }
 
         private static DataTable Read(string conn, string qry, int rows = 0)

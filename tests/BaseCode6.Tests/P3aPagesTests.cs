@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using BaseCode6;
 using Xunit;
+using static BaseCode6.Tests.Ui;
 
 namespace BaseCode6.Tests
 {
@@ -17,61 +18,6 @@ namespace BaseCode6.Tests
     /// </summary>
     public class P3aPagesTests
     {
-        private static void Answer<T>(Action<T> act) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f is T dlg && f.Visible)
-                    {
-                        timer.Stop();
-                        timer.Dispose();
-                        act(dlg);
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-        }
-
-        /// <summary>Answers the next message box whose caption is given.</summary>
-        private static void AnswerMessage(string caption, DialogResult answer)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.Visible && f.Text == caption)
-                    {
-                        timer.Stop();
-                        timer.Dispose();
-                        f.DialogResult = answer;
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-        }
-
-        private static object Call(object target, string method, params object[] args)
-        {
-            for (Type t = target.GetType(); t != null; t = t.BaseType)
-            {
-                var mi = t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (mi != null)
-                    return mi.Invoke(target, args);
-            }
-            throw new MissingMethodException(target.GetType().Name, method);
-        }
-
-        private static void Click(object target, string handler)
-        {
-            Call(target, handler, null, EventArgs.Empty);
-        }
-
         private static objTbl NewLookupsTable()
         {
             gPrefs.InitializePrefsFile();
@@ -314,31 +260,6 @@ namespace BaseCode6.Tests
             {
                 tbl.CloseObject();
             }
-        }
-
-        /// <summary>Types the text into the next input box whose caption is given and accepts it.</summary>
-        private static void AnswerInput(string caption, string text)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.Visible && f.Text == caption)
-                    {
-                        timer.Stop();
-                        timer.Dispose();
-                        foreach (Control c in f.Controls)
-                        {
-                            if (c is TextBox)
-                                c.Text = text;
-                        }
-                        f.DialogResult = DialogResult.OK;
-                        return;
-                    }
-                }
-            };
-            timer.Start();
         }
 
         [Fact]

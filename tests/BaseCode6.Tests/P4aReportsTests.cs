@@ -10,6 +10,7 @@ using System.Threading;
 using System.Windows.Forms;
 using BaseCode6;
 using Xunit;
+using static BaseCode6.Tests.Ui;
 
 namespace BaseCode6.Tests
 {
@@ -51,50 +52,6 @@ namespace BaseCode6.Tests
   </Section>
   <ScriptInfo ScriptLanguage=""VB"" Script=""x = _Report.Fields(&quot;Field_Name&quot;).Value"" />
 </Report>";
-
-        private static void Answer<T>(Action<T> act) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f is T dlg && f.Visible)
-                    {
-                        timer.Stop();
-                        timer.Dispose();
-                        act(dlg);
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-        }
-
-        private static void AnswerMessage(string caption, DialogResult answer)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.Visible && f.Text == caption)
-                    {
-                        timer.Stop();
-                        timer.Dispose();
-                        f.DialogResult = answer;
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-        }
-
-        private static object Call(object target, string method, params object[] args)
-        {
-            var mi = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            return mi.Invoke(target, args);
-        }
 
         private static object Field(object target, string name)
         {

@@ -10,6 +10,7 @@ using System.Threading;
 using System.Windows.Forms;
 using BaseCode6;
 using Xunit;
+using static BaseCode6.Tests.Ui;
 
 namespace BaseCode6.Tests
 {
@@ -38,17 +39,6 @@ namespace BaseCode6.Tests
         private const string Table = "Contact_Notes";
         private static readonly HashSet<string> _seenPdfs = new HashSet<string>();
         private static readonly string PdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
-
-        private static object Call(object target, string method, params object[] args)
-        {
-            var mi = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            return mi.Invoke(target, args);
-        }
-
-        private static void Click(object target, string handler)
-        {
-            Call(target, handler, null, EventArgs.Empty);
-        }
 
         /// <summary>Runs act on the next visible form that matches.</summary>
         private static void Answer(Func<Form, bool> match, Action<Form> act)

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using BaseCode6;
 using Xunit;
+using static BaseCode6.Tests.Ui;
 
 namespace BaseCode6.Tests
 {
@@ -18,25 +19,6 @@ namespace BaseCode6.Tests
     /// </summary>
     public class P6ToolsTests
     {
-        private static void Answer<T>(Action<T> act) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f is T dlg && f.Visible)
-                    {
-                        timer.Stop();
-                        timer.Dispose();
-                        act(dlg);
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-        }
-
         private static string NewFolder(string name)
         {
             string dir = Path.Combine(Path.GetTempPath(), "p6test-" + name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
