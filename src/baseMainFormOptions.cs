@@ -62,7 +62,7 @@ namespace BaseCode6
         private void miCloseObjects_Click(System.Object sender, EventArgs e)
         {
             mnuSupport.Close();
-            gBase.CloseAllAppObjects(true);
+            gBase.CloseAllAppObjects(false);
         }
 
         #endregion

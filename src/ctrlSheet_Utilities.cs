@@ -337,6 +337,7 @@ namespace BaseCode6
                 {
                     // The dialog result becomes the navigator filter, and it is applied by the
                     // reload that follows.
+                    this._filterList.Remove(this._navigatorFilter);
                     this._navigatorFilter = currFilters;
 
                     LoadData(true);
@@ -353,6 +354,8 @@ namespace BaseCode6
 
         private void miUserFilterClear_Click(object sender, EventArgs e)
         {
+            this._filterList.Remove(this._navigatorFilter);
+            this._navigatorFilter = "";
             LoadData(true);
         }
 

@@ -1001,7 +1001,7 @@ namespace BaseCode6
 
                 // -- position and show the form...
                 Form thisForm = this;
-                gForms.LocateMe(ref thisForm);
+                gForms.LocateMe(ref thisForm, false);
                 BringToFront();
                 // ShowDialog returns OK only after TryOKClick has validated the input. Cancel
                 // leaves every ref argument as it was after the defaults above.

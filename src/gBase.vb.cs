@@ -46,7 +46,7 @@ namespace BaseCode6
 
         internal static string DatabaseTypesAll => mData.FileTypeSQLite + "|" + mData.FileTypeSQL + "|" + mData.FileTypeSQLEXP + "|" + mData.FileTypeAccess + "|" + mData.FileTypeBDF;
 
-        internal static string DatabaseTypesAllNewDB => mData.FileTypeSQLite + "|" + mData.FileTypeSQL + "|" + mData.FileTypeSQLEXP + "|" + mData.FileTypeBDF;
+        internal static string DatabaseTypesAllNewDB => mData.FileTypeSQLite + "|" + mData.FileTypeSQL + "|" + mData.FileTypeSQLEXP;
 
         private static string _minDotNetVersionRequired = "4.6.1";
 

@@ -335,6 +335,17 @@ namespace BaseCode6
 				// item changes the parent totals.
 				if (childTableName == "Invoice_Items")
 				{
+					// Quick Entry Receipts saves items for invoices other than the one on screen;
+					// such an invoice is recalculated and saved from its own row.
+					if (parentKeyID.Length > 0 && (_cFlds == null || parentKeyID != _cFlds.GetFieldValue(_keyFld)))
+					{
+						DataRow dRow = ReadDataRow(parentKeyID, "", "", false);
+						if (dRow != null)
+						{
+							RecalculateDataRow(ref dRow);
+							gData.SaveDataRow(ref dRow, _connString, _tableName, _fldNames, _fldTypes, false, false);
+						}
+					}
 					RecalculateRecord(true);
 				}
 			}

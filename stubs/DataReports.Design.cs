@@ -119,11 +119,11 @@ namespace DataReports.Design.UserDesigner
             _redo.Clear();
         }
 
-        private void EndChange(string what)
+        private void EndChange()
         {
             RefreshSurface();
             _explorer?.Reload();
-            LayoutChanged?.Invoke(this, new LayoutChangedArgs(what));
+            LayoutChanged?.Invoke(this, new LayoutChangedArgs());
         }
 
         private void RestoreLayout(string xml)
@@ -257,7 +257,7 @@ namespace DataReports.Design.UserDesigner
                         _redo.Add(Report.GetLayoutText());
                         RestoreLayout(_undo[_undo.Count - 1]);
                         _undo.RemoveAt(_undo.Count - 1);
-                        EndChange("Undo");
+                        EndChange();
                     }
                     return;
                 case CommandType.EditRedo:
@@ -266,7 +266,7 @@ namespace DataReports.Design.UserDesigner
                         _undo.Add(Report.GetLayoutText());
                         RestoreLayout(_redo[_redo.Count - 1]);
                         _redo.RemoveAt(_redo.Count - 1);
-                        EndChange("Redo");
+                        EndChange();
                     }
                     return;
                 case CommandType.EditCopy:
@@ -293,7 +293,7 @@ namespace DataReports.Design.UserDesigner
                             band.Add(copy);
                             _selected.Add(copy);
                         }
-                        EndChange("Paste");
+                        EndChange();
                         SelectionChanged?.Invoke(this, EventArgs.Empty);
                     }
                     return;
@@ -316,7 +316,7 @@ namespace DataReports.Design.UserDesigner
                     foreach (XElement c in controls)
                         c.Remove();
                     _selected.Clear();
-                    EndChange(command.ToString());
+                    EndChange();
                     SelectionChanged?.Invoke(this, EventArgs.Empty);
                     return;
                 case CommandType.AlignLefts:
@@ -389,7 +389,7 @@ namespace DataReports.Design.UserDesigner
                     _undo.RemoveAt(_undo.Count - 1);
                     return;
             }
-            EndChange(command.ToString());
+            EndChange();
         }
 
         private static float Snap(float v)
@@ -452,7 +452,7 @@ namespace DataReports.Design.UserDesigner
                 ps.Margins.Right = settings.Margins.Right * 0.254f;
                 ps.Margins.Top = settings.Margins.Top * 0.254f;
                 ps.Margins.Bottom = settings.Margins.Bottom * 0.254f;
-                EndChange("PageSetup");
+                EndChange();
             }
             catch (InvalidPrinterException ex)
             {
@@ -472,7 +472,7 @@ namespace DataReports.Design.UserDesigner
                 {
                     BeginChange();
                     Report.Script = txt.Text;
-                    EndChange("EditScript");
+                    EndChange();
                 }
             }
         }
@@ -526,7 +526,7 @@ namespace DataReports.Design.UserDesigner
                     else
                         e.SetAttributeValue(n, v);
                 }
-                EndChange("Properties");
+                EndChange();
             }
         }
 
@@ -566,7 +566,7 @@ namespace DataReports.Design.UserDesigner
                 for (int i = 0; i < footers.Count && i < newFooters.Count; i++)
                     footers[i].ReplaceWith(newFooters[i]);
                 _selected.Clear();
-                EndChange("ReorderGroups");
+                EndChange();
             }
         }
 
@@ -620,7 +620,7 @@ namespace DataReports.Design.UserDesigner
                 SetF(band, "Height", top + height);
             _selected.Clear();
             _selected.Add(e);
-            EndChange("Add" + kind);
+            EndChange();
             SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
@@ -643,7 +643,7 @@ namespace DataReports.Design.UserDesigner
             else
                 root.AddFirst(band);
             _currentBand = band;
-            EndChange("AddSection");
+            EndChange();
         }
 
         internal void DeleteSection(XElement band)
@@ -652,7 +652,7 @@ namespace DataReports.Design.UserDesigner
             band.Remove();
             _selected.Clear();
             _currentBand = null;
-            EndChange("DeleteSection");
+            EndChange();
             SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
@@ -853,7 +853,7 @@ namespace DataReports.Design.UserDesigner
             {
                 base.OnMouseUp(e);
                 if (_changed)
-                    _d.EndChange(_mode == 3 ? "SectionHeight" : _mode == 2 ? "Resize" : "Move");
+                    _d.EndChange();
                 _mode = 0;
                 _changed = false;
             }
@@ -892,7 +892,7 @@ namespace DataReports.Design.UserDesigner
                     SetF(c, "Left", F(c, "Left") + dx * step);
                     SetF(c, "Top", F(c, "Top") + dy * step);
                 }
-                _d.EndChange("Move");
+                _d.EndChange();
                 e.Handled = true;
             }
         }

@@ -1040,13 +1040,6 @@ namespace DataReports.Design
 
     public class LayoutChangedArgs : EventArgs
     {
-        public LayoutChangedArgs(string change)
-        {
-            Change = change;
-        }
-
-        /// <summary>What changed (the command's or the action's name).</summary>
-        public string Change { get; }
     }
 
     public delegate void LayoutChangedHandler(object sender, LayoutChangedArgs e);

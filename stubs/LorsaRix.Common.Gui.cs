@@ -17,56 +17,56 @@ namespace LorsaRix.Common.Gui
         }
     }
 
-    /// <summary>A small form with a message and one row of buttons.</summary>
-    public class frmLicenseBase : Form
+    /// <summary>Lays out the forms below as a message above one row of buttons.</summary>
+    internal static class MessageLayout
     {
-        protected readonly Label lblInfo = new Label { Dock = DockStyle.Fill, Padding = new Padding(12) };
-        protected readonly FlowLayoutPanel pnlButtons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, FlowDirection = FlowDirection.RightToLeft };
-
-        protected frmLicenseBase(string caption)
+        internal static Label Build(Form form, string caption, out FlowLayoutPanel buttons)
         {
-            Text = caption;
-            Size = new Size(420, 220);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            Controls.Add(lblInfo);
-            Controls.Add(pnlButtons);
+            var info = new Label { Dock = DockStyle.Fill, Padding = new Padding(12) };
+            buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, FlowDirection = FlowDirection.RightToLeft };
+            form.Text = caption;
+            form.Size = new Size(420, 220);
+            form.FormBorderStyle = FormBorderStyle.FixedDialog;
+            form.StartPosition = FormStartPosition.CenterParent;
+            form.MaximizeBox = false;
+            form.MinimizeBox = false;
+            form.Controls.Add(info);
+            form.Controls.Add(buttons);
+            return info;
         }
 
-        protected Button AddButton(string text, DialogResult result)
+        internal static Button AddButton(FlowLayoutPanel buttons, string text, DialogResult result)
         {
             var btn = new Button { Text = text, DialogResult = result, AutoSize = true };
-            pnlButtons.Controls.Add(btn);
+            buttons.Controls.Add(btn);
             return btn;
         }
     }
 
     /// <summary>The trial reminder shown at start while the program is not licensed.</summary>
-    public class frmNag : frmLicenseBase
+    public class frmNag : Form
     {
-        public frmNag(LicensingLibrary lib, string url) : base(lib.ProductName)
+        public frmNag(LicensingLibrary lib, string url)
         {
-            lblInfo.Text = lib.ProductName + " is not registered.\r\n\r\n" + lib.AdditionalInfo + "\r\n\r\n" + url;
-            AcceptButton = AddButton("Continue", DialogResult.OK);
+            MessageLayout.Build(this, lib.ProductName, out var buttons).Text = lib.ProductName + " is not registered.\r\n\r\n" + lib.AdditionalInfo + "\r\n\r\n" + url;
+            AcceptButton = MessageLayout.AddButton(buttons, "Continue", DialogResult.OK);
         }
     }
 
     /// <summary>Takes a user name and licence key and hands them to the library.</summary>
-    public class frmRegistration : frmLicenseBase
+    public class frmRegistration : Form
     {
         private readonly TextBox txtUser = new TextBox { Dock = DockStyle.Top };
         private readonly TextBox txtKey = new TextBox { Dock = DockStyle.Top };
 
-        public frmRegistration(LicensingLibrary lib) : base("Register " + lib.ProductName)
+        public frmRegistration(LicensingLibrary lib)
         {
-            lblInfo.Text = "User name and license key:";
+            MessageLayout.Build(this, "Register " + lib.ProductName, out var buttons).Text = "User name and license key:";
             Controls.Add(txtKey);
             Controls.Add(txtUser);
             txtKey.BringToFront();
-            AddButton("Cancel", DialogResult.Cancel);
-            var btnOK = AddButton("Register", DialogResult.None);
+            MessageLayout.AddButton(buttons, "Cancel", DialogResult.Cancel);
+            var btnOK = MessageLayout.AddButton(buttons, "Register", DialogResult.None);
             btnOK.Click += (s, e) =>
             {
                 bool ok = lib.Register(txtUser.Text, txtKey.Text);
@@ -78,12 +78,12 @@ namespace LorsaRix.Common.Gui
         }
     }
 
-    public class frmAbout : frmLicenseBase
+    public class frmAbout : Form
     {
-        public frmAbout(string productName, string caption, string company, string webSite, string infoMail, string supportMail, string info) : base("About " + productName)
+        public frmAbout(string productName, string caption, string company, string webSite, string infoMail, string supportMail, string info)
         {
-            lblInfo.Text = caption + "\r\n" + company + "\r\n" + webSite + "\r\n" + infoMail + "\r\n" + supportMail + "\r\n\r\n" + info;
-            AcceptButton = AddButton("OK", DialogResult.OK);
+            MessageLayout.Build(this, "About " + productName, out var buttons).Text = caption + "\r\n" + company + "\r\n" + webSite + "\r\n" + infoMail + "\r\n" + supportMail + "\r\n\r\n" + info;
+            AcceptButton = MessageLayout.AddButton(buttons, "OK", DialogResult.OK);
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the maker's licensing library (LorsaRix.Licensing), which can't be had here.
 // It keeps the trial: the first check stamps the start date in a file beside the user's
-// settings, and CheckLicense is true only while TrialDays have not run out. No key is ever
-// accepted, so LicensedUser stays false.
+// settings, and CheckLicense is true only while TrialDays have not run out (a stamp that can't be
+// read or written leaves none). No key is ever accepted, so LicensedUser stays false.
 using System;
 using System.Globalization;
 using System.IO;
@@ -16,11 +16,9 @@ namespace LorsaRix.Licensing
         {
             _productCode = productCode;
             ProductName = productName;
-            WebSite = webSite;
         }
 
         public string ProductName { get; }
-        public string WebSite { get; }
         public int TrialDays { get; set; }
         public bool LicensedUser { get; private set; }
         public string AdditionalInfo { get; private set; } = "";
@@ -36,14 +34,23 @@ namespace LorsaRix.Licensing
             get
             {
                 DateTime start = DateTime.Today;
-                if (File.Exists(TrialFile))
-                    DateTime.TryParseExact(File.ReadAllText(TrialFile).Trim(), "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out start);
-                else
+                try
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(TrialFile));
-                    File.WriteAllText(TrialFile, start.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+                    if (File.Exists(TrialFile))
+                        DateTime.TryParseExact(File.ReadAllText(TrialFile).Trim(), "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out start);
+                    else
+                    {
+                        Directory.CreateDirectory(Path.GetDirectoryName(TrialFile));
+                        File.WriteAllText(TrialFile, start.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+                    }
                 }
-                return Math.Max(0, TrialDays - (int)(DateTime.Today - start).TotalDays);
+                catch (Exception)
+                {
+                    // A stamp that can't be read or written leaves no trial days.
+                    return 0;
+                }
+                // A stamp dated after today gives no more than the whole trial.
+                return Math.Max(0, Math.Min(TrialDays, TrialDays - (int)(DateTime.Today - start).TotalDays));
             }
         }
 

@@ -72,7 +72,6 @@ namespace Outlook
 
     internal class Inspector
     {
-        public MailItem CurrentItem { get; internal set; }
     }
 
     internal class MailItem
@@ -98,7 +97,7 @@ namespace Outlook
 
         public Inspector GetInspector
         {
-            get { return new Inspector { CurrentItem = this }; }
+            get { return new Inspector(); }
         }
 
         public MailItem Copy()

@@ -7,12 +7,12 @@
  * Semantics follow the Win32 documentation:
  *  - section and key names match without regard to case; blanks around names and values are ignored;
  *    a value enclosed in matching single or double quotes is returned without them;
- *  - Get: key missing (or file missing) -> lpDefault (NULL = "", trailing blanks removed);
- *    lpKeyName NULL -> all key names of the section, lpAppName NULL -> all section names, each
- *    NUL-terminated and the list ended by a second NUL; returns the characters copied without the
- *    final NUL; a value too long is cut and nSize-1 returned, a list too long is cut and nSize-2 returned;
+ *  - Get: key missing (or file missing) -> lpDefault (NULL = "", trailing blanks removed); returns the
+ *    characters copied without the final NUL; a value too long is cut and nSize-1 returned;
  *  - Write: creates the file, the section (at the end) and the key (at the end of its section);
- *    lpString NULL deletes the key, lpKeyName NULL deletes the whole section; returns nonzero on success.
+ *    lpString NULL deletes the key; returns nonzero on success.
+ *  - The program always names the section and the key: listing names (a NULL section or key) and
+ *    deleting a whole section are left out; a NULL section or key reads as a missing key.
  *  - The file name is a Windows path: a backslash separates folders as '/' does (the program builds its
  *    paths with backslashes; MONO_IOMAP does not reach native code), so it is read with '/' here.
  *  - Lines starting with ';' are comments. Lines are written back with CRLF, as Windows writes them
@@ -201,76 +201,26 @@ static unsigned int copy_string(const char *src, char *dst, unsigned int nSize)
     return (unsigned int)len;
 }
 
-/* Copies a list of names (each NUL-terminated, a second NUL at the end). */
-static unsigned int copy_list(char **names, int n, char *dst, unsigned int nSize)
-{
-    unsigned int pos = 0;
-    int i;
-    if (!dst || nSize == 0) return 0;
-    if (nSize == 1) { dst[0] = 0; return 0; }
-    for (i = 0; i < n; i++) {
-        size_t len = strlen(names[i]);
-        if (pos + len + 2 > nSize) {           /* does not fit: cut the last string */
-            size_t room = nSize - 2 - pos;
-            memcpy(dst + pos, names[i], room);
-            dst[nSize - 2] = 0; dst[nSize - 1] = 0;
-            return nSize - 2;
-        }
-        memcpy(dst + pos, names[i], len);
-        pos += (unsigned int)len;
-        dst[pos++] = 0;
-    }
-    dst[pos] = 0;
-    if (n == 0 && nSize > 1) dst[1] = 0;
-    return pos;
-}
-
 unsigned int GetPrivateProfileStringA(const char *lpAppName, const char *lpKeyName,
     const char *lpDefault, char *lpReturnedString, unsigned int nSize, const char *lpFileName)
 {
     inifile f;
     unsigned int ret;
-    char name[4096];
-    int i;
+    char *val = NULL;
+    int sec;
     if (lpFileName) ini_load(lpFileName, &f); else { f.lines = NULL; f.count = 0; }
 
-    if (!lpAppName || !lpKeyName) {
-        char **names = NULL;
-        int n = 0;
-        if (!lpAppName) {
-            for (i = 0; i < f.count; i++)
-                if (line_section(f.lines[i], name, sizeof(name))) {
-                    names = (char **)realloc(names, sizeof(char *) * (n + 1));
-                    names[n++] = strdup(name);
-                }
-        } else {
-            int sec = find_section(&f, lpAppName);
-            if (sec >= 0) {
-                int end = section_end(&f, sec);
-                for (i = sec + 1; i < end; i++)
-                    if (line_key(f.lines[i], name, sizeof(name), NULL)) {
-                        names = (char **)realloc(names, sizeof(char *) * (n + 1));
-                        names[n++] = strdup(name);
-                    }
-            }
-        }
-        ret = copy_list(names, n, lpReturnedString, nSize);
-        for (i = 0; i < n; i++) free(names[i]);
-        free(names);
+    sec = (lpAppName && lpKeyName) ? find_section(&f, lpAppName) : -1;
+    if (sec >= 0) find_key(&f, sec, lpKeyName, &val);
+    if (val) {
+        ret = copy_string(val, lpReturnedString, nSize);
+        free(val);
     } else {
-        char *val = NULL;
-        int sec = find_section(&f, lpAppName);
-        if (sec >= 0) find_key(&f, sec, lpKeyName, &val);
-        if (val) {
-            ret = copy_string(val, lpReturnedString, nSize);
-            free(val);
-        } else {
-            char *def = strdup(lpDefault ? lpDefault : "");
-            size_t dl = strlen(def);
-            while (dl > 0 && def[dl - 1] == ' ') def[--dl] = 0;
-            ret = copy_string(def, lpReturnedString, nSize);
-            free(def);
-        }
+        char *def = strdup(lpDefault ? lpDefault : "");
+        size_t dl = strlen(def);
+        while (dl > 0 && def[dl - 1] == ' ') def[--dl] = 0;
+        ret = copy_string(def, lpReturnedString, nSize);
+        free(def);
     }
     ini_free(&f);
     return ret;
@@ -281,52 +231,44 @@ int WritePrivateProfileStringA(const char *lpAppName, const char *lpKeyName,
 {
     inifile f;
     int sec, ok;
-    if (!lpFileName) return 0;
-    if (!lpAppName) return (!lpKeyName && !lpString) ? 1 : 0;   /* all NULL: flush, nothing cached */
+    if (!lpFileName || !lpAppName || !lpKeyName) return 0;
     ini_load(lpFileName, &f);
     sec = find_section(&f, lpAppName);
-    if (!lpKeyName) {                                   /* delete the whole section */
-        if (sec >= 0) {
-            int end = section_end(&f, sec);
-            while (end > sec) { ini_remove(&f, sec); end--; }
+    size_t len = strlen(lpKeyName) + (lpString ? strlen(lpString) : 0) + 2;
+    char *line = (char *)malloc(len);
+    snprintf(line, len, "%s=%s", lpKeyName, lpString ? lpString : "");
+    if (sec < 0) {
+        if (lpString) {                             /* new section at the end */
+            size_t sl = strlen(lpAppName) + 3;
+            char *hdr = (char *)malloc(sl);
+            snprintf(hdr, sl, "[%s]", lpAppName);
+            ini_add(&f, f.count, hdr, strlen(hdr));
+            ini_add(&f, f.count, line, strlen(line));
+            free(hdr);
         }
     } else {
-        size_t len = strlen(lpKeyName) + (lpString ? strlen(lpString) : 0) + 2;
-        char *line = (char *)malloc(len);
-        snprintf(line, len, "%s=%s", lpKeyName, lpString ? lpString : "");
-        if (sec < 0) {
-            if (lpString) {                             /* new section at the end */
-                size_t sl = strlen(lpAppName) + 3;
-                char *hdr = (char *)malloc(sl);
-                snprintf(hdr, sl, "[%s]", lpAppName);
-                ini_add(&f, f.count, hdr, strlen(hdr));
-                ini_add(&f, f.count, line, strlen(line));
-                free(hdr);
+        int k = find_key(&f, sec, lpKeyName, NULL);
+        if (k >= 0) {
+            if (lpString) {                         /* replace, keeping the stored key name */
+                char name[4096];
+                size_t nl;
+                char *nline;
+                line_key(f.lines[k], name, sizeof(name), NULL);
+                nl = strlen(name) + strlen(lpString) + 2;
+                nline = (char *)malloc(nl);
+                snprintf(nline, nl, "%s=%s", name, lpString);
+                free(f.lines[k]);
+                f.lines[k] = nline;
+            } else {
+                ini_remove(&f, k);                  /* delete the key */
             }
-        } else {
-            int k = find_key(&f, sec, lpKeyName, NULL);
-            if (k >= 0) {
-                if (lpString) {                         /* replace, keeping the stored key name */
-                    char name[4096];
-                    size_t nl;
-                    char *nline;
-                    line_key(f.lines[k], name, sizeof(name), NULL);
-                    nl = strlen(name) + strlen(lpString) + 2;
-                    nline = (char *)malloc(nl);
-                    snprintf(nline, nl, "%s=%s", name, lpString);
-                    free(f.lines[k]);
-                    f.lines[k] = nline;
-                } else {
-                    ini_remove(&f, k);                  /* delete the key */
-                }
-            } else if (lpString) {                      /* new key after the section's last entry */
-                int at = section_end(&f, sec);
-                while (at > sec + 1 && is_blank(f.lines[at - 1])) at--;
-                ini_add(&f, at, line, strlen(line));
-            }
+        } else if (lpString) {                      /* new key after the section's last entry */
+            int at = section_end(&f, sec);
+            while (at > sec + 1 && is_blank(f.lines[at - 1])) at--;
+            ini_add(&f, at, line, strlen(line));
         }
-        free(line);
     }
+    free(line);
     ok = ini_save(lpFileName, &f);
     ini_free(&f);
     return ok;

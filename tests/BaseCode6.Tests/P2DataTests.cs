@@ -126,6 +126,24 @@ namespace BaseCode6.Tests
         }
 
         [Fact]
+        public void SqlServerPrompt_ContinueAndCancelCloseIt()
+        {
+            string server = "", db = "", login = "", pwd = "";
+            bool winAuth = true;
+            var dlg = new dlgSQLBrowse();
+            Answer<dlgSQLBrowse>(d => { d.cboServer.Text = "localhost"; d.cboDatabases.Text = "Sales"; Click(d, "btnOK_Click"); });
+            Assert.True(dlg.PromptForServerInfo(ref server, ref db, ref login, ref pwd, ref winAuth, true, new ArrayList(), new ArrayList()));
+            Assert.Equal("localhost", server);
+            Assert.Equal("Sales", db);
+            Assert.False(dlg.Visible);
+
+            dlg = new dlgSQLBrowse();
+            Answer<dlgSQLBrowse>(d => Click(d, "btnCancel_Click"));
+            Assert.False(dlg.PromptForServerInfo(ref server, ref db, ref login, ref pwd, ref winAuth, true, new ArrayList(), new ArrayList()));
+            Assert.False(dlg.Visible);
+        }
+
+        [Fact]
         public void SelectTopAndRowLimitOnSQLite()
         {
             Assert.Equal("SELECT a, b FROM t WHERE x = 1 LIMIT 10", gDataSQLite.TranslateTopToLimit("SELECT TOP 10 a, b FROM t WHERE x = 1;"));

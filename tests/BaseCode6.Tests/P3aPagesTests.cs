@@ -554,6 +554,47 @@ namespace BaseCode6.Tests
         }
 
         [Fact]
+        public void Worksheet_UserFilterIsClearedAndReplaced()
+        {
+            objTbl tbl = NewLookupsTable();
+            try
+            {
+                foreach (string f in new[] { "Status", "Region", "Agent" })
+                    Assert.Equal(1, AddLookup(tbl, "Orders", f));
+                foreach (string f in new[] { "City", "State" })
+                    Assert.Equal(1, AddLookup(tbl, "Contacts", f));
+                tbl.OpenWorksheet();
+                Application.DoEvents();
+                ctrlSheet sheet = tbl._sheet;
+                Action<string> editUserFilter = text =>
+                {
+                    Answer<dlgFilterMini>(d =>
+                    {
+                        ((TextBox)typeof(dlgFilterMini).GetField("txtWhere", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d)).Text = text;
+                        d.DialogResult = DialogResult.OK;
+                    });
+                    Click(sheet, "miUserFilter_Click");
+                };
+                editUserFilter("Table_Name = 'Orders'");
+                Assert.Equal(3, sheet.DataGridView1.Rows.Count);
+
+                // Clear User Filter shows every row; a filter set afterwards still applies.
+                Click(sheet, "miUserFilterClear_Click");
+                Assert.Equal(5, sheet.DataGridView1.Rows.Count);
+                editUserFilter("Table_Name = 'Contacts'");
+                Assert.Equal(2, sheet.DataGridView1.Rows.Count);
+
+                // An emptied filter shows every row too.
+                editUserFilter("");
+                Assert.Equal(5, sheet.DataGridView1.Rows.Count);
+            }
+            finally
+            {
+                tbl.CloseObject();
+            }
+        }
+
+        [Fact]
         public void NavigatorColors_AreChosenSavedAndGivenToTheList()
         {
             objTbl tbl = NewLookupsTable();
