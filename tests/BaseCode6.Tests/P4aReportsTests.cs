@@ -253,6 +253,72 @@ namespace BaseCode6.Tests
         }
 
         [Fact]
+        public void NewDatabase_SampleTemplateOpensInTheDesigner_AndListsTheContacts()
+        {
+            // A new database with the default rows of Resource/basicRes21.dll and two contacts.
+            gPrefs.InitializePrefsFile();
+            string dbPath = Path.Combine(Path.GetTempPath(), "p4asample-" + Guid.NewGuid().ToString("N").Substring(0, 8) + mData._sqliteExt);
+            mData.CurrentDatabase = dbPath;
+            mData.CurrentConnectionString = mData.CreateConnectionString(dbPath, "", "", false, true, false, false, false);
+            gBase.CloseAllAppObjects(true);
+            gResource.ResourceFolderCleanup();
+            Assert.True(gResource.RestoreSystemData("", "", false) > 0);
+            bool was = false;
+            objTbl contacts = gBase.ReferenceToTableObject(ref was, "Contacts");
+            foreach (string[] c in new[] { new[] { "Alice", "Zephyrson", "555-0101" }, new[] { "Bob", "Yardley", "555-0202" } })
+            {
+                DataRow row = contacts.CreateNewRecord(true);
+                row["First_Name"] = c[0];
+                row["Last_Name"] = c[1];
+                row["Phone_1"] = c[2];
+                Assert.Equal(1, contacts.SaveDataRow(ref row, true, false));
+            }
+
+            // A new report on Contacts with no template: Open Designer offers the sample, the
+            // designer opens it, its title label is changed and Close saves it.
+            var reports = (objSysReports)gBase.ReferenceToTableObject(ref was, gBase._tblSysReports);
+            DataRow rpt = reports.CreateNewRecord(true);
+            rpt["Report_Category"] = "Lists";
+            rpt["Report_Title"] = "Customer Phone List";
+            rpt["Use_Current_Connection"] = "Yes";
+            rpt["Data_Query"] = "SELECT * FROM Contacts";
+            rpt["Menu_Table"] = "Contacts";
+            rpt["Is_SingleReport"] = "No";
+            Assert.Equal(1, reports.SaveDataRow(ref rpt, true, false));
+            rpt = reports.ReadDataRowByFilter("Report_Title = 'Customer Phone List'", false);
+            var offered = new ArrayList();
+            Answer<dlgListbox>(d =>
+            {
+                var list = (ListBox)d.Controls.Find("ListBox1", true)[0];
+                offered.AddRange(list.Items);
+                list.SelectedItem = "Sample - Contact List (001)";
+                d.DialogResult = DialogResult.OK;
+            });
+            Answer<dlgRptLayout>(dlg =>
+            {
+                var designer = (DataReports.Design.UserDesigner.EndUserDesigner)Field(dlg, "__dsnBuild");
+                designer.Report.Layout.Root.Descendants("Label").First(l => (string)l.Attribute("Name") == "lblTitle").SetAttributeValue("Text", "Our Customers");
+                Call(dlg, "RunButtonClick", "close");
+            });
+            Assert.True(reports.OpenDesigner(ref rpt));
+            Assert.Contains("Sample - Contact List (001)", offered.Cast<string>());
+            Assert.Equal(1, reports.SaveDataRow(ref rpt, false, false));
+
+            // The report lays out the contacts under the changed label.
+            string folder = NewFolder("sample");
+            reports.RunReports(new ArrayList(), new ArrayList { "Customer Phone List" }, "", "Contacts", false, true, folder, false, false);
+            string pdf = Directory.GetFiles(folder, "*.pdf", SearchOption.AllDirectories).FirstOrDefault();
+            Assert.NotNull(pdf);
+            string text = PdfText(pdf);
+            Assert.Contains("Our Customers", text);
+            Assert.Contains("Zephyrson, Alice", text);
+            Assert.Contains("555-0202", text);
+            Assert.Contains("Page 1 of 1", text);
+            contacts.CloseObject();
+            reports.CloseObject();
+        }
+
+        [Fact]
         public void CompanyInfo_IsSavedAndUsedByTheReport()
         {
             objTbl lookups;
