@@ -28,17 +28,7 @@ namespace BaseCode6.Tests
         }
 
         /// <summary>A new, empty SQLite database made current, as the first-run choice does.</summary>
-        private static string NewDatabase()
-        {
-            gPrefs.InitializePrefsFile();
-            string dbPath = Path.Combine(Path.GetTempPath(), "p1test-" + Guid.NewGuid().ToString("N").Substring(0, 8) + mData._sqliteExt);
-            string conn = mData.CreateConnectionString(dbPath, "", "", false, true, false, true, false);
-            Assert.False(string.IsNullOrEmpty(conn));
-            mData.CurrentDatabase = dbPath;
-            mData.CurrentConnectionString = conn;
-            gBase.CloseAllAppObjects(true);
-            return dbPath;
-        }
+        private static string NewDatabase() => NewSqliteDatabase("p1test", true);
 
         [Fact]
         public void Prefs_SavedFloatStateComesBackThroughTheIniFile()

@@ -20,13 +20,7 @@ namespace BaseCode6.Tests
     {
         private static objTbl NewLookupsTable()
         {
-            gPrefs.InitializePrefsFile();
-            string dbPath = Path.Combine(Path.GetTempPath(), "p3atest-" + Guid.NewGuid().ToString("N").Substring(0, 8) + mData._sqliteExt);
-            string conn = mData.CreateConnectionString(dbPath, "", "", false, true, false, false, false);
-            Assert.False(string.IsNullOrEmpty(conn));
-            mData.CurrentDatabase = dbPath;
-            mData.CurrentConnectionString = conn;
-            gBase.CloseAllAppObjects(true);
+            NewSqliteDatabase("p3atest");
             bool was = false;
             objTbl tbl = gBase.ReferenceToTableObject(ref was, gBase._tblSysLkups);
             Assert.NotNull(tbl);

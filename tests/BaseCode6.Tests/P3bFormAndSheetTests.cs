@@ -227,12 +227,7 @@ namespace BaseCode6.Tests
         [Fact]
         public void AttachmentFieldListsTheRecordsFiles()
         {
-            gPrefs.InitializePrefsFile();
-            string dbPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p3btest-" + Guid.NewGuid().ToString("N").Substring(0, 8) + mData._sqliteExt);
-            string conn = mData.CreateConnectionString(dbPath, "", "", false, true, false, false, false);
-            mData.CurrentDatabase = dbPath;
-            mData.CurrentConnectionString = conn;
-            gBase.CloseAllAppObjects(true);
+            Ui.NewSqliteDatabase("p3btest");
 
             string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p3b-note-" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".txt");
             System.IO.File.WriteAllText(file, "Call back on Monday.");
@@ -240,7 +235,7 @@ namespace BaseCode6.Tests
 
             var flds = BuildForm();
             var docs = (ctrlAttach)flds.FindMyControl("Docs");
-            docs.InitializeControl("ORDERKEY1", "Orders", conn);
+            docs.InitializeControl("ORDERKEY1", "Orders", mData.CurrentConnectionString);
             Assert.Equal(1, docs.Value);
             Assert.Equal("Phone note", docs.lst.Items[0].ToString());
             flds.CloseControl();

@@ -20,23 +20,8 @@ namespace BaseCode6.Tests
     /// printer, preview with its toolbar), the System_Reports designer and utilities, and the Print
     /// dialog's script runner.
     /// </summary>
-    public class P4aReportsTests : IDisposable
+    public class P4aReportsTests : ModalWatchdogTests
     {
-        // No test may hang on a modal dialog: two minutes into a test, every modal form still open is cancelled.
-        private readonly System.Windows.Forms.Timer _watchdog = new System.Windows.Forms.Timer { Interval = 120000 };
-
-        public P4aReportsTests()
-        {
-            _watchdog.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.DialogResult = DialogResult.Cancel; };
-            _watchdog.Start();
-        }
-
-        public void Dispose()
-        {
-            _watchdog.Stop();
-            _watchdog.Dispose();
-        }
-
         private const string Layout = @"<?xml version=""1.0"" encoding=""utf-8""?>
 <Report>
   <PageSettings PaperKind=""A4"" Orientation=""Portrait"" DefaultPaperSize=""False"" MarginLeft=""12.7"" MarginRight=""12.7"" MarginTop=""12.7"" MarginBottom=""12.7"" />
@@ -73,12 +58,7 @@ namespace BaseCode6.Tests
         /// <summary>A new database with three lookups and the "Lookup List" report on System_Lookups.</summary>
         private static objSysReports NewReportsDb(out objTbl lookups)
         {
-            gPrefs.InitializePrefsFile();
-            string dbPath = Path.Combine(Path.GetTempPath(), "p4atest-" + Guid.NewGuid().ToString("N").Substring(0, 8) + mData._sqliteExt);
-            string conn = mData.CreateConnectionString(dbPath, "", "", false, true, false, false, false);
-            mData.CurrentDatabase = dbPath;
-            mData.CurrentConnectionString = conn;
-            gBase.CloseAllAppObjects(true);
+            NewSqliteDatabase("p4atest");
             bool was = false;
             lookups = gBase.ReferenceToTableObject(ref was, gBase._tblSysLkups);
             foreach (var pair in new[] { new[] { "Orders", "Status" }, new[] { "Orders", "Region" }, new[] { "Contacts", "City" } })
@@ -256,11 +236,7 @@ namespace BaseCode6.Tests
         public void NewDatabase_SampleTemplateOpensInTheDesigner_AndListsTheContacts()
         {
             // A new database with the default rows of Resource/basicRes21.dll and two contacts.
-            gPrefs.InitializePrefsFile();
-            string dbPath = Path.Combine(Path.GetTempPath(), "p4asample-" + Guid.NewGuid().ToString("N").Substring(0, 8) + mData._sqliteExt);
-            mData.CurrentDatabase = dbPath;
-            mData.CurrentConnectionString = mData.CreateConnectionString(dbPath, "", "", false, true, false, false, false);
-            gBase.CloseAllAppObjects(true);
+            NewSqliteDatabase("p4asample");
             gResource.ResourceFolderCleanup();
             Assert.True(gResource.RestoreSystemData("", "", false) > 0);
             bool was = false;

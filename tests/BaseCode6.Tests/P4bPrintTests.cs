@@ -19,56 +19,15 @@ namespace BaseCode6.Tests
     /// the charts, on Contact_Notes rows of a new SQLite database. Printing goes to the CUPS PDF
     /// printer; each job's PDF is found in ~/PDF by its own text and read back with pdftotext.
     /// </summary>
-    public class P4bPrintTests : IDisposable
+    public class P4bPrintTests : ModalWatchdogTests
     {
-        // No test may hang on a modal dialog: two minutes into a test, every modal form still open is cancelled.
-        private readonly System.Windows.Forms.Timer _watchdog = new System.Windows.Forms.Timer { Interval = 120000 };
-
-        public P4bPrintTests()
-        {
-            _watchdog.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.DialogResult = DialogResult.Cancel; };
-            _watchdog.Start();
-        }
-
-        public void Dispose()
-        {
-            _watchdog.Stop();
-            _watchdog.Dispose();
-        }
-
         private const string Table = "Contact_Notes";
         private static readonly HashSet<string> _seenPdfs = new HashSet<string>();
         private static readonly string PdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
 
-        /// <summary>Runs act on the next visible form that matches.</summary>
-        private static void Answer(Func<Form, bool> match, Action<Form> act)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.Visible && match(f))
-                    {
-                        timer.Stop();
-                        timer.Dispose();
-                        act(f);
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-        }
-
         private static objTbl NewNotesTable(out string key1)
         {
-            gPrefs.InitializePrefsFile();
-            string dbPath = Path.Combine(Path.GetTempPath(), "p4btest-" + Guid.NewGuid().ToString("N").Substring(0, 8) + mData._sqliteExt);
-            string conn = mData.CreateConnectionString(dbPath, "", "", false, true, false, false, false);
-            Assert.False(string.IsNullOrEmpty(conn));
-            mData.CurrentDatabase = dbPath;
-            mData.CurrentConnectionString = conn;
-            gBase.CloseAllAppObjects(true);
+            NewSqliteDatabase("p4btest");
             bool was = false;
             objTbl tbl = gBase.ReferenceToTableObject(ref was, Table);
             Assert.NotNull(tbl);
