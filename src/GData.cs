@@ -941,13 +941,17 @@ namespace BaseCode6
                         {
 
                             string tableName = updateQry.Substring("DELETE FROM ".Length).Trim();
-                            // The table name ends at the first space. "DELETE FROM T" with nothing
-                            // after the name throws, so it goes to the catch and returns 0.
-                            tableName = tableName.Substring(0, tableName.IndexOf(" ")).Trim();
+                            // The table name ends at the first space, or at the end of the text
+                            // when nothing follows the name, as in "DELETE FROM T".
+                            if (tableName.IndexOf(" ") > 0)
+                            {
+                                tableName = tableName.Substring(0, tableName.IndexOf(" ")).Trim();
+                            }
 
                             if (!updateQry.ToUpper().Contains(" WHERE "))
                             {
-                                if (gDataBDF.BDFDeleteTable(connString, tableName) == true)
+                                // A test run leaves the table in place.
+                                if (!testQueryOnly && gDataBDF.BDFDeleteTable(connString, tableName) == true)
                                 {
                                     retVal = 1;
                                 }
@@ -1036,7 +1040,7 @@ namespace BaseCode6
                             // still 0, not the running total.
                             if (qryStr.Length > 0)
                             {
-                                int iVal = ExecuteUpdateQuery(connString, qryStr, false, showMessage);
+                                int iVal = ExecuteUpdateQuery(connString, qryStr, testQueryOnly, showMessage);
                                 if (iVal > 0)
                                 {
                                     rVal += iVal;
