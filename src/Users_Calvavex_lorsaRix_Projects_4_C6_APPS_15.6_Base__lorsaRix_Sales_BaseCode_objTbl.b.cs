@@ -242,7 +242,7 @@ namespace BaseCode6
                                 if (curValue.Length == 0 | (Operators.CompareString(curValue, "0", false) == 0))
                                     dRow[_autoNumField] = autoUM;
                             }
-                            else if (Conversions.ToLong(dRow[this._autoNumField]) == 0L)
+                            else if (Convert.IsDBNull(dRow[this._autoNumField]) || Conversions.ToLong(dRow[this._autoNumField]) == 0L)
                             {
                                 if (Operators.CompareString(_autoNumFieldType, mData.FLDTYPE_INT, false) == 0)
                                 {
@@ -622,11 +622,10 @@ namespace BaseCode6
                 if (filterText.Length > 0)
                 {
                     dRow = ReadDataRowByFilter(filterText);
-                    // dRow is dereferenced before the null check that follows, so a filter that
-                    // matches no row throws and is only logged.
-                    _origRow = dRow.Table.NewRow();
+                    // A filter that matches no row copies nothing.
                     if (dRow != null)
                     {
+                        _origRow = dRow.Table.NewRow();
                         string rawAutoNum = "";
                         if (_autoNumField.Length > 0)
                         {
@@ -667,17 +666,18 @@ namespace BaseCode6
                             if (intResult > 0)
                             {
                                 string copiedKeyID = _newTbl.Rows[0][this._keyFld].ToString();
+                                string sourceKeyID = dRow[this._keyFld].ToString();
                                 retVal = _newTbl.Rows[0][this._navigatorFld].ToString();
-                                ArrayList copiedList = new ArrayList();
+                                ArrayList copiedList = new ArrayList { copiedKeyID };
 
                                 if (this._isParentTable)
                                 {
                                     foreach (var child in _childTbls)
                                     {
                                         gWait.ShowProgressBar("Copying " + child + " records...");
-                                        // Child rows are copied from copiedKeyID, the new record,
-                                        // into an empty target list.
-                                        intResult = gBase.ChildCopyRecords(child, copiedKeyID, copiedList);
+                                        // Child rows are copied from the source record to the new
+                                        // record in copiedList.
+                                        intResult = gBase.ChildCopyRecords(child, sourceKeyID, copiedList);
                                         if (intResult > -1) objCopied += intResult;
                                     }
 
@@ -699,7 +699,7 @@ namespace BaseCode6
             {
                 // _newTbl is shared with CreateNewRecord and the copy routines, so it is always
                 // emptied, even after a failure, to keep the next copy starting from row 0.
-                this._newTbl.Rows.Clear();
+                if (this._newTbl != null) this._newTbl.Rows.Clear();
                 dRow = null;
             }
 
@@ -729,11 +729,11 @@ namespace BaseCode6
                 }
 
                 dRow = this.ReadDataRow(selectedKey, "", "");
-                // _origRow is set to a blank row so that the change test in SaveDataRow sees a
-                // different key ID and never skips saving the copy.
-                this._origRow = dRow.Table.NewRow();
                 if (dRow != null)
                 {
+                    // _origRow is set to a blank row so that the change test in SaveDataRow sees a
+                    // different key ID and never skips saving the copy.
+                    this._origRow = dRow.Table.NewRow();
                     string rawAutoNum = "";
                     if (this._autoNumField.Length > 0)
                     {
@@ -893,7 +893,7 @@ namespace BaseCode6
             }
             finally
             {
-                this._newTbl.Rows.Clear();
+                if (this._newTbl != null) this._newTbl.Rows.Clear();
                 dRow = null;
             }
 
@@ -1021,10 +1021,9 @@ namespace BaseCode6
                                 {
                                     if (StorageFolderVerify(false))
                                     {
-                                        // The whole storage folder for this table is emptied, not
-                                        // just the files of this record. Links are only removed
-                                        // when a storage field is configured.
-                                        var directoryPath = (_storageFolder + _tableName + @"\");
+                                        // Only this record's storage folder is emptied. Links are
+                                        // only removed when a storage field is configured.
+                                        var directoryPath = System.IO.Path.Combine(_storageFolder, _tableName) + @"\" + selectedKey + @"\";
                                         if (Directory.Exists(directoryPath))
                                             gFiles.DeleteDirectoryContents(directoryPath);
                                     }
