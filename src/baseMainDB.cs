@@ -135,7 +135,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-
+                gLogs.WriteToLog(ref ex, true);
             }
         }
 
@@ -148,7 +148,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-
+                gLogs.WriteToLog(ref ex, true);
             }
         }
 
@@ -163,7 +163,8 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-
+                gLogs.WriteToLog(ref ex, true);
+                TopMost = _floatDlg;
             }
         }
 
@@ -180,6 +181,8 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
+                gLogs.WriteToLog(ref ex, true);
+                TopMost = _floatDlg;
             }
         }
 
