@@ -817,14 +817,15 @@ namespace BaseCode6
 
                         // The row did not fit, so this page ends here. The same row starts the
                         // next page, and _isPrintingNewPage is cleared, so that continuation page
-                        // gets no title and no column headings.
-                        if ((_rowHeight + topMarginInPxl) >= printAreaHeight) // for r   // toss it 
+                        // gets no title and no column headings. A row that is first on its page
+                        // is printed here anyway, so a row taller than a page cannot repeat.
+                        if ((_rowHeight + topMarginInPxl) >= printAreaHeight & rowIndex > r1) // for r   // toss it 
                         {
                             // _pagesHigh is reset to 1 only when the first break comes from the
                             // top of the data. It then grows once for every page that follows.
                             if (_rowFrom == 0)
                                 _pagesHigh = 1;                         // top of page - don't increment count
-                            _rowFrom = (short)(rowIndex + 1);           // skip this row, go to next row for printing
+                            _rowFrom = (short)rowIndex;                 // this row starts the next page
                             _pagesHigh = (short)(_pagesHigh + 1);
 
                             isNewPage = true;                             // print a new page
@@ -1160,11 +1161,11 @@ namespace BaseCode6
                                 {
 
                                     // On overflow, everything up to the last space is flushed as a
-                                    // line and the rest carries on. Replace removes every copy of
-                                    // that prefix, not only the first.
+                                    // line and the rest carries on. Only that prefix is taken off
+                                    // the front.
                                     int usePos = substr.LastIndexOf(" ");
                                     string replWord = substr.Substring(0, usePos);  // don't need trim
-                                    substr = substr.Replace(replWord, "").Trim();
+                                    substr = substr.Substring(usePos).Trim();
                                     if (!newStr.EndsWith("\r\n"))
                                     {
                                         newStr = (newStr + "\r\n" + replWord);
