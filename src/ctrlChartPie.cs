@@ -837,6 +837,9 @@ namespace BaseCode6{[DesignerGenerated()]
                 }
 
                 Panel1.Controls.Remove(_pieChartPic);
+                if (_pieChartPic.BackgroundImage != null)
+                    _pieChartPic.BackgroundImage.Dispose();
+                _pieChartPic.Dispose();
                 _pieChartPic = null;
             }
             catch (Exception ex)
