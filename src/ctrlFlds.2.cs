@@ -156,7 +156,7 @@ namespace BaseCode6
 							}
 						}
 					}
-					else if (fld is ListBox)
+					else if (fld is ListBox && !(clearValue && !enableIt && fld is CheckedListBox))
 					{
 						if (!enableIt)
 						{
@@ -173,6 +173,7 @@ namespace BaseCode6
 						else if (fld is CheckedListBox)
 						{
 							var lb = (CheckedListBox)fld;
+							lb.ClearSelected();
 
 							for (i = 0; i <= lb.Items.Count - 1; i++)
 							{
