@@ -676,9 +676,9 @@ namespace BaseCode6
                         int loopTo1 = dRows.GetUpperBound(0);
                         for (i = 0; i <= loopTo1; i++)
                         {
-                            // Conversions.ToString turns DBNull into an empty string, so null
+                            // DBNull.ToString gives an empty string, so null
                             // column values are dropped by the length check.
-                            var valAdd = Conversions.ToString(dRows[i][fieldName]);
+                            var valAdd = dRows[i][fieldName].ToString();
                             valAdd = valAdd.Trim();
                             if ( valAdd.Length > 0)
                             {
@@ -710,7 +710,7 @@ namespace BaseCode6
                         int loopTo2 = dRows.GetUpperBound(0);
                         for (i = 0; i <= loopTo2; i++)
                         {
-                            string valAdd = Conversions.ToString(dRows[i][fieldName]).Trim();
+                            string valAdd = dRows[i][fieldName].ToString().Trim();
                             if (valAdd.Length > 0)
                             {
                                 if ( ! lbx.Items.Contains(valAdd))
