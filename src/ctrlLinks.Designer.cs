@@ -54,7 +54,7 @@ namespace BaseCode6
                 if (!_with2.Items.Contains(listValue))
                 {
                     _with2.Items.Add(listValue);
-                    lblCount.Text = Strings.FormatNumber(_with2.Items.Count, 0);
+                    EnableButtons();
                 }
             }
             catch (Exception ex)
@@ -83,7 +83,7 @@ namespace BaseCode6
                 if (_with4.Items.Contains(listValue))
                 {
                     _with4.Items.Remove(listValue);
-                    lblCount.Text = Strings.FormatNumber(_with4.Items.Count, 0);
+                    EnableButtons();
                 }
             }
             catch (Exception ex)
