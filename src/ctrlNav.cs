@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -1002,6 +1003,7 @@ namespace BaseCode6
         private bool _isClosing = false;
         private string _lastKey = "";
         private string _lastFilterText = "";
+        private string _listFilterText = "";
         private const string SHOW_ALL = "<Show All>";
         private const string SHOW_DELETED = "<Show Deleted>";
         private const string SHOW_CUSTOM = "<Search Results>";
@@ -1312,6 +1314,8 @@ namespace BaseCode6
                 _userFilter = userFilter;
                 ShowUserFilter(_userFilter);
 
+                _listFilterText = filterText;
+
                 var navList = lstNav;
                 navList.SuspendLayout();
                 navList.Visible = false;
@@ -1390,7 +1394,7 @@ namespace BaseCode6
                     // CreateFieldFilter reads this as the base row filter and ShowSelectedView
                     // prefixes it, so field filters narrow the rows already shown.
                     _lastFilterText = filterText;
-                    if (_userFilter.Length > 0)
+                    if (_userFilter.Length > 0 && !_lastFilterText.Contains(_userFilter))
                     {
                         if (_lastFilterText.Length > 0)
                             _lastFilterText = _lastFilterText + " AND " + _userFilter;
@@ -1484,7 +1488,11 @@ namespace BaseCode6
                     // Single quotes are doubled so that names such as O'Brien do not break the
                     // DataTable filter expression.
                     string filter = string.Concat(_displayFld, " = '", selectedValue.Replace("'", "''"), "'");
-                    var dRows = _navTbl.Select(filter);
+                    // Rows outside the list's view filter are skipped; a row added to the list
+                    // after loading that the filter does not match falls back to the whole table.
+                    var dRows = _listFilterText.Length > 0 ? _navTbl.Select(string.Concat("(", _listFilterText, ") AND ", filter)) : null;
+                    if (dRows is null || dRows.Length == 0)
+                        dRows = _navTbl.Select(filter);
                     if (dRows is object)
                     {
                         // With a name that is not unique, the first matching row's key is the
@@ -1913,12 +1921,12 @@ namespace BaseCode6
                         ev?.Invoke(true, true, 0, "", true);
                         _isTextSearch = false;
                     }
-                    LoadNavigatorList(filterText);
+                    LoadNavigatorList(filterText, "", "", _userFilter);
                 }
                 else if (Operators.CompareString(filterText, SHOW_DELETED, false) == 0)
                 {
                     filterText = "IsDeleted = 'Yes'";
-                    LoadNavigatorList(filterText);
+                    LoadNavigatorList(filterText, "", "", _userFilter);
                 }
                 else if (Operators.CompareString(filterText, SHOW_CUSTOM, false) != 0)
                 {
@@ -1940,7 +1948,7 @@ namespace BaseCode6
                             filterText = filterText + " AND IsDeleted = 'No'";
                         }
 
-                        LoadNavigatorList(filterText);
+                        LoadNavigatorList(filterText, "", "", _userFilter);
                         txtSearch.Text = filterText;
                     }
                     else
@@ -1997,7 +2005,7 @@ namespace BaseCode6
                                         // caller treats it as no filter.
                                         if (!gDialogs.PromptForValueRange(ref valMin, ref valMax, true))
                                             break;
-                                        fltrText = fld + " >= " + valMin + " AND " + fld + " <= " + valMax;
+                                        fltrText = fld + " >= " + Conversions.ToDouble(valMin).ToString(CultureInfo.InvariantCulture) + " AND " + fld + " <= " + Conversions.ToDouble(valMax).ToString(CultureInfo.InvariantCulture);
                                         break;
                                     }
 
@@ -2009,7 +2017,7 @@ namespace BaseCode6
                                             break;
                                         // Date literals in DataTable expressions must be wrapped
                                         // in '#'.
-                                        fltrText = fld + " >= #" + valMin + "# AND " + fld + " <= #" + valMax + "#";
+                                        fltrText = fld + " >= #" + Conversions.ToDate(valMin).ToString(CultureInfo.InvariantCulture) + "# AND " + fld + " <= #" + Conversions.ToDate(valMax).ToString(CultureInfo.InvariantCulture) + "#";
                                         break;
                                     }
 
@@ -2510,8 +2518,10 @@ namespace BaseCode6
 
                 if (match > -1)
                 {
+                    navList.SelectedIndex = match;
                     string key = KeyValueBySelection(navList.Items[match].ToString());
                     SelectNavigatorItem(key);
+                    navList.SelectedIndex = match;
 
                     // The item is raised with an empty name, unlike a click, which passes the
                     // name.
