@@ -249,10 +249,10 @@ namespace BaseCode6
                         _allowEdit = true;
                         _userIsAdmin = gBase.UserIsAdmin();
                         // Non-admins are limited by table rights; if the rights lookup fails,
-                        // editing stays allowed.
-                        if (!_userIsAdmin && gBase.UserAccessByTable(ref _userIsEditor, ref _userIsOwner, ref _userIsReader, _tableName, ""))
+                        // editing is not allowed.
+                        if (!_userIsAdmin)
                         {
-                            _allowEdit = _userIsEditor | _userIsOwner;
+                            _allowEdit = gBase.UserAccessByTable(ref _userIsEditor, ref _userIsOwner, ref _userIsReader, _tableName, "") && (_userIsEditor | _userIsOwner);
                         }
 
                         btnEditList.Enabled = _allowEdit;
@@ -489,8 +489,8 @@ namespace BaseCode6
                     }
                 }
 
-                // Sets the rule lists to null; SetConditionalFormatting would throw until they are
-                // recreated, which its catch logs.
+                // Empties the rule lists so formatting stays off until SetConditionalFormatting is
+                // called again.
                 CloseConditionalFormatting();
                 RemoveToggleFields();
                 _flds = null;
@@ -649,9 +649,9 @@ namespace BaseCode6
             try
             {
                 Information.Err().Clear();
-                _condFmtFields = null;
-                _condFmtValues = null;
-                _condFmtColors = null;
+                _condFmtFields?.Clear();
+                _condFmtValues?.Clear();
+                _condFmtColors?.Clear();
                 _condFmtColorsBackground = false;
                 _condFmtEnabled = false;
             }
