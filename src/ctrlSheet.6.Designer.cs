@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
@@ -60,7 +61,7 @@ namespace BaseCode6
                                         }
                                         else
                                         {
-                                            filterInfo = fldName + " = #" + fldVal + "#";
+                                            filterInfo = fldName + " = #" + Conversions.ToDate(dgv1.CurrentCell.Value).ToString(CultureInfo.InvariantCulture) + "#";
                                         }
 
                                         break;
@@ -265,7 +266,7 @@ namespace BaseCode6
                                     {
                                         if (!((calcOperator ?? "") == "CONTAINS" | (calcOperator ?? "") == "DOES NOT CONTAIN"))
                                         {
-                                            filterInfo = colName + " " + calcOperator + " " + fldVal;
+                                            filterInfo = colName + " " + calcOperator + " " + Conversions.ToDouble(fldVal).ToString(CultureInfo.InvariantCulture);
                                         }
                                     }
                                     else
@@ -283,7 +284,7 @@ namespace BaseCode6
                                 fldVal = Interaction.InputBox("Filter by " + hdrName + " - Enter a date", "Filter WHERE Date " + calcOperator + "...", "", -1, -1);
                                 if (Information.IsDate(fldVal))
                                 {
-                                    filterInfo = colName + " " + calcOperator + " #" + fldVal + "#";
+                                    filterInfo = colName + " " + calcOperator + " #" + Conversions.ToDate(fldVal).ToString(CultureInfo.InvariantCulture) + "#";
                                 }
                                 else
                                 {
@@ -372,7 +373,7 @@ namespace BaseCode6
                             maxVal = Conversions.ToDouble(userText);
                         }
 
-                        filterInfo = colName + " >= " + minVal.ToString() + " AND " + colName + " <= " + maxVal.ToString();
+                        filterInfo = colName + " >= " + minVal.ToString(CultureInfo.InvariantCulture) + " AND " + colName + " <= " + maxVal.ToString(CultureInfo.InvariantCulture);
                         dgv1 = null;
                     }
                 }
