@@ -139,7 +139,7 @@ namespace BaseCode6
                     }
                     _customSortOrder = string.Join("|", keys);
 
-                    if (_customSortOrder.Contains(keyindex) == false)
+                    if (Array.IndexOf(keys, keyindex) == -1)
                     {
                         if (_customSortOrder.Length > 0)
                         {
@@ -603,13 +603,13 @@ namespace BaseCode6
                                 lastRow = checked(firstRow + displayRows);
                             }
 
-                            if (((double)(n / (double)rowHeight) < (double)firstRow) | ((double)(n / (double)rowHeight) > (double)lastRow))
+                            if ((n < firstRow) | (n > lastRow))
                             {
                                 dg.FirstDisplayedScrollingRowIndex = n;
                             }
-                            else if (_lastVerticalPoint < dg.Rows.Count)
+                            else if (firstRow < dg.Rows.Count)
                             {
-                                dg.FirstDisplayedScrollingRowIndex = _lastVerticalPoint;
+                                dg.FirstDisplayedScrollingRowIndex = firstRow;
                             }
 
                             _allowVerticalUpdate = true;
