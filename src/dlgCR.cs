@@ -501,12 +501,12 @@ namespace BaseCode6
             try
             {
                 ComboBox cmb = prodLkup;
-                if (cmb.Items.Count > 0)
+                if (cmb.Items.Count > 0 && e.KeyCode == Keys.Enter)
                 {
                     for (int i = 0; i <= cmb.Items.Count - 1; i++)
                     {
-                        // The first lookup entry starting with the typed text wins, and the key is
-                        // suppressed so it is not added to the box.
+                        // On Enter, the first lookup entry starting with the typed text wins, and
+                        // the key is suppressed so it is not added to the box.
                         if (cmb.Items[i].ToString().ToUpper().StartsWith(tmpSKU.ToUpper()))
                         {
                             cmb.SelectedIndex = i;
