@@ -259,6 +259,7 @@ namespace BaseCode6
 				if (_justCalcd)
 				{
 					txtResults.Text = "";
+					txtKeys.Text = "";
 				}
 				_justCalcd = false;
 
@@ -309,6 +310,7 @@ namespace BaseCode6
                             // The result box is emptied so the digits typed next show as the new
                             // operand.
                             txtResults.Text = "";
+                            _justCalcd = false;
 							break;
 					}
 				}
