@@ -359,6 +359,8 @@ namespace BaseCode6
         {
             ArrayList result = new ArrayList();
             string colName = "";
+            this.btnColor.Visible = false;
+            this.sepColor.Visible = false;
             this.btnAll.Visible = true;
             this.btnNone.Visible = true;
             this.sepCheck.Visible = true;
