@@ -1280,7 +1280,12 @@ namespace BaseCode6
 						var tmp = gDialogs.ShowSaveDialog("Save Image As...", "*.bmp", path, "", true, "");
 						if (tmp.Length > 0)
 						{
-							pic.Image.Save(tmp);
+							// Swap in an in-memory copy so the loaded file is no longer held open.
+							var old = pic.Image;
+							var fmt = old.RawFormat;
+							pic.Image = new Bitmap(old);
+							old.Dispose();
+							pic.Image.Save(tmp, fmt);
 							// The new path is adopted only if the file actually exists after the
 							// save, so later saves and email attachments use it.
 							if (System.IO.File.Exists(tmp))
