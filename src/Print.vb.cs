@@ -461,23 +461,23 @@ internal partial class dlgPrint : baseDlg
 				bool tempFooterIsFullText = false;
 				
 				// A footer is stored in its converted form unless ConvertFooterStringForSaving
-				// reports it as full text, in which case the raw combo text is kept.
+				// reports it as full text, in which case the text typed for it is kept.
 				tempFooterText1 = ConvertFooterStringForSaving(this.cboCalF1.Text, ref tempFooterIsFullText);
 				if (tempFooterIsFullText)
 				{
-					tempFooterText1 = cboCalF1.Text;
+					tempFooterText1 = txtCalF1.Text;
 				}
 				
 				tempFooterText2 = ConvertFooterStringForSaving(this.cboCalF2.Text, ref tempFooterIsFullText);
 				if (tempFooterIsFullText)
 				{
-					tempFooterText2 = cboCalF2.Text;
+					tempFooterText2 = txtCalF2.Text;
 				}
 				
 				tempFooterText3 = ConvertFooterStringForSaving(this.cboCalF3.Text, ref tempFooterIsFullText);
 				if (tempFooterIsFullText)
 				{
-					tempFooterText3 = cboCalF3.Text;
+					tempFooterText3 = txtCalF3.Text;
 				}
 				
 				// The three footers are saved as one '|'-joined value, for example "a|b|c". An

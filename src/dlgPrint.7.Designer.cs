@@ -159,17 +159,17 @@ namespace BaseCode6
 				string fldName = ConvertFooterStringForSaving((cboCalF1.Text), ref textIsUserDefined);
 				if (textIsUserDefined)
 				{
-					fldName = cboCalF1.Text;
+					fldName = txtCalF1.Text;
 				}
 				string fldName2 = ConvertFooterStringForSaving((cboCalF2.Text), ref textIsUserDefined);
 				if (textIsUserDefined)
 				{
-					fldName2 = cboCalF2.Text;
+					fldName2 = txtCalF2.Text;
 				}
 				string fldName3 = ConvertFooterStringForSaving((cboCalF3.Text), ref textIsUserDefined);
 				if (textIsUserDefined)
 				{
-					fldName3 = cboCalF3.Text;
+					fldName3 = txtCalF3.Text;
 				}
 				text6 = fldName + "|" + fldName2 + "|" + fldName3;
 				_calendarSettings = text4 + "#" + text5 + "#" + fontToText5 + "#" + fontToText6 + "#" + text2 + "#" + text3 + "#" + text6;
