@@ -810,8 +810,9 @@ namespace BaseCode6
                 // Is there a database name to worry about?
                 if (newDBName.Length > 0)
                 {
-                    // Store the settings.
-                    SaveSettings();
+                    // Store the settings, only when they were loaded into this dialog.
+                    if (_isLoaded)
+                        SaveSettings();
                     // repTables comes from the caller, not from the checked list; SaveSettings
                     // above stores the list's state but does not change the array used here.
                     string[] tblArray = gText.ArrayListToStringArray(ref repTables);
