@@ -2137,6 +2137,10 @@ namespace BaseCode6
                         reportLayout.Position = 0L;
                         _dsnBuild.Report.DataSource = _dataTbl;
                     }
+                    else
+                    {
+                        SetupInterface();
+                    }
 
                     _dsnBuild.Report.PageSetting.Margins.Top = _dsnBuild.Margin.Top / 10.0f;
                     _dsnBuild.Report.PageSetting.Margins.Bottom = _dsnBuild.Margin.Bottom / 10.0f;
