@@ -865,10 +865,12 @@ namespace BaseCode6
                 if (updateloginInfoOnly)
                 {
                     Text = "Update Login Information";
+                    tblPanel1.Visible = false;
                 }
                 else
                 {
                     Text = "Select SQL Server / Database";
+                    tblPanel1.Visible = true;
                 }
 
                 // -- If servename was not passed, get the serverName from preferences.
