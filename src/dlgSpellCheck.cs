@@ -400,8 +400,8 @@ namespace BaseCode6
         }
 
         /// <summary>
-        /// Replaces the selected word with the chosen suggestion and moves on. String.Replace
-        /// changes every occurrence of that text, not only the selected one.
+        /// Replaces the selected word with the chosen suggestion and moves on. Only the selected
+        /// occurrence is changed.
         /// </summary>
         private void ChangeWord()
         {
@@ -420,16 +420,22 @@ namespace BaseCode6
                     if (txtOrigText.SelectedText != null)
                     {
                         org = txtOrigText.SelectedText;
-                        txtOrigText.Text = txtOrigText.Text.Replace(txtOrigText.SelectedText, newText);
+                        txtOrigText.SelectedText = newText;
                     }
 
-                    // A plain word is not valid RTF, so RemoveRTFFormatting falls back to Text.
-                    // The replacement is then done on the raw RTF string.
+                    // The RTF copy has the same word selected, so only that selection is
+                    // replaced. Its font and colour are put back on the new word, because Mono
+                    // gives inserted text the format of the character before it.
                     if (_isRTF)
                     {
-                        RemoveRTFFormatting(org);
-                        org = _rtfCorrect.Text;
-                        _rtfBox.Rtf = _rtfBox.Rtf.Replace(org, newText);
+                        Font selFont = _rtfBox.SelectionFont;
+                        Color selColor = _rtfBox.SelectionColor;
+                        _rtfBox.SelectedText = newText;
+                        _rtfBox.Select(_rtfBox.SelectionStart - newText.Length, newText.Length);
+                        if (selFont != null)
+                            _rtfBox.SelectionFont = selFont;
+                        if (!selColor.IsEmpty)
+                            _rtfBox.SelectionColor = selColor;
                     }
                 }
 
@@ -498,7 +504,7 @@ namespace BaseCode6
                         {
                             if (strWorkText.Length > 0)
                                 break;
-                            else if (startPos > 0)
+                            else
                                 startPos++;
                         }
                         else
