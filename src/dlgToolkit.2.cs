@@ -338,19 +338,23 @@ namespace BaseCode6
 				if (this.lstFRText.Items.Count > 0 & this._hasChanges && MessageBox.Show("Do you want to save the Find/Replace values in this list?", "Save Project?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
 					this.SaveFRProject();
+					if (this._hasChanges)
+					{
+						return;
+					}
 				}
 				if (text.Length > 0)
 				{
 					string fileName = Path.GetFileName(text);
 					// Swaps the file name for "New_Project.txt", keeping the folder. Replace
 					// affects every occurrence of the name text in the path, so a folder with the
-					// same name changes too. When no project path exists, the list is not cleared
-					// at all.
+					// same name changes too. When no project path exists, only the list is
+					// cleared.
 					text = (this._lastFRProjectPath = text.Replace(fileName, "New_Project.txt"));
 					this.lblProjectPath.Text = this._lastFRProjectPath;
-					this.lstFRText.Items.Clear();
-					this._hasChanges = false;
 				}
+				this.lstFRText.Items.Clear();
+				this._hasChanges = false;
 			}
 			catch (Exception exception)
 			{
@@ -388,14 +392,14 @@ namespace BaseCode6
 						while (num <= num2)
 						{
 							string text2 = listBox.Items[num].ToString();
-							// A stored item looks like "find<padding>=          replace". The find
-							// part ends one character before the first '=', and the replace part
-							// starts after the last '='. If a find text contains '=', it gets cut
-							// at that '='. If a replace text contains '=', everything up to its
-							// last '=' is dropped. An item with no '=' makes Substring throw, and
-							// that ends the whole run in the catch.
-							string item = text2.Substring(0, text2.IndexOf("=") - 1).Trim();
-							string item2 = text2.Substring(text2.LastIndexOf("=") + 1).Trim();
+							// A stored item looks like "find<padding>=          replace". The
+							// padding is at least ten spaces, so the find part ends where ten
+							// spaces, '=' and ten spaces first occur, and the replace part starts
+							// after them. An item without that separator makes Substring throw,
+							// and that ends the whole run in the catch.
+							int sep = text2.IndexOf("          =          ");
+							string item = text2.Substring(0, sep).Trim();
+							string item2 = text2.Substring(sep + 21).Trim();
 							list.Add(item);
 							list2.Add(item2);
 							num++;
@@ -458,11 +462,12 @@ namespace BaseCode6
 				while (num <= num2)
 				{
 					string text = listBox.Items[num].ToString();
-					// This parses items exactly as btnFRRun_Click does. Any item without '='
-					// throws here, and items already rebuilt before that point keep their new
-					// formatting.
-					string item = text.Substring(0, text.IndexOf("=") - 1).Trim();
-					string item2 = text.Substring(text.LastIndexOf("=") + 1).Trim();
+					// This parses items exactly as btnFRRun_Click does. Any item without the
+					// separator throws here, and items already rebuilt before that point keep
+					// their new formatting.
+					int sep = text.IndexOf("          =          ");
+					string item = text.Substring(0, sep).Trim();
+					string item2 = text.Substring(sep + 21).Trim();
 					int num3 = item.Length + 10;
 					if (num3 < 60)
 					{
