@@ -620,7 +620,7 @@ namespace BaseCode6
                     {
                         foreach (string VarVal in textVals)
                         {
-                            if (VarVal.Length > 0)
+                            if (VarVal.Trim().Length > 0)
                             {
                                 string VarSchVal = VarVal.Trim();
                                 string VarCon = VarLines[Y];
