@@ -346,9 +346,9 @@ namespace BaseCode6
                             if (CompareString(dbType, mData.FileTypeCSV, false) == 0 | CompareString(dbType, mData.FileTypeExcel, false) == 0)
                             {
                                 // Excel and CSV sheets are addressed as "name$". The outer
-                                // brackets are added by the query below, so the final form is
-                                // [[name$]].
-                                tblNameQry = "[" + tblName + "$]";
+                                // brackets are added by the queries below, so the final form is
+                                // [name$].
+                                tblNameQry = tblName + "$";
                             }
 
                             string strQuery = "SELECT * FROM [" + tblNameQry + "]";
@@ -492,7 +492,7 @@ namespace BaseCode6
                                                             // Brackets in the column name are doubled so that a
                                                             // ']' in the name cannot end the quoted identifier
                                                             // early.
-                                                            strQuery = "SELECT MAX(LEN([" + fldName.Replace("]", "]]") + "])) As Cnt FROM " + tblNameQry;
+                                                            strQuery = "SELECT MAX(LEN([" + fldName.Replace("]", "]]") + "])) As Cnt FROM [" + tblNameQry + "]";
                                                             var tmpRS = gData.ReadDataTable(_conn1, strQuery, "", tblNameQry, "", "", "", "", "", 0, false);
                                                             if (!(tmpRS is null) && tmpRS.Rows.Count > 0)
                                                             {
@@ -685,12 +685,15 @@ namespace BaseCode6
                     {
                         int n;
                         int n2 = tblNames.Count - 1;
+                        var origNames = new Hashtable();
                         for (n = 0; n <= n2; n += 1)
                         {
                             // Spaces in table names become underscores before the sort. The same
                             // change is made for the second source, so names can match across both
-                            // sources. The changed name is also the one passed to ReadFieldNames.
-                            tblNames[n] = tblNames[n].ToString().Replace(" ", "_");
+                            // sources. The original name is the one passed to ReadFieldNames.
+                            string origName = tblNames[n].ToString();
+                            tblNames[n] = origName.Replace(" ", "_");
+                            origNames[tblNames[n]] = origName;
                         }
 
                         tblNames.Sort();      // Arrange list of table names in ascending order
@@ -732,7 +735,7 @@ namespace BaseCode6
 
                             gWait.ShowProgressBar("Reading information for table called '" + tblName + "'... please wait");
 
-                            fieldsList = (object[,])gData.ReadFieldNames(_conn1, tblName);
+                            fieldsList = (object[,])gData.ReadFieldNames(_conn1, (string)origNames[tblName]);
 
                             if (!(fieldsList is null))
                             {
@@ -782,9 +785,12 @@ namespace BaseCode6
                     {
                         int n;
                         int n2 = tblNames.Count - 1;
+                        var origNames = new Hashtable();
                         for (n = 0; n <= n2; n += 1)
                         {
-                            tblNames[n] = tblNames[n].ToString().Replace(" ", "_");
+                            string origName = tblNames[n].ToString();
+                            tblNames[n] = origName.Replace(" ", "_");
+                            origNames[tblNames[n]] = origName;
                         }
 
                         tblNames.Sort();      // Arrange list of table names in ascending order
@@ -794,7 +800,7 @@ namespace BaseCode6
                         {
                             var tblName = object_Name1;
                             fieldsList = null;      // Write over values with each iteration
-                            fieldsList = (object[,])gData.ReadFieldNames(_conn2, tblName);
+                            fieldsList = (object[,])gData.ReadFieldNames(_conn2, (string)origNames[tblName]);
 
                             if (!(fieldsList is null))
                             {
@@ -876,9 +882,8 @@ namespace BaseCode6
             finally
             {
                 fieldsList = null;
-                // tblNames can be null here after a failed read, and then this line throws from
-                // the finally block.
-                tblNames.Clear();
+                // tblNames can be null here after a failed read, so it is only cleared when set.
+                tblNames?.Clear();
                 x_fldNamesTC = null;
                 x_fldTypesTC = null;
                 gWait.ShowProgressBar("");
