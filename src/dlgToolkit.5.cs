@@ -22,7 +22,6 @@ namespace BaseCode6
             var fldNames = _fldNamesTblCt.Split('|');
             var fldTypes = _fldTypesTblCt.Split('|');
             int ctr = 0;
-            int pos = 0;
 
             try
             {
@@ -45,9 +44,6 @@ namespace BaseCode6
                     if (dt != null)
                     {
 
-                        // REMOVE SPACES
-                        for (pos = 0; pos <= tables1.Count - 1; pos++)
-                            tables1[pos] = tables1[pos].ToString().Replace(" ", "_");
                         // Both lists are sorted so the exported rows come out in name order. Rows
                         // for tables found only in the second database are still added after all
                         // the others.
@@ -104,7 +100,7 @@ namespace BaseCode6
                         foreach (string tbl in tables1)
                         {
                             // BUILD COUNT QUERY
-                            string query = "SELECT COUNT(*) FROM " + tbl;
+                            string query = "SELECT COUNT(*) FROM [" + tbl + "]";
                             // Declared inside the loop so that a table missing from the second
                             // database always has a null result and never reuses the previous
                             // table's count.
@@ -169,7 +165,7 @@ namespace BaseCode6
                 foreach (string tbl in tables2)
                 {
                     // BUILD COUNT QUERY
-                    string query = "SELECT COUNT(*) FROM " + tbl;
+                    string query = "SELECT COUNT(*) FROM [" + tbl + "]";
 
                     // GET COUNT FROM CONN2
                     System.Data.DataTable dt2 = gData.ReadDataTable(_conn2, query, "", tbl);
@@ -883,6 +879,7 @@ namespace BaseCode6
             var findCtr = "<!";
             var commentCtr = "-->";
             int i = 0;
+            string converted = "";
             try
             {
                 // CHECK
@@ -952,11 +949,16 @@ namespace BaseCode6
 
                         // INDICATE QUOTES
                         currentLine = currentLine.Replace("\"", "\"\"");
+                        converted += currentLine + "\r\n";
                     }
                 }
 
                 // CLOSE PROGRESS BAR
                 gWait.ShowProgressBar("");
+
+                // COPY TO CLIPBOARD
+                if (converted.Length > 0)
+                    Clipboard.SetText(converted);
 
                 // CLEANUP OBJECT
                 pageBits = null;
