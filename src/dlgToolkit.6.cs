@@ -132,6 +132,7 @@ namespace BaseCode6
                             var parentTable = "";
                             var childTableList2 = "";
                             var relatedTableList = "";
+                            parentKeyField = "";
                             string[] codeFileText = File.ReadAllLines(codeFile);
                             if (codeFileText is object)
                                 {
@@ -253,9 +254,9 @@ namespace BaseCode6
                                             }
 
                                         // parentKeyField is declared outside the file loop and is
-                                        // not reset for each file. A value read from an earlier
-                                        // file therefore carries into files that lack the key
-                                        // line, unless an earlier pass cleared it.
+                                        // reset at the start of each file, so a value read from an
+                                        // earlier file does not carry into files that lack the key
+                                        // line.
                                         if (parentKeyField.Length > 0)
                                             {
                                             // A key such as "Customer_KeyID" gives the parent
