@@ -3910,9 +3910,9 @@ internal class fPage : Form
 				{
 					text = Conversions.ToString(_defaultSplitter);
 				}
-				// Adds one to the stored distance before applying it. A saved 225 becomes 226. A
+				// Applies the stored distance as saved. A saved 225 stays 225. A
 				// stored value that is not a number throws, which is swallowed by the catch below.
-				split1.SplitterDistance = checked(Conversions.ToInteger(text) + 1);
+				split1.SplitterDistance = Conversions.ToInteger(text);
 			}
 		}
 		catch (Exception ex)
