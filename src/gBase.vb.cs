@@ -363,10 +363,10 @@ namespace BaseCode6
                 // Set WasInitialized to TRUE because object already existed
                 WasInitialized = true;
 
-                // This is a substring test against the pipe-joined name lists, so any name that
-                // occurs inside either list takes the system branch. A name that matches none of
+                // The name is matched whole against the entries of the pipe-joined name lists, so
+                // only a listed system name takes the system branch. A name that matches none of
                 // the branches below leaves retVal false.
-                if (gBase.TABLES_SYSTEM.Contains(tableName) | gBase.TABLES_SYSTEM_DESIGNS.Contains(tableName))
+                if (gBase.TABLES_SYSTEM.Split('|').Contains(tableName) | gBase.TABLES_SYSTEM_DESIGNS.Split('|').Contains(tableName))
                 {
                     // SYSTEM TABLES
                     if ((tableName ?? "") == (gBase._tblSysSettings ?? ""))
@@ -523,7 +523,7 @@ namespace BaseCode6
                 // static field below is non-null for a known system table.
                 if (gBase.IsObjectInitialized(ref WasInitialized, tableName) == true)
                 {
-                    if (gBase.TABLES_SYSTEM.Contains(tableName) | gBase.TABLES_SYSTEM_DESIGNS.Contains(tableName))
+                    if (gBase.TABLES_SYSTEM.Split('|').Contains(tableName) | gBase.TABLES_SYSTEM_DESIGNS.Split('|').Contains(tableName))
                     {
                         // SYSTEM TABLES
                         if ((tableName ?? "") == (gBase._tblSysSettings ?? ""))
@@ -581,7 +581,7 @@ namespace BaseCode6
             {
                 // A system name that matches no branch closes nothing. Custom tables are closed by
                 // gApp.
-                if (gBase.TABLES_SYSTEM.Contains(tableName) | gBase.TABLES_SYSTEM_DESIGNS.Contains(tableName))
+                if (gBase.TABLES_SYSTEM.Split('|').Contains(tableName) | gBase.TABLES_SYSTEM_DESIGNS.Split('|').Contains(tableName))
                 {
                     // SYSTEM TABLES
                     if ((tableName ?? "") == (gBase._tblSysSettings ?? ""))
@@ -2103,7 +2103,7 @@ namespace BaseCode6
                                         retVal += 1;
 
                                         // ii. Add 2 -> 1
-                                        if (gBase.AddEditCrossLink(copyToKey, copyFromKey, parentTable, linkFieldName, true, false) == true)
+                                        if (gBase.AddEditCrossLink(linkKey, copyToKey, parentTable, linkFieldName, true, false) == true)
                                             retVal += 1;
                                     }
                                 }
@@ -4613,12 +4613,12 @@ namespace BaseCode6
                                     // Mark computed fields
                                     lnkCtrl.lst.BackColor = fldCtrl._colorCustomFields;
                             }
+                            else if (Operators.CompareString(ctrlArr[ctrlCtr], "chktxt-ro", false) == 0) // read-only CHECKBOX
+                                objArr.Enabled = false;
                         }
-                        else if (Operators.CompareString(ctrlArr[ctrlCtr], "chktxt-ro", false) == 0) // read-only CHECKBOX
-                            objArr.Enabled = false;
 
                         // ALL CONTROLS: - Not SPECIFIC TO 'CONTROL TYPES'
-                        if (fmtArr[ctrlCtr].Length > 0)
+                        if ((objArr != null) && (fmtArr[ctrlCtr].Length > 0))
                         {
                             switch (fmtArr[ctrlCtr])
                             {
@@ -4849,7 +4849,7 @@ namespace BaseCode6
                                 else
                                     fldValue = 0;
                             }
-                            if (strErr.Length == 0 & Operators.CompareString(reqArr[rowCtr], "x", false) == 0 & Conversions.ToLong(fldValue) == 0L & promptUser)
+                            if (strErr.Length == 0 && Operators.CompareString(reqArr[rowCtr], "x", false) == 0 && Conversions.ToLong(fldValue) == 0L && promptUser)
                             {
                                 strErr = "Please enter a number in the " + fldLabel + " field.";
                                 errType = "Field Is Required";
@@ -4863,15 +4863,17 @@ namespace BaseCode6
                             {
                                 if (promptUser)
                                     strErr = fldValue + " Is Not a Number (" + fldLabel + ").";
-                                else if (mData.IsBigInt(Conversions.ToLong(fldValue)))
-                                {
-                                    if (promptUser)
-                                        strErr = fldValue + " Is too large to be stored in an INT field (" + fldLabel + ").";
-                                    else
-                                        fldValue = 0;
-                                }
+                                else
+                                    fldValue = 0;
                             }
-                            if (strErr.Length == 0 & Operators.CompareString(reqArr[rowCtr], "x", false) == 0 & Conversions.ToInteger(fldValue) == 0 & promptUser)
+                            else if (mData.IsBigInt(Conversions.ToLong(fldValue)))
+                            {
+                                if (promptUser)
+                                    strErr = fldValue + " Is too large to be stored in an INT field (" + fldLabel + ").";
+                                else
+                                    fldValue = 0;
+                            }
+                            if (strErr.Length == 0 && Operators.CompareString(reqArr[rowCtr], "x", false) == 0 && Conversions.ToInteger(fldValue) == 0 && promptUser)
                             {
                                 strErr = "Please enter a number in the " + fldLabel + " field.";
                                 errType = "Field Is Required";
@@ -4888,7 +4890,7 @@ namespace BaseCode6
                                 else
                                     fldValue = 0;
                             }
-                            if (strErr.Length == 0 & Operators.CompareString(reqArr[rowCtr], "x", false) == 0 & Conversions.ToDouble(fldValue) == 0d & promptUser)
+                            if (strErr.Length == 0 && Operators.CompareString(reqArr[rowCtr], "x", false) == 0 && Conversions.ToDouble(fldValue) == 0d && promptUser)
                             {
                                 strErr = "Please enter a number in the " + fldLabel + " field.";
                                 errType = "Field Is Required";

@@ -237,9 +237,9 @@ namespace BaseCode6
                         // find system tables like the user preferences settings and use as defaults when asking user
                         foreach (string chgTable in lstTables)
                         {
-                            // Substring test on the '|' list, so a table whose name is contained
-                            // in a longer system name is also preselected.
-                            if (sysTables.Contains(chgTable))
+                            // Whole-name test on the '|' list, so only a listed system table
+                            // is preselected.
+                            if (Array.IndexOf(sysTables.Split('|'), chgTable) >= 0)
                             {
                                 lstSelected.Add(chgTable);
                             }

@@ -112,7 +112,7 @@ namespace BaseCode6
             {
                 if (!_isInitialized)
                 {
-                    if (gBase.TABLES_SYSTEM_DESIGNS.Contains(_tableName))
+                    if (gBase.TABLES_SYSTEM_DESIGNS.Split('|').Contains(_tableName))
                     {
                         objTbl design = this;
                         gSystemDesigns.InitializeDesign(ref design, _tableName, false);
@@ -490,7 +490,7 @@ namespace BaseCode6
                     }
                 }
 
-                if (runSystemOption && gBase.TABLES_SYSTEM_DESIGNS.Contains(_tableName))
+                if (runSystemOption && gBase.TABLES_SYSTEM_DESIGNS.Split('|').Contains(_tableName))
                 {
                     // The system design is initialized again before delegating, so the system
                     // handler sees this table's settings.
