@@ -89,6 +89,9 @@ namespace BaseCode6
                 // capture report prompt for later printing
                 _reportPromptText = reportPrompt;
 
+                // close any chart window that is still open.
+                CloseCharting();
+
                 // destory search object.
                 if (_charts != null)
                     _charts = null;
