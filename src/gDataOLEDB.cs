@@ -51,11 +51,12 @@ namespace BaseCode6
 				{
 					readQueryTryCount = checked(readQueryTryCount + 1);
 					mData.WriteToLog(ref ex2, false, "ExecuteReadDataQuery:\r\nUnable to connect; (TRY#: " + readQueryTryCount.ToString() + ")");
-					// The retry replaces conn with a connection that has no connection string. The
-					// query is not run again, so this call still returns an empty table, not null.
-					// The counter is then reset, because ReTryConnection never leaves conn null.
+					// The retry replaces conn with a connection that has no connection string, so
+					// the query is run again through a fresh call. The counter is reset only when
+					// that call returns a table.
 					ReTryConnection(ref conn);
-					if (conn != null)
+					outDataTable = ExecuteReadDataQuery(connString, selectQry, showMessage);
+					if (outDataTable != null)
 					{
 						readQueryTryCount = 0;
 					}
@@ -688,15 +689,15 @@ namespace BaseCode6
 			{
 				if (thisQry.Contains(" #"))
 				{
-					thisQry = thisQry.Replace(" #", " '");
+					thisQry = ReplaceOutsideLiterals(thisQry, outQry, " #", " '");
 				}
 				if (thisQry.Contains("# "))
 				{
-					thisQry = thisQry.Replace("# ", "' ");
+					thisQry = ReplaceOutsideLiterals(thisQry, outQry, "# ", "' ");
 				}
 				if (thisQry.Contains("#)"))
 				{
-					thisQry = thisQry.Replace("#)", "')");
+					thisQry = ReplaceOutsideLiterals(thisQry, outQry, "#)", "')");
 				}
 				outQry = thisQry;
 			}
@@ -708,6 +709,24 @@ namespace BaseCode6
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
 			return outQry;
+		}
+
+		private static string ReplaceOutsideLiterals(string qry, string original, string find, string repl)
+		{
+			System.Text.StringBuilder sb = new System.Text.StringBuilder(qry);
+			bool inLiteral = false;
+			for (int i = 0; i < original.Length; i++)
+			{
+				if (original[i] == '\'')
+				{
+					inLiteral = !inLiteral;
+				}
+				else if (!inLiteral && string.CompareOrdinal(original, i, find, 0, find.Length) == 0)
+				{
+					sb.Remove(i, find.Length).Insert(i, repl);
+				}
+			}
+			return sb.ToString();
 		}
 
 		internal static bool ValidateConnectionString(string connString)
