@@ -488,9 +488,9 @@ namespace BaseCode6
                             else
                             {
                                 // it worked, so save the SP name
-                                if (((string)storedProcList[i]).CompareTo(SP_READNAVIGATOR) == 0)
+                                if (storedProcName.StartsWith(gData.SP_READNAVIGATOR_NAME + "_"))
                                 {
-                                    SP_READNAVIGATOR = storedProcText;
+                                    SP_READNAVIGATOR = storedProcName;
                                 }
                             }
                             dbCommand.Dispose();
@@ -773,6 +773,7 @@ namespace BaseCode6
                                 "and that you are using those values when creating this database.";
                             Exception ex = null;
                             mData.WriteToLog(ref ex, showMessages, msg);
+                            connString = "";
                         }
                     }
                 }
