@@ -306,9 +306,9 @@ namespace BaseCode6
                         }
                     }
                     csvLine += "\r\n";
-                    // AppendAllText adds to an existing file rather than replacing it. Exporting
-                    // twice to the same path stacks both outputs.
-                    File.AppendAllText(exportPath, csvLine);
+                    // WriteAllText replaces an existing file rather than adding to it. Exporting
+                    // twice to the same path keeps only the latest output.
+                    File.WriteAllText(exportPath, csvLine);
 
                     // Write rows
                     int loopTo1 = dtTbl.Rows.Count;
