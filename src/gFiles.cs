@@ -519,6 +519,7 @@ namespace BaseCode6
         internal static bool LaunchFile(string filePath, int intOption = 0, bool minimizeOpenFile = false)
         {
             bool launched = true;
+            bool started = false;
             var runFile = new System.Diagnostics.Process();
 
             try
@@ -562,7 +563,7 @@ namespace BaseCode6
                             break;
                         }
                 }
-                runFile.Start();
+                started = runFile.Start();
             }
             catch(Exception ex)
             {
@@ -592,7 +593,7 @@ namespace BaseCode6
                 // For printing, the process is given time to go idle and is then asked to close,
                 // so the print helper does not stay open. HasExited throws if Start never
                 // succeeded.
-                if(intOption == 1)
+                if(intOption == 1 && started)
                 {
                     if(!(runFile.HasExited))
                     {
@@ -1021,11 +1022,11 @@ namespace BaseCode6
                 if (dateList.Count > 1)
                 {
                     dateList.Sort();
-                    // This takes the date-only text of the second-largest entry after sorting. For
+                    // This takes the date and time text of the second-largest entry after sorting. For
                     // example, {Jan 1, Jan 3, Jan 5} gives Jan 3. Entries are DateTime values
                     // added in CompareFileDates, so the sort is chronological.
-                    string tmpDate = Conversions.ToDate(dateList[dateList.Count - 2]).ToShortDateString();
-                    // The scan runs from the end, so the last key added for that day wins. keyList
+                    string tmpDate = Conversions.ToDate(dateList[dateList.Count - 2]).ToString();
+                    // The scan runs from the end, so the last key added for that time wins. keyList
                     // is not sorted, so its index x follows the order in which keys were added,
                     // not the sorted dateList order.
                     for (x = dateList.Count - 1; x >= 0; x += -1)
@@ -1098,12 +1099,6 @@ namespace BaseCode6
                                     {
                                         dateToKeep = fileDtStr;
                                         fileToKeep = filePath;
-                                        // Only files that beat the current newest date get
-                                        // recorded. The very first file is never added to dateList
-                                        // or keyList, so GetSecondNewestFile sees only later,
-                                        // newer candidates.
-                                        dateList.Add(Conversions.ToDate(fileDtStr));
-                                        keyList.Add(Conversions.ToDate(fileDtStr).ToShortDateString() + " = " + filePath);
                                     }
                                 }
                                 else
@@ -1111,6 +1106,10 @@ namespace BaseCode6
                                     dateToKeep = fileDtStr;
                                     fileToKeep = filePath;
                                 }
+                                // Every file is recorded with its full date and time, so
+                                // GetSecondNewestFile can rank all candidates.
+                                dateList.Add(Conversions.ToDate(fileDtStr));
+                                keyList.Add(Conversions.ToDate(fileDtStr).ToString() + " = " + filePath);
                                 break;
                             }
                         case SearchDatedToday:
