@@ -83,8 +83,8 @@ namespace BaseCode6
         {
             string captureDate = "";
 
-            // The image is opened outside the try and is never disposed, so the file stays locked
-            // until the image is collected. A missing or unreadable file throws to the caller.
+            // The image is opened outside the try and is disposed when the method exits. A
+            // missing or unreadable file throws to the caller.
             System.Drawing.Image image = System.Drawing.Image.FromFile(imageFile);
 
              try
@@ -142,6 +142,7 @@ namespace BaseCode6
             {
                 // This clears any progress bar on every exit, including after an error.
                 gWait.ShowProgressBar("");
+                image.Dispose();
             }
             return captureDate;
         }
