@@ -748,11 +748,10 @@ namespace BaseCode6
                                 for (int colIdx = 0; colIdx < targTbl.Columns.Count; colIdx++)
                                 {
                                     var cName = targTbl.Columns[colIdx].ColumnName;
-                                    if (trgRow.Table.Columns.Contains(cName))
+                                    if (trgRow.Table.Columns.Contains(cName) && mapTarg.Contains(cName))
                                     {
-                                        // All columns are copied, including unmapped ones still at
-                                        // their defaults in trgRow, so those fields in the
-                                        // existing row are overwritten too.
+                                        // Only mapped columns are copied, so unmapped fields in
+                                        // the existing row keep their values.
                                         lkupRows[updRows][cName] = trgRow[cName];
                                     }
                                 }
