@@ -257,7 +257,7 @@ namespace BaseCode6
                 retVal = "";
             }
 
-            return Conversions.ToInteger(retVal);
+            return retVal.Length > 0 ? Conversions.ToInteger(retVal) : 0;
         }
 
         /// <summary>
@@ -875,7 +875,7 @@ namespace BaseCode6
                                     while (cellCnt <= usedColCnt)
                                     {
                                         object objCell = NewLateBinding.LateGet(NewLateBinding.LateGet(objXl, null, "UsedRange", new object[0], null, null, null), null, "Cells", new object[] { rowCnt, cellCnt }, null, null, null);
-                                        string testVal = NewLateBinding.LateGet(objCell, null, "Value", new object[0], null, null, null).ToString();
+                                        string testVal = Convert.ToString(NewLateBinding.LateGet(objCell, null, "Value", new object[0], null, null, null));
 
                                         if (testVal.Length > 0)
                                         {
@@ -1284,6 +1284,11 @@ namespace BaseCode6
 
                     if (foundTbl)
                     {
+                        if (objWorkBook is not null)
+                        {
+                            NewLateBinding.LateCall(objWorkBook, null, "Close", new object[] { false }, new string[] { "SaveChanges" }, null, null, true);
+                        }
+
                         objBook = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(excel, null, "Workbooks", new object[0], null, null, null));
                         objWorkBook = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(objBook, null, "Add", new object[0], null, null, null));
                         objWorkSheets = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(objWorkBook, null, "Worksheets", new object[0], null, null, null));
@@ -1572,15 +1577,15 @@ namespace BaseCode6
                     {
                         gWait.ShowProgressBar("Saving Worksheet...");
 
-                        // An existing path is saved with Save on the first workbook of the
-                        // collection; a new path gets SaveAs.
-                        if (System.IO.File.Exists(saveAsSpreadsheetPath))
+                        // A reused workbook is saved in place with Save; a new workbook gets
+                        // SaveAs to the path.
+                        if (!foundTbl)
                         {
-                            NewLateBinding.LateCall(NewLateBinding.LateGet(objBook, null, "Item", new object[] { 1 }, null, null, null), null, "Save", new object[0], null, null, null, true);
+                            NewLateBinding.LateCall(objWorkBook, null, "Save", new object[0], null, null, null, true);
                         }
                         else
                         {
-                            NewLateBinding.LateCall(NewLateBinding.LateGet(objBook, null, "Item", new object[] { 1 }, null, null, null), null, "SaveAs", new object[] { saveAsSpreadsheetPath, 51 }, null, null, null, true);
+                            NewLateBinding.LateCall(objWorkBook, null, "SaveAs", new object[] { saveAsSpreadsheetPath, 51 }, null, null, null, true);
                         }
 
                         NewLateBinding.LateCall(objBook, null, "Close", new object[0], null, null, null, true);
@@ -1701,7 +1706,14 @@ namespace BaseCode6
                     // checked yet.
                     while (sheetCnt >= 0)
                     {
-                        if (RuntimeHelpers.GetObjectValue(NewLateBinding.LateIndexGet(objWorkSheets, new object[] { worksheetList[sheetCnt].ToString() }, null)) == null)
+                        try
+                        {
+                            if (RuntimeHelpers.GetObjectValue(NewLateBinding.LateIndexGet(objWorkSheets, new object[] { worksheetList[sheetCnt].ToString() }, null)) == null)
+                            {
+                                worksheetList.RemoveAt(sheetCnt);
+                            }
+                        }
+                        catch (Exception)
                         {
                             worksheetList.RemoveAt(sheetCnt);
                         }
@@ -2101,7 +2113,7 @@ namespace BaseCode6
 
                 if ((Operators.CompareString(srcExt, ".dbf", false) == 0))
                 {
-                    ConvertExcelCompatFileToWorkbook(fileToConvert, fileToSaveAs);
+                    convertFileToSpreadsheet = ConvertExcelCompatFileToWorkbook(fileToConvert, fileToSaveAs);
                 }
                 else
                 {
@@ -2126,7 +2138,7 @@ namespace BaseCode6
 
                             NewLateBinding.LateCall(NewLateBinding.LateGet(excel, null, "ActiveWorkbook", new object[0], null, null, null), null, "Close", new object[0], null, null, null, true);
 
-                            NewLateBinding.LateSet(excel, null, "DisplayAlerts", new object[] { true }, null, null);
+                            NewLateBinding.LateSet(excel, null, "DisplayAlerts", new object[] { false }, null, null);
 
                             if (System.IO.File.Exists(tempFile))
                             {
