@@ -612,6 +612,7 @@ namespace BaseCode6
 		internal static ArrayList ReadAllMessages(ref ArrayList senderList, string folderToSearch, string processedFolder)
 		{
 			ArrayList ReadAllMessagesRet = null;
+			ArrayList messageList = new ArrayList();
 
 			int errorMode = 0;
 
@@ -620,7 +621,6 @@ namespace BaseCode6
 				ProjectData.ClearProjectError();
 				errorMode = -2;
 
-				ArrayList messageList = new ArrayList();
 				bool outlookOpenedByUs;
 
 				object storeFolders = null;
@@ -669,10 +669,20 @@ namespace BaseCode6
 
 								if (desktopFolder != null)
 								{
-									object doneFolder = NewLateBinding.LateIndexGet(desktopFolder, new object[]
+									object doneFolder = null;
+									try
 									{
-                                        processedFolder
-									}, null);
+										doneFolder = NewLateBinding.LateIndexGet(desktopFolder, new object[]
+										{
+                                            processedFolder
+										}, null);
+									}
+									catch (Exception ex)
+									{
+										ProjectData.SetProjectError(ex);
+										doneFolder = null;
+										ProjectData.ClearProjectError();
+									}
 
 									if (doneFolder == null)
 									{
@@ -724,8 +734,8 @@ namespace BaseCode6
 												if (emailMessage.Length > 0)
 												{
 													emailMessage = CleanupBodyText(emailMessage);
-													messageList.Add(emailMessage);
 													senderList.Add(NewLateBinding.LateGet(mailItem, null, "SenderEmailAddress", new object[0], null, null, null).ToString());
+													messageList.Add(emailMessage);
 
 													if (doneFolder != null)
 													{
@@ -770,6 +780,11 @@ namespace BaseCode6
 			catch (Exception e) when (errorMode != 0)
 			{
 				ProjectData.SetProjectError(e);
+				gLogs.WriteErrorLog(_myName + "ReadAllMessages:\r\n" + e.Message + "\r\n" + e.ToString(), Conversions.ToString(true), false);
+				if (messageList.Count > 0)
+				{
+					ReadAllMessagesRet = messageList;
+				}
 			}
 
 			return ReadAllMessagesRet;
@@ -850,6 +865,7 @@ namespace BaseCode6
 									string displayName = Conversions.ToString(NewLateBinding.LateGet(outlookItem, null, "SenderName", new object[0], null, null, null));
 									string eMailAddress = Conversions.ToString(NewLateBinding.LateGet(outlookItem, null, "To", new object[0], null, null, null));
 
+									int namesBefore = myEmailNames.Count;
 									string checkEmailAddress = eMailAddress;
 
 									if (displayName.ToLower().Contains(currentUserName.ToLower()) | currentUserName.ToLower().Contains(displayName.ToLower()))
@@ -941,8 +957,9 @@ namespace BaseCode6
 													string extension;
 
 													attachmentName = GetAttachmentFileName(attachment);
-													extension = attachmentName.Substring(attachmentName.LastIndexOf("."));
-													attachmentName = attachmentName.Replace(extension, "");
+													extension = attachmentName.LastIndexOf(".") >= 0 ? attachmentName.Substring(attachmentName.LastIndexOf(".")) : "";
+													if (extension.Length > 0)
+														attachmentName = attachmentName.Replace(extension, "");
 													attachmentName = gText.CleanupTableName(attachmentName, false);
 
 													saveFileCntr = checked(saveFileCntr + 1);
@@ -1002,8 +1019,9 @@ namespace BaseCode6
 																{
 																	object innerAttachment = innerEnum.Current;
 																	string innerName = GetAttachmentFileName(innerAttachment);
-																	extension = innerName.Substring(innerName.LastIndexOf("."));
-																	innerName = innerName.Replace(extension, "");
+																	extension = innerName.LastIndexOf(".") >= 0 ? innerName.Substring(innerName.LastIndexOf(".")) : "";
+																	if (extension.Length > 0)
+																		innerName = innerName.Replace(extension, "");
 																	innerName = gText.CleanupTableName(innerName, false);
 
 																	saveFileName = inboxDir + innerName + extension;
@@ -1026,6 +1044,10 @@ namespace BaseCode6
 																			saveFileName = (string)Conversions.ChangeType(RuntimeHelpers.GetObjectValue(innerSaveArgs[0]), typeof(string));
 																		}
 																	}
+																	if (File.Exists(saveFileName) && !("|" + emailDocuments).Contains("|" + saveFileName + "|"))
+																	{
+																		emailDocuments = emailDocuments + saveFileName + "|";
+																	}
 																}
 															}
 															finally
@@ -1040,7 +1062,7 @@ namespace BaseCode6
 															}
 														}
 													}
-													if (File.Exists(saveFileName))
+													if (File.Exists(saveFileName) && !("|" + emailDocuments).Contains("|" + saveFileName + "|"))
                                                     {
                                                          emailDocuments = emailDocuments + saveFileName + "|";
                                                     }
@@ -1059,6 +1081,13 @@ namespace BaseCode6
 										emailDocuments = emailDocuments.TrimEnd('|');
 									}
 									myDocuments.Add(emailDocuments);
+									for (int n = checked(namesBefore + 1); n < myEmailNames.Count; n = checked(n + 1))
+									{
+										mySubjects.Add(mySubjects[mySubjects.Count - 1]);
+										myDates.Add(myDates[myDates.Count - 1]);
+										myNotes.Add(myNotes[myNotes.Count - 1]);
+										myDocuments.Add(emailDocuments);
+									}
 
 									if (myEmailNames.Count > 0 & firstMessageOnly)
 									{
@@ -1264,6 +1293,10 @@ namespace BaseCode6
 																		{
 																			saveFileName = (string)Conversions.ChangeType(RuntimeHelpers.GetObjectValue(innerSaveArgs[0]), typeof(string));
 																		}
+																	}
+																	if (File.Exists(saveFileName) && !myDocuments.Contains(saveFileName))
+																	{
+																		myDocuments.Add(saveFileName);
 																	}
 																}
 															}
@@ -1569,6 +1602,7 @@ namespace BaseCode6
 														rcTitle = rcTitle.Substring(checked(rcTitle.IndexOf(':') + 1)).Trim();
 													}
 
+													rcTitle = Path.GetFileName(rcTitle.TrimEnd('.', ' '));
 													rcTitle = packageFolder + rcTitle + "\\";
 													if (!Directory.Exists(rcTitle))
                                                          Directory.CreateDirectory(rcTitle);
