@@ -147,7 +147,7 @@ namespace BaseCode6
                 string curSetting = gPrefs
                     .UserPrefRead(_sectionKey, "PrefAttachMailMergeDoc")
                     .ToString();
-                bool flag = Operators.CompareString(curSetting, "1", false) == 0;
+                bool flag = Operators.CompareString(curSetting, "1", false) == 0 || Operators.CompareString(curSetting, "True", true) == 0;
                 return flag;
             }
             set
