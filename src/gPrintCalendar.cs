@@ -300,7 +300,7 @@ namespace BaseCode6
                                         {
                                             if (DateTime.Compare(Conversions.ToDate(drs[l][dateField]), tmpDate) == 0)
                                             {
-                                                txtSubject = Conversions.ToString(drs[l][subjectField]);
+                                                txtSubject = Convert.ToString(drs[l][subjectField]);
                                                 if (txtSubject.Length > 0)
                                                 {
                                                     txtDay += ("\r\n" + txtSubject);
