@@ -253,6 +253,7 @@ namespace BaseCode6
       {
         // The progress bar is reset whether or not reading the tag succeeded.
         gWait.ShowProgressBar("");
+        imageData.Dispose();
       }
 
       return dateToReturn;
@@ -360,6 +361,7 @@ namespace BaseCode6
     internal static bool LaunchFile(string filePath, int intOption, bool minimizeOpenFile = false)
     {
       bool isSuccessful = true;
+      bool isStarted = false;
       Process processFile = new Process();
 
       try
@@ -408,7 +410,7 @@ namespace BaseCode6
             }
         }
 
-        processFile.Start();
+        isStarted = processFile.Start();
       }
       catch (Exception ex)
       {
@@ -438,7 +440,7 @@ namespace BaseCode6
       {
         // After printing, the process is given time to become idle before its window is closed, so
         // the print job is not cut off.
-        if (intOption == 1)
+        if (intOption == 1 && isStarted)
         {
           if (!processFile.HasExited)
           {
@@ -1091,7 +1093,7 @@ namespace BaseCode6
       // after rounding.
       int charsPerLine = CalculateMaxCharsPerLine(fontSize, pageOrientation) - 2;
       if (adjustedMaxCharsPerLine > 0 && adjustedMaxCharsPerLine < charsPerLine) charsPerLine = adjustedMaxCharsPerLine;
-      string dividerLine = Strings.StrDup(charsPerLine, "-");
+      string dividerLine = Strings.StrDup(Math.Max(charsPerLine, 0), "-");
       string reportLine = dividerLine.Replace("-", "=");
       string fldLabels = "";
       string thisLabels = "";
@@ -1371,7 +1373,7 @@ namespace BaseCode6
             }
           case "longdate":
             {
-              newFormat = "dd";
+              newFormat = "D";
               break;
             }
           case "time":
@@ -1385,7 +1387,7 @@ namespace BaseCode6
           case "longtime":
           case "long time":
             {
-              newFormat = "tt";
+              newFormat = "T";
               break;
             }
           case "shortdatetime":
@@ -2409,6 +2411,7 @@ namespace BaseCode6
                 else
                 {
                   yyyy = fieldValue.Substring(fieldValue.Length - 2);
+                  yyyy = DateTime.Today.Year.ToString().Substring(0, 2) + yyyy;
                   mm = fieldValue.Substring(0, 2);
                   dd = fieldValue.Substring(2, 2);
                 }

@@ -221,10 +221,10 @@ namespace BaseCode6
                                 }
                                 else
                                 {
-                                    // A two-digit year from the six-digit path is never widened to
-                                    // four digits here. It then fails the later check that the
-                                    // year is greater than 1950, so dateText stays empty.
+                                    // A two-digit year takes the current century, as in the
+                                    // four- and five-digit path.
                                     yy = fieldValue.Substring(fieldValue.Length - 2);
+                                    yy = DateTime.Today.Year.ToString().Substring(0, 2) + yy;
                                     mmDD = fieldValue.Substring(0, 2);
                                     dt = fieldValue.Substring(2, 2);
                                 }
