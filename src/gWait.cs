@@ -130,6 +130,7 @@ namespace BaseCode6
 					// Going through the property also detaches the DoubleClick handler.
 					frm = null;
 					_formIsCreated = false;
+					_allowClose = false;
 				}
 			}
 			catch (Exception e)
