@@ -285,6 +285,10 @@ namespace BaseCode6
 						continue;
 					}
 					string text5 = dataTable2.Rows[num2]["Zip_Code"].ToString().Trim();
+					if (text5.Length > 5)
+					{
+						text5 = text5.Substring(0, 5);
+					}
 					gWait.ShowProgressBar("Checking " + text5 + "...");
 					// A contact in the searched zip is listed at distance 0 without a lookup. A
 					// contact whose zip is not in the file is skipped.
