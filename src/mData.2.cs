@@ -612,9 +612,11 @@ namespace BaseCode6
 		  {
           //use resource folder for desktop DBs
           connString = gDataAccess.ValidateDatabase(databaseName, gFiles.ResourceFolder, createDBIfNotExist, loginPwd);
-          // Access returns the name even when the returned connString is empty, so success here
-          // does not depend on connString.
-          fRetDB = databaseName;
+          // Access returns the name only when a connString was returned.
+          if (connString.Length > 0)
+          {
+              fRetDB = databaseName;
+          }
 		  }
 		  else if (fType == FileTypeSQLite)
 		  {
@@ -689,8 +691,9 @@ namespace BaseCode6
 				{ //ensure the db login or windows login exists
 					string fLogIn = fServerName + SQL_DELIM + databaseName;
 					// The stored procedures are checked through a connection built by the general
-					// CreateConnectionString, which also applies the shared-role fallback.
-					string fConn = CreateConnectionString(fLogIn, loginName, loginPwd, false);
+					// CreateConnectionString, which applies the shared-role fallback only without
+					// Windows authentication.
+					string fConn = CreateConnectionString(fLogIn, loginName, loginPwd, useWindowsAuthSQL);
 					if (fConn.Length > 0)
 					{
 						if (gDataSQL.ValidateGlobalStoredProcs(fConn, true))
