@@ -436,13 +436,13 @@ namespace BaseCode6
 													// bracket and comma are trimmed later to "Qty".
 													str = withBlock[i].Substring(str.IndexOf(".[") + 1);
 												}
-												else if (str.Contains("["))
+												else if (str.Contains("[") && !str.StartsWith("["))
 												{
 													str = withBlock[i].Substring(str.IndexOf("["));
 												}
 												else if (str.StartsWith("["))
 												{
-													str = withBlock[i].TrimStart('[');
+													str = withBlock[i].Trim().TrimStart('[').TrimEnd(',').TrimEnd(']');
 												}
 												else
 												{
@@ -659,6 +659,7 @@ namespace BaseCode6
 										// is tried; the user is only asked for one if that also
 										// fails.
 										var newString = CreateConnectionString(dbFile, "", "", false, false, false, false, true);
+										connString = newString;
 										if (newString.Length == 0)
 										{
 											if (MessageBox.Show("Unable To read the data from " + dbFile + ". If this database has a password, click 'Yes', then enter the password in the next dialog. Do you want to enter a password for this database?", "Requires Password?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.Yes)
