@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
@@ -49,10 +50,10 @@ namespace BaseCode6
                     string[] sArray = colorFields.Split('|');
                     foreach (string colField in sArray)
                     {
-                        // The check uses a leading '|' so a name is not matched against itself at
-                        // the start of the list. Every added name follows a '|', since the first
+                        // The check wraps the list and the name in '|' so only a whole name
+                        // matches. Every added name follows a '|', since the first
                         // four entries are always present.
-                        if (!newFlds.Contains("|" + colField))
+                        if (!("|" + newFlds + "|").Contains("|" + colField + "|"))
                         {
                             int count = aFlds.GetUpperBound(0);
                             i = 0;
@@ -73,7 +74,7 @@ namespace BaseCode6
                 string[] sArray2 = filterFlds.Split('|');
                 foreach (string filterFld in sArray2)
                 {
-                    if (filterFld.Length > 0 && !newFlds.Contains("|" + filterFld))
+                    if (filterFld.Length > 0 && !("|" + newFlds + "|").Contains("|" + filterFld + "|"))
                     {
                         int count2 = aFlds.GetUpperBound(0);
                         i = 0;
@@ -100,7 +101,7 @@ namespace BaseCode6
                     {
                         string defSortFld = sArray3[k];
                         defSortFld = defSortFld.Trim();
-                        if (defSortFld.Length > 0 && !newFlds.Contains("|" + defSortFld))
+                        if (defSortFld.Length > 0 && !("|" + newFlds + "|").Contains("|" + defSortFld + "|"))
                         {
                             int count3 = aFlds.GetUpperBound(0);
                             i = 0;
@@ -199,6 +200,8 @@ namespace BaseCode6
                     // never sits beside real entries.
                     numTots = new object[] { "" };
                     numFlds = new string[] { "" };
+                    // Groups are read from a copy so that changes to a kept row never reach dtTbl.
+                    DataTable srcTbl = dtTbl.Copy();
                     newTbl = dtTbl.Copy();
                     newTbl.Rows.Clear();
                     k = -1;
@@ -298,6 +301,11 @@ namespace BaseCode6
                                         {
                                             if (Operators.CompareString(typ, FLDTYPE_DATE, false) == 0)
                                             {
+                                                object dateVal = dupTbl.Rows[n][dupFlds[i]];
+                                                if (dateVal is DateTime)
+                                                {
+                                                    strVal = ((DateTime)dateVal).ToString("yyyy-MM-dd'T'HH:mm:ss.fffffff", CultureInfo.InvariantCulture);
+                                                }
                                                 strVal = strVal.Replace("'", "''");
                                                 strVal = "#" + strVal + "#";
                                             }
@@ -308,8 +316,9 @@ namespace BaseCode6
                                         }
                                         string curDef = dupFld + " = " + strVal;
                                         // An empty date renders as "##", which is not a valid
-                                        // literal. It is matched with IS NULL instead.
-                                        if (Operators.CompareString(dupTyps[i], FLDTYPE_DATE, false) == 0 && Operators.CompareString(strVal, "##", false) == 0)
+                                        // literal. It is matched with IS NULL instead. A null
+                                        // value of any type is matched the same way.
+                                        if (dupTbl.Rows[n][dupFlds[i]] == DBNull.Value || (Operators.CompareString(dupTyps[i], FLDTYPE_DATE, false) == 0 && Operators.CompareString(strVal, "##", false) == 0))
                                         {
                                             curDef = dupFld + " IS NULL";
                                         }
@@ -320,7 +329,7 @@ namespace BaseCode6
                                     // sortText decides which row comes first. That row (dr[0]) is
                                     // the one kept, and every later row in the group is reported
                                     // for removal.
-                                    DataRow[] dr = dtTbl.Select(defVals, sortText);
+                                    DataRow[] dr = srcTbl.Select(defVals, sortText);
                                     if (dr != null && dr.Length != 0)
                                     {
                                         // The key is recorded before concatenation below, so
@@ -364,7 +373,7 @@ namespace BaseCode6
                                                         i = checked(i + 1);
                                                     }
                                                 }
-                                                // The totals are written into the row inside dtTbl.
+                                                // The totals are written into the row inside srcTbl.
                                                 // They reach the result because that row's fields
                                                 // are copied into newTbl just below.
                                                 dr[0].BeginEdit();
