@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
@@ -825,7 +826,7 @@ namespace BaseCode6
                                                     // the order the fields are filled in matters once
                                                     // there are ten or more groups. The date text is
                                                     // placed between the # signs.
-                                                    rowFilter = rowFilter.Replace("DATEVALUE" + index.ToString(), groupRow[filterField].ToString());
+                                                    rowFilter = rowFilter.Replace("DATEVALUE" + index.ToString(), Conversions.ToDate(groupRow[filterField]).ToString(CultureInfo.InvariantCulture));
                                                 }
                                                 else
                                                 {
@@ -838,9 +839,16 @@ namespace BaseCode6
                                             {
                                                 // Single quotes are doubled so text values can go
                                                 // inside the quoted filter literal. A null text
-                                                // group becomes '' and only matches empty strings.
-                                                string escapedValue = groupRow[filterField].ToString().Replace("'", "''");
-                                                rowFilter = rowFilter.Replace("TEXTVALUE" + index.ToString(), escapedValue);
+                                                // group filters with IS NULL instead.
+                                                if (groupRow[filterField] != DBNull.Value)
+                                                {
+                                                    string escapedValue = groupRow[filterField].ToString().Replace("'", "''");
+                                                    rowFilter = rowFilter.Replace("TEXTVALUE" + index.ToString(), escapedValue);
+                                                }
+                                                else
+                                                {
+                                                    rowFilter = rowFilter.Replace(" = 'TEXTVALUE" + index.ToString() + "'", " IS NULL");
+                                                }
                                             }
                                         }
                                         DataRow summaryRow = summaryTable.NewRow();
