@@ -423,8 +423,9 @@ namespace BaseCode6
 				if (objTbl != null)
 				{
 					// Only fields with a non-empty visibility flag are offered as merge fields. If
-					// this list comes out empty, the writer dialog is never shown and the method
-					// returns false.
+					// this list comes out empty for a named table, the writer dialog is never
+					// shown and the method returns false; a document with no table is edited
+					// without merge fields.
 					string[] array = objTbl._fldNames.Split('|');
 					string[] array2 = objTbl._fldVisible.Split('|');
 					int upperBound = array.GetUpperBound(0);
@@ -453,7 +454,7 @@ namespace BaseCode6
 				{
 					str = _cFlds.GetFieldValue(_keyFld);
 				}
-				if (documentFields.Length > 0)
+				if (documentFields.Length > 0 || tableName.Length == 0)
 				{
 					string str2 = fieldName.Replace("_", " ");
 					string title = "Edit " + str2;
@@ -772,7 +773,8 @@ namespace BaseCode6
 											// Carriage returns become RTF paragraph marks so that
 											// multi-line values keep their line breaks; other RTF
 											// control characters such as braces or backslashes are
-											// inserted as they are.
+											// escaped first.
+											text3 = text3.Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}");
 											text3 = text3.Replace("\r", "\\par");
 											text2 = text2.Replace(array3[num3], text3);
 										}
