@@ -363,7 +363,7 @@ namespace BaseCode6
                                                 fieldValue = fieldValue.Replace("; ", ";");
                                                 string[] values = fieldValue.Split(';');
                                                 values[0] = "";
-                                                fieldValue = string.Join(";", values);
+                                                fieldValue = string.Join(";", values).Trim(';');
                                                 fieldValue = fieldValue.Replace(";;", ";");
                                                 fieldValue = fieldValue.Replace(";", "; ");
                                                 _cFlds.SetFieldValue(fieldValue, fieldName, "");
