@@ -641,9 +641,9 @@ namespace BaseCode6
                                             //Update The Combo
                                             _cFlds.SetFieldValue(fieldValueX, fieldName, "");
 
-                                            if (addMode && fieldValue.Length > 0)
+                                            if (addMode)
                                             {
-                                                fkID = gBase.ReadKeyByNavigatorValue(adTbl, fieldName, fieldValue, false);
+                                                fkID = gBase.ReadKeyByNavigatorValue(adTbl, fieldName, fieldValueX, false);
                                                 _cFlds.SetFieldValue(fkID, fkFld, "");
                                             }
                                         }

@@ -439,9 +439,9 @@ namespace BaseCode6
                                     // Update Interface With New Key Id Value
                                     this._cFlds.SetFieldValue(tableKey, fieldName, "");
                                     // Update the form for the new key value
-                                    if (isNewRecord && fieldValue.Length > 0)
+                                    if (isNewRecord)
                                     {
-                                        fldKey = gBase.ReadKeyByNavigatorValue(tbl, fieldName, fieldValue);
+                                        fldKey = gBase.ReadKeyByNavigatorValue(tbl, fieldName, tableKey);
                                         this._cFlds.SetFieldValue(fldKey, kFld, "");
                                     }
                                 }
