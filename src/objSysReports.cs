@@ -1549,8 +1549,7 @@ namespace BaseCode6
                             {
                                 byte[] bAry = null;
                                 // A DBNull template leaves bAry null, and ImportReportTemplate
-                                // then refuses. Only a report that already has a template can
-                                // import.
+                                // then imports without asking to replace.
                                 if (curRow["Report_Template"] != DBNull.Value) bAry = (byte[])curRow["Report_Template"];
                                 if (ImportReportTemplate(ref bAry))
                                 {
@@ -1650,11 +1649,11 @@ namespace BaseCode6
 
             try
             {
-                // "&" checks both sides. The open dialog has already run before the try, even when
-                // the row has no template.
-                if (bAry != null & templatePath.Length > 0)
+                // The open dialog has already run before the try. A row with no template imports
+                // without the replace prompt.
+                if (templatePath.Length > 0)
                 {
-                    if (MessageBox.Show("Do you want to replace the current template?", "Replace Template?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (bAry == null || MessageBox.Show("Do you want to replace the current template?", "Replace Template?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         bAry = File.ReadAllBytes(templatePath);
                         success = true;
