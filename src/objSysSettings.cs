@@ -886,19 +886,16 @@ namespace BaseCode6
 
                             if (valueList != null)
                             {
-                                // valueList is a string, so indexing it yields one character per
-                                // key at the same position. If there are more keys than
-                                // characters, the index goes out of range and the whole method
-                                // returns false.
-                                newValue = valueList[i].ToString();
+                                // valueList is pipe-separated, one value per key at the same
+                                // position. A key with no matching value gets an empty string.
+                                string[] values = valueList.Split('|');
+                                if (i < values.Length)
+                                    newValue = values[i];
                             }
 
-                            // Arguments are passed in parameter order: the key slot gets the
-                            // converted null encryptVal, the value slot gets the list key, and the
-                            // encrypt flag gets the list value parsed as a boolean. Each list
-                            // value must therefore parse as a boolean or the conversion throws,
-                            // and the shared catch then returns false after logging.
-                            SaveSystemSetting(Conversions.ToString(encryptVal), newKeyID, Conversions.ToBoolean(newValue));
+                            // The key slot gets the list key, the value slot gets the list value,
+                            // and the encrypt flag is the converted null encryptVal, which is false.
+                            SaveSystemSetting(newKeyID, newValue, Conversions.ToBoolean(encryptVal));
                         }
                     }
 
