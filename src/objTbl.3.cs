@@ -930,6 +930,7 @@ namespace BaseCode6
                                 }
                             }
                         }
+                        _isImporting = false;
                     }
                 }
                 else
