@@ -1003,6 +1003,7 @@ namespace BaseCode6
             string whereCls = "";
             bool renumberAutoNum = false;
             string recordParKeyID = "";
+            Hashtable groupBatchNos = new Hashtable();
             int rowCount = 0;
             int counter;
 
@@ -1052,14 +1053,14 @@ namespace BaseCode6
                             }
                         }
 
-                        // The first row takes the starting value from NextAutoNumber and each
-                        // later row adds one, so a table of three rows starting at 5 is numbered
-                        // 5, 6, 7. The whereCls built for a later row is never used, because
-                        // curBatchNo is already set and NextAutoNumber is not called again.
-                        if (curBatchNo.Length == 0)
+                        // The first row of each whereCls group takes the starting value from
+                        // NextAutoNumber and each later row of that group adds one, so a group
+                        // of three rows starting at 5 is numbered 5, 6, 7.
+                        if (groupBatchNos.ContainsKey(whereCls) == false)
                         {
                             // GET THE HIGHEST NUMBER SO FAR; WE START AT THAT VALUE
                             curBatchNo = NextAutoNumber(whereCls);
+                            batchCntr = 0;
                             if (Information.IsNumeric(curBatchNo))
                             {
                                 batchCntr = Conversions.ToInteger(curBatchNo);
@@ -1067,9 +1068,10 @@ namespace BaseCode6
                         }
                         else
                         {
-                            batchCntr = batchCntr + 1;
+                            batchCntr = (int)groupBatchNos[whereCls] + 1;
                             curBatchNo = batchCntr.ToString();
                         }
+                        groupBatchNos[whereCls] = batchCntr;
 
                         dRow.BeginEdit();
 
@@ -1117,12 +1119,10 @@ namespace BaseCode6
                             // three pipe lists must have the same count. A non-numeric length
                             // throws here.
                             int fldLen = Conversions.ToInteger(fldLengths[counter]);
-                            // The limit is one less than the stored length, so a field of length
-                            // 50 keeps at most 49 characters. A length of 0 gives -1 here and
-                            // Substring then throws, which ends the whole loop through the catch.
-                            fldLen -= 1;
+                            // The limit is the stored length, so a field of length 50 keeps at
+                            // most 50 characters. A length of 0 leaves the value untouched.
                             string fldText = dRow[fldNames[counter]].ToString();
-                            if (fldText.Length > fldLen)
+                            if (fldLen > 0 && fldText.Length > fldLen)
                             {
                                 fldText = fldText.Substring(0, fldLen);
                                 dRow.BeginEdit();
