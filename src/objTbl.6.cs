@@ -153,10 +153,9 @@ namespace BaseCode6
 
                         // FIELD NAMES
 
-                        var specifiedFields = _condFmtFieldValues.Split('|');
-                        // The names are built from _condFmtFieldValues before that field is
-                        // replaced by sLvalues below, so their count follows the values held
-                        // before the dialog, not the newly chosen ones.
+                        var specifiedFields = sLvalues.Split('|');
+                        // The names are built from sLvalues, so their count follows the newly
+                        // chosen values.
                         var maxFV = specifiedFields.GetUpperBound(0);
                         for (i = 0; i <= maxFV; i++) specifiedFields[i] = _condFmtValueField;
                         _condFmtFieldNames = string.Join("|", specifiedFields);
@@ -217,9 +216,9 @@ namespace BaseCode6
                 // StorageFolderVerify may fill _storageFolder from system settings, so it must run
                 // before _storageFolder is used to build the path.
                 if (!StorageFolderVerify(showMessage)) return;
-                // Attachments live under <storage root><table>\<record key>\. The root is used as
-                // given, so it needs a trailing backslash for this join to work.
-                var folder = _storageFolder + _tableName + @"\";
+                // Attachments live under <storage root>\<table>\<record key>\. The root may be
+                // given with or without a trailing backslash.
+                var folder = System.IO.Path.Combine(_storageFolder, _tableName) + @"\";
                 if (!System.IO.Directory.Exists(folder)) System.IO.Directory.CreateDirectory(folder);
                 // CreateDirectory failures other than exceptions are caught by checking the folder
                 // again. If it is still missing, the else branch reports it.
