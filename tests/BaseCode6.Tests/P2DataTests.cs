@@ -233,6 +233,9 @@ namespace BaseCode6.Tests
             Assert.Equal(5, gExport.DataExportFromTable(ref dt, "", "Things", Names, Types, Lens, mData.FileTypeCSV, csv, false, true, false));
             Assert.Equal(6, File.ReadAllLines(csv).Length);
             Assert.StartsWith("KeyID,IsActive", File.ReadAllLines(csv)[0]);
+            // A second export to the same path replaces the file.
+            Assert.Equal(5, gExport.DataExportFromTable(ref dt, "", "Things", Names, Types, Lens, mData.FileTypeCSV, csv, false, true, false));
+            Assert.Equal(6, File.ReadAllLines(csv).Length);
             string xml = Path.Combine(dir, "things.xml");
             Assert.Equal(5, gExport.DataExportFromTable(ref dt, "", "Things", Names, Types, Lens, mData.FileTypeXML, xml, false, true, false));
             DataSet ds = new DataSet();
@@ -251,7 +254,8 @@ namespace BaseCode6.Tests
             targ.Columns.Add("KeyID");
             targ.Columns.Add("Name");
             targ.Columns.Add("Qty", typeof(int));
-            targ.Rows.Add("K1", "Old", 1);
+            targ.Columns.Add("City");
+            targ.Rows.Add("K1", "Old", 1, "Paris");
             DataTable src = new DataTable("Src");
             src.Columns.Add("Key");
             src.Columns.Add("Full Name");
@@ -264,6 +268,8 @@ namespace BaseCode6.Tests
             Assert.Equal(1, dup);
             Assert.Equal(2, targ.Rows.Count);
             Assert.Equal("Replaced", targ.Select("KeyID = 'K1'")[0]["Name"]);
+            // A column that is not mapped keeps its value in the updated row.
+            Assert.Equal("Paris", targ.Select("KeyID = 'K1'")[0]["City"]);
         }
 
         [Fact]
@@ -341,6 +347,17 @@ namespace BaseCode6.Tests
             ArrayList keep = null;
             ArrayList remove = mData.DeDuplicateTable(ref dt, ref keep, "Name|Qty", "KeyID", "EditDate ASC", false);
             Assert.Equal(new object[] { "KEY2B" }, remove.ToArray());
+            // Rows whose compared field is empty (null) form a group of their own.
+            DataTable blanks = new DataTable("Things");
+            blanks.Columns.Add("KeyID");
+            blanks.Columns.Add("Name");
+            blanks.Columns.Add("EditDate", typeof(double));
+            blanks.Rows.Add("B1", null, 1.0);
+            blanks.Rows.Add("B2", null, 2.0);
+            blanks.Rows.Add("B3", "Ann", 3.0);
+            remove = mData.DeDuplicateTable(ref blanks, ref keep, "Name", "KeyID", "EditDate ASC", false);
+            Assert.Equal(new object[] { "B2" }, remove.ToArray());
+            Assert.Equal(2, blanks.Rows.Count);
         }
 
         [Fact]
