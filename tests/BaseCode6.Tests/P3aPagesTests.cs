@@ -187,6 +187,24 @@ namespace BaseCode6.Tests
                 Application.DoEvents();
                 Assert.True(tbl._fPage.Visible);
                 Assert.Equal(4, Nav(tbl).Length);
+
+                // A listed name shared with a deleted record shows the listed record, not the
+                // deleted one.
+                tbl._cNav.SelectItem("Invoices - Terms", true);
+                string deletedKey = tbl._cFlds.GetFieldValue("KeyID");
+                AnswerMessage("Ready?", DialogResult.Yes);
+                Click(tbl._fPage, "btnDelete_Click");
+                Click(tbl._fPage, "btnClose_Click");
+                tbl.OpenFormPage();
+                Application.DoEvents();
+                Click(tbl._fPage, "btnNew_Click");
+                tbl._cFlds.SetFieldValue("Invoices", "Table_Name");
+                tbl._cFlds.SetFieldValue("Terms", "Field_Name");
+                Click(tbl._fPage, "btnSave_Click");
+                string liveKey = tbl.KeyIDByFilter("Field_Name = 'Terms' AND IsDeleted = 'No'");
+                Assert.NotEqual(deletedKey, liveKey);
+                tbl._cNav.SelectItem("Invoices - Terms", true);
+                Assert.Equal(liveKey, tbl._cFlds.GetFieldValue("KeyID"));
             }
             finally
             {
@@ -325,9 +343,21 @@ namespace BaseCode6.Tests
                 Click(tbl._fPage, "btnCopy_Click");
                 Assert.Equal(4, RowCount(tbl, ""));
                 Assert.Equal(4, Nav(tbl).Length);
+
+                // A stored user filter stays shown and in force when the view is changed.
+                gPrefs.UserPrefSave("UserFilters", gBase._tblSysLkups, "Table_Name = 'Orders'");
+                Click(tbl._fPage, "btnClose_Click");
+                tbl.OpenFormPage();
+                Application.DoEvents();
+                Assert.Equal(2, Nav(tbl).Length);
+                tbl._cNav.cboNav.Text = "<Show All>";
+                Call(tbl._cNav, "ShowSelectedView");
+                Assert.Equal("Table_Name = 'Orders'", tbl._cNav.lblFilter.Text);
+                Assert.Contains("Table_Name = 'Orders'", tbl._cNav.CurrentFilterText());
             }
             finally
             {
+                gPrefs.UserFilterClearByTable(gBase._tblSysLkups);
                 tbl.CloseObject();
             }
         }
