@@ -144,6 +144,9 @@ namespace BaseCode6.Tests
                 dlg.txtCalTitle1.Text = "(direct)";
                 dlg.cboCalDateFlds.Text = "Contact_Date";
                 dlg.cboCalTextFlds.Text = "Contact_Subject";
+                // A user-defined footer prints the text typed for it.
+                dlg.cboCalF1.Text = "User-Defined";
+                dlg.txtCalF1.Text = "Typed footer note";
                 Click(dlg, "btnCalPrint_Click");
             });
             t0 = Now();
@@ -151,7 +154,9 @@ namespace BaseCode6.Tests
             guard.Stop();
             guard.Dispose();
             Assert.False(previewed);
-            Assert.Contains("Review Quokka", WaitForPdf(t0, "(direct)", out pdf));
+            text = WaitForPdf(t0, "(direct)", out pdf);
+            Assert.Contains("Review Quokka", text);
+            Assert.Contains("Typed footer note", text);
         }
 
         [Fact]

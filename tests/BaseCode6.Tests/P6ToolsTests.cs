@@ -95,6 +95,29 @@ namespace BaseCode6.Tests
             });
             Assert.True(gDialogs.ShowSpellCheck(ref text, ref rtf));
             Assert.Equal("This spelling is wrong", text);
+
+            // Leading spaces are not part of the word, and a bold word stays bold in the rich text.
+            text = "  speling is wrong";
+            using (var box = new RichTextBox { Text = text })
+            {
+                box.Select(2, 7);
+                box.SelectionFont = new System.Drawing.Font("Arial", 12f, System.Drawing.FontStyle.Bold);
+                rtf = box.Rtf;
+            }
+            Answer<dlgSpellCheck>(dlg =>
+            {
+                dlg.lstSuggest.SelectedItem = "spelling";
+                dlg.btnChange.PerformClick();
+                dlg.btnOK.PerformClick();
+            });
+            Assert.True(gDialogs.ShowSpellCheck(ref text, ref rtf));
+            Assert.Equal("  spelling is wrong", text);
+            using (var box = new RichTextBox { Rtf = rtf })
+            {
+                Assert.Equal("  spelling is wrong", box.Text.TrimEnd());
+                box.Select(2, 1);
+                Assert.True(box.SelectionFont.Bold);
+            }
         }
 
         [Fact]
@@ -242,6 +265,21 @@ namespace BaseCode6.Tests
                 dlg.btnOK.PerformClick();
             });
             Assert.Equal("15", gDialogs.ShowStdCalculator(ref value));
+
+            // A digit typed after "=" starts a new calculation: 12 + 3 = then 4 + 1 = gives 5.
+            Answer<dlgCalculator>(dlg =>
+            {
+                var digits = new[] { dlg.Button1, dlg.Button2, dlg.Button3, dlg.Button4, dlg.Button5, dlg.Button6, dlg.Button7, dlg.Button8, dlg.Button9, dlg.Button10 };
+                dlg.btnPlus.PerformClick();
+                digits.First(b => b.Text == "3").PerformClick();
+                dlg.btnEquals.PerformClick();
+                digits.First(b => b.Text == "4").PerformClick();
+                dlg.btnPlus.PerformClick();
+                digits.First(b => b.Text == "1").PerformClick();
+                dlg.btnEquals.PerformClick();
+                dlg.btnOK.PerformClick();
+            });
+            Assert.Equal("5", gDialogs.ShowStdCalculator(ref value));
         }
 
         [Fact]
