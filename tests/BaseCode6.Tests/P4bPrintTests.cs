@@ -157,6 +157,15 @@ namespace BaseCode6.Tests
             text = WaitForPdf(t0, "(direct)", out pdf);
             Assert.Contains("Review Quokka", text);
             Assert.Contains("Typed footer note", text);
+
+            // A note whose subject is NULL in the database still leaves the calendar printable.
+            AddNote(tbl, new DateTime(2024, 3, 12), "Dan Blank", "Blank");
+            Assert.Equal(1, gData.ExecuteUpdateQuery(mData.CurrentConnectionString, "UPDATE Contact_Notes SET Contact_Subject = NULL WHERE Person_Name = 'Dan Blank'"));
+            Answer(f => f is dlgPrintPreview, f => { Click(f, "btnPrint_Click"); f.Close(); });
+            t0 = Now();
+            gBase.RunPrintOption(Table, key1, gBase.PRINT_CALENDAR, "50|50|50|50", 0,
+                                 "Notes:#(blank)###Contact_Date#Contact_Subject#Left footer pageno||Right footer");
+            Assert.Contains("Kickstart Zeppelin", WaitForPdf(t0, "(blank)", out pdf));
         }
 
         [Fact]

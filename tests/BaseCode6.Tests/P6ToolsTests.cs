@@ -335,6 +335,38 @@ namespace BaseCode6.Tests
         }
 
         [Fact]
+        public void Toolkit_FindReplaceWritesTheWholeReplaceText()
+        {
+            gPrefs.InitializePrefsFile();
+            string src = NewFolder("findreplace");
+            string vb = Path.Combine(src, "a.vb");
+            File.WriteAllText(vb, "x = OldCall()\r\n");
+            mData.ShowDeveloperUtilities("", true);
+            dlgToolkit kit = Application.OpenForms.OfType<dlgToolkit>().Single();
+            try
+            {
+                kit.TabControl1.SelectedTab = kit.TabPage1;
+                kit.lstFRText.Items.Clear();
+                kit.txtFRFolder.Text = src;
+                // The replace text holds an '=' of its own.
+                Answer<dlgDataEntry2>(d =>
+                {
+                    d.Controls.OfType<TextBox>().Single(t => t.Name == "txtEntry1").Text = "OldCall()";
+                    d.Controls.OfType<TextBox>().Single(t => t.Name == "txtEntry2").Text = "NewCall(a = 1)";
+                    Call(d, "btnOK_Click", null, EventArgs.Empty);
+                });
+                Click(kit, "btnFRAddText_Click");
+                AnswerMessage("Utility Finished", DialogResult.OK);
+                Click(kit, "btnFRRun_Click");
+                Assert.Equal("x = NewCall(a = 1)\r\n", File.ReadAllText(vb));
+            }
+            finally
+            {
+                kit.Close();
+            }
+        }
+
+        [Fact]
         public void DocWriter_KeepsABackupAndReturnsTheEditedText()
         {
             gPrefs.InitializePrefsFile();
