@@ -47,6 +47,11 @@ namespace BaseCode6.Tests
             Assert.Contains("FloatList=1", ini);
             gPrefs.UserPrefSave("General", "FloatList", "0", false);
             Assert.Equal("0", gPrefs.UserPrefRead("General", "FloatList", false));
+
+            gPrefs.PrefAttachMailMergeDoc = true;
+            Assert.True(gPrefs.PrefAttachMailMergeDoc);
+            gPrefs.PrefAttachMailMergeDoc = false;
+            Assert.False(gPrefs.PrefAttachMailMergeDoc);
         }
 
         [Fact]

@@ -77,6 +77,12 @@ namespace BaseCode6.Tests
             Assert.Equal("Name", data[1, 1]);
             Assert.Equal("Pear", data[3, 1]);
             Assert.Equal(12.0, Convert.ToDouble(data[3, 2]));
+
+            // Exporting again over the existing file saves the new rows to that file.
+            dt.Rows[1]["Name"] = "Plum";
+            Assert.Equal(2, gMSExcel.ExportDataToSpreadsheet(ref dt, path, "Products"));
+            Assert.Equal(2, gMSExcel.ReadSpreadsheet(ref data, path, "Products"));
+            Assert.Equal("Plum", data[3, 1]);
         }
 
         [Fact]
