@@ -77,6 +77,12 @@ namespace BaseCode6.Tests
             Assert.Equal("Name", data[1, 1]);
             Assert.Equal("Pear", data[3, 1]);
             Assert.Equal(12.0, Convert.ToDouble(data[3, 2]));
+
+            // Exporting again over the existing file saves the new rows to that file.
+            dt.Rows[1]["Name"] = "Plum";
+            Assert.Equal(2, gMSExcel.ExportDataToSpreadsheet(ref dt, path, "Products"));
+            Assert.Equal(2, gMSExcel.ReadSpreadsheet(ref data, path, "Products"));
+            Assert.Equal("Plum", data[3, 1]);
         }
 
         [Fact]
@@ -95,6 +101,29 @@ namespace BaseCode6.Tests
             });
             Assert.True(gDialogs.ShowSpellCheck(ref text, ref rtf));
             Assert.Equal("This spelling is wrong", text);
+
+            // Leading spaces are not part of the word, and a bold word stays bold in the rich text.
+            text = "  speling is wrong";
+            using (var box = new RichTextBox { Text = text })
+            {
+                box.Select(2, 7);
+                box.SelectionFont = new System.Drawing.Font("Arial", 12f, System.Drawing.FontStyle.Bold);
+                rtf = box.Rtf;
+            }
+            Answer<dlgSpellCheck>(dlg =>
+            {
+                dlg.lstSuggest.SelectedItem = "spelling";
+                dlg.btnChange.PerformClick();
+                dlg.btnOK.PerformClick();
+            });
+            Assert.True(gDialogs.ShowSpellCheck(ref text, ref rtf));
+            Assert.Equal("  spelling is wrong", text);
+            using (var box = new RichTextBox { Rtf = rtf })
+            {
+                Assert.Equal("  spelling is wrong", box.Text.TrimEnd());
+                box.Select(2, 1);
+                Assert.True(box.SelectionFont.Bold);
+            }
         }
 
         [Fact]
@@ -242,6 +271,21 @@ namespace BaseCode6.Tests
                 dlg.btnOK.PerformClick();
             });
             Assert.Equal("15", gDialogs.ShowStdCalculator(ref value));
+
+            // A digit typed after "=" starts a new calculation: 12 + 3 = then 4 + 1 = gives 5.
+            Answer<dlgCalculator>(dlg =>
+            {
+                var digits = new[] { dlg.Button1, dlg.Button2, dlg.Button3, dlg.Button4, dlg.Button5, dlg.Button6, dlg.Button7, dlg.Button8, dlg.Button9, dlg.Button10 };
+                dlg.btnPlus.PerformClick();
+                digits.First(b => b.Text == "3").PerformClick();
+                dlg.btnEquals.PerformClick();
+                digits.First(b => b.Text == "4").PerformClick();
+                dlg.btnPlus.PerformClick();
+                digits.First(b => b.Text == "1").PerformClick();
+                dlg.btnEquals.PerformClick();
+                dlg.btnOK.PerformClick();
+            });
+            Assert.Equal("5", gDialogs.ShowStdCalculator(ref value));
         }
 
         [Fact]
@@ -289,6 +333,38 @@ namespace BaseCode6.Tests
                 object[,] data = null;
                 Assert.Equal(1, gMSExcel.ReadSpreadsheet(ref data, xlsx, "CodeSearch"));
                 Assert.Contains(Enumerable.Range(1, data.GetUpperBound(1)).Select(c => Convert.ToString(data[2, c])), v => v.Contains("FindMe"));
+            }
+            finally
+            {
+                kit.Close();
+            }
+        }
+
+        [Fact]
+        public void Toolkit_FindReplaceWritesTheWholeReplaceText()
+        {
+            gPrefs.InitializePrefsFile();
+            string src = NewFolder("findreplace");
+            string vb = Path.Combine(src, "a.vb");
+            File.WriteAllText(vb, "x = OldCall()\r\n");
+            mData.ShowDeveloperUtilities("", true);
+            dlgToolkit kit = Application.OpenForms.OfType<dlgToolkit>().Single();
+            try
+            {
+                kit.TabControl1.SelectedTab = kit.TabPage1;
+                kit.lstFRText.Items.Clear();
+                kit.txtFRFolder.Text = src;
+                // The replace text holds an '=' of its own.
+                Answer<dlgDataEntry2>(d =>
+                {
+                    d.Controls.OfType<TextBox>().Single(t => t.Name == "txtEntry1").Text = "OldCall()";
+                    d.Controls.OfType<TextBox>().Single(t => t.Name == "txtEntry2").Text = "NewCall(a = 1)";
+                    Call(d, "btnOK_Click", null, EventArgs.Empty);
+                });
+                Click(kit, "btnFRAddText_Click");
+                AnswerMessage("Utility Finished", DialogResult.OK);
+                Click(kit, "btnFRRun_Click");
+                Assert.Equal("x = NewCall(a = 1)\r\n", File.ReadAllText(vb));
             }
             finally
             {
