@@ -12,15 +12,15 @@ using static BaseCode6.Tests.Ui;
 namespace BaseCode6.Tests
 {
     /// <summary>
-    /// P3 (p3a): a table page (fPage with its navigator and form), the fEdit add/edit dialog and
+    /// A table page (fPage with its navigator and form), the fEdit add/edit dialog and
     /// objTbl's save, validation and navigator rules, on the System_Lookups table of a new SQLite
     /// database.
     /// </summary>
-    public class P3aPagesTests
+    public class PagesTests
     {
         private static objTbl NewLookupsTable()
         {
-            NewSqliteDatabase("p3atest");
+            NewSqliteDatabase("pagestest");
             bool was = false;
             objTbl tbl = gBase.ReferenceToTableObject(ref was, gBase._tblSysLkups);
             Assert.NotNull(tbl);
@@ -496,7 +496,7 @@ namespace BaseCode6.Tests
             // A BDF database with the System Settings page open; the Company Information rows are
             // then saved by code (as the Company Information dialog does).
             gPrefs.InitializePrefsFile();
-            string dir = Path.Combine(Path.GetTempPath(), "p3abdf-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            string dir = Path.Combine(Path.GetTempPath(), "pagesbdf-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(dir);
             string bdf = Path.Combine(dir, "shop.bdf");
             Assert.True(gDataBDF.BDFCreateDatabase(bdf, true, false));

@@ -15,12 +15,12 @@ using static BaseCode6.Tests.Ui;
 namespace BaseCode6.Tests
 {
     /// <summary>
-    /// P4 (p4a): designed reports on a new SQLite database — a System_Reports definition whose
+    /// Designed reports on a new SQLite database — a System_Reports definition whose
     /// layout lists System_Lookups, run through objSysReports (PDF to a folder, print to the CUPS PDF
     /// printer, preview with its toolbar), the System_Reports designer and utilities, and the Print
     /// dialog's script runner.
     /// </summary>
-    public class P4aReportsTests : ModalWatchdogTests
+    public class ReportsTests : ModalWatchdogTests
     {
         private const string Layout = @"<?xml version=""1.0"" encoding=""utf-8""?>
 <Report>
@@ -50,7 +50,7 @@ namespace BaseCode6.Tests
 
         private static string NewFolder(string name)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "p4a-" + name + "-" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            string dir = Path.Combine(Path.GetTempPath(), "reports-" + name + "-" + Guid.NewGuid().ToString("N").Substring(0, 6));
             Directory.CreateDirectory(dir);
             return dir;
         }
@@ -58,7 +58,7 @@ namespace BaseCode6.Tests
         /// <summary>A new database with three lookups and the "Lookup List" report on System_Lookups.</summary>
         private static objSysReports NewReportsDb(out objTbl lookups)
         {
-            NewSqliteDatabase("p4atest");
+            NewSqliteDatabase("reportstest");
             bool was = false;
             lookups = gBase.ReferenceToTableObject(ref was, gBase._tblSysLkups);
             foreach (var pair in new[] { new[] { "Orders", "Status" }, new[] { "Orders", "Region" }, new[] { "Contacts", "City" } })
@@ -236,7 +236,7 @@ namespace BaseCode6.Tests
         public void NewDatabase_SampleTemplateOpensInTheDesigner_AndListsTheContacts()
         {
             // A new database with the default rows of Resource/basicRes21.dll and two contacts.
-            NewSqliteDatabase("p4asample");
+            NewSqliteDatabase("reportsample");
             gResource.ResourceFolderCleanup();
             Assert.True(gResource.RestoreSystemData("", "", false) > 0);
             bool was = false;

@@ -13,15 +13,15 @@ using static BaseCode6.Tests.Ui;
 namespace BaseCode6.Tests
 {
     /// <summary>
-    /// P6 (tools): zip with a password, the Excel, Word and Outlook stand-ins through the
+    /// The tools: zip with a password, the Excel, Word and Outlook stand-ins through the
     /// program's own gMSExcel / dlgSpellCheck / gMSOutlook code, the mailbox, the scanner, the
     /// calculator, the memo editor's e-mail and System Info.
     /// </summary>
-    public class P6ToolsTests
+    public class ToolsTests
     {
         private static string NewFolder(string name)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "p6test-" + name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            string dir = Path.Combine(Path.GetTempPath(), "toolstest-" + name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(dir);
             return dir;
         }

@@ -13,10 +13,10 @@ using static BaseCode6.Tests.Ui;
 namespace BaseCode6.Tests
 {
     /// <summary>
-    /// P1 (main window and shell): the INI store, the shell dialogs, FTP upload, attachments and
+    /// The main window and shell: the INI store, the shell dialogs, FTP upload, attachments and
     /// the default rows a new database gets from Resource/basicRes21.dll.
     /// </summary>
-    public class P1ShellTests
+    public class ShellTests
     {
         private static Control Find(Form f, string name) => f.Controls.Find(name, true)[0];
 
@@ -28,7 +28,7 @@ namespace BaseCode6.Tests
         }
 
         /// <summary>A new, empty SQLite database made current, as the first-run choice does.</summary>
-        private static string NewDatabase() => NewSqliteDatabase("p1test", true);
+        private static string NewDatabase() => NewSqliteDatabase("shelltest", true);
 
         [Fact]
         public void Prefs_SavedFloatStateComesBackThroughTheIniFile()
@@ -101,7 +101,7 @@ namespace BaseCode6.Tests
         [Fact]
         public void FtpUpload_SendsTheFileToTheServerOfTheProfile()
         {
-            string root = Path.Combine(Path.GetTempPath(), "p1ftp-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            string root = Path.Combine(Path.GetTempPath(), "shellftp-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             string upload = Path.Combine(root, "upload");
             Directory.CreateDirectory(upload);
             Process.Start("chmod", "755 " + root).WaitForExit();
@@ -116,7 +116,7 @@ namespace BaseCode6.Tests
             try
             {
                 Thread.Sleep(700);
-                string file = Path.Combine(Path.GetTempPath(), "p1-invoice-" + port + ".txt");
+                string file = Path.Combine(Path.GetTempPath(), "shell-invoice-" + port + ".txt");
                 File.WriteAllText(file, "Invoice 1001");
                 int sent = gBase.UploadFileList(new ArrayList { file }, "ftp://127.0.0.1:" + port + "/upload", "anonymous", "");
                 Assert.Equal(1, sent);
@@ -132,14 +132,14 @@ namespace BaseCode6.Tests
         public void Attachments_AddListDetachAndSearchText()
         {
             NewDatabase();
-            string file = Path.Combine(Path.GetTempPath(), "p1-note-" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".txt");
+            string file = Path.Combine(Path.GetTempPath(), "shell-note-" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".txt");
             File.WriteAllText(file, "Customer asked for blue widgets.");
             Assert.True(gBase.AddAttachmentFromSourceTable(file, "Phone note", "CUSTKEY1", "Contacts", "Notes", ""));
             DataTable att = gBase.ReadAttachmentsByParentKey("CUSTKEY1", false);
             Assert.Single(att.Rows);
             DataRow row = att.Rows[0];
             Assert.Equal("Phone note", row["File_Description"].ToString());
-            string outDir = Path.Combine(Path.GetTempPath(), "p1-detach-" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            string outDir = Path.Combine(Path.GetTempPath(), "shell-detach-" + Guid.NewGuid().ToString("N").Substring(0, 6));
             string written = gBase.DetachAttachmentFromDataRow(ref row, false, false, true, outDir, true);
             Assert.Equal("Customer asked for blue widgets.", File.ReadAllText(written));
             Assert.Contains("blue widgets", gBase.AttachmentsReadTextFromDocument(ref row, "blue"));

@@ -15,11 +15,11 @@ using static BaseCode6.Tests.Ui;
 namespace BaseCode6.Tests
 {
     /// <summary>
-    /// P4 (p4b): the simple text report, the calendar, the labels (through the Print dialog) and
+    /// The simple text report, the calendar, the labels (through the Print dialog) and
     /// the charts, on Contact_Notes rows of a new SQLite database. Printing goes to the CUPS PDF
     /// printer; each job's PDF is found in ~/PDF by its own text and read back with pdftotext.
     /// </summary>
-    public class P4bPrintTests : ModalWatchdogTests
+    public class PrintTests : ModalWatchdogTests
     {
         private const string Table = "Contact_Notes";
         private static readonly HashSet<string> _seenPdfs = new HashSet<string>();
@@ -27,7 +27,7 @@ namespace BaseCode6.Tests
 
         private static objTbl NewNotesTable(out string key1)
         {
-            NewSqliteDatabase("p4btest");
+            NewSqliteDatabase("printtest");
             bool was = false;
             objTbl tbl = gBase.ReferenceToTableObject(ref was, Table);
             Assert.NotNull(tbl);
@@ -208,7 +208,7 @@ namespace BaseCode6.Tests
         public void Chart_ViewAndSaveAsImage(string chartType)
         {
             objTbl tbl = NewNotesTable(out string key1);
-            string savePath = Path.Combine(Path.GetTempPath(), "p4bchart-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".bmp");
+            string savePath = Path.Combine(Path.GetTempPath(), "printchart-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".bmp");
             // Title|display|value|calc|decimals|sort by value|type|colours|7 flags, as the Print dialog's Charts tab sends it.
             string options = "Notes per Person|Person_Name|Contact_Subject|COUNT|0||" + chartType + "|Blue|0|1|1|1|0|0|0";
 

@@ -13,11 +13,11 @@ using static BaseCode6.Tests.Ui;
 namespace BaseCode6.Tests
 {
     /// <summary>
-    /// P2 (data layer): SQLite and BDF databases through gData/mData (create, read, save, update,
+    /// The data layer: SQLite and BDF databases through gData/mData (create, read, save, update,
     /// delete), connection-string types, SELECT TOP, replication, backup zips, export, import
     /// mapping, the @ query prompt and the new application database.
     /// </summary>
-    public class P2DataTests
+    public class DataTests
     {
         private const string Names = "KeyID|IsActive|IsDeleted|IsEdited|Editor|EditDate|Name|Amount|Qty|Born|Notes";
         private const string Types = "VARCHAR|VARCHAR|VARCHAR|VARCHAR|VARCHAR|NUMERIC|VARCHAR|DECIMAL|INT|DATETIME|TEXT";
@@ -25,7 +25,7 @@ namespace BaseCode6.Tests
 
         private static string NewFolder(string name)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "p2tests", name + "_" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            string dir = Path.Combine(Path.GetTempPath(), "datatests", name + "_" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(dir);
             return dir;
         }

@@ -9,8 +9,8 @@ using Xunit;
 
 namespace BaseCode6.Tests
 {
-    // P3 (p3b): the record form built by ctrlFlds, the worksheet (ctrlSheet) and its grid statistics.
-    public class P3bFormAndSheetTests
+    // The record form built by ctrlFlds, the worksheet (ctrlSheet) and its grid statistics.
+    public class FormAndSheetTests
     {
         private const string Names = "KeyID|IsActive|IsDeleted|Client_Name|Category|Tags|Pwd|Notes|Links|Docs|Photo|Qty|Due_Date";
 
@@ -227,9 +227,9 @@ namespace BaseCode6.Tests
         [Fact]
         public void AttachmentFieldListsTheRecordsFiles()
         {
-            Ui.NewSqliteDatabase("p3btest");
+            Ui.NewSqliteDatabase("sheettest");
 
-            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p3b-note-" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".txt");
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "sheet-note-" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".txt");
             System.IO.File.WriteAllText(file, "Call back on Monday.");
             Assert.True(gBase.AddAttachmentFromSourceTable(file, "Phone note", "ORDERKEY1", "Orders", "Notes", ""));
 
