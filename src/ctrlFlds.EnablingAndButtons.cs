@@ -4,10 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using to = Microsoft.VisualBasic.CompilerServices.Conversions;
-using vb = Microsoft.VisualBasic.CompilerServices.Operators;
-using vbs = Microsoft.VisualBasic.CompilerServices.StandardModuleAttribute;
-using ving = Microsoft.VisualBasic.CompilerServices;
 using static System.Drawing.Color;
 using static Microsoft.VisualBasic.CompilerServices.Conversions;
 using static Microsoft.VisualBasic.CompilerServices.Operators;
@@ -890,7 +886,7 @@ namespace BaseCode6
 						// A "reload" tag shows the refresh menu; the field name goes on each menu
 						// item's tag so the item handlers know which field to act on. Any other
 						// non-null tag requests a refresh directly, and a null tag does nothing.
-						if (vb.ConditionalCompareObjectEqual(btn.Tag, "reload", false))
+						if (Operators.ConditionalCompareObjectEqual(btn.Tag, "reload", false))
 						{
 							miRefresh.Tag = btnName;
 							miRefreshNew.Tag = btnName;
