@@ -16,47 +16,47 @@ namespace BaseCode6
 		internal static DataTable RunTextSearchByTable(ref string searchText, string connString, string tableName, string fldNames, string fldTypes, string fldLengths, string navFields, bool returnAllFields = false, string textToFind = "")
 		{
 			DataTable result = null;
-			string text = "";
-			string text2 = "";
+			string whereClause = "";
+			string fieldsToRead = "";
 			try
 			{
-				CreateTextSearchFilter(ref searchText, ref text, ref text2, ref textToFind, navFields, tableName, fldNames, fldTypes, fldLengths);
-				bool flag = returnAllFields;
-				if (flag)
+				CreateTextSearchFilter(ref searchText, ref whereClause, ref fieldsToRead, ref textToFind, navFields, tableName, fldNames, fldTypes, fldLengths);
+				bool readAllColumns = returnAllFields;
+				if (readAllColumns)
 				{
 					// "*" reads every column and also skips the column trimming below.
-					text2 = "*";
+					fieldsToRead = "*";
 				}
-				bool flag2 = text.Length > 0 & text2.Length > 0;
-				if (flag2)
+				bool hasFilter = whereClause.Length > 0 & fieldsToRead.Length > 0;
+				if (hasFilter)
 				{
 					mData.ShowProgressBar("Please wait... reading " + tableName + "...");
-					string sqlStatement = "SELECT " + text2 + " FROM " + tableName + " WHERE " + text;
+					string sqlStatement = "SELECT " + fieldsToRead + " FROM " + tableName + " WHERE " + whereClause;
 					result = gData.ReadDataTable(connString, sqlStatement, "", tableName, "", "", "", "", "", 0, false);
-					bool flag3 = result != null && result.Rows.Count > 0 && !returnAllFields;
-					if (flag3)
+					bool trimToNavColumns = result != null && result.Rows.Count > 0 && !returnAllFields;
+					if (trimToNavColumns)
 					{
 						navFields = "|" + navFields + "|";
 						// Names are collected first and removed afterwards, because removing
 						// columns while looping by index would shift the remaining ones.
-						ArrayList arrayList = new ArrayList();
-						int num = checked(result.Columns.Count - 1);
-						for (int i = 0; i <= num; i++)
+						ArrayList extraColumns = new ArrayList();
+						int lastColumnIndex = checked(result.Columns.Count - 1);
+						for (int i = 0; i <= lastColumnIndex; i++)
 						{
 							string columnName = result.Columns[i].ColumnName;
-							bool flag4 = !navFields.Contains("|" + columnName + "|");
-							if (flag4)
+							bool isExtraColumn = !navFields.Contains("|" + columnName + "|");
+							if (isExtraColumn)
 							{
-								arrayList.Add(columnName);
+								extraColumns.Add(columnName);
 							}
 						}
-						bool flag5 = arrayList.Count > 0;
-						if (flag5)
+						bool hasExtraColumns = extraColumns.Count > 0;
+						if (hasExtraColumns)
 						{
-							int num2 = checked(arrayList.Count - 1);
-							for (int i = 0; i <= num2; i++)
+							int lastExtraIndex = checked(extraColumns.Count - 1);
+							for (int i = 0; i <= lastExtraIndex; i++)
 							{
-								result.Columns.Remove(arrayList[i].ToString());
+								result.Columns.Remove(extraColumns[i].ToString());
 							}
 						}
 					}
@@ -84,95 +84,95 @@ namespace BaseCode6
 		internal static string RunTextSearch(bool searchDocuments = false)
 		{
 			string result = "";
-			DataTable dataTable = null;
-			string text = "";
-			string text2 = mData.CurrentConnectionString;
-			string text3 = "KeyID|IsDeleted|Document_ID|Search_For|Search_Results|Table_Name|Field_Name";
+			DataTable resultsTable = null;
+			string searchText = "";
+			string connString = mData.CurrentConnectionString;
+			string fldNames = "KeyID|IsDeleted|Document_ID|Search_For|Search_Results|Table_Name|Field_Name";
 			string fldTypes = "VARCHAR|VARCHAR|VARCHAR|VARCHAR|TEXT|VARCHAR|VARCHAR";
-			bool flag = false;
-			bool flag2 = false;
-			bool flag3 = false;
-			string text4 = "Search_Results";
+			bool isEditor = false;
+			bool isOwner = false;
+			bool isReader = false;
+			string resultsTableName = "Search_Results";
 			try
 			{
-				text = Interaction.InputBox("Please enter the text to search for (NOT case-sensitive):", "Enter Text", "", -1, -1);
-				bool flag4 = text.Length > 0;
-				if (flag4)
+				searchText = Interaction.InputBox("Please enter the text to search for (NOT case-sensitive):", "Enter Text", "", -1, -1);
+				bool hasSearchText = searchText.Length > 0;
+				if (hasSearchText)
 				{
-					string[] array = gBase.AppAllTables(true).Split(Conversions.ToChar("|"));
-					dataTable = mData.CreateEmptyTable(ref text3, ref fldTypes, text4, false);
-					string[] array2 = array;
-					foreach (string text5 in array2)
+					string[] allTables = gBase.AppAllTables(true).Split(Conversions.ToChar("|"));
+					resultsTable = mData.CreateEmptyTable(ref fldNames, ref fldTypes, resultsTableName, false);
+					string[] tableNames = allTables;
+					foreach (string tableName in tableNames)
 					{
 						// Empty names come from a leading, trailing or doubled pipe in the table
 						// list.
-						bool flag5 = text5.Length > 0 && gBase.UserAccessByTable(ref flag, ref flag2, ref flag3, text5, "");
-						if (flag5)
+						bool canReadTable = tableName.Length > 0 && gBase.UserAccessByTable(ref isEditor, ref isOwner, ref isReader, tableName, "");
+						if (canReadTable)
 						{
 							string navFields = "";
 							string whereClause = "";
 							string sqlFilter = "";
-							bool flag6 = false;
-							objTbl objTbl = gBase.ReferenceToTableObject(ref flag6, text5);
-							bool flag7 = objTbl != null;
-							if (flag7)
+							bool wasInitialized = false;
+							objTbl objTbl = gBase.ReferenceToTableObject(ref wasInitialized, tableName);
+							bool hasTableObject = objTbl != null;
+							if (hasTableObject)
 							{
 								string navFld = objTbl._navigatorFld;
-								CreateTextSearchFilter(ref navFields, ref whereClause, ref sqlFilter, ref text, objTbl._navFlds, text5, objTbl._fldNames, objTbl._fldTypes, objTbl._fldLengths);
-								bool flag8 = whereClause.Length > 0 & sqlFilter.Length > 0;
-								if (flag8)
+								CreateTextSearchFilter(ref navFields, ref whereClause, ref sqlFilter, ref searchText, objTbl._navFlds, tableName, objTbl._fldNames, objTbl._fldTypes, objTbl._fldLengths);
+								bool hasFilter = whereClause.Length > 0 & sqlFilter.Length > 0;
+								if (hasFilter)
 								{
-									gWait.ShowProgressBar("Please wait... reading " + text5 + "...");
-									string sqlStatement = "SELECT " + sqlFilter + " FROM " + text5 + " WHERE " + whereClause;
-									DataTable dataTable2 = gData.ReadDataTable(text2, sqlStatement, "", text5, "", "", "", "", "", 0, false);
-									bool flag9 = dataTable2 != null && dataTable2.Rows.Count > 0;
-									if (flag9)
+									gWait.ShowProgressBar("Please wait... reading " + tableName + "...");
+									string sqlStatement = "SELECT " + sqlFilter + " FROM " + tableName + " WHERE " + whereClause;
+									DataTable foundRows = gData.ReadDataTable(connString, sqlStatement, "", tableName, "", "", "", "", "", 0, false);
+									bool hasFoundRows = foundRows != null && foundRows.Rows.Count > 0;
+									if (hasFoundRows)
 									{
-										int num = checked(dataTable2.Rows.Count - 1);
-										for (int j = 0; j <= num; j++)
+										int lastRowIndex = checked(foundRows.Rows.Count - 1);
+										for (int j = 0; j <= lastRowIndex; j++)
 										{
-											gWait.ShowProgressBar("Searching Row " + (j + 1).ToString() + " of " + dataTable2.Rows.Count.ToString() + "...");
-											string text6 = dataTable2.Rows[j]["KeyID"].ToString();
-											string text7 = dataTable2.Rows[j][navFld].ToString();
+											gWait.ShowProgressBar("Searching Row " + (j + 1).ToString() + " of " + foundRows.Rows.Count.ToString() + "...");
+											string keyId = foundRows.Rows[j]["KeyID"].ToString();
+											string navValue = foundRows.Rows[j][navFld].ToString();
 											// The navigator field is checked here on its own. The
 											// field loop below skips it and KeyID so the same
 											// value is not listed twice.
-											bool flag10 = text7.ToLower().Contains(text.ToLower());
-											if (flag10)
+											bool navMatches = navValue.ToLower().Contains(searchText.ToLower());
+											if (navMatches)
 											{
-												DataRow dataRow = dataTable.NewRow();
-												dataRow["KeyID"] = text6;
-												dataRow["IsDeleted"] = "No";
-												dataRow["Document_ID"] = text7;
-												dataRow["Search_For"] = text;
-												dataRow["Search_Results"] = text7;
-												dataRow["Table_Name"] = text5;
-												dataRow["Field_Name"] = navFld;
-												dataTable.Rows.Add(dataRow);
+												DataRow navMatchRow = resultsTable.NewRow();
+												navMatchRow["KeyID"] = keyId;
+												navMatchRow["IsDeleted"] = "No";
+												navMatchRow["Document_ID"] = navValue;
+												navMatchRow["Search_For"] = searchText;
+												navMatchRow["Search_Results"] = navValue;
+												navMatchRow["Table_Name"] = tableName;
+												navMatchRow["Field_Name"] = navFld;
+												resultsTable.Rows.Add(navMatchRow);
 											}
-											string[] array3 = objTbl._fldNames.Split(Conversions.ToChar("|"));
-											foreach (string text8 in array3)
+											string[] fieldNames = objTbl._fldNames.Split(Conversions.ToChar("|"));
+											foreach (string fieldName in fieldNames)
 											{
-												bool flag11 = dataTable2.Columns.Contains(text8);
-												if (flag11)
+												bool hasField = foundRows.Columns.Contains(fieldName);
+												if (hasField)
 												{
-													string left = text8;
-													bool flag12 = Operators.CompareString(left, mData.FLD_KEYID, false) != 0 && Operators.CompareString(left, navFld, false) != 0;
-													if (flag12)
+													string left = fieldName;
+													bool isOtherField = Operators.CompareString(left, mData.FLD_KEYID, false) != 0 && Operators.CompareString(left, navFld, false) != 0;
+													if (isOtherField)
 													{
-														string text9 = dataTable2.Rows[j][text8].ToString();
-														bool flag13 = text9.ToLower().Contains(text.ToLower());
-														if (flag13)
+														string fieldValue = foundRows.Rows[j][fieldName].ToString();
+														bool fieldMatches = fieldValue.ToLower().Contains(searchText.ToLower());
+														if (fieldMatches)
 														{
-															DataRow dataRow2 = dataTable.NewRow();
-															dataRow2["KeyID"] = text6;
-															dataRow2["IsDeleted"] = "No";
-															dataRow2["Document_ID"] = text7;
-															dataRow2["Search_For"] = text;
-															dataRow2["Search_Results"] = text9;
-															dataRow2["Table_Name"] = text5;
-															dataRow2["Field_Name"] = text8;
-															dataTable.Rows.Add(dataRow2);
+															DataRow fieldMatchRow = resultsTable.NewRow();
+															fieldMatchRow["KeyID"] = keyId;
+															fieldMatchRow["IsDeleted"] = "No";
+															fieldMatchRow["Document_ID"] = navValue;
+															fieldMatchRow["Search_For"] = searchText;
+															fieldMatchRow["Search_Results"] = fieldValue;
+															fieldMatchRow["Table_Name"] = tableName;
+															fieldMatchRow["Field_Name"] = fieldName;
+															resultsTable.Rows.Add(fieldMatchRow);
 														}
 													}
 												}
@@ -180,67 +180,67 @@ namespace BaseCode6
 										}
 									}
 								}
-								// flag6 reports whether the table object was already open; only an
+								// wasInitialized reports whether the table object was already open; only an
 								// object opened by this search is closed here.
-								bool flag14 = !flag6;
-								if (flag14)
+								bool openedHere = !wasInitialized;
+								if (openedHere)
 								{
-									gBase.CloseAppObject(text5);
+									gBase.CloseAppObject(tableName);
 								}
-								bool flag15 = searchDocuments;
-								if (flag15)
+								bool searchAttachments = searchDocuments;
+								if (searchAttachments)
 								{
 									// The attachments are searched once, not once per table.
 									searchDocuments = false;
-									DataTable dataTable3 = gBase.ReadTableData(gBase._tblSysAttach, false, 0, "IsDeleted = 'No'", "", false, false);
-									bool flag16 = dataTable3 != null && dataTable3.Rows.Count > 0;
-									if (flag16)
+									DataTable attachTable = gBase.ReadTableData(gBase._tblSysAttach, false, 0, "IsDeleted = 'No'", "", false, false);
+									bool hasAttachments = attachTable != null && attachTable.Rows.Count > 0;
+									if (hasAttachments)
 									{
-										int num2 = 1;
-										foreach (DataRow attachRow in dataTable3.Rows)
+										int docNumber = 1;
+										foreach (DataRow attachRow in attachTable.Rows)
 										{
-											DataRow dataRow3 = attachRow;
-											gWait.ShowProgressBar("Searching Documents..." + num2.ToString());
-											num2++;
-											foreach (DataColumn dataColumn in dataTable3.Columns)
+											DataRow docRow = attachRow;
+											gWait.ShowProgressBar("Searching Documents..." + docNumber.ToString());
+											docNumber++;
+											foreach (DataColumn attachColumn in attachTable.Columns)
 											{
-												string columnName = dataColumn.ColumnName;
-												string text10 = "";
+												string columnName = attachColumn.ColumnName;
+												string columnText = "";
 												string text11 = columnName;
 												if (Operators.CompareString(text11, "File_Category", false) == 0 | Operators.CompareString(text11, "File_Name", false) == 0 | Operators.CompareString(text11, "File_Description", false) == 0)
 												{
-													text10 = dataRow3[columnName].ToString();
+													columnText = docRow[columnName].ToString();
 												}
 												else if (Operators.CompareString(text11, "Document", false) == 0)
 												{
-													text10 = gBase.AttachmentsReadTextFromDocument(ref dataRow3, text);
+													columnText = gBase.AttachmentsReadTextFromDocument(ref docRow, searchText);
 													// Document text longer than 255 characters is
 													// reduced to snippets so the results column stays
 													// readable.
-													bool flag17 = text10.Length > 255;
-													if (flag17)
+													bool isLongText = columnText.Length > 255;
+													if (isLongText)
 													{
-														text10 = gTextSearch.ReadSectionsFromText(text10, text);
+														columnText = gTextSearch.ReadSectionsFromText(columnText, searchText);
 													}
 												}
 												else
 												{
-													text10 = "";
+													columnText = "";
 												}
 												// Matching ignores case by lower-casing both sides,
 												// the same way as for table fields.
-												bool flag18 = text10.Length > 0 && text10.ToLower().Contains(text.ToLower());
-												if (flag18)
+												bool textMatches = columnText.Length > 0 && columnText.ToLower().Contains(searchText.ToLower());
+												if (textMatches)
 												{
-													DataRow dataRow4 = dataTable.NewRow();
-													dataRow4["KeyID"] = dataRow3["KeyID"].ToString();
-													dataRow4["Document_ID"] = dataRow3["Display_Value"].ToString();
-													dataRow4["Search_For"] = text;
-													dataRow4["Search_Results"] = text10;
-													dataRow4["Table_Name"] = gBase._tblSysAttach;
-													dataRow4["IsDeleted"] = "No";
-													dataRow4["Field_Name"] = dataColumn.ColumnName;
-													dataTable.Rows.Add(dataRow4);
+													DataRow docMatchRow = resultsTable.NewRow();
+													docMatchRow["KeyID"] = docRow["KeyID"].ToString();
+													docMatchRow["Document_ID"] = docRow["Display_Value"].ToString();
+													docMatchRow["Search_For"] = searchText;
+													docMatchRow["Search_Results"] = columnText;
+													docMatchRow["Table_Name"] = gBase._tblSysAttach;
+													docMatchRow["IsDeleted"] = "No";
+													docMatchRow["Field_Name"] = attachColumn.ColumnName;
+													resultsTable.Rows.Add(docMatchRow);
 												}
 											}
 										}
@@ -252,14 +252,14 @@ namespace BaseCode6
 					// The progress bar is cleared before the results sheet or message appears. The
 					// finally block clears it again when an error skips this line.
 					gWait.ShowProgressBar("");
-					bool flag19 = dataTable.Rows.Count > 0;
-					if (flag19)
+					bool hasResults = resultsTable.Rows.Count > 0;
+					if (hasResults)
 					{
-						mData.ShowWorksheet(ref dataTable, "", true, "Search Results for '" + text + "'", "");
+						mData.ShowWorksheet(ref resultsTable, "", true, "Search Results for '" + searchText + "'", "");
 					}
 					else
 					{
-						MessageBox.Show("No records found for '" + text + "'", "No Matches", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						MessageBox.Show("No records found for '" + searchText + "'", "No Matches", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					}
 				}
 			}
@@ -273,7 +273,7 @@ namespace BaseCode6
 			}
 			finally
 			{
-				dataTable = null;
+				resultsTable = null;
 				gWait.ShowProgressBar("");
 			}
 			return result;
@@ -287,18 +287,18 @@ namespace BaseCode6
 		/// </summary>
 		private static void CreateTextSearchFilter(ref string searchText, ref string whereClause, ref string fieldsToRead, ref string textToFind, string navFields, string tableName, string fldNames, string fldTypes, string fldLengths)
 		{
-			string[] array = fldNames.Split(Conversions.ToChar("|"));
-			string[] array2 = fldTypes.Split(Conversions.ToChar("|"));
-			string[] array3 = fldLengths.Split(Conversions.ToChar("|"));
+			string[] fieldNameList = fldNames.Split(Conversions.ToChar("|"));
+			string[] fieldTypeList = fldTypes.Split(Conversions.ToChar("|"));
+			string[] fieldLengthList = fldLengths.Split(Conversions.ToChar("|"));
 			try
 			{
-				bool flag = textToFind.Length == 0;
-				if (flag)
+				bool promptForText = textToFind.Length == 0;
+				if (promptForText)
 				{
 					textToFind = Interaction.InputBox("Please enter the text to search for (NOT case-sensitive):", "Enter Text", "", -1, -1);
 				}
-				bool flag2 = textToFind.Length > 0;
-				if (flag2)
+				bool hasText = textToFind.Length > 0;
+				if (hasText)
 				{
 					searchText = textToFind;
 					// Pipes on both ends make Contains match whole names only, so "ID" does not
@@ -306,27 +306,27 @@ namespace BaseCode6
 					navFields = "|" + navFields + "|";
 					// Single quotes are doubled so the text stays inside the SQL string literal,
 					// and the % on both sides matches the text anywhere in the field.
-					string text = " LIKE '%" + textToFind.Replace("'", "''") + "%'";
+					string likeClause = " LIKE '%" + textToFind.Replace("'", "''") + "%'";
 					mData.ShowProgressBar("Please wait... checking " + tableName + "...");
-					int upperBound = array.GetUpperBound(0);
+					int upperBound = fieldNameList.GetUpperBound(0);
 					for (int i = 0; i <= upperBound; i++)
 					{
-						string text2 = array2[i];
-						bool flag3 = Operators.CompareString(text2, mData.FLDTYPE_VARCHAR, false) == 0;
-						if (flag3)
+						string fieldType = fieldTypeList[i];
+						bool isVarchar = Operators.CompareString(fieldType, mData.FLDTYPE_VARCHAR, false) == 0;
+						if (isVarchar)
 						{
 							// A VARCHAR field shorter than the search text can never contain it,
 							// so it is left out of the filter. For example, a 7-character search
 							// skips a VARCHAR of length 5. A non-numeric length also skips the
 							// field.
-							bool flag4 = Versioned.IsNumeric(array3[i]) && Conversions.ToInteger(array3[i]) >= textToFind.Length;
-							if (flag4)
+							bool fitsSearchText = Versioned.IsNumeric(fieldLengthList[i]) && Conversions.ToInteger(fieldLengthList[i]) >= textToFind.Length;
+							if (fitsSearchText)
 							{
-								whereClause = whereClause + array[i] + text + " OR ";
-								bool flag5 = !navFields.Contains("|" + array[i] + "|");
-								if (flag5)
+								whereClause = whereClause + fieldNameList[i] + likeClause + " OR ";
+								bool isNotNavField = !navFields.Contains("|" + fieldNameList[i] + "|");
+								if (isNotNavField)
 								{
-									fieldsToRead = fieldsToRead + array[i] + ", ";
+									fieldsToRead = fieldsToRead + fieldNameList[i] + ", ";
 								}
 							}
 						}
@@ -334,27 +334,27 @@ namespace BaseCode6
 						{
 							// Memo fields have no length limit to check, so they are always
 							// searched.
-							bool flag6 = Operators.CompareString(text2, mData.FLDTYPE_MEMO, false) == 0;
-							if (flag6)
+							bool isMemo = Operators.CompareString(fieldType, mData.FLDTYPE_MEMO, false) == 0;
+							if (isMemo)
 							{
-								whereClause = whereClause + array[i] + text + " OR ";
-								bool flag7 = !navFields.Contains("|" + array[i] + "|");
-								if (flag7)
+								whereClause = whereClause + fieldNameList[i] + likeClause + " OR ";
+								bool isNotNavMemo = !navFields.Contains("|" + fieldNameList[i] + "|");
+								if (isNotNavMemo)
 								{
-									fieldsToRead = fieldsToRead + array[i] + ", ";
+									fieldsToRead = fieldsToRead + fieldNameList[i] + ", ";
 								}
 							}
 						}
 					}
-					bool flag8 = whereClause.Length > 0;
-					if (flag8)
+					bool hasWhereClause = whereClause.Length > 0;
+					if (hasWhereClause)
 					{
 						whereClause = whereClause.Trim();
 						// After Trim the clause ends in "OR", and cutting two characters drops it.
 						// The parentheses keep the ORs grouped if more conditions are joined on
 						// later.
-						bool flag9 = whereClause.EndsWith(" OR");
-						if (flag9)
+						bool endsWithOr = whereClause.EndsWith(" OR");
+						if (endsWithOr)
 						{
 							whereClause = whereClause.Substring(0, checked(whereClause.Length - 2)).Trim();
 						}
@@ -365,8 +365,8 @@ namespace BaseCode6
 					navFields = navFields.TrimStart(Conversions.ToChar("|"));
 					navFields = navFields.TrimEnd(Conversions.ToChar("|"));
 					navFields = navFields.Replace("|", ", ");
-					bool flag10 = fieldsToRead.Length > 0;
-					if (flag10)
+					bool hasFieldsToRead = fieldsToRead.Length > 0;
+					if (hasFieldsToRead)
 					{
 						fieldsToRead = navFields + ", " + fieldsToRead;
 					}
@@ -389,9 +389,9 @@ namespace BaseCode6
 			{
 				// Runs even after an error, so the progress message never stays on screen.
 				mData.ShowProgressBar("");
-				array = null;
-				array2 = null;
-				array3 = null;
+				fieldNameList = null;
+				fieldTypeList = null;
+				fieldLengthList = null;
 			}
 		}
 
@@ -403,62 +403,62 @@ namespace BaseCode6
 		private static string ReadSectionsFromText(string origText, string textToFind)
 		{
 			string result = "";
-			ArrayList arrayList = new ArrayList();
-			string text = "";
+			ArrayList snippets = new ArrayList();
+			string joinedSnippets = "";
 			try
 			{
 				while (origText.Length > 0)
 				{
-					int num = origText.ToLower().IndexOf(textToFind.ToLower());
-					bool flag = num < 0;
-					if (flag)
+					int matchIndex = origText.ToLower().IndexOf(textToFind.ToLower());
+					bool noMatch = matchIndex < 0;
+					if (noMatch)
 					{
 						break;
 					}
-					string text2 = origText.Substring(num);
-					string text3 = "";
-					int num2 = 0;
-					int num3 = text2.Length - 1;
-					for (int i = 0; i <= num3; i++)
+					string fromMatch = origText.Substring(matchIndex);
+					string snippet = "";
+					int spaceCount = 0;
+					int lastCharIndex = fromMatch.Length - 1;
+					for (int i = 0; i <= lastCharIndex; i++)
 					{
-						string a = text2.Substring(i, 1);
-						bool flag2 = Operators.CompareString(a, " ", false) == 0;
-						if (flag2)
+						string currentChar = fromMatch.Substring(i, 1);
+						bool isSpace = Operators.CompareString(currentChar, " ", false) == 0;
+						if (isSpace)
 						{
-							num2++;
-							bool flag3 = num2 == 5;
-							if (flag3)
+							spaceCount++;
+							bool isFifthSpace = spaceCount == 5;
+							if (isFifthSpace)
 							{
 								break;
 							}
 						}
-						text3 += a;
+						snippet += currentChar;
 					}
-					bool flag4 = text3.Length > 0;
-					if (flag4)
+					bool hasSnippet = snippet.Length > 0;
+					if (hasSnippet)
 					{
-						arrayList.Add(text3);
+						snippets.Add(snippet);
 						// Stops once the snippet reaches the end of the text. Otherwise the search
 						// resumes just after the snippet, so overlapping matches inside it are not
 						// reported twice.
-						bool flag5 = origText.Length <= checked(text3.Length + num);
-						if (flag5)
+						bool reachedEnd = origText.Length <= checked(snippet.Length + matchIndex);
+						if (reachedEnd)
 						{
 							break;
 						}
-						origText = origText.Substring(checked(text3.Length + num));
+						origText = origText.Substring(checked(snippet.Length + matchIndex));
 					}
 				}
-				bool flag6 = arrayList.Count > 0;
-				if (flag6)
+				bool hasSnippets = snippets.Count > 0;
+				if (hasSnippets)
 				{
-					foreach (object obj in arrayList)
+					foreach (object obj in snippets)
 					{
-						string text4 = Conversions.ToString(obj);
-						text = text + text4 + ", ";
+						string listedSnippet = Conversions.ToString(obj);
+						joinedSnippets = joinedSnippets + listedSnippet + ", ";
 					}
-					text = text.Trim();
-					origText = text.TrimEnd(Conversions.ToChar(","));
+					joinedSnippets = joinedSnippets.Trim();
+					origText = joinedSnippets.TrimEnd(Conversions.ToChar(","));
 				}
 				else
 				{
