@@ -36,22 +36,22 @@ namespace BaseCode6
 		{
 			get
 			{
-				string text = _zipCodeLkupFile;
-				if (text.Length > 0)
+				string filePath = _zipCodeLkupFile;
+				if (filePath.Length > 0)
 				{
-					text = gFiles.ResourceFolder + text;
+					filePath = gFiles.ResourceFolder + filePath;
 				}
-				if (!File.Exists(text))
+				if (!File.Exists(filePath))
 				{
-					text = "";
+					filePath = "";
 				}
-				return text;
+				return filePath;
 			}
 		}
 
 		internal static void SearchZipCodes(string zipCodeToFind = "", double distanceRadius = 0.0, string filterValue = "")
 		{
-			string[] array = "USA|Canada".Split('|');
+			string[] countries = "USA|Canada".Split('|');
 			string supportedCountries = _supportedCountries;
 			try
 			{
@@ -64,12 +64,12 @@ namespace BaseCode6
 				// unchanged.
 				if (zipCodeToFind.Length == 0 || distanceRadius == 0.0)
 				{
-					dlgZipSearch dlgZipSearch3 = new dlgZipSearch();
+					dlgZipSearch zipDialog = new dlgZipSearch();
 					// The dialog takes whole miles, so 12.6 becomes 13.
 					int radiusMiles = checked((int)Math.Round(distanceRadius));
-					bool flag = dlgZipSearch3.ShowZipSearch(ref array, ref supportedCountries, ref zipCodeToFind, ref radiusMiles);
+					bool accepted = zipDialog.ShowZipSearch(ref countries, ref supportedCountries, ref zipCodeToFind, ref radiusMiles);
 					distanceRadius = radiusMiles;
-					if (!flag)
+					if (!accepted)
 					{
 						return;
 					}
@@ -96,11 +96,11 @@ namespace BaseCode6
 		/// </summary>
 		internal static double FindDistanceBetweenZipCodes(string zipCodeStart, string zipCodeEnd)
 		{
-			dlgZipDistance dlgZipDistance2 = new dlgZipDistance();
+			dlgZipDistance distanceDialog = new dlgZipDistance();
 			double result = 0.0;
 			try
 			{
-				if (LoadZipSearchData() && dlgZipDistance2.ShowZipSearch(ref zipCodeStart, ref zipCodeEnd))
+				if (LoadZipSearchData() && distanceDialog.ShowZipSearch(ref zipCodeStart, ref zipCodeEnd))
 				{
 					result = CalculateDistanceBetweenZipCodes(zipCodeStart, zipCodeEnd);
 				}
@@ -115,7 +115,7 @@ namespace BaseCode6
 			}
 			finally
 			{
-				dlgZipDistance2 = null;
+				distanceDialog = null;
 			}
 			return result;
 		}
@@ -126,10 +126,10 @@ namespace BaseCode6
 		/// </summary>
 		internal static double CalculateDistanceBetweenZipCodes(string zipCodeStart, string zipCodeEnd, bool showMessages = true)
 		{
-			double latitude = 0.0;
-			double longitude = 0.0;
-			double latitude2 = 0.0;
-			double longitude2 = 0.0;
+			double startLatitude = 0.0;
+			double startLongitude = 0.0;
+			double endLatitude = 0.0;
+			double endLongitude = 0.0;
 			double result = 0.0;
 			try
 			{
@@ -144,14 +144,14 @@ namespace BaseCode6
 					{
 						zipCodeEnd = zipCodeEnd.Substring(0, 5);
 					}
-					if (!GetLocationsByZipCode(ref latitude, ref longitude, zipCodeStart))
+					if (!GetLocationsByZipCode(ref startLatitude, ref startLongitude, zipCodeStart))
 					{
 						if (showMessages)
 						{
 							MessageBox.Show("Unable to find the location of the Zip Code '" + zipCodeStart + "'. Please make sure your zip code is valid and entered correctly.", "SearchZipCodes Failed", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						}
 					}
-					else if (!GetLocationsByZipCode(ref latitude2, ref longitude2, zipCodeEnd))
+					else if (!GetLocationsByZipCode(ref endLatitude, ref endLongitude, zipCodeEnd))
 					{
 						if (showMessages)
 						{
@@ -160,7 +160,7 @@ namespace BaseCode6
 					}
 					else
 					{
-						result = CalculateDistance(latitude, longitude, latitude2, longitude2);
+						result = CalculateDistance(startLatitude, startLongitude, endLatitude, endLongitude);
 					}
 				}
 			}
@@ -237,140 +237,140 @@ namespace BaseCode6
 
 		private static void DisplayResults(string zipCodeToCompare, double distance, string filterValue)
 		{
-			ArrayList arrayList = new ArrayList();
-			ArrayList arrayList2 = new ArrayList();
-			ArrayList arrayList3 = new ArrayList();
-			DataTable dataTable = null;
+			ArrayList entries = new ArrayList();
+			ArrayList sortedEntries = new ArrayList();
+			ArrayList distances = new ArrayList();
+			DataTable contactsTable = null;
 			// Contacts with a blank zip are excluded before any distance work.
-			string text = "Zip_Code <> '' AND " + mData.FILTER_ACTIVE;
-			string text2 = Environment.NewLine;
+			string contactFilter = "Zip_Code <> '' AND " + mData.FILTER_ACTIVE;
+			string newLine = Environment.NewLine;
 			// Separator of 40 dashes that ends each entry.
-			string text3 = Strings.Space(40).Replace(" ", "-");
-			double latitude = 0.0;
-			double longitude = 0.0;
-			double latitude2 = 0.0;
-			double longitude2 = 0.0;
-			string text4 = "";
-			double num = 0.0;
-			bool flag = false;
-			string value = "Distance < 1 Mi.";
+			string separator = Strings.Space(40).Replace(" ", "-");
+			double centerLatitude = 0.0;
+			double centerLongitude = 0.0;
+			double contactLatitude = 0.0;
+			double contactLongitude = 0.0;
+			string displayText = "";
+			double miles = 0.0;
+			bool foundAny = false;
+			string underOneMileLabel = "Distance < 1 Mi.";
 			try
 			{
 				if (!gBase.AppAllTables().Contains("|Contacts|"))
 				{
 					return;
 				}
-				if (!GetLocationsByZipCode(ref latitude, ref longitude, zipCodeToCompare))
+				if (!GetLocationsByZipCode(ref centerLatitude, ref centerLongitude, zipCodeToCompare))
 				{
 					MessageBox.Show("Unable To find the location of the Zip Code '" + zipCodeToCompare + "'. Please make sure your zip code is valid and entered correctly.", "DisplayResults Failed", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					return;
 				}
 				if (filterValue.Length > 0)
 				{
-					text = text + " AND " + filterValue;
+					contactFilter = contactFilter + " AND " + filterValue;
 				}
-				dataTable = gBase.ReadTableData("Contacts", false, 0, text, "Contacts_ID ASC");
-				if (dataTable == null)
+				contactsTable = gBase.ReadTableData("Contacts", false, 0, contactFilter, "Contacts_ID ASC");
+				if (contactsTable == null)
 				{
 					MessageBox.Show("There are no Contacts records marked 'Locator' in this database.", "No Data Found", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					return;
 				}
-				DataTable dataTable2 = dataTable;
-				arrayList.Clear();
-				arrayList3.Clear();
-				for (int num2 = 0; num2 < dataTable2.Rows.Count; num2++)
+				DataTable contacts = contactsTable;
+				entries.Clear();
+				distances.Clear();
+				for (int rowIndex = 0; rowIndex < contacts.Rows.Count; rowIndex++)
 				{
-					if (dataTable2.Rows[num2] == null)
+					if (contacts.Rows[rowIndex] == null)
 					{
 						continue;
 					}
-					string text5 = dataTable2.Rows[num2]["Zip_Code"].ToString().Trim();
-					if (text5.Length > 5)
+					string contactZip = contacts.Rows[rowIndex]["Zip_Code"].ToString().Trim();
+					if (contactZip.Length > 5)
 					{
-						text5 = text5.Substring(0, 5);
+						contactZip = contactZip.Substring(0, 5);
 					}
-					gWait.ShowProgressBar("Checking " + text5 + "...");
+					gWait.ShowProgressBar("Checking " + contactZip + "...");
 					// A contact in the searched zip is listed at distance 0 without a lookup. A
 					// contact whose zip is not in the file is skipped.
-					if (Operators.CompareString(text5, zipCodeToCompare, false) != 0)
+					if (Operators.CompareString(contactZip, zipCodeToCompare, false) != 0)
 					{
-						if (GetLocationsByZipCode(ref latitude2, ref longitude2, text5))
+						if (GetLocationsByZipCode(ref contactLatitude, ref contactLongitude, contactZip))
 						{
-							num = CalculateDistance(latitude, longitude, latitude2, longitude2);
-							if (num <= distance)
+							miles = CalculateDistance(centerLatitude, centerLongitude, contactLatitude, contactLongitude);
+							if (miles <= distance)
 							{
-								DataRow dataRow = dataTable2.Rows[num2];
-								text4 = ZipLocatorCreateDisplayText(ref dataRow);
-								if (text4.Length > 0)
+								DataRow contactRow = contacts.Rows[rowIndex];
+								displayText = ZipLocatorCreateDisplayText(ref contactRow);
+								if (displayText.Length > 0)
 								{
 									// For example, 12.3456 is shown as "Distance Approximately
 									// 12.35 Mi.".
-									string text6 = text4 + text2 + "Distance Approximately " + Strings.FormatNumber(num, 2) + " Mi." + text2 + text3;
-									if (num == 0.0)
+									string entry = displayText + newLine + "Distance Approximately " + Strings.FormatNumber(miles, 2) + " Mi." + newLine + separator;
+									if (miles == 0.0)
 									{
-										text6 = text4 + text2 + value + text2 + text3;
+										entry = displayText + newLine + underOneMileLabel + newLine + separator;
 									}
-									arrayList.Add(text6);
-									arrayList3.Add(num);
-									flag = true;
+									entries.Add(entry);
+									distances.Add(miles);
+									foundAny = true;
 								}
 							}
 						}
 					}
 					else
 					{
-						DataRow dataRow2 = dataTable2.Rows[num2];
-						text4 = ZipLocatorCreateDisplayText(ref dataRow2);
-						arrayList.Add(text4 + text2 + value + text2 + text3);
-						arrayList3.Add(0.0);
-						flag = true;
+						DataRow sameZipRow = contacts.Rows[rowIndex];
+						displayText = ZipLocatorCreateDisplayText(ref sameZipRow);
+						entries.Add(displayText + newLine + underOneMileLabel + newLine + separator);
+						distances.Add(0.0);
+						foundAny = true;
 					}
 				}
-				dataTable2 = null;
+				contacts = null;
 				gWait.ShowProgressBar("");
-				if (!flag)
+				if (!foundAny)
 				{
 					MessageBox.Show("There were no addresses within " + distance.ToString() + " miles of the ZipCode '" + zipCodeToCompare + "'.", "Display Results Failed", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					return;
 				}
 				// Only the distances are sorted. Entries are then pulled out in that order by
 				// matching their distance label.
-				arrayList3.Sort();
-				for (int j = 0; j < arrayList3.Count; j++)
+				distances.Sort();
+				for (int j = 0; j < distances.Count; j++)
 				{
-					num = Conversions.ToDouble(arrayList3[j]);
-					gWait.ShowProgressBar("Sorting by " + Conversions.ToString(num) + "...");
-					string text7 = value;
-					if (num != 0.0)
+					miles = Conversions.ToDouble(distances[j]);
+					gWait.ShowProgressBar("Sorting by " + Conversions.ToString(miles) + "...");
+					string distanceLabel = underOneMileLabel;
+					if (miles != 0.0)
 					{
 						// The full label, prefix and separator included, keeps 2.35 from matching
 						// an entry showing 12.35.
-						text7 = "Distance Approximately " + Strings.FormatNumber(num, 2) + " Mi." + text2 + text3;
+						distanceLabel = "Distance Approximately " + Strings.FormatNumber(miles, 2) + " Mi." + newLine + separator;
 					}
-					for (int num2 = 0; num2 < arrayList.Count; num2++)
+					for (int entryIndex = 0; entryIndex < entries.Count; entryIndex++)
 					{
-						if (arrayList[num2].ToString().Length > 0 && arrayList[num2].ToString().Contains(text7))
+						if (entries[entryIndex].ToString().Length > 0 && entries[entryIndex].ToString().Contains(distanceLabel))
 						{
-							arrayList2.Add(arrayList[num2].ToString());
+							sortedEntries.Add(entries[entryIndex].ToString());
 							// Blanking a taken entry means a repeated distance value does not add
 							// the same entry twice.
-							arrayList[num2] = "";
+							entries[entryIndex] = "";
 						}
 					}
 				}
-				text4 = "";
-				for (int k = 0; k < arrayList2.Count; k++)
+				displayText = "";
+				for (int k = 0; k < sortedEntries.Count; k++)
 				{
-					if (arrayList2[k].ToString().Length > 0)
+					if (sortedEntries[k].ToString().Length > 0)
 					{
-						string text8 = arrayList2[k].ToString();
-						gWait.ShowProgressBar("Updating " + text8 + "...");
-						text4 = text4 + arrayList2[k].ToString() + text2 + text2;
+						string entryText = sortedEntries[k].ToString();
+						gWait.ShowProgressBar("Updating " + entryText + "...");
+						displayText = displayText + sortedEntries[k].ToString() + newLine + newLine;
 					}
 				}
 				gWait.ShowProgressBar("");
 				Font font = new Font("Courier New", 9f, FontStyle.Regular);
-				gDialogs.ShowTextEditor(text4, false, font, 0, "Search Results for " + zipCodeToCompare);
+				gDialogs.ShowTextEditor(displayText, false, font, 0, "Search Results for " + zipCodeToCompare);
 			}
 			catch (Exception e)
 			{
@@ -381,10 +381,10 @@ namespace BaseCode6
 			}
 			finally
 			{
-				arrayList.Clear();
-				arrayList2.Clear();
-				arrayList3.Clear();
-				dataTable = null;
+				entries.Clear();
+				sortedEntries.Clear();
+				distances.Clear();
+				contactsTable = null;
 				gWait.ShowProgressBar("");
 			}
 		}
@@ -398,51 +398,51 @@ namespace BaseCode6
 		{
 			string result = "";
 			dRow[0].ToString();
-			string text = dRow["Company_Name"].ToString();
-			string text2 = dRow["First_Name"].ToString();
-			string text3 = dRow["Last_Name"].ToString();
+			string companyName = dRow["Company_Name"].ToString();
+			string firstName = dRow["First_Name"].ToString();
+			string lastName = dRow["Last_Name"].ToString();
 			dRow["Main_Email_Address"].ToString();
-			string text4 = "";
+			string fullAddress = "";
 			string address = dRow["Address"].ToString();
 			string city = dRow["City_Name"].ToString();
 			string state = dRow["State_Name"].ToString();
 			string zipCode = dRow["Zip_Code"].ToString();
-			string text5 = "";
-			string text6 = "";
-			int num2;
+			string phones = "";
+			string primaryContact = "";
+			int phoneIndex;
 			try
 			{
-				result = Interaction.IIf(text.Length > 0, text, text2 + " " + text3).ToString().Trim();
-				text4 = gText.ConcatenateAddress(address, city, state, zipCode);
-				if (text4.Length > 0)
+				result = Interaction.IIf(companyName.Length > 0, companyName, firstName + " " + lastName).ToString().Trim();
+				fullAddress = gText.ConcatenateAddress(address, city, state, zipCode);
+				if (fullAddress.Length > 0)
 				{
-					result = result + "\r\n" + text4;
+					result = result + "\r\n" + fullAddress;
 				}
-				string text7 = "";
-				num2 = 1;
+				string phoneOrFax = "";
+				phoneIndex = 1;
 				do
 				{
-					text7 = dRow["Phone_" + num2.ToString()].ToString();
-					if (text7.Length > 0)
+					phoneOrFax = dRow["Phone_" + phoneIndex.ToString()].ToString();
+					if (phoneOrFax.Length > 0)
 					{
-						text5 = ((text5.Length <= 0) ? ("Phone " + num2.ToString() + ": " + text7) : (text5 + "\r\nPhone " + num2.ToString() + ": " + text7));
+						phones = ((phones.Length <= 0) ? ("Phone " + phoneIndex.ToString() + ": " + phoneOrFax) : (phones + "\r\nPhone " + phoneIndex.ToString() + ": " + phoneOrFax));
 					}
-					num2++;
+					phoneIndex++;
 				}
-				while (num2 <= 3);
-				text7 = dRow["FAX_Number"].ToString();
-				if (text7.Length > 0)
+				while (phoneIndex <= 3);
+				phoneOrFax = dRow["FAX_Number"].ToString();
+				if (phoneOrFax.Length > 0)
 				{
-					text5 = ((text5.Length <= 0) ? ("FAX: " + text7) : (text5 + "\r\nFAX    : " + text7));
+					phones = ((phones.Length <= 0) ? ("FAX: " + phoneOrFax) : (phones + "\r\nFAX    : " + phoneOrFax));
 				}
-				if (text5.Length > 0)
+				if (phones.Length > 0)
 				{
-					result = result + "\r\n" + text5;
+					result = result + "\r\n" + phones;
 				}
-				text6 = dRow["Primary_Contact"].ToString();
-				if (text6.Length > 0)
+				primaryContact = dRow["Primary_Contact"].ToString();
+				if (primaryContact.Length > 0)
 				{
-					result = result + "\r\n" + text6;
+					result = result + "\r\n" + primaryContact;
 				}
 			}
 			catch (Exception e)
@@ -458,26 +458,26 @@ namespace BaseCode6
 
 		private static bool GetLocationsByZipCode(ref double latitude, ref double longitude, string zipCode)
 		{
-			bool flag = false;
-			string[] array = null;
+			bool found = false;
+			string[] coordinates = null;
 			try
 			{
 				if (_zipList != null)
 				{
 					string[] zipList = _zipList;
-					foreach (string text in zipList)
+					foreach (string line in zipList)
 					{
 						// Matching "zip=" stops "1234" from matching a "12345=" line. The first
 						// matching line wins.
-						if (text.StartsWith(zipCode + "="))
+						if (line.StartsWith(zipCode + "="))
 						{
-							string text2 = text.Substring(text.IndexOf('=') + 1);
-							array = text2.Split('|');
+							string coordinateText = line.Substring(line.IndexOf('=') + 1);
+							coordinates = coordinateText.Split('|');
 							// On a parse failure, latitude may already be overwritten while the
 							// method returns false.
-							latitude = Conversions.ToDouble(array[0]);
-							longitude = Conversions.ToDouble(array[1]);
-							flag = true;
+							latitude = Conversions.ToDouble(coordinates[0]);
+							longitude = Conversions.ToDouble(coordinates[1]);
+							found = true;
 							break;
 						}
 					}
@@ -486,14 +486,14 @@ namespace BaseCode6
 			catch (Exception e)
 			{
 				ProjectData.SetProjectError(e);
-				flag = false;
+				found = false;
 				ProjectData.ClearProjectError();
 			}
 			finally
 			{
-				array = null;
+				coordinates = null;
 			}
-			return flag;
+			return found;
 		}
 
 		/// <summary>
@@ -505,13 +505,13 @@ namespace BaseCode6
 			double result = 0.0;
 			checked
 			{
-				double num = latitude1 / _theHalf * _thePI;
-				double num2 = longitude1 / _theHalf * _thePI;
-				double num3 = latitude2 / _theHalf * _thePI;
-				double num4 = longitude2 / _theHalf * _thePI;
+				double lat1Radians = latitude1 / _theHalf * _thePI;
+				double lon1Radians = longitude1 / _theHalf * _thePI;
+				double lat2Radians = latitude2 / _theHalf * _thePI;
+				double lon2Radians = longitude2 / _theHalf * _thePI;
 				try
 				{
-					result = _earthRadius * 2.0 * Math.Asin(Math.Sqrt(Math.Pow(Math.Sin((num - num3) / 2.0), 2.0) + Math.Cos(num) * Math.Cos(num3) * Math.Pow(Math.Sin((num2 - num4) / 2.0), 2.0)));
+					result = _earthRadius * 2.0 * Math.Asin(Math.Sqrt(Math.Pow(Math.Sin((lat1Radians - lat2Radians) / 2.0), 2.0) + Math.Cos(lat1Radians) * Math.Cos(lat2Radians) * Math.Pow(Math.Sin((lon1Radians - lon2Radians) / 2.0), 2.0)));
 				}
 				catch (Exception e)
 				{
