@@ -64,10 +64,10 @@ namespace BaseCode6
                 // write starts a new file. If no archive name is returned, the log keeps growing.
                 if (fileInfo.Length > 10485760L)
                 {
-                    string text = gFiles.FileNameArchive(_logFilePath);
-                    if (text.Length > 0)
+                    string archivePath = gFiles.FileNameArchive(_logFilePath);
+                    if (archivePath.Length > 0)
                     {
-                        System.IO.File.Copy(_logFilePath, text);
+                        System.IO.File.Copy(_logFilePath, archivePath);
                         System.IO.File.Delete(_logFilePath);
                         WriteErrorLog("Log File Created");
                     }
@@ -94,41 +94,41 @@ namespace BaseCode6
             int labelCatch = 0;
             try
             {
-                string text;
-                string text2;
+                string logMessage;
+                string codeSource;
                 ProjectData.ClearProjectError();
                 labelResume = -2;
-                text = "";
-                text2 = "";
+                logMessage = "";
+                codeSource = "";
                 if (ex != null)
                 {
-                    text = ex.Message;
-                    text2 = ErrorCallingFunction(ref ex);
-                    if (text2.Length > 0)
+                    logMessage = ex.Message;
+                    codeSource = ErrorCallingFunction(ref ex);
+                    if (codeSource.Length > 0)
                     {
-                        text = text + "\r\n\r\nCode Source: " + text2;
+                        logMessage = logMessage + "\r\n\r\nCode Source: " + codeSource;
                     }
                     if (additionalInfo.Length > 0)
                     {
-                        text = text + "\r\nNOTE: " + additionalInfo;
+                        logMessage = logMessage + "\r\nNOTE: " + additionalInfo;
                     }
                 }
                 else
                 {
-                    text = additionalInfo;
+                    logMessage = additionalInfo;
                     showErrorMessage = true;
                 }
-                if (text.Length > 0)
+                if (logMessage.Length > 0)
                 {
                     if (ex != null)
                     {
                         // The first argument is the short message shown to the user. ex.ToString()
                         // is added to the file only.
-                        WriteErrorLog(ex.Source + ": " + text, ex.ToString(), showErrorMessage);
+                        WriteErrorLog(ex.Source + ": " + logMessage, ex.ToString(), showErrorMessage);
                     }
                     else
                     {
-                        WriteErrorLog(text, "", showErrorMessage);
+                        WriteErrorLog(logMessage, "", showErrorMessage);
                     }
                 }
             }
@@ -156,44 +156,44 @@ namespace BaseCode6
             {
                 ProjectData.ClearProjectError();
                 labelResume = -2;
-                string text = "";
-                string[] array = null;
+                string callerName = "";
+                string[] traceWords = null;
                 if (errObj != null)
                 {
                     // StackTrace is null for an exception that was never thrown. That throws here,
                     // so the function returns "".
-                    array = errObj.StackTrace.ToString().Split(new char[1] { ' ' });
-                    if (array != null)
+                    traceWords = errObj.StackTrace.ToString().Split(new char[1] { ' ' });
+                    if (traceWords != null)
                     {
-                        for (int num = array.Length - 1; num >= 0; num = checked(num + -1))
+                        for (int wordIndex = traceWords.Length - 1; wordIndex >= 0; wordIndex = checked(wordIndex + -1))
                         {
-                            if (Operators.CompareString(array[num].ToLower(), "at", TextCompare: false) == 0)
+                            if (Operators.CompareString(traceWords[wordIndex].ToLower(), "at", TextCompare: false) == 0)
                             {
-                                text = array[checked(num + 1)];
-                                if (text.Contains("("))
+                                callerName = traceWords[checked(wordIndex + 1)];
+                                if (callerName.Contains("("))
                                 {
-                                    text = text.Substring(0, text.IndexOf("("));
+                                    callerName = callerName.Substring(0, callerName.IndexOf("("));
                                 }
                                 // Frames outside the app namespace are kept with their full name.
-                                if (!text.StartsWith(_appNamespace))
+                                if (!callerName.StartsWith(_appNamespace))
                                 {
                                     break;
                                 }
-                                text = text.Replace(_appNamespace, "");
+                                callerName = callerName.Replace(_appNamespace, "");
                                 break;
                             }
                         }
 
-                        int num2 = checked(array.GetUpperBound(0) - 1);
-                        if (array[num2].EndsWith(":line") & Versioned.IsNumeric(array[checked(num2 + 1)]))
+                        int lineLabelIndex = checked(traceWords.GetUpperBound(0) - 1);
+                        if (traceWords[lineLabelIndex].EndsWith(":line") & Versioned.IsNumeric(traceWords[checked(lineLabelIndex + 1)]))
                         {
-                            text = text + " [Ln: " + array[checked(num2 + 1)] + "]";
+                            callerName = callerName + " [Ln: " + traceWords[checked(lineLabelIndex + 1)] + "]";
                         }
                     }
                 }
 
-                array = null;
-                result = text;
+                traceWords = null;
+                result = callerName;
             }
             catch (Exception ex) when (ex != null && labelResume != 0 && labelCatch == 0)
             {
@@ -221,14 +221,14 @@ namespace BaseCode6
                 ProjectData.ClearProjectError();
                 labelResume = -2;
                 string logFilePath = LogFilePath;
-                string text = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString();
-                string text2 = userMessage;
+                string timeStamp = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString();
+                string entryText = userMessage;
                 if (techMessage.Length > 0)
                 {
-                    text2 = text2 + "\r\n" + techMessage;
+                    entryText = entryText + "\r\n" + techMessage;
                 }
 
-                System.IO.File.AppendAllText(_logFilePath, text + " " + text2 + _nLine + _break + _nLine);
+                System.IO.File.AppendAllText(_logFilePath, timeStamp + " " + entryText + _nLine + _break + _nLine);
                 // While a debugger is attached, every logged message is also shown.
                 if (System.Diagnostics.Debugger.IsAttached)
                 {
@@ -283,19 +283,19 @@ namespace BaseCode6
             {
                 if (System.IO.File.Exists(_logFilePath))
                 {
-                    string text = System.IO.File.ReadAllText(_logFilePath);
-                    string text2 = gApp.AppTitleCustom + " Logs from " + Environment.UserName;
+                    string logText = System.IO.File.ReadAllText(_logFilePath);
+                    string subject = gApp.AppTitleCustom + " Logs from " + Environment.UserName;
                     // When Outlook is available the log file is attached. Otherwise the whole log
                     // text is sent as the body of a plain note.
                     if (gMSOutlook.OutlookIsActive(true))
                     {
-                        ArrayList arrayList = new ArrayList();
-                        arrayList.Add(_logFilePath);
-                        gMSOutlook.SendEmailMessage(gApp.AppEmailAddress, text2, text2, arrayList, "", "", true, "HTML");
+                        ArrayList attachments = new ArrayList();
+                        attachments.Add(_logFilePath);
+                        gMSOutlook.SendEmailMessage(gApp.AppEmailAddress, subject, subject, attachments, "", "", true, "HTML");
                     }
                     else
                     {
-                        gUtils.SendEmailNote(gApp.AppEmailAddress, text2, text);
+                        gUtils.SendEmailNote(gApp.AppEmailAddress, subject, logText);
                     }
                 }
             }
