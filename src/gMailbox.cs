@@ -123,28 +123,28 @@ namespace BaseCode6
         internal static string PromptUserForSubjectChange(string currentSubject, string tableName, int fileCount)
         {
             string result = "";
-            string text = currentSubject;
+            string defaultSubject = currentSubject;
             try
             {
                 // The non-short-circuit & evaluates both Contains calls. Both must be true for the
                 // subject to be replaced.
-                if (text.Contains("[") & text.Contains("]"))
+                if (defaultSubject.Contains("[") & defaultSubject.Contains("]"))
                 {
                     switch (fileCount)
                     {
                         case 0:
-                            text = "Attention: ";
+                            defaultSubject = "Attention: ";
                             break;
                         case 1:
-                            text = "See Attached File";
+                            defaultSubject = "See Attached File";
                             break;
                         default:
-                            text = "See Attached Files (" + fileCount.ToString() + ")";
+                            defaultSubject = "See Attached Files (" + fileCount.ToString() + ")";
                             break;
                     }
                 }
 
-                result = Interaction.InputBox("Edit Email Subject:", "Change Subject?", text);
+                result = Interaction.InputBox("Edit Email Subject:", "Change Subject?", defaultSubject);
             }
             catch (Exception ex)
             {
