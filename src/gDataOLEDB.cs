@@ -163,8 +163,8 @@ namespace BaseCode6
 					{
 						if (nameAry[i].Length > 0)
 						{
-							string text = typeAry[i];
-							if (Operators.CompareString(text, mData.FLDTYPE_IMAGE, false) == 0)
+							string fldType = typeAry[i];
+							if (Operators.CompareString(fldType, mData.FLDTYPE_IMAGE, false) == 0)
 							{
 								if (isSQL)
 								{
@@ -187,7 +187,7 @@ namespace BaseCode6
 							}
 							else if (dRow.Table.Columns.Contains(nameAry[i]))
 							{
-								if (Operators.CompareString(text, mData.FLDTYPE_VARCHAR, false) == 0 || Operators.CompareString(text, mData.FLDTYPE_MEMO, false) == 0)
+								if (Operators.CompareString(fldType, mData.FLDTYPE_VARCHAR, false) == 0 || Operators.CompareString(fldType, mData.FLDTYPE_MEMO, false) == 0)
 								{
 									string currVal = "";
 									if (dRow[nameAry[i]] != null && !RuntimeHelpers.GetObjectValue(dRow[nameAry[i]]).Equals(System.DBNull.Value))
@@ -203,11 +203,11 @@ namespace BaseCode6
 							}
 							else
 							{
-								if (Operators.CompareString(text, mData.FLDTYPE_BIGINT, false) == 0 || Operators.CompareString(text, mData.FLDTYPE_INT, false) == 0 || Operators.CompareString(text, mData.FLDTYPE_NUMERIC, false) == 0 || Operators.CompareString(text, mData.FLDTYPE_DECIMAL, false) == 0)
+								if (Operators.CompareString(fldType, mData.FLDTYPE_BIGINT, false) == 0 || Operators.CompareString(fldType, mData.FLDTYPE_INT, false) == 0 || Operators.CompareString(fldType, mData.FLDTYPE_NUMERIC, false) == 0 || Operators.CompareString(fldType, mData.FLDTYPE_DECIMAL, false) == 0)
 								{
 									_ = myCommand.Parameters.AddWithValue(nameAry[i], 0);
 								}
-								else if (Operators.CompareString(text, mData.FLDTYPE_DATE, false) == 0)
+								else if (Operators.CompareString(fldType, mData.FLDTYPE_DATE, false) == 0)
 								{
 									_ = myCommand.Parameters.AddWithValue(nameAry[i], System.DBNull.Value);
 								}
@@ -269,7 +269,7 @@ namespace BaseCode6
 			string[] nameAry = fldNames.Split(new char[1] { '|' });
 			string[] typeAry = fldTypes.Split(new char[1] { '|' });
 			int recCnt = 0;
-			int k = 0;
+			int rowNumber = 0;
 			string recordCt = "0";
 			int j = 0;
 			try
@@ -308,17 +308,17 @@ namespace BaseCode6
 						}
 					}
 					recordCt = thisTbl.Rows.Count.ToString();
-					IEnumerator enumerator = null;
+					IEnumerator rowEnumerator = null;
 					try
 					{
-						enumerator = thisTbl.Rows.GetEnumerator();
-						while (enumerator.MoveNext())
+						rowEnumerator = thisTbl.Rows.GetEnumerator();
+						while (rowEnumerator.MoveNext())
 						{
-							System.Data.DataRow thisRow = (System.Data.DataRow)enumerator.Current;
+							System.Data.DataRow thisRow = (System.Data.DataRow)rowEnumerator.Current;
 							if (showProgressBar)
 							{
-								k = checked(k + 1);
-								mData.ShowProgressBar(tableName + ": " + k + " of " + recordCt + "...");
+								rowNumber = checked(rowNumber + 1);
+								mData.ShowProgressBar(tableName + ": " + rowNumber + " of " + recordCt + "...");
 							}
 							System.Data.OleDb.OleDbCommand myCommand = new System.Data.OleDb.OleDbCommand(updateQry, conn);
 							myCommand.CommandType = System.Data.CommandType.Text;
@@ -331,8 +331,8 @@ namespace BaseCode6
 							{
 								if (nameAry[j].Length > 0)
 								{
-									string text = typeAry[j];
-									if (Operators.CompareString(text, mData.FLDTYPE_IMAGE, false) == 0)
+									string fldType = typeAry[j];
+									if (Operators.CompareString(fldType, mData.FLDTYPE_IMAGE, false) == 0)
 									{
 										if (isSQL)
 										{
@@ -374,7 +374,7 @@ namespace BaseCode6
 									}
 									else
 									{
-										if (Operators.CompareString(text, mData.FLDTYPE_VARCHAR, false) == 0 || Operators.CompareString(text, mData.FLDTYPE_MEMO, false) == 0)
+										if (Operators.CompareString(fldType, mData.FLDTYPE_VARCHAR, false) == 0 || Operators.CompareString(fldType, mData.FLDTYPE_MEMO, false) == 0)
 										{
 											string currVal = "";
 											if (thisRow[nameAry[j]] != null && !RuntimeHelpers.GetObjectValue(thisRow[nameAry[j]]).Equals(System.DBNull.Value))
@@ -383,11 +383,11 @@ namespace BaseCode6
 											}
 											_ = myCommand.Parameters.AddWithValue(nameAry[j], currVal);
 										}
-										else if (Operators.CompareString(text, mData.FLDTYPE_BIGINT, false) == 0 || Operators.CompareString(text, mData.FLDTYPE_INT, false) == 0 || Operators.CompareString(text, mData.FLDTYPE_NUMERIC, false) == 0 || Operators.CompareString(text, mData.FLDTYPE_DECIMAL, false) == 0)
+										else if (Operators.CompareString(fldType, mData.FLDTYPE_BIGINT, false) == 0 || Operators.CompareString(fldType, mData.FLDTYPE_INT, false) == 0 || Operators.CompareString(fldType, mData.FLDTYPE_NUMERIC, false) == 0 || Operators.CompareString(fldType, mData.FLDTYPE_DECIMAL, false) == 0)
 										{
 											_ = myCommand.Parameters.AddWithValue(nameAry[j], 0);
 										}
-										else if (Operators.CompareString(text, mData.FLDTYPE_DATE, false) == 0)
+										else if (Operators.CompareString(fldType, mData.FLDTYPE_DATE, false) == 0)
 										{
 											_ = myCommand.Parameters.AddWithValue(nameAry[j], System.DBNull.Value);
 										}
@@ -413,10 +413,10 @@ namespace BaseCode6
 							else
 							{
 								// The key and nav fields already start with "; ", so a failed row
-								// logs as "IDX: 3; ; KEY: 17; " with doubled separators. k only
+								// logs as "IDX: 3; ; KEY: 17; " with doubled separators. rowNumber only
 								// advances when showProgressBar is true; with the bar off every
 								// failure reports IDX: 0.
-								sqlError = "IDX: " + k + "; " + ((keyFldName.Length > 0) ? ("; KEY: " + thisRow[keyFldName].ToString() + "; ") : "") + ((navFldName.Length > 0) ? ("; ID: " + thisRow[navFldName].ToString() + "; ") : "") + "\r\n" + sqlError;
+								sqlError = "IDX: " + rowNumber + "; " + ((keyFldName.Length > 0) ? ("; KEY: " + thisRow[keyFldName].ToString() + "; ") : "") + ((navFldName.Length > 0) ? ("; ID: " + thisRow[navFldName].ToString() + "; ") : "") + "\r\n" + sqlError;
 								mData.WriteErrorLog(sqlError, "OLEDBSaveDataTable Failed.", false);
 							}
 							myCommand.Dispose();
@@ -424,9 +424,9 @@ namespace BaseCode6
 					}
 					finally
 					{
-						if (enumerator is System.IDisposable)
+						if (rowEnumerator is System.IDisposable)
 						{
-							(enumerator as System.IDisposable).Dispose();
+							(rowEnumerator as System.IDisposable).Dispose();
 						}
 					}
 				}
@@ -831,13 +831,13 @@ namespace BaseCode6
 				if (conn != null)
 				{
 					schemaTbl = conn.GetSchema("Tables");
-					IEnumerator enumerator = null;
+					IEnumerator rowEnumerator = null;
 					try
 					{
-						enumerator = schemaTbl.Rows.GetEnumerator();
-						while (enumerator.MoveNext())
+						rowEnumerator = schemaTbl.Rows.GetEnumerator();
+						while (rowEnumerator.MoveNext())
 						{
-							System.Data.DataRow thisRow = (System.Data.DataRow)enumerator.Current;
+							System.Data.DataRow thisRow = (System.Data.DataRow)rowEnumerator.Current;
 							// Column 3 is TABLE_TYPE and column 2 is TABLE_NAME in the OLE DB
 							// Tables schema. Names are compared case-insensitively.
 							if (Operators.CompareString(thisRow[3].ToString(), "TABLE", false) == 0 && Operators.CompareString(thisRow[2].ToString().ToLower(), tableName.ToLower(), false) == 0)
@@ -849,9 +849,9 @@ namespace BaseCode6
 					}
 					finally
 					{
-						if (enumerator is System.IDisposable)
+						if (rowEnumerator is System.IDisposable)
 						{
-							(enumerator as System.IDisposable).Dispose();
+							(rowEnumerator as System.IDisposable).Dispose();
 						}
 					}
 				}
@@ -888,13 +888,13 @@ namespace BaseCode6
 				{
 					schemaTbl = conn.GetSchema("Tables");
 					outVal = new ArrayList();
-					IEnumerator enumerator = null;
+					IEnumerator rowEnumerator = null;
 					try
 					{
-						enumerator = schemaTbl.Rows.GetEnumerator();
-						while (enumerator.MoveNext())
+						rowEnumerator = schemaTbl.Rows.GetEnumerator();
+						while (rowEnumerator.MoveNext())
 						{
-							thisRow = (DataRow)enumerator.Current;
+							thisRow = (DataRow)rowEnumerator.Current;
 							if (Operators.CompareString(thisRow[3].ToString(), "TABLE", false) == 0)
 							{
 								string thisTableName = thisRow[2].ToString();
@@ -921,9 +921,9 @@ namespace BaseCode6
 					}
 					finally
 					{
-						if (enumerator is System.IDisposable)
+						if (rowEnumerator is System.IDisposable)
 						{
-							(enumerator as System.IDisposable).Dispose();
+							(rowEnumerator as System.IDisposable).Dispose();
 						}
 					}
 				}
