@@ -103,15 +103,15 @@ namespace BaseCode6
 			{
 				// Unhooks the handler from the old dialog before hooking it to the new one, so a
 				// replaced dialog can no longer push values into the fields.
-				dlgDocWriter._RequestValueChangedEventHandler value2 = _dlgDocWriter__RequestValueChanged;
+				dlgDocWriter._RequestValueChangedEventHandler valueChangedHandler = _dlgDocWriter__RequestValueChanged;
 				if (__dlgDocWriter != null)
 				{
-					__dlgDocWriter._RequestValueChanged -= value2;
+					__dlgDocWriter._RequestValueChanged -= valueChangedHandler;
 				}
 				__dlgDocWriter = value;
 				if (__dlgDocWriter != null)
 				{
-					__dlgDocWriter._RequestValueChanged += value2;
+					__dlgDocWriter._RequestValueChanged += valueChangedHandler;
 				}
 			}
 		}
@@ -202,72 +202,72 @@ namespace BaseCode6
 
 		internal override void FillLists(ref ctrlFlds cFlds)
 		{
-			ArrayList arrayList = new ArrayList();
-			ArrayList arrayList2 = new ArrayList();
-			string[] array = _fldNames.Split('|');
-			string[] array2 = _fldControls.Split('|');
+			ArrayList listValues = new ArrayList();
+			ArrayList filledList = new ArrayList();
+			string[] fieldNames = _fldNames.Split('|');
+			string[] fieldControls = _fldControls.Split('|');
 			checked
 			{
 				try
 				{
 					_ = mData.FILTER_ACTIVE;
-					string text = "";
-					bool flag = true;
-					bool flag2 = true;
-					int num = array2.GetUpperBound(0);
-					int num2 = 0;
+					string fieldName = "";
+					bool sortList = true;
+					bool addEmptyValue = true;
+					int lastIndex = fieldControls.GetUpperBound(0);
+					int fieldIndex = 0;
 					while (true)
 					{
-						int num3 = num2;
-						int num4 = num;
-						if (num3 > num4)
+						int currentIndex = fieldIndex;
+						int endIndex = lastIndex;
+						if (currentIndex > endIndex)
 						{
 							break;
 						}
-						text = array[num2];
-						flag = true;
-						flag2 = true;
+						fieldName = fieldNames[fieldIndex];
+						sortList = true;
+						addEmptyValue = true;
 						// cbo-refresh controls are filled through the case 300 handler, which
 						// returns early unless the field is the parent navigator field. All other
 						// controls are filled here.
-						if (Operators.CompareString(array2[num2], "cbo-refresh", TextCompare: false) != 0 && Operators.CompareString(array2[num2], "cbo-refresh-", TextCompare: false) != 0)
+						if (Operators.CompareString(fieldControls[fieldIndex], "cbo-refresh", TextCompare: false) != 0 && Operators.CompareString(fieldControls[fieldIndex], "cbo-refresh-", TextCompare: false) != 0)
 						{
-							if (Operators.CompareString(array2[num2], "txt", TextCompare: false) == 0 || array2[num2].StartsWith("txt"))
+							if (Operators.CompareString(fieldControls[fieldIndex], "txt", TextCompare: false) == 0 || fieldControls[fieldIndex].StartsWith("txt"))
 							{
-								TypeAheadFillList(text);
+								TypeAheadFillList(fieldName);
 							}
-							else if (Operators.CompareString(text, "Document_TableName", TextCompare: false) == 0)
+							else if (Operators.CompareString(fieldName, "Document_TableName", TextCompare: false) == 0)
 							{
 								// The table-name combo lists the custom tables, split on '|'.
-								string[] array3 = gApp.TABLES_CUSTOM.Split('|');
-								foreach (string value in array3)
+								string[] customTables = gApp.TABLES_CUSTOM.Split('|');
+								foreach (string customTable in customTables)
 								{
-									arrayList.Add(value);
+									listValues.Add(customTable);
 								}
 							}
 							else
 							{
 								// Clearing the name keeps this field out of the list-box fill
 								// below.
-								text = "";
+								fieldName = "";
 							}
 						}
 						else
 						{
-							RunToolsOption(text, "", "", 300, "");
+							RunToolsOption(fieldName, "", "", 300, "");
 						}
-						if (text.Length > 0)
+						if (fieldName.Length > 0)
 						{
-							arrayList2.Add(text);
-							if (arrayList != null && arrayList.Count > 0)
+							filledList.Add(fieldName);
+							if (listValues != null && listValues.Count > 0)
 							{
-								cFlds.FillComboListBox(arrayList, text, flag, flag2);
-								arrayList.Clear();
+								cFlds.FillComboListBox(listValues, fieldName, sortList, addEmptyValue);
+								listValues.Clear();
 							}
 						}
-						num2++;
+						fieldIndex++;
 					}
-					FillListBoxes(ref cFlds, ref arrayList2);
+					FillListBoxes(ref cFlds, ref filledList);
 				}
 				catch (Exception ex)
 				{
@@ -278,18 +278,18 @@ namespace BaseCode6
 				}
 				finally
 				{
-					if (arrayList != null)
+					if (listValues != null)
 					{
-						arrayList.Clear();
-						arrayList = null;
+						listValues.Clear();
+						listValues = null;
 					}
-					if (arrayList2 != null)
+					if (filledList != null)
 					{
-						arrayList2.Clear();
-						arrayList2 = null;
+						filledList.Clear();
+						filledList = null;
 					}
-					array = null;
-					array2 = null;
+					fieldNames = null;
+					fieldControls = null;
 				}
 			}
 		}
@@ -305,7 +305,7 @@ namespace BaseCode6
 				{
 					string parentTable = _parentTable;
 					string parentKeyFld = _parentKeyFld;
-					string empty = string.Empty;
+					string parentKeyID = string.Empty;
 					if (Operators.CompareString(fieldName, _parentNavFld, TextCompare: false) != 0)
 					{
 						break;
@@ -314,23 +314,23 @@ namespace BaseCode6
 					parentKeyFld = _parentKeyFld;
 					if (fieldValue.Length > 0)
 					{
-						empty = gBase.ReadKeyByNavigatorValue(parentTable, fieldName, fieldValue, false);
+						parentKeyID = gBase.ReadKeyByNavigatorValue(parentTable, fieldName, fieldValue, false);
 					}
 					// An empty navigator value clears the parent key field.
-					_cFlds.SetFieldValue(empty, parentKeyFld, "");
+					_cFlds.SetFieldValue(parentKeyID, parentKeyFld, "");
 					break;
 				}
 				case 300:
 				{
 					string filter = mData.FILTER_ACTIVE;
-					ArrayList arrayList = null;
+					ArrayList parentNavValues = null;
 					if (Operators.CompareString(fieldName, _parentNavFld, TextCompare: false) != 0)
 					{
 						break;
 					}
-					arrayList = gBase.ReadFieldList(_parentTable, fieldName, filter);
-					_cFlds.FillComboListBox(arrayList, fieldName, true, true);
-					arrayList.Clear();
+					parentNavValues = gBase.ReadFieldList(_parentTable, fieldName, filter);
+					_cFlds.FillComboListBox(parentNavValues, fieldName, true, true);
+					parentNavValues.Clear();
 					break;
 				}
 				case 400:
@@ -341,11 +341,11 @@ namespace BaseCode6
 					{
 						break;
 					}
-					string fieldValue2 = _cFlds.GetFieldValue(fieldName);
-					string fieldValue3 = _cFlds.GetFieldValue("Document_TableName");
-					if (EditRichText(ref fieldValue2, fieldName, fieldValue3))
+					string documentBody = _cFlds.GetFieldValue(fieldName);
+					string documentTableName = _cFlds.GetFieldValue("Document_TableName");
+					if (EditRichText(ref documentBody, fieldName, documentTableName))
 					{
-						_cFlds.SetFieldValue(fieldValue2, fieldName, "");
+						_cFlds.SetFieldValue(documentBody, fieldName, "");
 					}
 					break;
 				}
@@ -402,10 +402,10 @@ namespace BaseCode6
 		{
 			bool result = false;
 			bool isExternalDB = false;
-			objTbl objTbl = null;
+			objTbl tableObject = null;
 			string documentFields = "";
 			string setting = null;
-			string str = "";
+			string recordKeyID = "";
 			try
 			{
 				if (_dlgDocWriter == null)
@@ -418,28 +418,28 @@ namespace BaseCode6
 				}
 				if (tableName.Length > 0)
 				{
-					objTbl = gBase.ReferenceToTableObject(ref isExternalDB, tableName);
+					tableObject = gBase.ReferenceToTableObject(ref isExternalDB, tableName);
 				}
-				if (objTbl != null)
+				if (tableObject != null)
 				{
 					// Only fields with a non-empty visibility flag are offered as merge fields. If
 					// this list comes out empty for a named table, the writer dialog is never
 					// shown and the method returns false; a document with no table is edited
 					// without merge fields.
-					string[] array = objTbl._fldNames.Split('|');
-					string[] array2 = objTbl._fldVisible.Split('|');
-					int upperBound = array.GetUpperBound(0);
+					string[] fieldNames = tableObject._fldNames.Split('|');
+					string[] visibleFlags = tableObject._fldVisible.Split('|');
+					int upperBound = fieldNames.GetUpperBound(0);
 					checked
 					{
 						for (int i = 0; i <= upperBound; i++)
 						{
-							if (array2[i].Length > 0)
+							if (visibleFlags[i].Length > 0)
 							{
-								documentFields = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(documentFields, (object)array[i]), (object)"|"));
+								documentFields = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(documentFields, (object)fieldNames[i]), (object)"|"));
 							}
 						}
-						array = null;
-						array2 = null;
+						fieldNames = null;
+						visibleFlags = null;
 						documentFields = documentFields.TrimEnd('|');
 					}
 				}
@@ -452,14 +452,14 @@ namespace BaseCode6
 				}
 				if (_cFlds != null)
 				{
-					str = _cFlds.GetFieldValue(_keyFld);
+					recordKeyID = _cFlds.GetFieldValue(_keyFld);
 				}
 				if (documentFields.Length > 0 || tableName.Length == 0)
 				{
-					string str2 = fieldName.Replace("_", " ");
-					string title = "Edit " + str2;
+					string fieldCaption = fieldName.Replace("_", " ");
+					string title = "Edit " + fieldCaption;
 					int docIndex = 0;
-					if (_dlgDocWriter.ShowDocWriter(ref title, ref rtfData, ref setting, ref docIndex, documentFields, false, true, fieldName, str))
+					if (_dlgDocWriter.ShowDocWriter(ref title, ref rtfData, ref setting, ref docIndex, documentFields, false, true, fieldName, recordKeyID))
 					{
 						result = true;
 						gPrefs.SaveSetting(_tableName, fieldName + "-PRT", setting);
@@ -503,30 +503,30 @@ namespace BaseCode6
 
 		internal void PrintRTFDocument(string documentName, bool showPreview, string recordKeyID, string currentFilter, string tableName)
 		{
-			DataTable dataTable = null;
+			DataTable mergeTable = null;
 			string docTableName = "";
 			string rtfText = "";
 			string mergeFldNames = "";
 			string mergeFldTypes = "";
 			try
 			{
-				DataRow dataRow = ReadDataRow("", documentName);
-				if (dataRow != null)
+				DataRow documentRow = ReadDataRow("", documentName);
+				if (documentRow != null)
 				{
-					docTableName = dataRow["Document_TableName"].ToString();
+					docTableName = documentRow["Document_TableName"].ToString();
 					if (docTableName.Length == 0)
 					{
 						// Templates with no table of their own fall back to the caller's table. If
 						// both are empty, no data is read and only the standard tags are merged.
 						docTableName = tableName;
 					}
-					rtfText = dataRow["Document_Body_Text"].ToString();
+					rtfText = documentRow["Document_Body_Text"].ToString();
 					// Document_Body_Text holds the plain-text copy, computed by @RTFTEXT. It is
 					// used only to skip empty templates; the merge itself runs on the RTF in
 					// Document_Body.
 					if (rtfText.Length > 0)
 					{
-						rtfText = dataRow["Document_Body"].ToString();
+						rtfText = documentRow["Document_Body"].ToString();
 						if (docTableName.Length > 0)
 						{
 							if (recordKeyID.Length > 0)
@@ -536,10 +536,10 @@ namespace BaseCode6
 								// going into the SQL literal.
 								currentFilter = _keyFld + " = '" + recordKeyID.Replace("'", "''") + "'";
 							}
-							dataTable = gBase.ReadTableData(docTableName, false, 0, currentFilter);
+							mergeTable = gBase.ReadTableData(docTableName, false, 0, currentFilter);
 							mData.DesignFieldsTypesByTable(ref mergeFldNames, ref mergeFldTypes, docTableName);
 						}
-						if (UpdateRTFDocumentWithData(ref rtfText, ref dataTable, mergeFldNames, mergeFldTypes))
+						if (UpdateRTFDocumentWithData(ref rtfText, ref mergeTable, mergeFldNames, mergeFldTypes))
 						{
 							ExportRTF(rtfText, documentName);
 						}
@@ -557,10 +557,10 @@ namespace BaseCode6
 
 		internal void ExportRTF(string rtfData, string documentName = "")
 		{
-			string text = gText.CleanupFileName(documentName);
+			string cleanName = gText.CleanupFileName(documentName);
 			// The output file name comes from the document name after cleanup, and the file is
 			// opened only once it exists on disk.
-			string text2 = gFiles.CreateTempDirTempFile(".rtf", text);
+			string tempFile = gFiles.CreateTempDirTempFile(".rtf", cleanName);
 			CtrlRTFI ctrlRTFI = new CtrlRTFI();
 			checked
 			{
@@ -569,12 +569,12 @@ namespace BaseCode6
 					if (rtfData.Length > 0)
 					{
 						ctrlRTFI.Rtf = rtfData;
-						if (text2.Length > 0)
+						if (tempFile.Length > 0)
 						{
-							ctrlRTFI.SaveFile(text2);
-							if (File.Exists(text2))
+							ctrlRTFI.SaveFile(tempFile);
+							if (File.Exists(tempFile))
 							{
-								gFiles.LaunchFile(text2, 0);
+								gFiles.LaunchFile(tempFile, 0);
 							}
 						}
 					}
@@ -629,113 +629,113 @@ namespace BaseCode6
 		internal bool UpdateRTFDocumentWithData(ref string rtfText, ref DataTable dtTbl, string mergeFldNames, string mergeFldTypes)
 		{
 			bool result = true;
-			string str = "[[";
-			string str2 = "]]";
-			string[] array = new string[1];
-			int num = -1;
-			int num2 = 0;
-			int num3 = 0;
-			int num4 = 0;
+			string tagOpen = "[[";
+			string tagClose = "]]";
+			string[] mergedCopies = new string[1];
+			int copyIndex = -1;
+			int fieldIndex = 0;
+			int tagIndex = 0;
+			int rowNumber = 0;
 			checked
 			{
 				try
 				{
 					if (dtTbl != null)
 					{
-						string[] array2 = mergeFldNames.Split('|');
-						string[] array3 = mergeFldNames.Split('|');
-						string[] array4 = mergeFldTypes.Split('|');
-						string[] array5 = mergeFldTypes.Split('|');
-						int upperBound = array3.GetUpperBound(0);
-						num2 = 0;
+						string[] fieldNames = mergeFldNames.Split('|');
+						string[] mergeTags = mergeFldNames.Split('|');
+						string[] fieldTypes = mergeFldTypes.Split('|');
+						string[] fieldFormats = mergeFldTypes.Split('|');
+						int upperBound = mergeTags.GetUpperBound(0);
+						fieldIndex = 0;
 						while (true)
 						{
-							int num5 = num2;
-							int num6 = upperBound;
-							if (num5 > num6)
+							int currentIndex = fieldIndex;
+							int endIndex = upperBound;
+							if (currentIndex > endIndex)
 							{
 								break;
 							}
-							// array3 now holds the tags in the form "[[Field]]", while array2
+							// mergeTags now holds the tags in the form "[[Field]]", while fieldNames
 							// keeps the plain column names in the same order. Both arrays, and
-							// array4 and array5, must stay aligned by index.
-							array3[num2] = str + array3[num2] + str2;
-							num2++;
+							// fieldTypes and fieldFormats, must stay aligned by index.
+							mergeTags[fieldIndex] = tagOpen + mergeTags[fieldIndex] + tagClose;
+							fieldIndex++;
 						}
-						int upperBound2 = array5.GetUpperBound(0);
+						int formatUpperBound = fieldFormats.GetUpperBound(0);
 						// Turns each column type into a .NET format string: for example, 1234.5 as
 						// NUMERIC prints with "n2" as "1,234.50" under the current culture. Types
 						// not listed get "" and fall back to ToString.
-						for (num2 = 0; num2 <= upperBound2; num2++)
+						for (fieldIndex = 0; fieldIndex <= formatUpperBound; fieldIndex++)
 						{
-							switch (array5[num2])
+							switch (fieldFormats[fieldIndex])
 							{
 							case "NUMERIC":
 							case "DECIMAL":
-								array5[num2] = "n2";
+								fieldFormats[fieldIndex] = "n2";
 								break;
 							case "INT":
 							case "BIGINT":
-								array5[num2] = "n0";
+								fieldFormats[fieldIndex] = "n0";
 								break;
 							case "DATE":
 							case "DATETIME":
-								array5[num2] = "d";
+								fieldFormats[fieldIndex] = "d";
 								break;
 							case "TIME":
-								array5[num2] = "t";
+								fieldFormats[fieldIndex] = "t";
 								break;
 							default:
-								array5[num2] = "";
+								fieldFormats[fieldIndex] = "";
 								break;
 							}
 						}
 						// Reads the key of the last row so each merged copy can tell whether it is
 						// the final one; an empty table throws here, is logged, and the method
 						// returns false.
-						string text = dtTbl.Rows[dtTbl.Rows.Count - 1][_keyFld].ToString();
-						IEnumerator enumerator = null;
+						string lastRowKey = dtTbl.Rows[dtTbl.Rows.Count - 1][_keyFld].ToString();
+						IEnumerator rowEnumerator = null;
 						try
 						{
-							enumerator = dtTbl.Rows.GetEnumerator();
-							while (enumerator.MoveNext())
+							rowEnumerator = dtTbl.Rows.GetEnumerator();
+							while (rowEnumerator.MoveNext())
 							{
-								DataRow dataRow = (DataRow)enumerator.Current;
-								num4++;
+								DataRow record = (DataRow)rowEnumerator.Current;
+								rowNumber++;
 								// Rows whose first column holds the no-data marker produce no copy
 								// and are left out of the joined output.
-								if (Operators.CompareString(dataRow[0].ToString(), _noData, TextCompare: false) == 0)
+								if (Operators.CompareString(record[0].ToString(), _noData, TextCompare: false) == 0)
 								{
 									continue;
 								}
-								string text2 = rtfText;
-								if (text2.Length <= 0)
+								string docCopy = rtfText;
+								if (docCopy.Length <= 0)
 								{
 									continue;
 								}
-								gWait.ShowProgressBar("Please wait... updating document " + num4.ToString() + "...");
-								int upperBound3 = array3.GetUpperBound(0);
-								num3 = 0;
+								gWait.ShowProgressBar("Please wait... updating document " + rowNumber.ToString() + "...");
+								int tagUpperBound = mergeTags.GetUpperBound(0);
+								tagIndex = 0;
 								while (true)
 								{
-									int num7 = num3;
-									int num8 = upperBound3;
-									if (num7 > num8)
+									int currentTagIndex = tagIndex;
+									int endTagIndex = tagUpperBound;
+									if (currentTagIndex > endTagIndex)
 									{
 										break;
 									}
-									if (text2.Contains(array3[num3]))
+									if (docCopy.Contains(mergeTags[tagIndex]))
 									{
-										// array4 keeps the raw type names so that image columns
-										// can still be recognised after array5 has been turned
+										// fieldTypes keeps the raw type names so that image columns
+										// can still be recognised after fieldFormats has been turned
 										// into format strings.
-										if (Operators.CompareString(array4[num3].ToUpper(), mData.FLDTYPE_IMAGE, TextCompare: false) == 0)
+										if (Operators.CompareString(fieldTypes[tagIndex].ToUpper(), mData.FLDTYPE_IMAGE, TextCompare: false) == 0)
 										{
-											if (!Information.IsDBNull(dataRow[array2[num3]]))
+											if (!Information.IsDBNull(record[fieldNames[tagIndex]]))
 											{
 												CtrlRTFI ctrlRTFI = new CtrlRTFI();
 												string tempFileName = Path.GetTempFileName();
-												byte[] buffer = (byte[])dataRow[array2[num3]];
+												byte[] buffer = (byte[])record[fieldNames[tagIndex]];
 												File.WriteAllBytes(tempFileName, buffer);
 												if (File.Exists(tempFileName))
 												{
@@ -747,7 +747,7 @@ namespace BaseCode6
 													if (ctrlRTFI.CanPaste(format))
 													{
 														ctrlRTFI.Paste(format);
-														text2 = text2.Replace(array3[num3], ctrlRTFI.Rtf);
+														docCopy = docCopy.Replace(mergeTags[tagIndex], ctrlRTFI.Rtf);
 													}
 												}
 												ctrlRTFI.Dispose();
@@ -755,70 +755,70 @@ namespace BaseCode6
 											}
 											else
 											{
-												text2 = text2.Replace(array3[num3], "");
+												docCopy = docCopy.Replace(mergeTags[tagIndex], "");
 											}
 										}
-										else if (dataRow[array2[num3]] == null)
+										else if (record[fieldNames[tagIndex]] == null)
 										{
-											text2 = text2.Replace(array3[num3], "");
+											docCopy = docCopy.Replace(mergeTags[tagIndex], "");
 										}
-										else if (array5[num3].Length > 0)
+										else if (fieldFormats[tagIndex].Length > 0)
 										{
-											string replaceValue = string.Format("{0:" + array5[num3] + "}", RuntimeHelpers.GetObjectValue(dataRow[array2[num3]]));
-											text2 = text2.Replace(array3[num3], replaceValue);
+											string replaceValue = string.Format("{0:" + fieldFormats[tagIndex] + "}", RuntimeHelpers.GetObjectValue(record[fieldNames[tagIndex]]));
+											docCopy = docCopy.Replace(mergeTags[tagIndex], replaceValue);
 										}
 										else
 										{
-											string text3 = dataRow[array2[num3]].ToString();
+											string fieldText = record[fieldNames[tagIndex]].ToString();
 											// Carriage returns become RTF paragraph marks so that
 											// multi-line values keep their line breaks; other RTF
 											// control characters such as braces or backslashes are
 											// escaped first.
-											text3 = text3.Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}");
-											text3 = text3.Replace("\r", "\\par");
-											text2 = text2.Replace(array3[num3], text3);
+											fieldText = fieldText.Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}");
+											fieldText = fieldText.Replace("\r", "\\par");
+											docCopy = docCopy.Replace(mergeTags[tagIndex], fieldText);
 										}
 									}
 									// Computed per tag index, but its value depends only on the
 									// row, so every pass for one row gives the same answer. With a
 									// single row this is always false, so [[NEW PAGE]] becomes a
 									// page break even though that copy is last.
-									bool lastRecord = Operators.CompareString(dataRow[_keyFld].ToString(), text, TextCompare: false) == 0 && dtTbl.Rows.Count > 1;
+									bool lastRecord = Operators.CompareString(record[_keyFld].ToString(), lastRowKey, TextCompare: false) == 0 && dtTbl.Rows.Count > 1;
 									// Runs once for every tag index, not once per row. After the
 									// first pass the standard tags are already replaced, so later
 									// passes find nothing more to change.
-									UpdateStandardMergeTags(ref text2, lastRecord);
-									num3++;
+									UpdateStandardMergeTags(ref docCopy, lastRecord);
+									tagIndex++;
 								}
-								num++;
-								// The array grows by one slot per merged row; num starts at -1, so
+								copyIndex++;
+								// The array grows by one slot per merged row; copyIndex starts at -1, so
 								// the first row lands at index 0.
-								array = (string[])Utils.CopyArray(array, new string[num + 1]);
-								array[num] = text2;
-								if (num > 0)
+								mergedCopies = (string[])Utils.CopyArray(mergedCopies, new string[copyIndex + 1]);
+								mergedCopies[copyIndex] = docCopy;
+								if (copyIndex > 0)
 								{
-									array[num - 1] = array[num - 1].Trim();
+									mergedCopies[copyIndex - 1] = mergedCopies[copyIndex - 1].Trim();
 									// The previous copy is trimmed and has trailing closing braces
 									// removed so that the next copy, joined directly after it,
 									// continues inside the same RTF group. This strips every
 									// trailing '}', not just one, so nesting inside each copy
 									// depends on the following copy's text.
-									array[num - 1] = array[num - 1].TrimEnd('}');
+									mergedCopies[copyIndex - 1] = mergedCopies[copyIndex - 1].TrimEnd('}');
 								}
 							}
 						}
 						finally
 						{
-							if (enumerator is IDisposable)
+							if (rowEnumerator is IDisposable)
 							{
-								(enumerator as IDisposable).Dispose();
+								(rowEnumerator as IDisposable).Dispose();
 							}
 						}
-						rtfText = string.Join("", array);
-						array2 = null;
-						array3 = null;
-						array4 = null;
-						array5 = null;
+						rtfText = string.Join("", mergedCopies);
+						fieldNames = null;
+						mergeTags = null;
+						fieldTypes = null;
+						fieldFormats = null;
 					}
 					else
 					{
@@ -842,7 +842,7 @@ namespace BaseCode6
 				}
 				finally
 				{
-					array = null;
+					mergedCopies = null;
 					gWait.ShowProgressBar("");
 				}
 			}
@@ -852,165 +852,165 @@ namespace BaseCode6
 		{
 			// The dates use the current culture's short and long formats, taken once at the moment
 			// of the call.
-			string text = Strings.Format(DateTime.Today, "Short Date");
-			string text2 = Strings.Format(DateTime.Today, "Long Date");
-			string text3 = "[[Short Date]]";
-			string text4 = "[[Long Date]]";
-			string text5 = "[[NEW PAGE]]";
-			string text6 = "[[Image1]]";
-			string text7 = gBase.CompanyLogoByIndex(1);
-			string text8 = "[[Image2]]";
-			string text9 = gBase.CompanyLogoByIndex(2);
-			string text10 = "[[Image3]]";
-			string text11 = gBase.CompanyLogoByIndex(3);
-			string text12 = "[[Image4]]";
-			string text13 = gBase.CompanyLogoByIndex(4);
-			string text14 = "[[InfoText1]]";
-			string text15 = "[[InfoText2]]";
-			string text16 = "[[InfoText3]]";
-			string text17 = "[[InfoText4]]";
-			string text18 = "[[InfoText5]]";
-			string text19 = "[[InfoText6]]";
-			string text20 = "[[InfoText7]]";
-			string text21 = "[[InfoText8]]";
-			string text22 = "[[InfoText9]]";
-			string text23 = "[[InfoText10]]";
-			string text24 = gBase.CompanyInfoByIndex(1);
-			string text25 = gBase.CompanyInfoByIndex(2);
-			string text26 = gBase.CompanyInfoByIndex(3);
-			string text27 = gBase.CompanyInfoByIndex(4);
-			string text28 = gBase.CompanyInfoByIndex(5);
-			string text29 = gBase.CompanyInfoByIndex(6);
-			string text30 = gBase.CompanyInfoByIndex(7);
-			string text31 = gBase.CompanyInfoByIndex(8);
-			string text32 = gBase.CompanyInfoByIndex(9);
-			string text33 = gBase.CompanyInfoByIndex(10);
+			string shortDate = Strings.Format(DateTime.Today, "Short Date");
+			string longDate = Strings.Format(DateTime.Today, "Long Date");
+			string shortDateTag = "[[Short Date]]";
+			string longDateTag = "[[Long Date]]";
+			string newPageTag = "[[NEW PAGE]]";
+			string image1Tag = "[[Image1]]";
+			string logo1File = gBase.CompanyLogoByIndex(1);
+			string image2Tag = "[[Image2]]";
+			string logo2File = gBase.CompanyLogoByIndex(2);
+			string image3Tag = "[[Image3]]";
+			string logo3File = gBase.CompanyLogoByIndex(3);
+			string image4Tag = "[[Image4]]";
+			string logo4File = gBase.CompanyLogoByIndex(4);
+			string infoText1Tag = "[[InfoText1]]";
+			string infoText2Tag = "[[InfoText2]]";
+			string infoText3Tag = "[[InfoText3]]";
+			string infoText4Tag = "[[InfoText4]]";
+			string infoText5Tag = "[[InfoText5]]";
+			string infoText6Tag = "[[InfoText6]]";
+			string infoText7Tag = "[[InfoText7]]";
+			string infoText8Tag = "[[InfoText8]]";
+			string infoText9Tag = "[[InfoText9]]";
+			string infoText10Tag = "[[InfoText10]]";
+			string companyInfo1 = gBase.CompanyInfoByIndex(1);
+			string companyInfo2 = gBase.CompanyInfoByIndex(2);
+			string companyInfo3 = gBase.CompanyInfoByIndex(3);
+			string companyInfo4 = gBase.CompanyInfoByIndex(4);
+			string companyInfo5 = gBase.CompanyInfoByIndex(5);
+			string companyInfo6 = gBase.CompanyInfoByIndex(6);
+			string companyInfo7 = gBase.CompanyInfoByIndex(7);
+			string companyInfo8 = gBase.CompanyInfoByIndex(8);
+			string companyInfo9 = gBase.CompanyInfoByIndex(9);
+			string companyInfo10 = gBase.CompanyInfoByIndex(10);
 			try
 			{
-				if (thisDoc.Contains(text5))
+				if (thisDoc.Contains(newPageTag))
 				{
 					// Every copy except the last gets a real page break, so the joined copies each
 					// start on a new page without leaving a blank page at the end.
-					thisDoc = ((!isLastRecord) ? thisDoc.Replace(text5, "\\page") : thisDoc.Replace(text5, ""));
+					thisDoc = ((!isLastRecord) ? thisDoc.Replace(newPageTag, "\\page") : thisDoc.Replace(newPageTag, ""));
 				}
 				// The [[MULTPAGE]] marker always becomes a page break, regardless of position.
 				if (thisDoc.Contains(_concatenatedPageBreak))
 				{
 					thisDoc = thisDoc.Replace(_concatenatedPageBreak, "\\page");
 				}
-				if (thisDoc.Contains(text3))
+				if (thisDoc.Contains(shortDateTag))
 				{
-					thisDoc = thisDoc.Replace(text3, text);
+					thisDoc = thisDoc.Replace(shortDateTag, shortDate);
 				}
-				if (thisDoc.Contains(text4))
+				if (thisDoc.Contains(longDateTag))
 				{
-					thisDoc = thisDoc.Replace(text4, text2);
+					thisDoc = thisDoc.Replace(longDateTag, longDate);
 				}
-				if (thisDoc.Contains(text6))
+				if (thisDoc.Contains(image1Tag))
 				{
 					CtrlRTFI ctrlRTFI = new CtrlRTFI();
-					if (File.Exists(text7))
+					if (File.Exists(logo1File))
 					{
-						Clipboard.SetDataObject((object)Image.FromFile(text7));
+						Clipboard.SetDataObject((object)Image.FromFile(logo1File));
 						DataFormats.Format format = DataFormats.GetFormat(DataFormats.Bitmap);
 						if (ctrlRTFI.CanPaste(format))
 						{
 							ctrlRTFI.Paste(format);
-							thisDoc = thisDoc.Replace(text6, ctrlRTFI.Rtf);
+							thisDoc = thisDoc.Replace(image1Tag, ctrlRTFI.Rtf);
 						}
 					}
 					ctrlRTFI.Dispose();
 				}
-				if (thisDoc.Contains(text8))
+				if (thisDoc.Contains(image2Tag))
 				{
 					CtrlRTFI ctrlRTFI2 = new CtrlRTFI();
-					if (File.Exists(text9))
+					if (File.Exists(logo2File))
 					{
-						Clipboard.SetDataObject((object)Image.FromFile(text9));
+						Clipboard.SetDataObject((object)Image.FromFile(logo2File));
 						DataFormats.Format format2 = DataFormats.GetFormat(DataFormats.Bitmap);
 						if (ctrlRTFI2.CanPaste(format2))
 						{
 							ctrlRTFI2.Paste(format2);
-							thisDoc = thisDoc.Replace(text8, ctrlRTFI2.Rtf);
+							thisDoc = thisDoc.Replace(image2Tag, ctrlRTFI2.Rtf);
 						}
 					}
 					ctrlRTFI2.Dispose();
 				}
-				if (thisDoc.Contains(text10))
+				if (thisDoc.Contains(image3Tag))
 				{
 					CtrlRTFI ctrlRTFI3 = new CtrlRTFI();
-					if (File.Exists(text11))
+					if (File.Exists(logo3File))
 					{
-						Clipboard.SetDataObject((object)Image.FromFile(text11));
+						Clipboard.SetDataObject((object)Image.FromFile(logo3File));
 						DataFormats.Format format3 = DataFormats.GetFormat(DataFormats.Bitmap);
 						if (ctrlRTFI3.CanPaste(format3))
 						{
 							ctrlRTFI3.Paste(format3);
-							thisDoc = thisDoc.Replace(text10, ctrlRTFI3.Rtf);
+							thisDoc = thisDoc.Replace(image3Tag, ctrlRTFI3.Rtf);
 						}
 					}
 					ctrlRTFI3.Dispose();
 				}
-				if (thisDoc.Contains(text12))
+				if (thisDoc.Contains(image4Tag))
 				{
 					CtrlRTFI ctrlRTFI4 = new CtrlRTFI();
-					if (File.Exists(text13))
+					if (File.Exists(logo4File))
 					{
-						Clipboard.SetDataObject((object)Image.FromFile(text13));
+						Clipboard.SetDataObject((object)Image.FromFile(logo4File));
 						DataFormats.Format format4 = DataFormats.GetFormat(DataFormats.Bitmap);
 						if (ctrlRTFI4.CanPaste(format4))
 						{
 							ctrlRTFI4.Paste(format4);
-							thisDoc = thisDoc.Replace(text12, ctrlRTFI4.Rtf);
+							thisDoc = thisDoc.Replace(image4Tag, ctrlRTFI4.Rtf);
 						}
 					}
 					ctrlRTFI4.Dispose();
 				}
 				// Only an unreplaced [[Image1]] is cleared when its logo file is missing;
 				// [[Image2]] to [[Image4]] remain in the text in that case.
-				if (thisDoc.Contains(text6))
+				if (thisDoc.Contains(image1Tag))
 				{
-					thisDoc = thisDoc.Replace(text6, "");
+					thisDoc = thisDoc.Replace(image1Tag, "");
 				}
-				if (thisDoc.Contains(text14))
+				if (thisDoc.Contains(infoText1Tag))
 				{
-					thisDoc = thisDoc.Replace(text14, text24);
+					thisDoc = thisDoc.Replace(infoText1Tag, companyInfo1);
 				}
-				if (thisDoc.Contains(text15))
+				if (thisDoc.Contains(infoText2Tag))
 				{
-					thisDoc = thisDoc.Replace(text15, text25);
+					thisDoc = thisDoc.Replace(infoText2Tag, companyInfo2);
 				}
-				if (thisDoc.Contains(text16))
+				if (thisDoc.Contains(infoText3Tag))
 				{
-					thisDoc = thisDoc.Replace(text16, text26);
+					thisDoc = thisDoc.Replace(infoText3Tag, companyInfo3);
 				}
-				if (thisDoc.Contains(text17))
+				if (thisDoc.Contains(infoText4Tag))
 				{
-					thisDoc = thisDoc.Replace(text17, text27);
+					thisDoc = thisDoc.Replace(infoText4Tag, companyInfo4);
 				}
-				if (thisDoc.Contains(text18))
+				if (thisDoc.Contains(infoText5Tag))
 				{
-					thisDoc = thisDoc.Replace(text18, text28);
+					thisDoc = thisDoc.Replace(infoText5Tag, companyInfo5);
 				}
-				if (thisDoc.Contains(text19))
+				if (thisDoc.Contains(infoText6Tag))
 				{
-					thisDoc = thisDoc.Replace(text19, text29);
+					thisDoc = thisDoc.Replace(infoText6Tag, companyInfo6);
 				}
-				if (thisDoc.Contains(text20))
+				if (thisDoc.Contains(infoText7Tag))
 				{
-					thisDoc = thisDoc.Replace(text20, text30);
+					thisDoc = thisDoc.Replace(infoText7Tag, companyInfo7);
 				}
-				if (thisDoc.Contains(text21))
+				if (thisDoc.Contains(infoText8Tag))
 				{
-					thisDoc = thisDoc.Replace(text21, text31);
+					thisDoc = thisDoc.Replace(infoText8Tag, companyInfo8);
 				}
-				if (thisDoc.Contains(text22))
+				if (thisDoc.Contains(infoText9Tag))
 				{
-					thisDoc = thisDoc.Replace(text22, text32);
+					thisDoc = thisDoc.Replace(infoText9Tag, companyInfo9);
 				}
-				if (thisDoc.Contains(text23))
+				if (thisDoc.Contains(infoText10Tag))
 				{
-					thisDoc = thisDoc.Replace(text23, text33);
+					thisDoc = thisDoc.Replace(infoText10Tag, companyInfo10);
 				}
 			}
 			catch (Exception ex)
