@@ -147,10 +147,10 @@ namespace BaseCode6
 		}
 		internal override void ChangeUIFormat(ref DataRow dRow, bool isNewRecord)
 		{
-			string text = "";
-			string text2 = "Is_Receipt";
+			string receiptFields = "";
+			string receiptFlagField = "Is_Receipt";
 			int upperBound;
-			int num;
+			int fieldIndex;
 			try
 			{
 				// Design strings are reset first, so the receipt changes below never carry over to
@@ -158,86 +158,86 @@ namespace BaseCode6
 				InitializeDesign();
 				if (dRow != null)
 				{
-					string text3 = dRow[text2].ToString();
+					string receiptFlag = dRow[receiptFlagField].ToString();
 					// A new row counts as a receipt only when the chosen new-item option mentions
 					// "receipt"; the option is cleared at the end so it applies to this one row.
 					if (isNewRecord && _newItemSelection.ToLower().Contains("receipt"))
 					{
-						text3 = "Yes";
-						string text4 = "Is_Default_Receipt_Entry = 'Yes' AND " + mData.FILTER_ACTIVE;
+						receiptFlag = "Yes";
+						string productFilter = "Is_Default_Receipt_Entry = 'Yes' AND " + mData.FILTER_ACTIVE;
 						// The most recently edited active product marked as the default receipt
 						// entry supplies the receipt's product details; with none, the row keeps
 						// its blanks but is still shown as a receipt.
-						DataTable dataTable = gBase.ReadTableData(gApp._tblProducts, false, 0, text4, "EditDate DESC", false, false);
-						if (dataTable != null)
+						DataTable receiptProducts = gBase.ReadTableData(gApp._tblProducts, false, 0, productFilter, "EditDate DESC", false, false);
+						if (receiptProducts != null)
 						{
-							if (dataTable.Rows.Count > 0)
+							if (receiptProducts.Rows.Count > 0)
 							{
-								dRow["Products_ID"] = dataTable.Rows[0]["Products_ID"].ToString();
-								dRow["Product_Name"] = dataTable.Rows[0]["Product_Name"].ToString();
-								dRow["Products_KeyID"] = dataTable.Rows[0][mData.FLD_KEYID].ToString();
-								dRow["Item_Description"] = dataTable.Rows[0]["Product_Description"].ToString();
-								dRow["Internal_Description"] = dataTable.Rows[0]["Internal_Description"].ToString();
-								dRow["Unit_of_Measure"] = dataTable.Rows[0]["Unit_of_Measure"].ToString();
-								dRow["UPC_Code"] = dataTable.Rows[0]["UPC_Code"].ToString();
+								dRow["Products_ID"] = receiptProducts.Rows[0]["Products_ID"].ToString();
+								dRow["Product_Name"] = receiptProducts.Rows[0]["Product_Name"].ToString();
+								dRow["Products_KeyID"] = receiptProducts.Rows[0][mData.FLD_KEYID].ToString();
+								dRow["Item_Description"] = receiptProducts.Rows[0]["Product_Description"].ToString();
+								dRow["Internal_Description"] = receiptProducts.Rows[0]["Internal_Description"].ToString();
+								dRow["Unit_of_Measure"] = receiptProducts.Rows[0]["Unit_of_Measure"].ToString();
+								dRow["UPC_Code"] = receiptProducts.Rows[0]["UPC_Code"].ToString();
 								dRow["Is_Receipt"] = "Yes";
 								dRow["Is_Taxable"] = "No";
 								dRow["Item_Qty"] = 1;
 								// Amount_Received is prefilled with the parent invoice's balance
 								// only when that balance reads as a number.
-								string text5 = gBase.ReadFieldValueByKey(gApp._tblInvoices, "Balance_Due", dRow[_parentKeyFld].ToString(), false);
-								if (text5.Length > 0 && Versioned.IsNumeric(text5))
+								string balanceDue = gBase.ReadFieldValueByKey(gApp._tblInvoices, "Balance_Due", dRow[_parentKeyFld].ToString(), false);
+								if (balanceDue.Length > 0 && Versioned.IsNumeric(balanceDue))
 								{
-									dRow["Amount_Received"] = Conversions.ToDouble(text5);
+									dRow["Amount_Received"] = Conversions.ToDouble(balanceDue);
 								}
 							}
-							dataTable = null;
+							receiptProducts = null;
 						}
 					}
-					if (Operators.CompareString(text3, "Yes", false) == 0)
+					if (Operators.CompareString(receiptFlag, "Yes", false) == 0)
 					{
 						// Only these fields stay visible on a receipt; every other field's
 						// visibility flag is cleared in the loop below.
-						text = "|IsActive|IsDeleted|Invoices_ID|Item_No|Item_Date|UPC_Code|Products_ID|Product_Name|Item_Description|Internal_Description|Unit_of_Measure|Ledgers_ID|Amount_Received|Transaction_Type|";
+						receiptFields = "|IsActive|IsDeleted|Invoices_ID|Item_No|Item_Date|UPC_Code|Products_ID|Product_Name|Item_Description|Internal_Description|Unit_of_Measure|Ledgers_ID|Amount_Received|Transaction_Type|";
 						_altSectionKey = _tableName + "_Receipt";
 						_column2Field = "Unit_of_Measure";
-						string[] array = _fldNamesEx.Split(new char[]
+						string[] fieldNames = _fldNamesEx.Split(new char[]
 						{
 							'|'
 						});
-						string[] array2 = _fldVisibleEx.Split(new char[]
+						string[] visibleFlags = _fldVisibleEx.Split(new char[]
 						{
 							'|'
 						});
-						string[] array3 = _fldLabelsEx.Split(new char[]
+						string[] fieldLabels = _fldLabelsEx.Split(new char[]
 						{
 							'|'
 						});
 						// Wrapping the list in pipes lets each name be matched as a whole entry,
 						// so a name that is part of a longer one is not counted.
-						text = "|" + text + "|";
-						upperBound = array.GetUpperBound(0);
-						num = 0;
-						while (num <= upperBound)
+						receiptFields = "|" + receiptFields + "|";
+						upperBound = fieldNames.GetUpperBound(0);
+						fieldIndex = 0;
+						while (fieldIndex <= upperBound)
 						{
-							array2[num] = "";
-							if (text.Contains("|" + array[num] + "|"))
+							visibleFlags[fieldIndex] = "";
+							if (receiptFields.Contains("|" + fieldNames[fieldIndex] + "|"))
 							{
-								array2[num] = "x";
+								visibleFlags[fieldIndex] = "x";
 							}
-							if (Operators.CompareString(array[num], "Item_No", false) == 0)
+							if (Operators.CompareString(fieldNames[fieldIndex], "Item_No", false) == 0)
 							{
-								array3[num] = "Item No. / Date / Trans. No.";
+								fieldLabels[fieldIndex] = "Item No. / Date / Trans. No.";
 							}
-							num = checked(num + 1);
+							fieldIndex = checked(fieldIndex + 1);
 						}
 						// The arrays come from the unchanged design strings, so this rebuild never
 						// compounds across calls.
-						_fldVisible = string.Join("|", array2);
-						_fldLabels = string.Join("|", array3);
-						array = null;
-						array2 = null;
-						array3 = null;
+						_fldVisible = string.Join("|", visibleFlags);
+						_fldLabels = string.Join("|", fieldLabels);
+						fieldNames = null;
+						visibleFlags = null;
+						fieldLabels = null;
 					}
 				}
 				// Cleared even when no receipt was made, so a stale choice cannot mark the next
@@ -272,77 +272,77 @@ namespace BaseCode6
 		}
 		internal override void FillLists(ref ctrlFlds cFlds)
 		{
-			ArrayList arrayList = new ArrayList();
-			ArrayList arrayList2 = new ArrayList();
-			string[] array = _fldNames.Split(new char[]
+			ArrayList listValues = new ArrayList();
+			ArrayList filledList = new ArrayList();
+			string[] fieldNames = _fldNames.Split(new char[]
 			{
 				'|'
 			});
-			string[] array2 = _fldControls.Split(new char[]
+			string[] fieldControls = _fldControls.Split(new char[]
 			{
 				'|'
 			});
 			try
 			{
 				string filter = "IsDeleted = 'No' AND IsActive = 'Yes'";
-				string text = "";
-				bool tf = true;
-				bool flag = true;
-				int upperBound = array2.GetUpperBound(0);
+				string fieldName = "";
+				bool sortList = true;
+				bool addEmptyValue = true;
+				int upperBound = fieldControls.GetUpperBound(0);
 				int i = 0;
 				while (i <= upperBound)
 				{
-					text = array[i];
-					tf = true;
-					flag = true;
+					fieldName = fieldNames[i];
+					sortList = true;
+					addEmptyValue = true;
 					// Lookup lists for refreshable combo boxes are filled through the same path as
 					// a refresh request, not from the switch below.
-					if (Operators.CompareString(array2[i], "cbo-refresh", false) == 0 | Operators.CompareString(array2[i], "cbo-refresh-", false) == 0)
+					if (Operators.CompareString(fieldControls[i], "cbo-refresh", false) == 0 | Operators.CompareString(fieldControls[i], "cbo-refresh-", false) == 0)
 					{
-						RunToolsOption(text, "", "", 300, "");
+						RunToolsOption(fieldName, "", "", 300, "");
 					}
 					else
 					{
-						string[] array3;
-						int upperBound2;
-						string item;
+						string[] paymentTypes;
+						int lastPaymentIndex;
+						string paymentType;
 						{
-							string text2 = text;
-							if (Operators.CompareString(text2, "Transaction_Type", false) != 0)
+							string fieldToMatch = fieldName;
+							if (Operators.CompareString(fieldToMatch, "Transaction_Type", false) != 0)
 							{
-								if (Operators.CompareString(text2, "Unit_of_Measure", false) != 0)
+								if (Operators.CompareString(fieldToMatch, "Unit_of_Measure", false) != 0)
 								{
-									if (Operators.CompareString(text2, "Ledgers_ID", false) != 0)
+									if (Operators.CompareString(fieldToMatch, "Ledgers_ID", false) != 0)
 									{
-										if (Operators.CompareString(text2, "Products_ID", false) == 0)
+										if (Operators.CompareString(fieldToMatch, "Products_ID", false) == 0)
 										{
-											arrayList = gBase.ReadFieldList(gApp._tblProducts, text, filter, "", false, false);
+											listValues = gBase.ReadFieldList(gApp._tblProducts, fieldName, filter, "", false, false);
 										}
 										else
 										{
 											// An empty name means this field gets no list and is
 											// left out of the list-box fill.
-											text = "";
+											fieldName = "";
 										}
 									}
 									else
 									{
 										string tableName = gApp._tblLedgers;
-										string text3 = tableName;
-										if (text3.Length > 0)
+										string ledgersTableName = tableName;
+										if (ledgersTableName.Length > 0)
 										{
-											arrayList = gBase.ReadFieldList(tableName, text, filter, "", false, false);
+											listValues = gBase.ReadFieldList(tableName, fieldName, filter, "", false, false);
 										}
 									}
 								}
 								else
 								{
-									arrayList = ReadFieldList(text, filter, "");
+									listValues = ReadFieldList(fieldName, filter, "");
 									// "Receipt" is always offered as a unit of measure even if no
 									// saved row uses it yet.
-									if (!arrayList.Contains("Receipt"))
+									if (!listValues.Contains("Receipt"))
 									{
-										arrayList.Add("Receipt");
+										listValues.Add("Receipt");
 									}
 								}
 							}
@@ -350,38 +350,38 @@ namespace BaseCode6
 							{
 								// Saved transaction types are merged with the fixed payment types
 								// without duplicates, so the stored values come first.
-								arrayList = ReadFieldList(text, filter, "");
-								array3 = _paymentTypes.Split(new char[]
+								listValues = ReadFieldList(fieldName, filter, "");
+								paymentTypes = _paymentTypes.Split(new char[]
 								{
 									'|'
 								});
-								upperBound2 = array3.GetUpperBound(0);
+								lastPaymentIndex = paymentTypes.GetUpperBound(0);
 								int j = 0;
-								while (j <= upperBound2)
+								while (j <= lastPaymentIndex)
 								{
-									item = array3[j];
-									if (!arrayList.Contains(item))
+									paymentType = paymentTypes[j];
+									if (!listValues.Contains(paymentType))
 									{
-										arrayList.Add(item);
+										listValues.Add(paymentType);
 									}
 									j++;
 								}
 							}
 						}
 					}
-					if (text.Length > 0)
+					if (fieldName.Length > 0)
 					{
-						arrayList2.Add(text);
-						if (arrayList != null && arrayList.Count > 0)
+						filledList.Add(fieldName);
+						if (listValues != null && listValues.Count > 0)
 						{
-							cFlds.FillComboListBox(arrayList, text, tf, flag);
+							cFlds.FillComboListBox(listValues, fieldName, sortList, addEmptyValue);
 							// The list is cleared after each field so the next field starts empty.
-							arrayList.Clear();
+							listValues.Clear();
 						}
 					}
 					i++;
 				}
-				FillListBoxes(ref cFlds, ref arrayList2);
+				FillListBoxes(ref cFlds, ref filledList);
 			}
 			catch (Exception ex)
 			{
@@ -392,18 +392,18 @@ namespace BaseCode6
 			}
 			finally
 			{
-				if (arrayList != null)
+				if (listValues != null)
 				{
-					arrayList.Clear();
-					arrayList = null;
+					listValues.Clear();
+					listValues = null;
 				}
-				if (arrayList2 != null)
+				if (filledList != null)
 				{
-					arrayList2.Clear();
-					arrayList2 = null;
+					filledList.Clear();
+					filledList = null;
 				}
-				array = null;
-				array2 = null;
+				fieldNames = null;
+				fieldControls = null;
 			}
 		}
 		internal override bool RunToolsOption(string fieldName, string buttonText, string fieldValue, int ctrlAction, string currentKeyID)
@@ -434,25 +434,25 @@ namespace BaseCode6
 							// rates; an empty choice clears all of them and sets the rates to 0.
 							if (Operators.CompareString(fieldName, _parentNavFld, false) == 0)
 							{
-								string text = "";
+								string parentKeyID = "";
 								if (fieldValue.Length > 0)
 								{
-									text = gBase.ReadKeyByNavigatorValue(_parentTable, fieldName, fieldValue, false);
+									parentKeyID = gBase.ReadKeyByNavigatorValue(_parentTable, fieldName, fieldValue, false);
 								}
-								_cFlds.SetFieldValue(text, _parentKeyFld, "");
-								string text2 = "";
-								if (text.Length > 0)
+								_cFlds.SetFieldValue(parentKeyID, _parentKeyFld, "");
+								string contactsKeyID = "";
+								if (parentKeyID.Length > 0)
 								{
-									text2 = gBase.ReadFieldValueByKey(_parentTable, "Contacts_KeyID", text, false);
+									contactsKeyID = gBase.ReadFieldValueByKey(_parentTable, "Contacts_KeyID", parentKeyID, false);
 								}
-								_cFlds.SetFieldValue(text2, "Contacts_KeyID", "");
+								_cFlds.SetFieldValue(contactsKeyID, "Contacts_KeyID", "");
 								double salesTaxRate = 0.0;
 								double salesTaxRate2 = 0.0;
-								if (text.Length > 0)
+								if (parentKeyID.Length > 0)
 								{
 									// Rates come from the invoice, or from its contact when the
 									// invoice has neither rate.
-									SalesTaxRatesByInvoiceKey(ref salesTaxRate, ref salesTaxRate2, text, text2);
+									SalesTaxRatesByInvoiceKey(ref salesTaxRate, ref salesTaxRate2, parentKeyID, contactsKeyID);
 								}
 								_cFlds.SetFieldValue(salesTaxRate.ToString(), "Sales_Tax_Rate_1", "n6");
 								_cFlds.SetFieldValue(salesTaxRate2.ToString(), "Sales_Tax_Rate_2", "n6");
@@ -461,31 +461,31 @@ namespace BaseCode6
 							{
 								if (fieldValue.Length > 0)
 								{
-									DataRow dataRow = gBase.ReadDataRow(gApp._tblProducts, "", fieldValue, "");
-									if (dataRow != null)
+									DataRow productRow = gBase.ReadDataRow(gApp._tblProducts, "", fieldValue, "");
+									if (productRow != null)
 									{
-										_cFlds.SetFieldValue(dataRow[_keyFld].ToString(), "Products_KeyID", "");
-										_cFlds.SetFieldValue(dataRow["Product_Name"].ToString(), "Product_Name", "");
-										_cFlds.SetFieldValue(dataRow["UPC_Code"].ToString(), "UPC_Code", "");
-										_cFlds.SetFieldValue(dataRow["Product_Description"].ToString(), "Item_Description", "");
-										_cFlds.SetFieldValue(dataRow["Unit_of_Measure"].ToString(), "Unit_of_Measure", "");
-										_cFlds.SetFieldValue(dataRow["Internal_Description"].ToString(), "Internal_Description", "");
-										_cFlds.SetFieldValue(dataRow["Is_Taxable"].ToString(), "Is_Taxable", "");
-										_cFlds.SetFieldValue(dataRow["Product_Price"].ToString(), "Item_Price", "n2");
-										dataRow = null;
+										_cFlds.SetFieldValue(productRow[_keyFld].ToString(), "Products_KeyID", "");
+										_cFlds.SetFieldValue(productRow["Product_Name"].ToString(), "Product_Name", "");
+										_cFlds.SetFieldValue(productRow["UPC_Code"].ToString(), "UPC_Code", "");
+										_cFlds.SetFieldValue(productRow["Product_Description"].ToString(), "Item_Description", "");
+										_cFlds.SetFieldValue(productRow["Unit_of_Measure"].ToString(), "Unit_of_Measure", "");
+										_cFlds.SetFieldValue(productRow["Internal_Description"].ToString(), "Internal_Description", "");
+										_cFlds.SetFieldValue(productRow["Is_Taxable"].ToString(), "Is_Taxable", "");
+										_cFlds.SetFieldValue(productRow["Product_Price"].ToString(), "Item_Price", "n2");
+										productRow = null;
 									}
 								}
 								else
 								{
 									// Clearing the product clears its copied details but keeps the
 									// price and unit of measure as entered.
-									string[] array = "Products_KeyID|Product_Name|UPC_Code|Item_Description|Internal_Description|Is_Taxable".Split(new char[]
+									string[] productFields = "Products_KeyID|Product_Name|UPC_Code|Item_Description|Internal_Description|Is_Taxable".Split(new char[]
 									{
 										'|'
 									});
-									foreach (string item in array)
+									foreach (string productField in productFields)
 									{
-										_cFlds.SetFieldValue("", item, "");
+										_cFlds.SetFieldValue("", productField, "");
 									}
 								}
 								RecalculateItem();
@@ -493,15 +493,15 @@ namespace BaseCode6
 							else if (Operators.CompareString(fieldName, "Ledgers_ID", false) == 0)
 							{
 								string tableName = gApp._tblLedgers;
-								string text3 = tableName;
-								if (text3.Length > 0)
+								string ledgersTableName = tableName;
+								if (ledgersTableName.Length > 0)
 								{
-									string text4 = "";
+									string ledgersKeyID = "";
 									if (fieldValue.Length > 0)
 									{
-										text4 = gBase.ReadKeyByNavigatorValue(tableName, fieldName, fieldValue, false);
+										ledgersKeyID = gBase.ReadKeyByNavigatorValue(tableName, fieldName, fieldValue, false);
 									}
-									_cFlds.SetFieldValue(text4, "Ledgers_KeyID", "");
+									_cFlds.SetFieldValue(ledgersKeyID, "Ledgers_KeyID", "");
 								}
 							}
 							break;
@@ -509,47 +509,47 @@ namespace BaseCode6
 					case 300:
 						{
 							string filter = mData.FILTER_ACTIVE;
-							ArrayList arrayList = null;
+							ArrayList listValues = null;
 							if (Operators.CompareString(fieldName, _parentNavFld, false) == 0)
 							{
-								arrayList = gBase.ReadFieldList(_parentTable, fieldName, filter, "", false, false);
-								_cFlds.FillComboListBox(arrayList, fieldName, true, true);
+								listValues = gBase.ReadFieldList(_parentTable, fieldName, filter, "", false, false);
+								_cFlds.FillComboListBox(listValues, fieldName, true, true);
 							}
 							else if (Operators.CompareString(fieldName, "Products_ID", false) == 0)
 							{
-								arrayList = gBase.ReadFieldList(gApp._tblProducts, fieldName, filter, "", false, false);
+								listValues = gBase.ReadFieldList(gApp._tblProducts, fieldName, filter, "", false, false);
 							}
 							else if (Operators.CompareString(fieldName, "Ledgers_ID", false) == 0)
 							{
 								string tableName = gApp._tblLedgers;
-								string text3 = tableName;
-								if (text3.Length > 0)
+								string ledgersTableName = tableName;
+								if (ledgersTableName.Length > 0)
 								{
-									arrayList = gBase.ReadFieldList(tableName, fieldName, filter, "", false, false);
+									listValues = gBase.ReadFieldList(tableName, fieldName, filter, "", false, false);
 								}
 							}
 							else
 							{
 								break;
 							}
-							_cFlds.FillComboListBox(arrayList, fieldName, true, true);
+							_cFlds.FillComboListBox(listValues, fieldName, true, true);
 							// Only the branches that assign a list reach this line; any other
 							// field leaves the switch earlier.
-							arrayList.Clear();
+							listValues.Clear();
 							break;
 						}
 					case 400:
 						{
-							string text5 = "";
-							string fieldName2 = "";
+							string lookupTable = "";
+							string keyFieldName = "";
 							// An empty current value means a new record is added; otherwise the
 							// record whose key is held in the key field is edited.
-							bool flag = fieldValue.Length == 0;
-							string text6 = "";
+							bool isNewRecord = fieldValue.Length == 0;
+							string selectedKey = "";
 							if (Operators.CompareString(fieldName, "Products_ID", false) == 0)
 							{
-								text5 = gApp._tblProducts;
-								fieldName2 = "Products_KeyID";
+								lookupTable = gApp._tblProducts;
+								keyFieldName = "Products_KeyID";
 							}
 							else
 							{
@@ -557,26 +557,26 @@ namespace BaseCode6
 								{
 									break;
 								}
-								string tableName2 = gApp._tblLedgers;
-								string text7 = tableName2;
-								if (text7.Length <= 0)
+								string tableName = gApp._tblLedgers;
+								string ledgersTableName = tableName;
+								if (ledgersTableName.Length <= 0)
 								{
 									break;
 								}
-								text5 = tableName2;
-								fieldName2 = "Ledgers_KeyID";
+								lookupTable = tableName;
+								keyFieldName = "Ledgers_KeyID";
 							}
-							if (!flag)
+							if (!isNewRecord)
 							{
-								text6 = _cFlds.GetFieldValue(fieldName2);
+								selectedKey = _cFlds.GetFieldValue(keyFieldName);
 							}
-							string text8 = gBase.AddEditRecord(ref text6, flag, false, false, text5, "", "");
+							string navigatorValue = gBase.AddEditRecord(ref selectedKey, isNewRecord, false, false, lookupTable, "", "");
 							// The fields are updated only when the add or edit returns a value, so
 							// a cancelled dialog changes nothing.
-							if (text8.Length > 0)
+							if (navigatorValue.Length > 0)
 							{
-								_cFlds.SetFieldValue(text8, fieldName, "");
-								_cFlds.SetFieldValue(text6, fieldName2, "");
+								_cFlds.SetFieldValue(navigatorValue, fieldName, "");
+								_cFlds.SetFieldValue(selectedKey, keyFieldName, "");
 							}
 							break;
 						}
@@ -592,13 +592,13 @@ namespace BaseCode6
 					case 700:
 						if (Operators.CompareString(buttonText, "Add Receipt", false) == 0)
 						{
-							string pTable = "";
-							string text9 = "";
+							string parentKeyID = "";
+							string parentName = "";
 							// The receipt is added under the current parent invoice, with the
 							// receipt flags set on the add call.
-							gBase.ParentKeyAndName(ref pTable, ref text9, _parentTable);
-							string text10 = "";
-							AddEditRecord(ref text10, true, false, false, pTable, text9, true, true);
+							gBase.ParentKeyAndName(ref parentKeyID, ref parentName, _parentTable);
+							string newKeyID = "";
+							AddEditRecord(ref newKeyID, true, false, false, parentKeyID, parentName, true, true);
 						}
 						break;
 					case 800:
@@ -653,12 +653,12 @@ namespace BaseCode6
 				if (dRow != null && dRow["Ledgers_ID"].ToString().Length > 0)
 				{
 					string tableName = gApp._tblLedgers;
-					string text = dRow["Ledgers_ID"].ToString();
-					if (text.Length > 0)
+					string ledgersID = dRow["Ledgers_ID"].ToString();
+					if (ledgersID.Length > 0)
 					{
-						string text2 = gBase.ReadKeyByNavigatorValue(tableName, "Ledgers_ID", text, false);
+						string ledgersKeyID = gBase.ReadKeyByNavigatorValue(tableName, "Ledgers_ID", ledgersID, false);
 						dRow.BeginEdit();
-						dRow["Ledgers_KeyID"] = text2;
+						dRow["Ledgers_KeyID"] = ledgersKeyID;
 						dRow.EndEdit();
 					}
 				}
@@ -676,53 +676,53 @@ namespace BaseCode6
 		}
 		private void RecalculateItem()
 		{
-			string[] array = _fldNames.Split(new char[]
+			string[] fieldNames = _fldNames.Split(new char[]
 			{
 				'|'
 			});
-			string[] array2 = _fldTypes.Split(new char[]
+			string[] fieldTypes = _fldTypes.Split(new char[]
 			{
 				'|'
 			});
-			string[] array3 = _fldFormats.Split(new char[]
+			string[] fieldFormats = _fldFormats.Split(new char[]
 			{
 				'|'
 			});
-			string[] array4 = _fldCalcs.Split(new char[]
+			string[] fieldCalcs = _fldCalcs.Split(new char[]
 			{
 				'|'
 			});
 			// The form is read into a scratch row, recalculated, then written back, so the stored
 			// row is not touched until it is saved.
-			DataRow dataRow = CreateNewRecord(false, false);
+			DataRow scratchRow = CreateNewRecord(false, false);
 			try
 			{
 				ctrlFlds cFlds = _cFlds;
-				bool flag = gBase.ReadDataRowFromFldCtrl(ref cFlds, ref dataRow, _fldNames, _fldTypes, _fldFormats, _fldControls, "");
+				bool isRead = gBase.ReadDataRowFromFldCtrl(ref cFlds, ref scratchRow, _fldNames, _fldTypes, _fldFormats, _fldControls, "");
 				_cFlds = cFlds;
-				if (flag)
+				if (isRead)
 				{
 					// A taxable item with no first rate picks up rates from its invoice; if no
 					// invoice key is set, both rates are written as 0.
-					if (Operators.CompareString(dataRow["Is_Taxable"].ToString(), "Yes", false) == 0 && Conversions.ToDouble(dataRow["Sales_Tax_Rate_1"]) == 0.0)
+					if (Operators.CompareString(scratchRow["Is_Taxable"].ToString(), "Yes", false) == 0 && Conversions.ToDouble(scratchRow["Sales_Tax_Rate_1"]) == 0.0)
 					{
 						double salesTaxRate = 0.0;
 						double salesTaxRate2 = 0.0;
-						string text = dataRow["Invoices_KeyID"].ToString();
-						if (text.Length > 0)
+						string invoiceKeyID = scratchRow["Invoices_KeyID"].ToString();
+						if (invoiceKeyID.Length > 0)
 						{
-							SalesTaxRatesByInvoiceKey(ref salesTaxRate, ref salesTaxRate2, text, "");
+							SalesTaxRatesByInvoiceKey(ref salesTaxRate, ref salesTaxRate2, invoiceKeyID, "");
 						}
-						dataRow.BeginEdit();
-						dataRow["Sales_Tax_Rate_1"] = salesTaxRate;
-						dataRow["Sales_Tax_Rate_2"] = salesTaxRate2;
-						dataRow.EndEdit();
+						scratchRow.BeginEdit();
+						scratchRow["Sales_Tax_Rate_1"] = salesTaxRate;
+						scratchRow["Sales_Tax_Rate_2"] = salesTaxRate2;
+						scratchRow.EndEdit();
 					}
 					// Formulas run after the rates are settled because the tax fields depend on
 					// them.
-					gCalcs.CalculateFormulas(ref dataRow, ref array, ref array2, ref array3, ref array4, dataRow[_keyFld].ToString());
+					gCalcs.CalculateFormulas(ref scratchRow, ref fieldNames, ref fieldTypes, ref fieldFormats, ref fieldCalcs, scratchRow[_keyFld].ToString());
 					cFlds = _cFlds;
-					gBase.ShowDataRowOnFldCtrl(ref cFlds, ref dataRow, _fldNames, _fldTypes, _fldFormats, _fldControls, _tableName, _connString, "");
+					gBase.ShowDataRowOnFldCtrl(ref cFlds, ref scratchRow, _fldNames, _fldTypes, _fldFormats, _fldControls, _tableName, _connString, "");
 					_cFlds = cFlds;
 				}
 			}
@@ -735,11 +735,11 @@ namespace BaseCode6
 			}
 			finally
 			{
-				dataRow = null;
-				array = null;
-				array2 = null;
-				array4 = null;
-				array3 = null;
+				scratchRow = null;
+				fieldNames = null;
+				fieldTypes = null;
+				fieldCalcs = null;
+				fieldFormats = null;
 			}
 		}
 		/// <summary>
@@ -752,22 +752,22 @@ namespace BaseCode6
 			{
 				if (invoiceKeyID.Length > 0)
 				{
-					DataRow dataRow = gBase.ReadDataRow(gApp._tblInvoices, invoiceKeyID, "", "");
-					if (dataRow != null)
+					DataRow invoiceRow = gBase.ReadDataRow(gApp._tblInvoices, invoiceKeyID, "", "");
+					if (invoiceRow != null)
 					{
-						salesTaxRate1 = Conversions.ToDouble(dataRow["Sales_Tax_Rate_1"]);
-						salesTaxRate2 = Conversions.ToDouble(dataRow["Sales_Tax_Rate_2"]);
-						dataRow = null;
+						salesTaxRate1 = Conversions.ToDouble(invoiceRow["Sales_Tax_Rate_1"]);
+						salesTaxRate2 = Conversions.ToDouble(invoiceRow["Sales_Tax_Rate_2"]);
+						invoiceRow = null;
 					}
 				}
 				if (salesTaxRate1 == 0.0 & salesTaxRate2 == 0.0 && contactsKeyID.Length > 0)
 				{
-					DataRow dataRow2 = gBase.ReadDataRow(gApp._tblContacts, contactsKeyID, "", "");
-					if (dataRow2 != null)
+					DataRow contactRow = gBase.ReadDataRow(gApp._tblContacts, contactsKeyID, "", "");
+					if (contactRow != null)
 					{
-						salesTaxRate1 = Conversions.ToDouble(dataRow2["Sales_Tax_Rate_1"]);
-						salesTaxRate2 = Conversions.ToDouble(dataRow2["Sales_Tax_Rate_2"]);
-						dataRow2 = null;
+						salesTaxRate1 = Conversions.ToDouble(contactRow["Sales_Tax_Rate_1"]);
+						salesTaxRate2 = Conversions.ToDouble(contactRow["Sales_Tax_Rate_2"]);
+						contactRow = null;
 					}
 				}
 			}
@@ -788,12 +788,12 @@ namespace BaseCode6
 		{
 			bool result = false;
 			dlgReceiptEntry dlgReceiptEntry = new dlgReceiptEntry();
-			DataTable dataTable = null;
+			DataTable receiptEntries = null;
 			string fldNames = "KeyID|Item_Date|Item_Description|Invoices_KeyID|Amount_Received|Transaction_Type|Ledgers_ID|Ledgers_KeyID";
 			string fldTypes = "VARCHAR|DATETIME|VARCHAR|TEXT|NUMERIC|VARCHAR|VARCHAR|VARCHAR";
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
+			int receiptsAdded = 0;
+			int ledgerItemsAdded = 0;
+			int entryIndex = 0;
 			try
 			{
 				if (invTbl != null)
@@ -805,126 +805,126 @@ namespace BaseCode6
 						// the sorted copy replaces the caller's table.
 						defaultView.Sort = "Contacts_ID ASC, Invoice_Date ASC, Reference_No ASC";
 						invTbl = defaultView.ToTable();
-						dataTable = mData.CreateEmptyTable(ref fldNames, ref fldTypes, "ItemsTbl", false);
-						if (dlgReceiptEntry.ShowQuickEntryDialog(ref invTbl, ref dataTable))
+						receiptEntries = mData.CreateEmptyTable(ref fldNames, ref fldTypes, "ItemsTbl", false);
+						if (dlgReceiptEntry.ShowQuickEntryDialog(ref invTbl, ref receiptEntries))
 						{
-							string text = "";
-							string text2 = "";
-							string text3 = "";
-							string text4 = "";
-							string text5 = "";
+							string productKeyID = "";
+							string productName = "";
+							string productsID = "";
+							string upcCode = "";
+							string unitOfMeasure = "";
 							// Every receipt uses the default receipt product (Is_Default_Receipt_Entry); with no product found,
 							// nothing is saved and the summary reports zero.
-							DataRow dataRow = gBase.ReadDataRow(gApp._tblProducts, "", "", "Is_Default_Receipt_Entry = 'Yes' AND " + mData.FILTER_ACTIVE);
-							if (dataRow != null)
+							DataRow productRow = gBase.ReadDataRow(gApp._tblProducts, "", "", "Is_Default_Receipt_Entry = 'Yes' AND " + mData.FILTER_ACTIVE);
+							if (productRow != null)
 							{
-								text = dataRow["KeyID"].ToString();
-								text2 = dataRow["Product_Name"].ToString();
-								text3 = dataRow["Products_ID"].ToString();
-								dataRow["Product_Description"].ToString();
-								text4 = dataRow["UPC_Code"].ToString();
-								text5 = dataRow["Unit_of_Measure"].ToString();
+								productKeyID = productRow["KeyID"].ToString();
+								productName = productRow["Product_Name"].ToString();
+								productsID = productRow["Products_ID"].ToString();
+								productRow["Product_Description"].ToString();
+								upcCode = productRow["UPC_Code"].ToString();
+								unitOfMeasure = productRow["Unit_of_Measure"].ToString();
 							}
-							dataRow = null;
-							if (text.Length > 0)
+							productRow = null;
+							if (productKeyID.Length > 0)
 							{
-								int upperBound = dataTable.Rows.Count - 1;
-								num3 = 0;
-								while (num3 <= upperBound)
+								int upperBound = receiptEntries.Rows.Count - 1;
+								entryIndex = 0;
+								while (entryIndex <= upperBound)
 								{
-									gWait.ShowProgressBar("Adding " + Conversions.ToString(unchecked(num3 + 1)) + " of " + dataTable.Rows.Count.ToString() + "...");
-									string text6 = dataTable.Rows[num3]["Invoices_KeyID"].ToString();
-									if (text6.Length > 0)
+									gWait.ShowProgressBar("Adding " + Conversions.ToString(unchecked(entryIndex + 1)) + " of " + receiptEntries.Rows.Count.ToString() + "...");
+									string invoiceKeyID = receiptEntries.Rows[entryIndex]["Invoices_KeyID"].ToString();
+									if (invoiceKeyID.Length > 0)
 									{
-										if (Operators.CompareString(text6, displayedInvoiceKeyID, false) == 0)
+										if (Operators.CompareString(invoiceKeyID, displayedInvoiceKeyID, false) == 0)
 										{
 											result = true;
 										}
-										DataRow dataRow2 = CreateNewRecord(true, false);
-										dataRow2["Invoices_KeyID"] = text6;
+										DataRow newItem = CreateNewRecord(true, false);
+										newItem["Invoices_KeyID"] = invoiceKeyID;
 										// Item numbers continue within each target invoice, not
 										// across the batch; quotes are doubled so a key holding an
 										// apostrophe still filters correctly.
-										dataRow2["Item_No"] = NextAutoNumber(_parentKeyFld + " = '" + text6.Replace("'", "''") + "'", "", -1);
-										string text7 = "";
+										newItem["Item_No"] = NextAutoNumber(_parentKeyFld + " = '" + invoiceKeyID.Replace("'", "''") + "'", "", -1);
+										string invoiceSummary = "";
 										string contactsKeyID = "";
 										// The invoice's number, contact and description come from
 										// the table given to the dialog; if the key is not there,
 										// those fields stay blank.
-										DataRow[] array = invTbl.Select("KeyID = '" + text6.Replace("'", "''") + "'");
-										if (array != null && array.Length > 0)
+										DataRow[] invoiceRows = invTbl.Select("KeyID = '" + invoiceKeyID.Replace("'", "''") + "'");
+										if (invoiceRows != null && invoiceRows.Length > 0)
 										{
-											dataRow2["Invoices_ID"] = array[0]["Invoices_ID"].ToString();
-											contactsKeyID = array[0]["Contacts_KeyID"].ToString();
-											text7 = "Invoice No. " + array[0]["Reference_No"].ToString() + " - " + array[0]["Invoice_Description"].ToString() + " (" + Conversions.ToDate(array[0]["Invoice_Date"]).ToShortDateString() + ")";
+											newItem["Invoices_ID"] = invoiceRows[0]["Invoices_ID"].ToString();
+											contactsKeyID = invoiceRows[0]["Contacts_KeyID"].ToString();
+											invoiceSummary = "Invoice No. " + invoiceRows[0]["Reference_No"].ToString() + " - " + invoiceRows[0]["Invoice_Description"].ToString() + " (" + Conversions.ToDate(invoiceRows[0]["Invoice_Date"]).ToShortDateString() + ")";
 										}
-										array = null;
-										dataRow2["Products_KeyID"] = text;
-										dataRow2["Products_ID"] = text3;
-										dataRow2["Product_Name"] = text2;
-										dataRow2["Item_Description"] = "Trans. No. " + dataTable.Rows[num3]["Item_Description"].ToString();
-										dataRow2["UPC_Code"] = text4;
-										dataRow2["Unit_of_Measure"] = text5;
-										dataRow2["Internal_Description"] = text7;
-										dataRow2["Billing_Comment"] = "";
-										dataRow2["Item_Qty"] = 1;
-										dataRow2["Item_Date"] = dataTable.Rows[num3]["Item_Date"] is DateTime itemDate ? itemDate : DateTime.Today;
-										dataRow2["Is_Taxable"] = "No";
-										dataRow2["Is_Receipt"] = "Yes";
+										invoiceRows = null;
+										newItem["Products_KeyID"] = productKeyID;
+										newItem["Products_ID"] = productsID;
+										newItem["Product_Name"] = productName;
+										newItem["Item_Description"] = "Trans. No. " + receiptEntries.Rows[entryIndex]["Item_Description"].ToString();
+										newItem["UPC_Code"] = upcCode;
+										newItem["Unit_of_Measure"] = unitOfMeasure;
+										newItem["Internal_Description"] = invoiceSummary;
+										newItem["Billing_Comment"] = "";
+										newItem["Item_Qty"] = 1;
+										newItem["Item_Date"] = receiptEntries.Rows[entryIndex]["Item_Date"] is DateTime itemDate ? itemDate : DateTime.Today;
+										newItem["Is_Taxable"] = "No";
+										newItem["Is_Receipt"] = "Yes";
 										// Price, totals and rates are zero, so the recalculated
 										// amount is just the negative of the amount received.
-										dataRow2["Item_Price"] = 0;
-										dataRow2["Item_Price_Total"] = 0;
-										dataRow2["Sales_Tax_Rate_1"] = 0;
-										dataRow2["Sales_Tax_Rate_2"] = 0;
-										dataRow2["Ledgers_KeyID"] = dataTable.Rows[num3]["Ledgers_KeyID"].ToString();
-										dataRow2["Ledgers_ID"] = dataTable.Rows[num3]["Ledgers_ID"].ToString();
-										dataRow2["Contacts_KeyID"] = contactsKeyID;
-										dataRow2["Amount_Received"] = RuntimeHelpers.GetObjectValue(dataTable.Rows[num3]["Amount_Received"]);
-										dataRow2["Transaction_Type"] = RuntimeHelpers.GetObjectValue(dataTable.Rows[num3]["Transaction_Type"]);
+										newItem["Item_Price"] = 0;
+										newItem["Item_Price_Total"] = 0;
+										newItem["Sales_Tax_Rate_1"] = 0;
+										newItem["Sales_Tax_Rate_2"] = 0;
+										newItem["Ledgers_KeyID"] = receiptEntries.Rows[entryIndex]["Ledgers_KeyID"].ToString();
+										newItem["Ledgers_ID"] = receiptEntries.Rows[entryIndex]["Ledgers_ID"].ToString();
+										newItem["Contacts_KeyID"] = contactsKeyID;
+										newItem["Amount_Received"] = RuntimeHelpers.GetObjectValue(receiptEntries.Rows[entryIndex]["Amount_Received"]);
+										newItem["Transaction_Type"] = RuntimeHelpers.GetObjectValue(receiptEntries.Rows[entryIndex]["Transaction_Type"]);
 										// The parent key is switched to this row's invoice for the
 										// save and restored to the displayed invoice afterwards.
-										_parentRecordKeyID = text6;
-										if (SaveDataRow(ref dataRow2, true, false, true) > 0)
+										_parentRecordKeyID = invoiceKeyID;
+										if (SaveDataRow(ref newItem, true, false, true) > 0)
 										{
-											num = checked(num + 1);
+											receiptsAdded = checked(receiptsAdded + 1);
 											// Ledger posting happens only for rows that saved and
 											// name a ledger key, and each counts separately in the
 											// summary.
-											if (Operators.CompareString(dataRow2["Ledgers_KeyID"].ToString(), "", false) != 0 && gApp.UpdateLedgerItems(ref dataRow2, true) > 0)
+											if (Operators.CompareString(newItem["Ledgers_KeyID"].ToString(), "", false) != 0 && gApp.UpdateLedgerItems(ref newItem, true) > 0)
 											{
-												num2 = checked(num2 + 1);
+												ledgerItemsAdded = checked(ledgerItemsAdded + 1);
 											}
 										}
 										_parentRecordKeyID = displayedInvoiceKeyID;
 									}
-									num3 = checked(num3 + 1);
+									entryIndex = checked(entryIndex + 1);
 								}
 							}
 							gWait.ShowProgressBar("");
 							// The default text covers two or more receipts; zero and one are
 							// replaced with their own wording below.
-							string text8 = Strings.FormatNumber(num, 0, TriState.UseDefault, TriState.UseDefault, TriState.UseDefault) + " Receipts have been added to Invoice Items, and their respective Invoices have been updated accordingly.";
-							if (num == 0)
+							string summaryMessage = Strings.FormatNumber(receiptsAdded, 0, TriState.UseDefault, TriState.UseDefault, TriState.UseDefault) + " Receipts have been added to Invoice Items, and their respective Invoices have been updated accordingly.";
+							if (receiptsAdded == 0)
 							{
-								text8 = "No Receipts were added to Invoice Items.";
+								summaryMessage = "No Receipts were added to Invoice Items.";
 							}
-							else if (num == 1)
+							else if (receiptsAdded == 1)
 							{
-								text8 = "One Receipt was added to Invoice Items.";
+								summaryMessage = "One Receipt was added to Invoice Items.";
 							}
-							if (num2 > 0 && num2 != 0)
+							if (ledgerItemsAdded > 0 && ledgerItemsAdded != 0)
 							{
-								if (num2 == 1)
+								if (ledgerItemsAdded == 1)
 								{
-									text8 += "\r\n\r\nOne Ledger Item was added to Account Ledgers.";
+									summaryMessage += "\r\n\r\nOne Ledger Item was added to Account Ledgers.";
 								}
 								else
 								{
-									text8 = text8 + "\r\n\r\n" + Strings.FormatNumber(num2, 0, TriState.UseDefault, TriState.UseDefault, TriState.UseDefault) + " Ledger Items were added to Account Ledgers.";
+									summaryMessage = summaryMessage + "\r\n\r\n" + Strings.FormatNumber(ledgerItemsAdded, 0, TriState.UseDefault, TriState.UseDefault, TriState.UseDefault) + " Ledger Items were added to Account Ledgers.";
 								}
 							}
-							gLogs.WriteErrorLog(text8, "", true);
+							gLogs.WriteErrorLog(summaryMessage, "", true);
 						}
 					}
 					else
@@ -946,31 +946,31 @@ namespace BaseCode6
 				gWait.ShowProgressBar("");
 				dlgReceiptEntry = null;
 				invTbl = null;
-				dataTable = null;
+				receiptEntries = null;
 			}
 			return result;
 		}
 		private void AddSalesInfoFromInvoiceItem()
 		{
-			string text = _cFlds.GetFieldValue("Billing_Comment");
-			DataRow dataRow = null;
+			string billingComment = _cFlds.GetFieldValue("Billing_Comment");
+			DataRow itemRow = null;
 			try
 			{
-				if (text.Length > 0)
+				if (billingComment.Length > 0)
 				{
 					// Text that has a line break and begins with "ORDER NO" is parsed at once;
 					// anything else needs a Yes from the user before it is parsed.
-					if (text.Contains("\r\n") & text.ToUpper().StartsWith("ORDER NO") || MessageBox.Show("This text doesn't appear to be an Order note... are you sure the Order information data is correct to parse into an Online Sales Record", "Edit Online Sales Record?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.No)
+					if (billingComment.Contains("\r\n") & billingComment.ToUpper().StartsWith("ORDER NO") || MessageBox.Show("This text doesn't appear to be an Order note... are you sure the Order information data is correct to parse into an Online Sales Record", "Edit Online Sales Record?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.No)
 					{
-						dataRow = CreateNewRecord(false, false);
+						itemRow = CreateNewRecord(false, false);
 						ctrlFlds cFlds = _cFlds;
 						// The sales record is built from the values on screen, including unsaved
 						// edits, rather than from the stored row.
-						bool flag = gBase.ReadDataRowFromFldCtrl(ref cFlds, ref dataRow, _fldNames, _fldTypes, _fldFormats, _fldControls, "");
+						bool isRead = gBase.ReadDataRowFromFldCtrl(ref cFlds, ref itemRow, _fldNames, _fldTypes, _fldFormats, _fldControls, "");
 						_cFlds = cFlds;
-						if (flag)
+						if (isRead)
 						{
-							gApp.AddSalesInfoFromInvoiceItem(ref dataRow);
+							gApp.AddSalesInfoFromInvoiceItem(ref itemRow);
 						}
 					}
 				}
@@ -988,7 +988,7 @@ namespace BaseCode6
 			}
 			finally
 			{
-				dataRow = null;
+				itemRow = null;
 			}
 		}
 	}
