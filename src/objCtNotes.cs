@@ -231,72 +231,72 @@ namespace BaseCode6
 
 		internal override void FillLists(ref ctrlFlds cFlds)
 		{
-			ArrayList arrayLists = new ArrayList();
-			ArrayList arrayLists1 = new ArrayList();
-			string[] strArrays = this._fldNames.Split(('|'));
-			string[] strArrays1 = this._fldControls.Split(('|'));
+			ArrayList listValues = new ArrayList();
+			ArrayList filledList = new ArrayList();
+			string[] fieldNames = this._fldNames.Split(('|'));
+			string[] fieldControls = this._fldControls.Split(('|'));
 			try
 			{
-				string fILTERACTIVE = mData.FILTER_ACTIVE;
-				string item = "";
-				bool flag = true;
-				bool flag1 = true;
+				string activeFilter = mData.FILTER_ACTIVE;
+				string fieldName = "";
+				bool sortList = true;
+				bool addEmptyValue = true;
 				// The loop bound comes from the controls list, so the names list must have at
 				// least as many entries.
-				int upperBound = checked((int)strArrays1.GetUpperBound(0));
-				int num = 0;
-				while (num <= upperBound)
+				int upperBound = checked((int)fieldControls.GetUpperBound(0));
+				int fieldIndex = 0;
+				while (fieldIndex <= upperBound)
 				{
-					item = strArrays[num];
-					flag = true;
-					flag1 = true;
-					if ((Operators.CompareString(strArrays1[num], "cbo-refresh", false) == 0 ? true : Operators.CompareString(strArrays1[num], "cbo-refresh-", false) == 0))
+					fieldName = fieldNames[fieldIndex];
+					sortList = true;
+					addEmptyValue = true;
+					if ((Operators.CompareString(fieldControls[fieldIndex], "cbo-refresh", false) == 0 ? true : Operators.CompareString(fieldControls[fieldIndex], "cbo-refresh-", false) == 0))
 					{
 						// Refresh combos (here Contacts_ID) fill their own list through the
-						// parent-table read in case 300, so arrayLists stays empty for them.
-						this.RunToolsOption(item, "", "", 300, "");
+						// parent-table read in case 300, so listValues stays empty for them.
+						this.RunToolsOption(fieldName, "", "", 300, "");
 					}
-					else if ((Operators.CompareString(strArrays1[num], "txt", false) == 0 ? true : strArrays1[num].StartsWith("txt")))
+					else if ((Operators.CompareString(fieldControls[fieldIndex], "txt", false) == 0 ? true : fieldControls[fieldIndex].StartsWith("txt")))
 					{
-						this.TypeAheadFillList(item);
+						this.TypeAheadFillList(fieldName);
 					}
-					else if (Operators.CompareString(item, "Communication_Type", false) != 0)
+					else if (Operators.CompareString(fieldName, "Communication_Type", false) != 0)
 					{
 						// Clearing the name keeps fields that are neither combo nor text out of
 						// the list-box fill below.
-						item = "";
+						fieldName = "";
 					}
 					else
 					{
 						// Stored values come first. Default types are appended only when missing,
 						// so no entry appears twice.
-						arrayLists = this.ReadFieldList(item, fILTERACTIVE, "");
-						string[] strArrays2 = this._contactTypes.Split(('|'));
-						int length = checked((int)strArrays2.Length);
+						listValues = this.ReadFieldList(fieldName, activeFilter, "");
+						string[] contactTypes = this._contactTypes.Split(('|'));
+						int length = checked((int)contactTypes.Length);
 						for (int i = 0; i < length; i = checked(i + 1))
 						{
-							string str = strArrays2[i];
-							if (!arrayLists.Contains(str))
+							string contactType = contactTypes[i];
+							if (!listValues.Contains(contactType))
 							{
-								arrayLists.Add(str);
+								listValues.Add(contactType);
 							}
 						}
 					}
-					if (item.Length > 0)
+					if (fieldName.Length > 0)
 					{
-						arrayLists1.Add(item);
+						filledList.Add(fieldName);
 						// Fields with no values are still passed to FillListBoxes, but their combo
 						// is left untouched.
-						if ((arrayLists == null ? false : arrayLists.Count > 0))
+						if ((listValues == null ? false : listValues.Count > 0))
 						{
-							cFlds.FillComboListBox(arrayLists, item, flag, flag1);
+							cFlds.FillComboListBox(listValues, fieldName, sortList, addEmptyValue);
 							// The list is reused for the next field, so it must be emptied here.
-							arrayLists.Clear();
+							listValues.Clear();
 						}
 					}
-					num = checked(num + 1);
+					fieldIndex = checked(fieldIndex + 1);
 				}
-				this.FillListBoxes(ref cFlds, ref arrayLists1);
+				this.FillListBoxes(ref cFlds, ref filledList);
 			}
 			catch (Exception exception1)
 			{
@@ -307,24 +307,24 @@ namespace BaseCode6
 			}
 			finally
 			{
-				if (arrayLists != null)
+				if (listValues != null)
 				{
-					arrayLists.Clear();
-					arrayLists = null;
+					listValues.Clear();
+					listValues = null;
 				}
-				if (arrayLists1 != null)
+				if (filledList != null)
 				{
-					arrayLists1.Clear();
-					arrayLists1 = null;
+					filledList.Clear();
+					filledList = null;
 				}
-				strArrays = null;
-				strArrays1 = null;
+				fieldNames = null;
+				fieldControls = null;
 			}
 		}
 
 		internal override bool RunToolsOption(string fieldName, string buttonText, string fieldValue, int ctrlAction, string currentKeyID)
 		{
-			bool flag = false;
+			bool result = false;
 			try
 			{
 				// The action code chooses the work. 200 copies a picked navigator value to its
@@ -334,32 +334,32 @@ namespace BaseCode6
 				{
 					case 200:
 					{
-						string str = "";
-						string str1 = "";
-						string str2 = "";
+						string parentTable = "";
+						string parentKeyFld = "";
+						string parentKeyID = "";
 						if (Operators.CompareString(fieldName, this._parentNavFld, false) == 0)
 						{
-							str = this._parentTable;
-							str1 = this._parentKeyFld;
-							// An empty navigator value leaves str2 empty, so the parent key field
+							parentTable = this._parentTable;
+							parentKeyFld = this._parentKeyFld;
+							// An empty navigator value leaves parentKeyID empty, so the parent key field
 							// is cleared rather than looked up.
 							if (fieldValue.Length > 0)
 							{
-								str2 = gBase.ReadKeyByNavigatorValue(str, fieldName, fieldValue, false);
+								parentKeyID = gBase.ReadKeyByNavigatorValue(parentTable, fieldName, fieldValue, false);
 							}
-							this._cFlds.SetFieldValue(str2, str1, "");
+							this._cFlds.SetFieldValue(parentKeyID, parentKeyFld, "");
 						}
 						break;
 					}
 					case 300:
 					{
-						string fILTERACTIVE = mData.FILTER_ACTIVE;
-						ArrayList arrayLists = null;
+						string activeFilter = mData.FILTER_ACTIVE;
+						ArrayList parentNavValues = null;
 						if (Operators.CompareString(fieldName, this._parentNavFld, false) == 0)
 						{
-							arrayLists = gBase.ReadFieldList(this._parentTable, fieldName, fILTERACTIVE, "", false, false);
-							this._cFlds.FillComboListBox(arrayLists, fieldName, true, true);
-							arrayLists.Clear();
+							parentNavValues = gBase.ReadFieldList(this._parentTable, fieldName, activeFilter, "", false, false);
+							this._cFlds.FillComboListBox(parentNavValues, fieldName, true, true);
+							parentNavValues.Clear();
 						}
 						break;
 					}
@@ -369,10 +369,10 @@ namespace BaseCode6
 						// nothing.
 						if ((Operators.CompareString(fieldName, "Notes", false) != 0 ? false : Operators.CompareString(buttonText, "Print", false) == 0))
 						{
-							string fieldValue1 = this._cFlds.GetFieldValue(fieldName);
-							if (fieldValue1.Length > 0)
+							string notesText = this._cFlds.GetFieldValue(fieldName);
+							if (notesText.Length > 0)
 							{
-								gPrintText.PrintText(fieldValue1, null, false, "", "", 0);
+								gPrintText.PrintText(notesText, null, false, "", "", 0);
 							}
 						}
 						break;
@@ -387,30 +387,30 @@ namespace BaseCode6
 			catch (Exception exception1)
 			{
 				ProjectData.SetProjectError(exception1);
-				flag = false;
+				result = false;
 				ProjectData.ClearProjectError();
 			}
-			return flag;
+			return result;
 		}
 
 		internal override bool ValidateDataRow(ref DataRow dRow, bool isNewRecord, bool promptUser)
 		{
-			bool flag;
+			bool isValid;
 			try
 			{
 				// All checks come from the shared field lists, so required and length rules are
 				// changed there, not here.
-				flag = gBase.ValidateInput(ref dRow, this._fldNames, this._fldTypes, this._fldLabels, this._fldFormats, this._fldLengths, this._fldRequired, this._fldCalcs, this._fldControls, isNewRecord, promptUser);
+				isValid = gBase.ValidateInput(ref dRow, this._fldNames, this._fldTypes, this._fldLabels, this._fldFormats, this._fldLengths, this._fldRequired, this._fldCalcs, this._fldControls, isNewRecord, promptUser);
 			}
 			catch (Exception exception1)
 			{
 				ProjectData.SetProjectError(exception1);
 				Exception exception = exception1;
 				gLogs.WriteToLog(ref exception, true, "");
-				flag = false;
+				isValid = false;
 				ProjectData.ClearProjectError();
 			}
-			return flag;
+			return isValid;
 		}
 
 		/// <summary>
@@ -419,54 +419,54 @@ namespace BaseCode6
 		/// </summary>
 		internal void UpdateEmailedCustomers(ref string[] customerKeyIDs, string emailSubject)
 		{
-			string str = gApp._tblContacts;
-			int num = 0;
+			string contactsTable = gApp._tblContacts;
+			int notesCreated = 0;
 			try
 			{
 				if ((customerKeyIDs == null ? false : (int)customerKeyIDs.Length != 0))
 				{
-					string[] strArrays = customerKeyIDs;
-					int length = checked((int)strArrays.Length);
+					string[] customerKeys = customerKeyIDs;
+					int length = checked((int)customerKeys.Length);
 					for (int i = 0; i < length; i = checked(i + 1))
 					{
-						string str1 = strArrays[i];
+						string customerKeyID = customerKeys[i];
 						// Blank keys are skipped, and keys with no matching contact row are
 						// skipped too.
-						if (str1.Length > 0)
+						if (customerKeyID.Length > 0)
 						{
-							DataRow dataRow = gBase.ReadDataRow(str, str1, "", "");
-							if (dataRow != null)
+							DataRow contactRow = gBase.ReadDataRow(contactsTable, customerKeyID, "", "");
+							if (contactRow != null)
 							{
-								DataRow dataRow1 = this.CreateNewRecord(true, false);
-								dataRow1["Contacts_ID"] = RuntimeHelpers.GetObjectValue(dataRow["Contacts_ID"]);
-								dataRow1["Contact_Date"] = DateAndTime.Today;
-								dataRow1["Communication_Type"] = "Email";
-								dataRow1["Person_Name"] = RuntimeHelpers.GetObjectValue(dataRow["Full_Name"]);
-								dataRow1["Customer_Request"] = "No";
+								DataRow newNote = this.CreateNewRecord(true, false);
+								newNote["Contacts_ID"] = RuntimeHelpers.GetObjectValue(contactRow["Contacts_ID"]);
+								newNote["Contact_Date"] = DateAndTime.Today;
+								newNote["Communication_Type"] = "Email";
+								newNote["Person_Name"] = RuntimeHelpers.GetObjectValue(contactRow["Full_Name"]);
+								newNote["Customer_Request"] = "No";
 								// The subject gets an "Email: " prefix, for example "Email: Spring
 								// Offer".
-								dataRow1["Contact_Subject"] = "Email: ".ToString() + emailSubject;
-								dataRow1["Notes"] = "Email message sent using Emailer.";
+								newNote["Contact_Subject"] = "Email: ".ToString() + emailSubject;
+								newNote["Notes"] = "Email message sent using Emailer.";
 								// Mileage and time are set to zero because a bulk e-mail has no
 								// travel or time cost for each recipient.
-								dataRow1["Mileage"] = 0;
-								dataRow1["Time_Spent"] = 0;
-								dataRow1["Contacts_KeyID"] = str1;
+								newNote["Mileage"] = 0;
+								newNote["Time_Spent"] = 0;
+								newNote["Contacts_KeyID"] = customerKeyID;
 								// Only saves that report more than zero rows are counted. A failed
 								// save still lets the loop move on to the next key.
-								if (this.SaveDataRow(ref dataRow1, true, false, true) > 0)
+								if (this.SaveDataRow(ref newNote, true, false, true) > 0)
 								{
-									num = checked(num + 1);
+									notesCreated = checked(notesCreated + 1);
 								}
-								dataRow = null;
+								contactRow = null;
 							}
 						}
 					}
 					// The count has no decimals. For example, 3 keys with one blank and one
 					// unsaved give "1 Contact Notes created by Emailer, for message 'Spring Offer'
 					// sent."
-					string[] strArrays1 = new string[] { Strings.FormatNumber(num, 0, TriState.UseDefault, TriState.UseDefault, TriState.UseDefault), " Contact Notes created by Emailer, for message '", emailSubject, "' sent." };
-					gLogs.WriteErrorLog(string.Concat(strArrays1), "", false);
+					string[] logParts = new string[] { Strings.FormatNumber(notesCreated, 0, TriState.UseDefault, TriState.UseDefault, TriState.UseDefault), " Contact Notes created by Emailer, for message '", emailSubject, "' sent." };
+					gLogs.WriteErrorLog(string.Concat(logParts), "", false);
 				}
 			}
 			catch (Exception exception1)
