@@ -205,8 +205,8 @@ namespace BaseCode6
 								dstField = matchFields[k].Substring(matchFields[k].IndexOf("=") + 1);
 								// Source DataTable columns are named without brackets, so any
 								// brackets are stripped before the lookup.
-								bool flag17 = dstField.StartsWith("[") | dstField.EndsWith("]");
-								if (flag17)
+								bool isBracketed = dstField.StartsWith("[") | dstField.EndsWith("]");
+								if (isBracketed)
 								{
 									dstField = dstField.TrimStart(new char[]
 									{
@@ -224,11 +224,11 @@ namespace BaseCode6
 								// are quoted with apostrophes doubled, so O'Neil becomes
 								// 'O''Neil'. Two match entries are joined with AND, for example Id
 								// = 5 AND Code = 'A1'.
-								bool flag18 = Operators.CompareString(fldType, mData.FLDTYPE_BIGINT, false) == 0 | Operators.CompareString(fldType, mData.FLDTYPE_INT, false) == 0 | Operators.CompareString(fldType, mData.FLDTYPE_NUMERIC, false) == 0 | Operators.CompareString(fldType, mData.FLDTYPE_DECIMAL, false) == 0;
-								if (flag18)
+								bool isNumericSource = Operators.CompareString(fldType, mData.FLDTYPE_BIGINT, false) == 0 | Operators.CompareString(fldType, mData.FLDTYPE_INT, false) == 0 | Operators.CompareString(fldType, mData.FLDTYPE_NUMERIC, false) == 0 | Operators.CompareString(fldType, mData.FLDTYPE_DECIMAL, false) == 0;
+								if (isNumericSource)
 								{
-									bool flag19 = filter.Length > 0;
-									if (flag19)
+									bool filterStarted = filter.Length > 0;
+									if (filterStarted)
 									{
 										filter = filter + " AND " + srcField + " = " + fldValue;
 									}
@@ -240,8 +240,8 @@ namespace BaseCode6
 								else
 								{
 									fldValue = fldValue.Replace("'", "''");
-									bool flag20 = filter.Length > 0;
-									if (flag20)
+									bool filterStarted = filter.Length > 0;
+									if (filterStarted)
 									{
 										filter = filter + " AND " + srcField + " = '" + fldValue + "'";
 									}
@@ -252,14 +252,14 @@ namespace BaseCode6
 								}
 							}
 							// With no match fields the filter stays empty and no row is touched.
-							bool flag21 = filter.Length > 0;
-							if (flag21)
+							bool hasFilter = filter.Length > 0;
+							if (hasFilter)
 							{
 								System.Data.DataRow dr = tbl.ReadDataRowByFilter(filter, false);
-								bool flag22 = dr != null;
+								bool isRowFound = dr != null;
 								// Source rows with no matching destination row are skipped and do
 								// not count.
-								if (flag22)
+								if (isRowFound)
 								{
 									gWait.ShowProgressBar("Updating row " + (i + 1).ToString() + "...");
 									dr.BeginEdit();
@@ -280,43 +280,43 @@ namespace BaseCode6
 										// column; its brackets are always stripped.
 										object fldValue2 = RuntimeHelpers.GetObjectValue(srcTbl.Rows[i][dstField]);
 										string fldType2 = updateFieldsOrigType[j];
-										bool flag23 = Operators.CompareString(fldType2, mData.FLDTYPE_BIGINT, false) == 0 || Operators.CompareString(fldType2, mData.FLDTYPE_INT, false) == 0 || Operators.CompareString(fldType2, mData.FLDTYPE_DECIMAL, false) == 0 || Operators.CompareString(fldType2, mData.FLDTYPE_NUMERIC, false) == 0;
+										bool isNumericDest = Operators.CompareString(fldType2, mData.FLDTYPE_BIGINT, false) == 0 || Operators.CompareString(fldType2, mData.FLDTYPE_INT, false) == 0 || Operators.CompareString(fldType2, mData.FLDTYPE_DECIMAL, false) == 0 || Operators.CompareString(fldType2, mData.FLDTYPE_NUMERIC, false) == 0;
 										// For numeric destinations, null, DBNull, and non-numeric
 										// text all become 0 rather than failing the row. BIGINT is
 										// stored as long, INT as int, and DECIMAL and NUMERIC as
 										// double.
-										if (flag23)
+										if (isNumericDest)
 										{
-											bool flag24 = fldValue2 == null;
-											if (flag24)
+											bool isNull = fldValue2 == null;
+											if (isNull)
 											{
 												fldValue2 = 0;
 											}
 											else
 											{
-												bool flag25 = fldValue2 == DBNull.Value;
-												if (flag25)
+												bool isDBNull = fldValue2 == DBNull.Value;
+												if (isDBNull)
 												{
 													fldValue2 = 0;
 												}
 												else
 												{
-													bool flag26 = !Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(fldValue2));
-													if (flag26)
+													bool isNotNumeric = !Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(fldValue2));
+													if (isNotNumeric)
 													{
 														fldValue2 = 0;
 													}
 												}
 											}
-											bool flag27 = Operators.CompareString(updateFieldsOrigType[j], mData.FLDTYPE_BIGINT, false) == 0;
-											if (flag27)
+											bool isBigInt = Operators.CompareString(updateFieldsOrigType[j], mData.FLDTYPE_BIGINT, false) == 0;
+											if (isBigInt)
 											{
 												dr[fld] = Conversions.ToLong(fldValue2);
 											}
 											else
 											{
-												bool flag28 = Operators.CompareString(updateFieldsOrigType[j], mData.FLDTYPE_INT, false) == 0;
-												if (flag28)
+												bool isInt = Operators.CompareString(updateFieldsOrigType[j], mData.FLDTYPE_INT, false) == 0;
+												if (isInt)
 												{
 													dr[fld] = Conversions.ToInteger(fldValue2);
 												}
@@ -328,13 +328,13 @@ namespace BaseCode6
 										}
 										else
 										{
-											bool flag29 = Operators.CompareString(fldType2, mData.FLDTYPE_DATE, false) == 0;
-											if (flag29)
+											bool isDate = Operators.CompareString(fldType2, mData.FLDTYPE_DATE, false) == 0;
+											if (isDate)
 											{
 												// A value that does not parse as a date is stored
 												// unchanged.
-												bool flag30 = Information.IsDate(RuntimeHelpers.GetObjectValue(fldValue2));
-												if (flag30)
+												bool parsesAsDate = Information.IsDate(RuntimeHelpers.GetObjectValue(fldValue2));
+												if (parsesAsDate)
 												{
 													fldValue2 = Conversions.ToDate(fldValue2);
 												}
@@ -344,15 +344,15 @@ namespace BaseCode6
 											{
 												// For text destinations, null and DBNull become an
 												// empty string.
-												bool flag31 = fldValue2 == null;
-												if (flag31)
+												bool isNull = fldValue2 == null;
+												if (isNull)
 												{
 													fldValue2 = "";
 												}
 												else
 												{
-													bool flag32 = fldValue2 == DBNull.Value;
-													if (flag32)
+													bool isDBNull = fldValue2 == DBNull.Value;
+													if (isDBNull)
 													{
 														fldValue2 = "";
 													}
@@ -364,8 +364,8 @@ namespace BaseCode6
 									dr.EndEdit();
 									// Only rows whose save reports more than 0 affected are
 									// counted.
-									bool flag33 = tbl.SaveDataRow(ref dr, false, false, true) > 0;
-									if (flag33)
+									bool isSaved = tbl.SaveDataRow(ref dr, false, false, true) > 0;
+									if (isSaved)
 									{
 										returnVal++;
 									}
@@ -405,13 +405,13 @@ namespace BaseCode6
 				updateFieldsOrigType = null;
 				updateFields = null;
 				frm = null;
-				bool flag35 = tbl != null;
-				if (flag35)
+				bool hasTable = tbl != null;
+				if (hasTable)
 				{
 					// The table is closed only if this method opened it.
 					tbl._isBatchEditing = false;
-					bool flag36 = !isOpen;
-					if (flag36)
+					bool openedHere = !isOpen;
+					if (openedHere)
 					{
 						gBase.CloseAppObject(tblToUpdate);
 					}
@@ -430,47 +430,47 @@ namespace BaseCode6
 			bool returnVal = false;
 			try
 			{
-				bool flag3 = dbType.Length > 0;
-				if (flag3)
+				bool hasType = dbType.Length > 0;
+				if (hasType)
 				{
 					string type = dbType;
-					bool flag4 = Operators.CompareString(type, FileTypeExcel, false) == 0;
-					if (flag4)
+					bool isExcel = Operators.CompareString(type, FileTypeExcel, false) == 0;
+					if (isExcel)
 					{
 						dbName = gDialogs.ShowOpenDialog("Choose the Excel Spreadsheet", ".xlsx/.xlsm/.xls", dbName, false);
 					}
 					else
 					{
-						bool flag5 = Operators.CompareString(type, FileTypeAccess, false) == 0;
-						if (flag5)
+						bool isAccess = Operators.CompareString(type, FileTypeAccess, false) == 0;
+						if (isAccess)
 						{
 							dbName = gDialogs.ShowOpenDialog("Choose the Access Database", ".mdb/.accdb", dbName, false);
 						}
 						else
 						{
-							bool flag6 = Operators.CompareString(type, FileTypeXML, false) == 0;
-							if (flag6)
+							bool isXml = Operators.CompareString(type, FileTypeXML, false) == 0;
+							if (isXml)
 							{
 								dbName = gDialogs.ShowOpenDialog("Choose the XML File", ".xml", dbName, false);
 							}
 							else
 							{
-								bool flag7 = Operators.CompareString(type, FileTypeCSV, false) == 0;
-								if (flag7)
+								bool isCsv = Operators.CompareString(type, FileTypeCSV, false) == 0;
+								if (isCsv)
 								{
 									dbName = gDialogs.ShowOpenDialog("Choose the Comma-Separated Values File", ".csv", dbName, false);
 								}
 								else
 								{
-									bool flag8 = Operators.CompareString(type, FileTypeSQL, false) == 0 || Operators.CompareString(type, FileTypeSQLEXP, false) == 0;
-									if (flag8)
+									bool isSqlServer = Operators.CompareString(type, FileTypeSQL, false) == 0 || Operators.CompareString(type, FileTypeSQLEXP, false) == 0;
+									if (isSqlServer)
 									{
 										dbName = CreateOrOpenDatabaseByUser(ref dbName, false, false);
 									}
 									else
 									{
-										bool flag9 = Operators.CompareString(type, FileTypeSQLite, false) == 0;
-										if (flag9)
+										bool isSQLite = Operators.CompareString(type, FileTypeSQLite, false) == 0;
+										if (isSQLite)
 										{
 											dbName = gDialogs.ShowOpenDialog("Choose the SQLLite Database", gDataSQLite.SQLite_DB_EXT, dbName, false);
 										}
@@ -513,12 +513,12 @@ namespace BaseCode6
 
 			try
 			{
-				bool flag = tableName.Length <= 0;
-				if (!flag)
+				bool noTableName = tableName.Length <= 0;
+				if (!noTableName)
 				{
 					objTbl tbl = gBase.ReferenceToTableObject(ref isOpen, tableName);
-					bool flag2 = tbl == null;
-					if (!flag2)
+					bool noTable = tbl == null;
+					if (!noTable)
 					{
 						if (printInfoOnly)
 						{
@@ -535,17 +535,17 @@ namespace BaseCode6
 							int upbnd = fldArr.GetUpperBound(0);
 							for (i = 0; i <= upbnd; i++)
 							{
-								bool flag3 = showArr[i].Length > 0;
-								if (flag3)
+								bool isVisible = showArr[i].Length > 0;
+								if (isVisible)
 								{
-									bool flag4 = true;
-									bool flag5 = !includeImgFld & Operators.CompareString(typeArr[i], mData.FLDTYPE_IMAGE, false) == 0;
-									if (flag5)
+									bool includeField = true;
+									bool isExcludedImage = !includeImgFld & Operators.CompareString(typeArr[i], mData.FLDTYPE_IMAGE, false) == 0;
+									if (isExcludedImage)
 									{
-										flag4 = false;
+										includeField = false;
 									}
-									bool flag6 = flag4;
-									if (flag6)
+									bool isIncluded = includeField;
+									if (isIncluded)
 									{
 										fldNames = fldNames + fldArr[i] + "|";
 										fldTypes = fldTypes + typeArr[i] + "|";
@@ -575,8 +575,8 @@ namespace BaseCode6
 						tbl.CurrentFilterSort(ref currentFilter, ref sortOrder);
 						// The system settings and security tables are never closed here, nor is
 						// any table that was open before the call.
-						bool flag7 = Operators.CompareString(tableName, gBase._tblSysSettings, false) != 0 & Operators.CompareString(tableName, gBase._tblSysSecurity, false) != 0 && !isOpen;
-						if (flag7)
+						bool shouldClose = Operators.CompareString(tableName, gBase._tblSysSettings, false) != 0 & Operators.CompareString(tableName, gBase._tblSysSecurity, false) != 0 && !isOpen;
+						if (shouldClose)
 						{
 							gBase.CloseAppObject(tableName);
 						}
@@ -602,18 +602,18 @@ namespace BaseCode6
 
 			try
 			{
-				bool flag = tableName.Length > 0;
-				if (flag)
+				bool hasTableName = tableName.Length > 0;
+				if (hasTableName)
 				{
 					objTbl tbl = gBase.ReferenceToTableObject(ref isOpen, tableName);
-					bool flag2 = tbl != null;
-					if (flag2)
+					bool hasTable = tbl != null;
+					if (hasTable)
 					{
 						fldNames = tbl._fldNames;
 						fldTypes = tbl._fldTypes;
 					}
-					bool flag3 = Operators.CompareString(tableName, gBase._tblSysSettings, false) != 0 & Operators.CompareString(tableName, gBase._tblSysSecurity, false) != 0 && !isOpen;
-					if (flag3)
+					bool shouldClose = Operators.CompareString(tableName, gBase._tblSysSettings, false) != 0 & Operators.CompareString(tableName, gBase._tblSysSecurity, false) != 0 && !isOpen;
+					if (shouldClose)
 					{
 						gBase.CloseAppObject(tableName);
 					}
@@ -644,29 +644,29 @@ namespace BaseCode6
 			try
 			{
 				newDatabase = gDataBDF.BDFCreateOrOpenDatabase(true, true);
-				bool flag = newDatabase.Length == 0;
-				if (!flag)
+				bool noDatabase = newDatabase.Length == 0;
+				if (!noDatabase)
 				{
-					bool flag2 = MessageBox.Show("Do you want to exclude all Deleted records (IsDeleted = 'Yes')?", "Exclude Deleted Records?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
-					if (flag2)
+					bool excludeDeleted = MessageBox.Show("Do you want to exclude all Deleted records (IsDeleted = 'Yes')?", "Exclude Deleted Records?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+					if (excludeDeleted)
 					{
 						// Choosing to exclude deleted records copies only rows with IsDeleted =
 						// 'No'.
 						whereFilter = "IsDeleted = 'No'";
 					}
-					bool flag3 = newDatabase.Length > 0;
-					if (flag3)
+					bool hasDatabase = newDatabase.Length > 0;
+					if (hasDatabase)
 					{
 						returnVal = ReplicateDatabases(ref sourceDatabase, ref newDatabase, true, whereFilter, true, null, "", "", false, false);
-						bool flag4 = returnVal > 0L;
-						if (flag4)
+						bool hasReplicatedRows = returnVal > 0L;
+						if (hasReplicatedRows)
 						{
 							// The connection string returned here is used directly as the folder
 							// path; each subfolder is zipped as one archive.
 							string[] dirsToZip = System.IO.Directory.GetDirectories(gDataBDF.BDFCreateConnectionString(newDatabase, false, false, false, false));
 							ArrayList dirsZipped = new ArrayList();
-							bool flag5 = dirsToZip != null;
-							if (flag5)
+							bool hasDirs = dirsToZip != null;
+							if (hasDirs)
 							{
 								int upbnd = dirsToZip.GetUpperBound(0);
 								i = 0;
@@ -676,20 +676,20 @@ namespace BaseCode6
 									// itself, so C:\Db\Orders is zipped to C:\Db\Orders.zip beside
 									// it.
 									string zipFile = System.IO.Path.GetDirectoryName(dirsToZip[i] + System.IO.Path.DirectorySeparatorChar) + ".zip";
-									bool flag6 = gFileZip.CompressFolder(dirsToZip[i], zipFile, backupPwd);
-									if (flag6)
+									bool isZipped = gFileZip.CompressFolder(dirsToZip[i], zipFile, backupPwd);
+									if (isZipped)
 									{
 										dirsZipped.Add(zipFile);
 									}
 									i++;
 								}
-								bool flag7 = !saveToFolder.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString());
-								if (flag7)
+								bool lacksSeparator = !saveToFolder.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString());
+								if (lacksSeparator)
 								{
 									saveToFolder += System.IO.Path.DirectorySeparatorChar;
 								}
-								bool flag8 = !System.IO.Directory.Exists(saveToFolder);
-								if (flag8)
+								bool folderMissing = !System.IO.Directory.Exists(saveToFolder);
+								if (folderMissing)
 								{
 									System.IO.Directory.CreateDirectory(saveToFolder);
 								}
@@ -698,10 +698,10 @@ namespace BaseCode6
 								// day write to the same file name.
 								string backupFile = saveToFolder + "Backup_" + DateTime.Today.Year.ToString() + "_" + DateTime.Today.Month.ToString().PadLeft(2, '0') + DateTime.Today.Day.ToString().PadLeft(2, '0') + ".txt";
 								string packageTables = "";
-								string[] array = dirsToZip;
-								for (i = 0; i < array.Length; i++)
+								string[] tableFolders = dirsToZip;
+								for (i = 0; i < tableFolders.Length; i++)
 								{
-									string zip = array[i];
+									string zip = tableFolders[i];
 									// Every table folder is listed, including any whose zip
 									// failed.
 									packageTables = packageTables + System.IO.Path.GetFileName(zip) + ".zip; ";
@@ -713,8 +713,8 @@ namespace BaseCode6
 								});
 								string packageInfo = "Package Date = " + DateTime.Today.ToShortDateString();
 								string currentLoginName = "";
-								bool flag9 = currentLoginName.Length == 0;
-								if (flag9)
+								bool noLoginName = currentLoginName.Length == 0;
+								if (noLoginName)
 								{
 									currentLoginName = gUtils.CurrentUserDomainLoginName;
 								}
@@ -771,20 +771,20 @@ namespace BaseCode6
 			int i = 0;
 			try
 			{
-				bool flag = restoreFiles != null;
-				if (flag)
+				bool hasFiles = restoreFiles != null;
+				if (hasFiles)
 				{
 					// The count shown includes every file in the folder, but only .zip files are
 					// processed.
-					bool flag2 = MessageBox.Show("There are " + restoreFiles.Length.ToString() + " 'Zipped' tables which are available to restore... do you want to continue?", "Restore Database?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes;
-					if (!flag2)
+					bool declined = MessageBox.Show("There are " + restoreFiles.Length.ToString() + " 'Zipped' tables which are available to restore... do you want to continue?", "Restore Database?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes;
+					if (!declined)
 					{
 						tempDatabase = gFiles.CreateTempDirTempFile(".bdf", "RestoreDB", "");
-						bool flag3 = !gDataBDF.BDFCreateDatabase(tempDatabase, true, false);
-						if (flag3)
+						bool createFailed = !gDataBDF.BDFCreateDatabase(tempDatabase, true, false);
+						if (createFailed)
 						{
-							bool flag4 = showMessages;
-							if (flag4)
+							bool shouldShow = showMessages;
+							if (shouldShow)
 							{
 								MessageBox.Show("Unable to create a temporary folder for unzipping the backup files.", "Unknown Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 							}
@@ -793,28 +793,28 @@ namespace BaseCode6
 						{
 							tempFolder = gDataBDF.BDFCreateConnectionString(tempDatabase, false, false, true, false);
 							i = 0;
-							string[] array = restoreFiles;
-							for (i = 0; i < array.Length; i++)
+							string[] filesInFolder = restoreFiles;
+							for (i = 0; i < filesInFolder.Length; i++)
 							{
-								string restoreFile = array[i];
-								bool flag5 = restoreFile.ToLower().EndsWith(".zip");
-								if (flag5)
+								string restoreFile = filesInFolder[i];
+								bool isZip = restoreFile.ToLower().EndsWith(".zip");
+								if (isZip)
 								{
 									gWait.ShowProgressBar("Unzipping file # " + (i + 1).ToString() + "...");
 									// Each zip's file name is taken as the table name, matching
 									// how backups are named.
 									string dbName = System.IO.Path.GetFileNameWithoutExtension(restoreFile);
 									string unzipFolder = tempFolder + dbName + System.IO.Path.DirectorySeparatorChar;
-									bool flag6 = !gFileZip.UncompressFolder(restoreFile, unzipFolder, backupPwd);
-									if (flag6)
+									bool unzipFailed = !gFileZip.UncompressFolder(restoreFile, unzipFolder, backupPwd);
+									if (unzipFailed)
 									{
 										WriteErrorLog(unzipFolder + " - Unzipping failed!", "", false);
 									}
 									else
 									{
 										unzippedCount += 1L;
-										bool flag7 = !tables.Contains("|" + dbName + "|");
-										if (flag7)
+										bool isNewTable = !tables.Contains("|" + dbName + "|");
+										if (isNewTable)
 										{
 											tables = tables + dbName + "|";
 										}
@@ -823,12 +823,12 @@ namespace BaseCode6
 							}
 							gWait.ShowProgressBar("");
 							// If nothing unzipped, the message stays empty.
-							bool flag8 = unzippedCount > 0L;
-							if (flag8)
+							bool anyUnzipped = unzippedCount > 0L;
+							if (anyUnzipped)
 							{
 								string useDatabase = "";
-								bool flag9 = !isNewDatabase;
-								if (flag9)
+								bool useCurrent = !isNewDatabase;
+								if (useCurrent)
 								{
 									useDatabase = CurrentDatabase;
 								}
@@ -852,8 +852,8 @@ namespace BaseCode6
 								rowsAffected = ReplicateDatabases(ref tempDatabase, ref useDatabase, true, "", isNewDatabase, restoreTables, "", "", false, false);
 								restoreTables = null;
 								msg = "One or more errors occurred during this restore. Please check the logs for more information.";
-								bool flag11 = rowsAffected > 0L;
-								if (flag11)
+								bool anyRestored = rowsAffected > 0L;
+								if (anyRestored)
 								{
 									totalRowsAffected += rowsAffected;
 									msg = totalRowsAffected.ToString() + " records were successfully restored.";
