@@ -29,12 +29,12 @@ namespace BaseCode6
 				// Falls back to AccessDBPasswordDefault when no password setting has been saved.
 				// An empty value passed to the setter is ignored, so a saved password cannot be
 				// cleared here.
-				string text = Conversions.ToString(mData.ReadSystemSetting("AccessPassword", true));
-				if (text.Length == 0)
+				string password = Conversions.ToString(mData.ReadSystemSetting("AccessPassword", true));
+				if (password.Length == 0)
 				{
-					text = AccessDBPasswordDefault;
+					password = AccessDBPasswordDefault;
 				}
-				return text;
+				return password;
 			}
 			set
 			{
@@ -52,10 +52,10 @@ namespace BaseCode6
 		/// </summary>
 		internal static string CreateConnectionString(string databaseName, string accessPassword = "", bool isNewDatabase = false, bool isDeletingDatabase = false, bool validateConnection = false, bool showMessage = false)
 		{
-			string text = "";
-			bool flag = gDataAccess.IsAce12ProviderInstalled();
+			string connStr = "";
+			bool isAceInstalled = gDataAccess.IsAce12ProviderInstalled();
 			string prompt = "The Microsoft Access Database Engine is required for this application, but it appears that the data provider is not registered on this computer. Please contact Support for assistance.";
-			string text2 = "Microsoft.ACE.OLEDB.12.0";
+			string aceProvider = "Microsoft.ACE.OLEDB.12.0";
 			try
 			{
 				// With isNewDatabase the string is built even though the file does not exist yet,
@@ -67,7 +67,7 @@ namespace BaseCode6
 					// .accdb, goes to ACE 12.0 and needs that provider installed.
 					if (databaseName.ToLower().EndsWith(".mdb") && File.Exists(Path.Combine(Environment.SystemDirectory, "msjetoledb40.dll")))
 					{
-						text = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + databaseName + ";";
+						connStr = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + databaseName + ";";
 						// Jet strings fall back to the stored password when none is given, but the
 						// ACE branch below does not, so an .accdb opens without a password unless
 						// one is passed in.
@@ -77,18 +77,18 @@ namespace BaseCode6
 						}
 						if (accessPassword.Length > 0)
 						{
-							string text3 = text;
-							text = text3 + "Jet OLEDB:Database Password=" + accessPassword + ";";
+							string connSoFar = connStr;
+							connStr = connSoFar + "Jet OLEDB:Database Password=" + accessPassword + ";";
 						}
 					}
-					else if (flag)
+					else if (isAceInstalled)
 					{
 						if (File.Exists(databaseName) | isNewDatabase)
 						{
-							text = "Provider=" + text2 + ";Data Source=" + databaseName + ";Persist Security Info=False;";
+							connStr = "Provider=" + aceProvider + ";Data Source=" + databaseName + ";Persist Security Info=False;";
 							if (accessPassword.Length > 0)
 							{
-								text = "Provider=" + text2 + ";Data Source=" + databaseName + ";Jet OLEDB:Database Password=" + accessPassword + ";";
+								connStr = "Provider=" + aceProvider + ";Data Source=" + databaseName + ";Jet OLEDB:Database Password=" + accessPassword + ";";
 							}
 						}
 					}
@@ -99,18 +99,18 @@ namespace BaseCode6
 				}
 				// Validation runs only when a string was actually built, because an empty string
 				// already means failure.
-				if (text.Length > 0 & validateConnection && !gDataOLEDB.ValidateConnectionString(text))
+				if (connStr.Length > 0 & validateConnection && !gDataOLEDB.ValidateConnectionString(connStr))
 				{
-					text = "";
+					connStr = "";
 				}
 			}
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				text = "";
+				connStr = "";
 				ProjectData.ClearProjectError();
 			}
-			return text;
+			return connStr;
 		}
 
 		/// <summary>
@@ -138,7 +138,7 @@ namespace BaseCode6
 		private static bool FileExistsInFolder(string folderPath, string fileName, bool searchSubFolders = true)
 		{
 			bool result = false;
-			int num = 0;
+			int dirIndex = 0;
 			try
 			{
 				if (folderPath.Length > 0 && Directory.Exists(folderPath))
@@ -153,15 +153,15 @@ namespace BaseCode6
 						if (directories != null)
 						{
 							int upperBound = directories.GetUpperBound(0);
-							num = 0;
-							while (num <= upperBound)
+							dirIndex = 0;
+							while (dirIndex <= upperBound)
 							{
-								if (File.Exists(directories[num] + "\\" + fileName))
+								if (File.Exists(directories[dirIndex] + "\\" + fileName))
 								{
 									result = true;
 									break;
 								}
-								num++;
+								dirIndex++;
 							}
 						}
 					}
@@ -209,23 +209,23 @@ namespace BaseCode6
 		internal static bool ValidateResourceDB(bool showMessage = false)
 		{
 			bool result = false;
-			string text = gFiles.ResourceFolder + gDataAccess._accessStarterDatabase;
+			string starterPath = gFiles.ResourceFolder + gDataAccess._accessStarterDatabase;
 			try
 			{
-				if (!File.Exists(text))
+				if (!File.Exists(starterPath))
 				{
-					text = gFiles.ResourceFolder + gDataAccess._accessStarterDatabase14;
+					starterPath = gFiles.ResourceFolder + gDataAccess._accessStarterDatabase14;
 				}
-				if (!File.Exists(text))
+				if (!File.Exists(starterPath))
 				{
-					string text2 = "ERROR: Unable to locate resource file (" + Path.GetFileName(text) + "); please reinstall this application and try again.";
+					string errorMsg = "ERROR: Unable to locate resource file (" + Path.GetFileName(starterPath) + "); please reinstall this application and try again.";
 					if (showMessage)
 					{
-						MessageBox.Show(text2, "Create Access Database Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						MessageBox.Show(errorMsg, "Create Access Database Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					}
 					else
 					{
-						gLogs.WriteErrorLog("Create Access Database Error:\r\n" + text2, "", false);
+						gLogs.WriteErrorLog("Create Access Database Error:\r\n" + errorMsg, "", false);
 					}
 				}
 				else
@@ -341,24 +341,24 @@ namespace BaseCode6
 		internal static bool ValidateTable(string connectionString, string tableName, string fieldNames, string fieldTypes, string fieldLengths, bool shouldAddTable, bool removeUnusedFields = true)
 		{
 			bool result = true;
-			bool flag = true;
+			bool tableExists = true;
 			string sql = "";
-			string text = "";
+			string columnDefs = "";
 			string name = "";
 			string fldType = "";
-			string[] array = fieldNames.Split(new char[]
+			string[] fieldNameArr = fieldNames.Split(new char[]
 			{
 				'|'
 			});
-			string[] array2 = fieldTypes.Split(new char[]
+			string[] fieldTypeArr = fieldTypes.Split(new char[]
 			{
 				'|'
 			});
-			string[] array3 = null;
-			bool flag2 = false;
-			string text2 = "";
+			string[] fieldLengthArr = null;
+			bool isTableCreated = false;
+			string typeDdl = "";
 			int num = 0;
-			int num2 = 0;
+			int dropColIndex = 0;
 			try
 			{
 				if (connectionString != null && connectionString.Length != 0)
@@ -368,47 +368,47 @@ namespace BaseCode6
 					// exception is logged, and the method returns false.
 					if (fieldLengths.Length > 0)
 					{
-						array3 = fieldLengths.Split(new char[]
+						fieldLengthArr = fieldLengths.Split(new char[]
 						{
 							'|'
 						});
 					}
 					else
 					{
-						array3 = new string[array.GetUpperBound(0) + 1];
+						fieldLengthArr = new string[fieldNameArr.GetUpperBound(0) + 1];
 					}
-					int upperBound = array3.GetUpperBound(0);
+					int upperBound = fieldLengthArr.GetUpperBound(0);
 					num = 0;
 					while (num <= upperBound)
 					{
-						if (array3[num] == null)
+						if (fieldLengthArr[num] == null)
 						{
-							array3[num] = "0";
+							fieldLengthArr[num] = "0";
 						}
-						else if (array3[num].Length == 0)
+						else if (fieldLengthArr[num].Length == 0)
 						{
-							array3[num] = "0";
+							fieldLengthArr[num] = "0";
 						}
 						// A non-numeric length makes Conversions.ToInteger throw, and the whole
 						// validation then returns false.
-						if (Conversions.ToInteger(array3[num]) <= 0)
+						if (Conversions.ToInteger(fieldLengthArr[num]) <= 0)
 						{
-							array3[num] = "0";
+							fieldLengthArr[num] = "0";
 						}
-						if (Conversions.ToInteger(array3[num]) > 255)
+						if (Conversions.ToInteger(fieldLengthArr[num]) > 255)
 						{
-							array3[num] = "255";
+							fieldLengthArr[num] = "255";
 						}
 						num++;
 					}
-					flag = gDataOLEDB.TableExists(connectionString, tableName);
-					if (shouldAddTable && !flag)
+					tableExists = gDataOLEDB.TableExists(connectionString, tableName);
+					if (shouldAddTable && !tableExists)
 					{
 						// A new table takes the first field as its NOT NULL primary key. Any other
 						// field whose type text comes out empty is left out of the CREATE
 						// statement.
-						name = array[0];
-						fldType = gDataAccess.FieldCommandTextForAccess(array2[0], Conversions.ToInteger(array3[0]));
+						name = fieldNameArr[0];
+						fldType = gDataAccess.FieldCommandTextForAccess(fieldTypeArr[0], Conversions.ToInteger(fieldLengthArr[0]));
 						sql = string.Concat(new string[]
 						{
 							"CREATE TABLE ",
@@ -419,76 +419,76 @@ namespace BaseCode6
 							fldType,
 							" NOT NULL PRIMARY KEY, "
 						});
-						text = "";
-						int upperBound2 = array.GetUpperBound(0);
+						columnDefs = "";
+						int upperBound2 = fieldNameArr.GetUpperBound(0);
 						num = 1;
 						while (num <= upperBound2)
 						{
-							text2 = gDataAccess.FieldCommandTextForAccess(array2[num], Conversions.ToInteger(array3[num]));
-							if (text2.Length > 0)
+							typeDdl = gDataAccess.FieldCommandTextForAccess(fieldTypeArr[num], Conversions.ToInteger(fieldLengthArr[num]));
+							if (typeDdl.Length > 0)
 							{
-								text = string.Concat(new string[]
+								columnDefs = string.Concat(new string[]
 								{
-									text,
-									array[num],
+									columnDefs,
+									fieldNameArr[num],
 									" ",
-									text2,
+									typeDdl,
 									", "
 								});
 							}
 							num++;
 						}
-						text = text.Trim();
-						text = text.TrimEnd(new char[]
+						columnDefs = columnDefs.Trim();
+						columnDefs = columnDefs.TrimEnd(new char[]
 						{
 							','
 						});
-						sql = sql + text + ");";
+						sql = sql + columnDefs + ");";
 						gDataOLEDB.ExecuteSchemaUpdateQuery(connectionString, sql, true);
-						flag2 = true;
+						isTableCreated = true;
 						// A table created here already matches the field list, so nothing is
 						// dropped. No table is read, so the drop loop is skipped anyway.
 						removeUnusedFields = false;
 					}
 					DataTable dataTable = null;
-					if (!flag2)
+					if (!isTableCreated)
 					{
 						dataTable = gDataAccess.ReadDataTable(connectionString, tableName, "SELECT TOP 1 * FROM " + tableName, false);
-						int upperBound3 = array.GetUpperBound(0);
-						int num3 = 0;
-						while (num3 <= upperBound3)
+						int upperBound3 = fieldNameArr.GetUpperBound(0);
+						int fieldIndex = 0;
+						while (fieldIndex <= upperBound3)
 						{
-							bool flag3 = false;
+							bool columnExists = false;
 							if (dataTable != null)
 							{
-								int num4 = dataTable.Columns.Count - 1;
-								int num5 = 0;
-								while (num5 <= num4)
+								int lastColIndex = dataTable.Columns.Count - 1;
+								int colIndex = 0;
+								while (colIndex <= lastColIndex)
 								{
 									// Column names are compared case-insensitively.
-									if (Operators.CompareString(dataTable.Columns[num5].ColumnName.ToLower(), array[num3].ToLower(), false) == 0)
+									if (Operators.CompareString(dataTable.Columns[colIndex].ColumnName.ToLower(), fieldNameArr[fieldIndex].ToLower(), false) == 0)
 									{
-										flag3 = true;
+										columnExists = true;
 										break;
 									}
-									num5++;
+									colIndex++;
 								}
 							}
-							if (!flag3)
+							if (!columnExists)
 							{
-								fldType = gDataAccess.FieldCommandTextForAccess(array2[num3], Conversions.ToInteger(array3[num3]));
+								fldType = gDataAccess.FieldCommandTextForAccess(fieldTypeArr[fieldIndex], Conversions.ToInteger(fieldLengthArr[fieldIndex]));
 								sql = string.Concat(new string[]
 								{
 									"ALTER TABLE ",
 									tableName,
 									" ADD ",
-									array[num3],
+									fieldNameArr[fieldIndex],
 									" ",
 									fldType,
 									";"
 								});
 								gDataOLEDB.ExecuteSchemaUpdateQuery(connectionString, sql, true);
-								if (!flag2)
+								if (!isTableCreated)
 								{
 									// Backfills the new column in sixteen batches by the first
 									// character of KeyID: 0-9 and then A-F. This assumes KeyID
@@ -499,58 +499,58 @@ namespace BaseCode6
 									do
 									{
 										mData.ShowProgressBar("Please wait... updating new field..." + num.ToString() + "+");
-										string str = num.ToString();
+										string keyPrefix = num.ToString();
 										switch (num)
 										{
 										case 10:
-											str = "A";
+											keyPrefix = "A";
 											break;
 										case 11:
-											str = "B";
+											keyPrefix = "B";
 											break;
 										case 12:
-											str = "C";
+											keyPrefix = "C";
 											break;
 										case 13:
-											str = "D";
+											keyPrefix = "D";
 											break;
 										case 14:
-											str = "E";
+											keyPrefix = "E";
 											break;
 										case 15:
-											str = "F";
+											keyPrefix = "F";
 											break;
 										}
 										// Integer types get 0, date and image types are skipped
 										// because an empty value means no update runs, and a field
 										// of length 4 gets 'No'. Every other type gets an empty
 										// string.
-										string text3 = "''";
-										string downcase = array2[num3];
-										if (Operators.CompareString(downcase, mData.FLDTYPE_INT, false) == 0 || Operators.CompareString(downcase, mData.FLDTYPE_BIGINT, false) == 0)
+										string defaultValue = "''";
+										string addedFieldType = fieldTypeArr[fieldIndex];
+										if (Operators.CompareString(addedFieldType, mData.FLDTYPE_INT, false) == 0 || Operators.CompareString(addedFieldType, mData.FLDTYPE_BIGINT, false) == 0)
 										{
-											text3 = "0";
+											defaultValue = "0";
 										}
-										else if (Operators.CompareString(downcase, mData.FLDTYPE_DATE, false) == 0 || Operators.CompareString(downcase, mData.FLDTYPE_IMAGE, false) == 0)
+										else if (Operators.CompareString(addedFieldType, mData.FLDTYPE_DATE, false) == 0 || Operators.CompareString(addedFieldType, mData.FLDTYPE_IMAGE, false) == 0)
 										{
-											text3 = "";
+											defaultValue = "";
 										}
-										else if (Conversions.ToInteger(array3[num3]) == 4)
+										else if (Conversions.ToInteger(fieldLengthArr[fieldIndex]) == 4)
 										{
-											text3 = "'No'";
+											defaultValue = "'No'";
 										}
-										if (text3.Length > 0)
+										if (defaultValue.Length > 0)
 										{
 											sql = string.Concat(new string[]
 											{
 												"UPDATE ",
 												tableName,
 												" SET ",
-												array[num3],
+												fieldNameArr[fieldIndex],
 												" = ",
-												text3,
+												defaultValue,
 												" WHERE KeyID LIKE '",
-												str,
+												keyPrefix,
 												"%'"
 											});
 											gDataOLEDB.ExecuteUpdateQuery(connectionString, sql, false, false, false);
@@ -561,7 +561,7 @@ namespace BaseCode6
 								}
 								mData.ShowProgressBar("");
 							}
-							num3++;
+							fieldIndex++;
 						}
 					}
 					// Drops every column of the existing table that is not in fieldNames. The
@@ -569,26 +569,26 @@ namespace BaseCode6
 					// columns just added are never checked here.
 					if (removeUnusedFields && dataTable != null)
 					{
-						int num7 = dataTable.Columns.Count - 1;
-						num2 = 0;
-						while (num2 <= num7)
+						int lastDropColIndex = dataTable.Columns.Count - 1;
+						dropColIndex = 0;
+						while (dropColIndex <= lastDropColIndex)
 						{
-							string columnName = dataTable.Columns[num2].ColumnName;
+							string columnName = dataTable.Columns[dropColIndex].ColumnName;
 							if (columnName.Length > 0)
 							{
-								bool flag4 = false;
-								int upperBound4 = array.GetUpperBound(0);
+								bool isListed = false;
+								int upperBound4 = fieldNameArr.GetUpperBound(0);
 								num = 0;
 								while (num <= upperBound4)
 								{
-									if (Operators.CompareString(columnName.ToLower(), array[num].ToLower(), false) == 0)
+									if (Operators.CompareString(columnName.ToLower(), fieldNameArr[num].ToLower(), false) == 0)
 									{
-										flag4 = true;
+										isListed = true;
 										break;
 									}
 									num++;
 								}
-								if (!flag4)
+								if (!isListed)
 								{
 									sql = string.Concat(new string[]
 									{
@@ -601,7 +601,7 @@ namespace BaseCode6
 									gDataOLEDB.ExecuteSchemaUpdateQuery(connectionString, sql, true);
 								}
 							}
-							num2++;
+							dropColIndex++;
 						}
 					}
 					dataTable = null;
@@ -618,9 +618,9 @@ namespace BaseCode6
 			}
 			finally
 			{
-				array = null;
-				array2 = null;
-				array3 = null;
+				fieldNameArr = null;
+				fieldTypeArr = null;
+				fieldLengthArr = null;
 			}
 			return result;
 		}
@@ -709,41 +709,41 @@ namespace BaseCode6
 		internal static bool ReadFieldNames(ref object[,] fieldAry, string tableName, string connString, bool showMessages = false, bool includeFieldLengths = true)
 		{
 			bool result = false;
-			bool flag = connString.ToLower().Contains(".xls");
+			bool isExcel = connString.ToLower().Contains(".xls");
 			DataTable dataTable = null;
-			int upperBound = 0;
+			int colIndex = 0;
 			checked
 			{
 				try
 				{
 					if (connString != null && connString.Length != 0)
 					{
-						System.Collections.ArrayList array = gDataOLEDB.TablesReadNames(connString, false);
-						if (array != null)
+						System.Collections.ArrayList tableNames = gDataOLEDB.TablesReadNames(connString, false);
+						if (tableNames != null)
 						{
-							string text = tableName;
-							if (flag)
+							string lookupName = tableName;
+							if (isExcel)
 							{
 								// Excel sheet names are listed as "Name$", so brackets are removed
 								// and the "$" suffix is added before the lookup. A quoted form of
 								// the name is also accepted.
-								text = text.TrimStart(new char[]
+								lookupName = lookupName.TrimStart(new char[]
 								{
 									'['
 								});
-								text = text.TrimEnd(new char[]
+								lookupName = lookupName.TrimEnd(new char[]
 								{
 									']'
 								});
-								if (!text.EndsWith("$"))
+								if (!lookupName.EndsWith("$"))
 								{
-									text += "$";
+									lookupName += "$";
 								}
 							}
-							if (array.Contains(text) | array.Contains("'" + text + "'"))
+							if (tableNames.Contains(lookupName) | tableNames.Contains("'" + lookupName + "'"))
 							{
 								result = true;
-								if (flag)
+								if (isExcel)
 								{
 									tableName = gMSExcel.ValidateTableName(tableName);
 								}
@@ -755,52 +755,52 @@ namespace BaseCode6
 								if (dataTable != null)
 								{
 									fieldAry = new object[dataTable.Columns.Count - 1 + 1, 6];
-									int num = dataTable.Columns.Count - 1;
-									upperBound = 0;
-									while (upperBound <= num)
+									int lastColIndex = dataTable.Columns.Count - 1;
+									colIndex = 0;
+									while (colIndex <= lastColIndex)
 									{
-										DataColumn dataColumn = dataTable.Columns[upperBound];
-										string text2 = dataColumn.ColumnName;
-										if (flag)
+										DataColumn dataColumn = dataTable.Columns[colIndex];
+										string columnName = dataColumn.ColumnName;
+										if (isExcel)
 										{
-											text2 = "[" + text2 + "]";
+											columnName = "[" + columnName + "]";
 										}
-										fieldAry[upperBound, 0] = tableName;
-										fieldAry[upperBound, 1] = text2;
+										fieldAry[colIndex, 0] = tableName;
+										fieldAry[colIndex, 1] = columnName;
 										string systemFieldTypeToEvaluate = dataColumn.DataType.ToString();
-										fieldAry[upperBound, 2] = mData.TranslateSystemTypeToCustom(systemFieldTypeToEvaluate, false);
+										fieldAry[colIndex, 2] = mData.TranslateSystemTypeToCustom(systemFieldTypeToEvaluate, false);
 										// VARCHAR columns default to length 255, or get the
 										// longest stored value when includeFieldLengths is set. A
 										// table with no rows returns DBNull, which keeps the 255;
 										// a query that returns no rows at all fails at Rows[0] and
 										// goes to the retry path. Non-VARCHAR columns get length
 										// 0.
-										int num2 = 255;
-										if (Operators.ConditionalCompareObjectEqual(fieldAry[upperBound, 2], mData.FLDTYPE_VARCHAR, false))
+										int fieldLength = 255;
+										if (Operators.ConditionalCompareObjectEqual(fieldAry[colIndex, 2], mData.FLDTYPE_VARCHAR, false))
 										{
 											if (includeFieldLengths)
 											{
-												DataTable dataTable2 = gData.ReadDataTable(connString, "SELECT MAX(LEN(" + text2 + ")) As Cnt FROM " + tableName, "", tableName, "", "", "", "", "", 0, false);
-												if (dataTable2 != null && !Convert.IsDBNull(dataTable2.Rows[0]["Cnt"]))
+												DataTable lengthTable = gData.ReadDataTable(connString, "SELECT MAX(LEN(" + columnName + ")) As Cnt FROM " + tableName, "", tableName, "", "", "", "", "", 0, false);
+												if (lengthTable != null && !Convert.IsDBNull(lengthTable.Rows[0]["Cnt"]))
 												{
-													num2 = Conversions.ToInteger(dataTable2.Rows[0]["Cnt"]);
+													fieldLength = Conversions.ToInteger(lengthTable.Rows[0]["Cnt"]);
 												}
-												dataTable2 = null;
+												lengthTable = null;
 											}
 										}
 										else
 										{
-											num2 = 0;
+											fieldLength = 0;
 										}
-										fieldAry[upperBound, 3] = num2;
-										fieldAry[upperBound, 4] = mData.TranslateCustomTypeToSystem(systemFieldTypeToEvaluate, true);
-										string empty = string.Empty;
+										fieldAry[colIndex, 3] = fieldLength;
+										fieldAry[colIndex, 4] = mData.TranslateCustomTypeToSystem(systemFieldTypeToEvaluate, true);
+										string requiredMark = string.Empty;
 										if (!dataColumn.AllowDBNull)
 										{
-											empty = "x";
+											requiredMark = "x";
 										}
-										fieldAry[upperBound, 5] = empty;
-										upperBound++;
+										fieldAry[colIndex, 5] = requiredMark;
+										colIndex++;
 									}
 									result = true;
 								}
@@ -810,7 +810,7 @@ namespace BaseCode6
 							{
 								result = false;
 							}
-							array.Clear();
+							tableNames.Clear();
 						}
 					}
 				}
