@@ -361,36 +361,36 @@ namespace BaseCode6
 							arrVals = new string[] { newText };
 						}
 
-						var lbx2 = lbx;
+						var targetLbx = lbx;
 						// This replaces the whole list with the given values. Existing items are
 						// not merged.
-						lbx2.Items.Clear();
+						targetLbx.Items.Clear();
 						string selItem = "";
-						foreach (var newVal1 in arrVals)
+						foreach (var rawVal in arrVals)
 						{
-							var newVal = newVal1;
+							var newVal = rawVal;
 							newVal = newVal.Trim();
 							// Blank entries are skipped, so "a;;b" adds only two items. The first
 							// item kept becomes the selection and is remembered in Tag.
 							if (newVal.Length <= 0)
 								continue;
-							lbx2.Items.Add(newVal);
+							targetLbx.Items.Add(newVal);
 							if (selItem.Length == 0)
 								selItem = newVal;
 						}
 
 						if (selItem.Length > 0)
 						{
-							lbx2.SelectedItem = selItem;
-							lbx2.Tag = selItem;
-							lbx2.TopIndex = lbx2.SelectedIndex;
+							targetLbx.SelectedItem = selItem;
+							targetLbx.Tag = selItem;
+							targetLbx.TopIndex = targetLbx.SelectedIndex;
 						}
 						else
 						{
-							lbx2.TopIndex = 0;
+							targetLbx.TopIndex = 0;
 						}
 
-						lbx2 = null;
+						targetLbx = null;
 					}
 					else
 					{
