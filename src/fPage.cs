@@ -397,17 +397,17 @@ internal class fPage : Form
 		{
 			// Each control setter detaches the handler from the old item and attaches it to the
 			// new one. Reassigning a control never leaves duplicate click handlers.
-			EventHandler value2 = miAttachOutlookMsgs_Click;
+			EventHandler handler = miAttachOutlookMsgs_Click;
 			ToolStripMenuItem miAttachOutlookMsgs = _miAttachOutlookMsgs;
 			if (miAttachOutlookMsgs != null)
 			{
-				miAttachOutlookMsgs.Click -= value2;
+				miAttachOutlookMsgs.Click -= handler;
 			}
 			_miAttachOutlookMsgs = value;
 			miAttachOutlookMsgs = _miAttachOutlookMsgs;
 			if (miAttachOutlookMsgs != null)
 			{
-				miAttachOutlookMsgs.Click += value2;
+				miAttachOutlookMsgs.Click += handler;
 			}
 		}
 	}
@@ -421,17 +421,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miAttachText_Click;
+			EventHandler handler = miAttachText_Click;
 			ToolStripMenuItem miAttachText = _miAttachText;
 			if (miAttachText != null)
 			{
-				miAttachText.Click -= value2;
+				miAttachText.Click -= handler;
 			}
 			_miAttachText = value;
 			miAttachText = _miAttachText;
 			if (miAttachText != null)
 			{
-				miAttachText.Click += value2;
+				miAttachText.Click += handler;
 			}
 		}
 	}
@@ -445,17 +445,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miAttachFiles_Click;
+			EventHandler handler = miAttachFiles_Click;
 			ToolStripMenuItem miAttachFiles = _miAttachFiles;
 			if (miAttachFiles != null)
 			{
-				miAttachFiles.Click -= value2;
+				miAttachFiles.Click -= handler;
 			}
 			_miAttachFiles = value;
 			miAttachFiles = _miAttachFiles;
 			if (miAttachFiles != null)
 			{
-				miAttachFiles.Click += value2;
+				miAttachFiles.Click += handler;
 			}
 		}
 	}
@@ -469,17 +469,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miAttachOpen_Click;
+			EventHandler handler = miAttachOpen_Click;
 			ToolStripMenuItem miAttachOpen = _miAttachOpen;
 			if (miAttachOpen != null)
 			{
-				miAttachOpen.Click -= value2;
+				miAttachOpen.Click -= handler;
 			}
 			_miAttachOpen = value;
 			miAttachOpen = _miAttachOpen;
 			if (miAttachOpen != null)
 			{
-				miAttachOpen.Click += value2;
+				miAttachOpen.Click += handler;
 			}
 		}
 	}
@@ -519,17 +519,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miImport_Click;
+			EventHandler handler = miImport_Click;
 			ToolStripMenuItem miImport = _miImport;
 			if (miImport != null)
 			{
-				miImport.Click -= value2;
+				miImport.Click -= handler;
 			}
 			_miImport = value;
 			miImport = _miImport;
 			if (miImport != null)
 			{
-				miImport.Click += value2;
+				miImport.Click += handler;
 			}
 		}
 	}
@@ -543,17 +543,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miRefresh_Click;
+			EventHandler handler = miRefresh_Click;
 			ToolStripMenuItem miRefresh = _miRefresh;
 			if (miRefresh != null)
 			{
-				miRefresh.Click -= value2;
+				miRefresh.Click -= handler;
 			}
 			_miRefresh = value;
 			miRefresh = _miRefresh;
 			if (miRefresh != null)
 			{
-				miRefresh.Click += value2;
+				miRefresh.Click += handler;
 			}
 		}
 	}
@@ -567,17 +567,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miResave_Click;
+			EventHandler handler = miResave_Click;
 			ToolStripMenuItem miResave = _miResave;
 			if (miResave != null)
 			{
-				miResave.Click -= value2;
+				miResave.Click -= handler;
 			}
 			_miResave = value;
 			miResave = _miResave;
 			if (miResave != null)
 			{
-				miResave.Click += value2;
+				miResave.Click += handler;
 			}
 		}
 	}
@@ -591,17 +591,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miDeduplicate_Click;
+			EventHandler handler = miDeduplicate_Click;
 			ToolStripMenuItem miDeduplicate = _miDeduplicate;
 			if (miDeduplicate != null)
 			{
-				miDeduplicate.Click -= value2;
+				miDeduplicate.Click -= handler;
 			}
 			_miDeduplicate = value;
 			miDeduplicate = _miDeduplicate;
 			if (miDeduplicate != null)
 			{
-				miDeduplicate.Click += value2;
+				miDeduplicate.Click += handler;
 			}
 		}
 	}
@@ -628,17 +628,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miExport_Click;
+			EventHandler handler = miExport_Click;
 			ToolStripMenuItem miExport = _miExport;
 			if (miExport != null)
 			{
-				miExport.Click -= value2;
+				miExport.Click -= handler;
 			}
 			_miExport = value;
 			miExport = _miExport;
 			if (miExport != null)
 			{
-				miExport.Click += value2;
+				miExport.Click += handler;
 			}
 		}
 	}
@@ -652,17 +652,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miExportDisplayed_Click;
+			EventHandler handler = miExportDisplayed_Click;
 			ToolStripMenuItem miExportDisplayed = _miExportDisplayed;
 			if (miExportDisplayed != null)
 			{
-				miExportDisplayed.Click -= value2;
+				miExportDisplayed.Click -= handler;
 			}
 			_miExportDisplayed = value;
 			miExportDisplayed = _miExportDisplayed;
 			if (miExportDisplayed != null)
 			{
-				miExportDisplayed.Click += value2;
+				miExportDisplayed.Click += handler;
 			}
 		}
 	}
@@ -676,17 +676,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miExportRecord_Click;
+			EventHandler handler = miExportRecord_Click;
 			ToolStripMenuItem miExportRecord = _miExportRecord;
 			if (miExportRecord != null)
 			{
-				miExportRecord.Click -= value2;
+				miExportRecord.Click -= handler;
 			}
 			_miExportRecord = value;
 			miExportRecord = _miExportRecord;
 			if (miExportRecord != null)
 			{
-				miExportRecord.Click += value2;
+				miExportRecord.Click += handler;
 			}
 		}
 	}
@@ -713,17 +713,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miCustomColor_Click;
+			EventHandler handler = miCustomColor_Click;
 			ToolStripMenuItem miCustomColor = _miCustomColor;
 			if (miCustomColor != null)
 			{
-				miCustomColor.Click -= value2;
+				miCustomColor.Click -= handler;
 			}
 			_miCustomColor = value;
 			miCustomColor = _miCustomColor;
 			if (miCustomColor != null)
 			{
-				miCustomColor.Click += value2;
+				miCustomColor.Click += handler;
 			}
 		}
 	}
@@ -737,17 +737,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miDefaultColor_Click;
+			EventHandler handler = miDefaultColor_Click;
 			ToolStripMenuItem miDefaultColor = _miDefaultColor;
 			if (miDefaultColor != null)
 			{
-				miDefaultColor.Click -= value2;
+				miDefaultColor.Click -= handler;
 			}
 			_miDefaultColor = value;
 			miDefaultColor = _miDefaultColor;
 			if (miDefaultColor != null)
 			{
-				miDefaultColor.Click += value2;
+				miDefaultColor.Click += handler;
 			}
 		}
 	}
@@ -787,17 +787,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miSQLRebuildSP_Click;
+			EventHandler handler = miSQLRebuildSP_Click;
 			ToolStripMenuItem miSQLRebuildSP = _miSQLRebuildSP;
 			if (miSQLRebuildSP != null)
 			{
-				miSQLRebuildSP.Click -= value2;
+				miSQLRebuildSP.Click -= handler;
 			}
 			_miSQLRebuildSP = value;
 			miSQLRebuildSP = _miSQLRebuildSP;
 			if (miSQLRebuildSP != null)
 			{
-				miSQLRebuildSP.Click += value2;
+				miSQLRebuildSP.Click += handler;
 			}
 		}
 	}
@@ -824,17 +824,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			SplitterEventHandler value2 = split1_SplitterMoved;
+			SplitterEventHandler handler = split1_SplitterMoved;
 			SplitContainer split = _split1;
 			if (split != null)
 			{
-				split.SplitterMoved -= value2;
+				split.SplitterMoved -= handler;
 			}
 			_split1 = value;
 			split = _split1;
 			if (split != null)
 			{
-				split.SplitterMoved += value2;
+				split.SplitterMoved += handler;
 			}
 		}
 	}
@@ -848,17 +848,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miUpdateFieldByLkup_Click;
+			EventHandler handler = miUpdateFieldByLkup_Click;
 			ToolStripMenuItem miUpdateFieldByLkup = _miUpdateFieldByLkup;
 			if (miUpdateFieldByLkup != null)
 			{
-				miUpdateFieldByLkup.Click -= value2;
+				miUpdateFieldByLkup.Click -= handler;
 			}
 			_miUpdateFieldByLkup = value;
 			miUpdateFieldByLkup = _miUpdateFieldByLkup;
 			if (miUpdateFieldByLkup != null)
 			{
-				miUpdateFieldByLkup.Click += value2;
+				miUpdateFieldByLkup.Click += handler;
 			}
 		}
 	}
@@ -872,17 +872,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miAttachImage_Click;
+			EventHandler handler = miAttachImage_Click;
 			ToolStripMenuItem miAttachImage = _miAttachImage;
 			if (miAttachImage != null)
 			{
-				miAttachImage.Click -= value2;
+				miAttachImage.Click -= handler;
 			}
 			_miAttachImage = value;
 			miAttachImage = _miAttachImage;
 			if (miAttachImage != null)
 			{
-				miAttachImage.Click += value2;
+				miAttachImage.Click += handler;
 			}
 		}
 	}
@@ -896,17 +896,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miNavColors_Click;
+			EventHandler handler = miNavColors_Click;
 			ToolStripMenuItem miNavColors = _miNavColors;
 			if (miNavColors != null)
 			{
-				miNavColors.Click -= value2;
+				miNavColors.Click -= handler;
 			}
 			_miNavColors = value;
 			miNavColors = _miNavColors;
 			if (miNavColors != null)
 			{
-				miNavColors.Click += value2;
+				miNavColors.Click += handler;
 			}
 		}
 	}
@@ -933,17 +933,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miToggleFieldNames_Click;
+			EventHandler handler = miToggleFieldNames_Click;
 			ToolStripMenuItem miToggleFieldNames = _miToggleFieldNames;
 			if (miToggleFieldNames != null)
 			{
-				miToggleFieldNames.Click -= value2;
+				miToggleFieldNames.Click -= handler;
 			}
 			_miToggleFieldNames = value;
 			miToggleFieldNames = _miToggleFieldNames;
 			if (miToggleFieldNames != null)
 			{
-				miToggleFieldNames.Click += value2;
+				miToggleFieldNames.Click += handler;
 			}
 		}
 	}
@@ -957,17 +957,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = btnClose_Click;
+			EventHandler handler = btnClose_Click;
 			ToolStripButton btnClose = _btnClose;
 			if (btnClose != null)
 			{
-				btnClose.Click -= value2;
+				btnClose.Click -= handler;
 			}
 			_btnClose = value;
 			btnClose = _btnClose;
 			if (btnClose != null)
 			{
-				btnClose.Click += value2;
+				btnClose.Click += handler;
 			}
 		}
 	}
@@ -994,17 +994,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = btnNew_Click;
+			EventHandler handler = btnNew_Click;
 			ToolStripButton btnNew = _btnNew;
 			if (btnNew != null)
 			{
-				btnNew.Click -= value2;
+				btnNew.Click -= handler;
 			}
 			_btnNew = value;
 			btnNew = _btnNew;
 			if (btnNew != null)
 			{
-				btnNew.Click += value2;
+				btnNew.Click += handler;
 			}
 		}
 	}
@@ -1031,17 +1031,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = btnEdit_Click;
+			EventHandler handler = btnEdit_Click;
 			ToolStripButton btnEdit = _btnEdit;
 			if (btnEdit != null)
 			{
-				btnEdit.Click -= value2;
+				btnEdit.Click -= handler;
 			}
 			_btnEdit = value;
 			btnEdit = _btnEdit;
 			if (btnEdit != null)
 			{
-				btnEdit.Click += value2;
+				btnEdit.Click += handler;
 			}
 		}
 	}
@@ -1068,17 +1068,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = btnSave_Click;
+			EventHandler handler = btnSave_Click;
 			ToolStripButton btnSave = _btnSave;
 			if (btnSave != null)
 			{
-				btnSave.Click -= value2;
+				btnSave.Click -= handler;
 			}
 			_btnSave = value;
 			btnSave = _btnSave;
 			if (btnSave != null)
 			{
-				btnSave.Click += value2;
+				btnSave.Click += handler;
 			}
 		}
 	}
@@ -1105,17 +1105,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = btnCancel_Click;
+			EventHandler handler = btnCancel_Click;
 			ToolStripButton btnCancel = _btnCancel;
 			if (btnCancel != null)
 			{
-				btnCancel.Click -= value2;
+				btnCancel.Click -= handler;
 			}
 			_btnCancel = value;
 			btnCancel = _btnCancel;
 			if (btnCancel != null)
 			{
-				btnCancel.Click += value2;
+				btnCancel.Click += handler;
 			}
 		}
 	}
@@ -1142,17 +1142,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = btnCopy_Click;
+			EventHandler handler = btnCopy_Click;
 			ToolStripButton btnCopy = _btnCopy;
 			if (btnCopy != null)
 			{
-				btnCopy.Click -= value2;
+				btnCopy.Click -= handler;
 			}
 			_btnCopy = value;
 			btnCopy = _btnCopy;
 			if (btnCopy != null)
 			{
-				btnCopy.Click += value2;
+				btnCopy.Click += handler;
 			}
 		}
 	}
@@ -1179,17 +1179,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = btnDelete_Click;
+			EventHandler handler = btnDelete_Click;
 			ToolStripButton btnDelete = _btnDelete;
 			if (btnDelete != null)
 			{
-				btnDelete.Click -= value2;
+				btnDelete.Click -= handler;
 			}
 			_btnDelete = value;
 			btnDelete = _btnDelete;
 			if (btnDelete != null)
 			{
-				btnDelete.Click += value2;
+				btnDelete.Click += handler;
 			}
 		}
 	}
@@ -1216,17 +1216,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = btnNavHide_Click;
+			EventHandler handler = btnNavHide_Click;
 			ToolStripButton btnNavHide = _btnNavHide;
 			if (btnNavHide != null)
 			{
-				btnNavHide.Click -= value2;
+				btnNavHide.Click -= handler;
 			}
 			_btnNavHide = value;
 			btnNavHide = _btnNavHide;
 			if (btnNavHide != null)
 			{
-				btnNavHide.Click += value2;
+				btnNavHide.Click += handler;
 			}
 		}
 	}
@@ -1240,17 +1240,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = btnNavShow_Click;
+			EventHandler handler = btnNavShow_Click;
 			ToolStripButton btnNavShow = _btnNavShow;
 			if (btnNavShow != null)
 			{
-				btnNavShow.Click -= value2;
+				btnNavShow.Click -= handler;
 			}
 			_btnNavShow = value;
 			btnNavShow = _btnNavShow;
 			if (btnNavShow != null)
 			{
-				btnNavShow.Click += value2;
+				btnNavShow.Click += handler;
 			}
 		}
 	}
@@ -1277,17 +1277,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = btnUtils_Click;
+			EventHandler handler = btnUtils_Click;
 			ToolStripButton btnUtilities = _btnUtilities;
 			if (btnUtilities != null)
 			{
-				btnUtilities.Click -= value2;
+				btnUtilities.Click -= handler;
 			}
 			_btnUtilities = value;
 			btnUtilities = _btnUtilities;
 			if (btnUtilities != null)
 			{
-				btnUtilities.Click += value2;
+				btnUtilities.Click += handler;
 			}
 		}
 	}
@@ -1314,17 +1314,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = btnSearch_Click;
+			EventHandler handler = btnSearch_Click;
 			ToolStripButton btnSearch = _btnSearch;
 			if (btnSearch != null)
 			{
-				btnSearch.Click -= value2;
+				btnSearch.Click -= handler;
 			}
 			_btnSearch = value;
 			btnSearch = _btnSearch;
 			if (btnSearch != null)
 			{
-				btnSearch.Click += value2;
+				btnSearch.Click += handler;
 			}
 		}
 	}
@@ -1351,17 +1351,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = btnPrint_Click;
+			EventHandler handler = btnPrint_Click;
 			ToolStripButton btnPrint = _btnPrint;
 			if (btnPrint != null)
 			{
-				btnPrint.Click -= value2;
+				btnPrint.Click -= handler;
 			}
 			_btnPrint = value;
 			btnPrint = _btnPrint;
 			if (btnPrint != null)
 			{
-				btnPrint.Click += value2;
+				btnPrint.Click += handler;
 			}
 		}
 	}
@@ -1388,17 +1388,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = btnAttach_Click;
+			EventHandler handler = btnAttach_Click;
 			ToolStripButton btnAttach = _btnAttach;
 			if (btnAttach != null)
 			{
-				btnAttach.Click -= value2;
+				btnAttach.Click -= handler;
 			}
 			_btnAttach = value;
 			btnAttach = _btnAttach;
 			if (btnAttach != null)
 			{
-				btnAttach.Click += value2;
+				btnAttach.Click += handler;
 			}
 		}
 	}
@@ -1425,17 +1425,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = btnSheet_Click;
+			EventHandler handler = btnSheet_Click;
 			ToolStripButton btnSheet = _btnSheet;
 			if (btnSheet != null)
 			{
-				btnSheet.Click -= value2;
+				btnSheet.Click -= handler;
 			}
 			_btnSheet = value;
 			btnSheet = _btnSheet;
 			if (btnSheet != null)
 			{
-				btnSheet.Click += value2;
+				btnSheet.Click += handler;
 			}
 		}
 	}
@@ -1501,17 +1501,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miResaveValidate_Click;
+			EventHandler handler = miResaveValidate_Click;
 			ToolStripMenuItem miResaveValidate = _miResaveValidate;
 			if (miResaveValidate != null)
 			{
-				miResaveValidate.Click -= value2;
+				miResaveValidate.Click -= handler;
 			}
 			_miResaveValidate = value;
 			miResaveValidate = _miResaveValidate;
 			if (miResaveValidate != null)
 			{
-				miResaveValidate.Click += value2;
+				miResaveValidate.Click += handler;
 			}
 		}
 	}
@@ -1525,17 +1525,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miEmailSubject_Click;
+			EventHandler handler = miEmailSubject_Click;
 			ToolStripMenuItem miEmailSubject = _miEmailSubject;
 			if (miEmailSubject != null)
 			{
-				miEmailSubject.Click -= value2;
+				miEmailSubject.Click -= handler;
 			}
 			_miEmailSubject = value;
 			miEmailSubject = _miEmailSubject;
 			if (miEmailSubject != null)
 			{
-				miEmailSubject.Click += value2;
+				miEmailSubject.Click += handler;
 			}
 		}
 	}
@@ -1549,17 +1549,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miEmailDocName_Click;
+			EventHandler handler = miEmailDocName_Click;
 			ToolStripMenuItem miEmailDocName = _miEmailDocName;
 			if (miEmailDocName != null)
 			{
-				miEmailDocName.Click -= value2;
+				miEmailDocName.Click -= handler;
 			}
 			_miEmailDocName = value;
 			miEmailDocName = _miEmailDocName;
 			if (miEmailDocName != null)
 			{
-				miEmailDocName.Click += value2;
+				miEmailDocName.Click += handler;
 			}
 		}
 	}
@@ -1586,17 +1586,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miStorageFolder_Click;
+			EventHandler handler = miStorageFolder_Click;
 			ToolStripMenuItem miStorageFolder = _miStorageFolder;
 			if (miStorageFolder != null)
 			{
-				miStorageFolder.Click -= value2;
+				miStorageFolder.Click -= handler;
 			}
 			_miStorageFolder = value;
 			miStorageFolder = _miStorageFolder;
 			if (miStorageFolder != null)
 			{
-				miStorageFolder.Click += value2;
+				miStorageFolder.Click += handler;
 			}
 		}
 	}
@@ -1610,17 +1610,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miColorFields_Click;
+			EventHandler handler = miColorFields_Click;
 			ToolStripMenuItem miColorFields = _miColorFields;
 			if (miColorFields != null)
 			{
-				miColorFields.Click -= value2;
+				miColorFields.Click -= handler;
 			}
 			_miColorFields = value;
 			miColorFields = _miColorFields;
 			if (miColorFields != null)
 			{
-				miColorFields.Click += value2;
+				miColorFields.Click += handler;
 			}
 		}
 	}
@@ -1634,17 +1634,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = btnSaveNew_Click;
+			EventHandler handler = btnSaveNew_Click;
 			ToolStripButton btnSaveNew = _btnSaveNew;
 			if (btnSaveNew != null)
 			{
-				btnSaveNew.Click -= value2;
+				btnSaveNew.Click -= handler;
 			}
 			_btnSaveNew = value;
 			btnSaveNew = _btnSaveNew;
 			if (btnSaveNew != null)
 			{
-				btnSaveNew.Click += value2;
+				btnSaveNew.Click += handler;
 			}
 		}
 	}
@@ -1671,17 +1671,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miToggleTabs_Click;
+			EventHandler handler = miToggleTabs_Click;
 			ToolStripMenuItem miToggleTabs = _miToggleTabs;
 			if (miToggleTabs != null)
 			{
-				miToggleTabs.Click -= value2;
+				miToggleTabs.Click -= handler;
 			}
 			_miToggleTabs = value;
 			miToggleTabs = _miToggleTabs;
 			if (miToggleTabs != null)
 			{
-				miToggleTabs.Click += value2;
+				miToggleTabs.Click += handler;
 			}
 		}
 	}
@@ -1695,17 +1695,17 @@ internal class fPage : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = miLinkOrphans_Click;
+			EventHandler handler = miLinkOrphans_Click;
 			ToolStripMenuItem miLinkOrphans = _miLinkOrphans;
 			if (miLinkOrphans != null)
 			{
-				miLinkOrphans.Click -= value2;
+				miLinkOrphans.Click -= handler;
 			}
 			_miLinkOrphans = value;
 			miLinkOrphans = _miLinkOrphans;
 			if (miLinkOrphans != null)
 			{
-				miLinkOrphans.Click += value2;
+				miLinkOrphans.Click += handler;
 			}
 		}
 	}
@@ -1745,17 +1745,17 @@ internal class fPage : Form
 		{
 			// Swapping the tab control moves the paint handler from the old instance to the new
 			// one. This keeps a single subscription.
-			PaintEventHandler value2 = TabPaintBackground;
+			PaintEventHandler handler = TabPaintBackground;
 			TabControl tabCtrl = __tabCtrl;
 			if (tabCtrl != null)
 			{
-				tabCtrl.Paint -= value2;
+				tabCtrl.Paint -= handler;
 			}
 			__tabCtrl = value;
 			tabCtrl = __tabCtrl;
 			if (tabCtrl != null)
 			{
-				tabCtrl.Paint += value2;
+				tabCtrl.Paint += handler;
 			}
 		}
 	}
@@ -1783,8 +1783,8 @@ internal class fPage : Form
 				requestPageModeNoneEventHandler2 = requestPageModeNoneEventHandler;
 				// Lock-free add: retries until no other thread has changed the handler list in
 				// between.
-				_RequestPageModeNoneEventHandler value2 = (_RequestPageModeNoneEventHandler)Delegate.Combine((Delegate?)(object)requestPageModeNoneEventHandler2, (Delegate?)(object)value);
-				requestPageModeNoneEventHandler = Interlocked.CompareExchange(ref _RequestPageModeNoneEvent, value2, requestPageModeNoneEventHandler2);
+				_RequestPageModeNoneEventHandler combined = (_RequestPageModeNoneEventHandler)Delegate.Combine((Delegate?)(object)requestPageModeNoneEventHandler2, (Delegate?)(object)value);
+				requestPageModeNoneEventHandler = Interlocked.CompareExchange(ref _RequestPageModeNoneEvent, combined, requestPageModeNoneEventHandler2);
 			}
 			while ((object)requestPageModeNoneEventHandler != requestPageModeNoneEventHandler2);
 		}
@@ -1796,8 +1796,8 @@ internal class fPage : Form
 			{
 				requestPageModeNoneEventHandler2 = requestPageModeNoneEventHandler;
 				// Lock-free remove, using the same compare-and-retry loop.
-				_RequestPageModeNoneEventHandler value2 = (_RequestPageModeNoneEventHandler)Delegate.Remove((Delegate?)(object)requestPageModeNoneEventHandler2, (Delegate?)(object)value);
-				requestPageModeNoneEventHandler = Interlocked.CompareExchange(ref _RequestPageModeNoneEvent, value2, requestPageModeNoneEventHandler2);
+				_RequestPageModeNoneEventHandler remaining = (_RequestPageModeNoneEventHandler)Delegate.Remove((Delegate?)(object)requestPageModeNoneEventHandler2, (Delegate?)(object)value);
+				requestPageModeNoneEventHandler = Interlocked.CompareExchange(ref _RequestPageModeNoneEvent, remaining, requestPageModeNoneEventHandler2);
 			}
 			while ((object)requestPageModeNoneEventHandler != requestPageModeNoneEventHandler2);
 		}
@@ -1812,8 +1812,8 @@ internal class fPage : Form
 			do
 			{
 				requestLoadNavigatorEventHandler2 = requestLoadNavigatorEventHandler;
-				_RequestLoadNavigatorEventHandler value2 = (_RequestLoadNavigatorEventHandler)Delegate.Combine((Delegate?)(object)requestLoadNavigatorEventHandler2, (Delegate?)(object)value);
-				requestLoadNavigatorEventHandler = Interlocked.CompareExchange(ref _RequestLoadNavigatorEvent, value2, requestLoadNavigatorEventHandler2);
+				_RequestLoadNavigatorEventHandler combined = (_RequestLoadNavigatorEventHandler)Delegate.Combine((Delegate?)(object)requestLoadNavigatorEventHandler2, (Delegate?)(object)value);
+				requestLoadNavigatorEventHandler = Interlocked.CompareExchange(ref _RequestLoadNavigatorEvent, combined, requestLoadNavigatorEventHandler2);
 			}
 			while ((object)requestLoadNavigatorEventHandler != requestLoadNavigatorEventHandler2);
 		}
@@ -1824,8 +1824,8 @@ internal class fPage : Form
 			do
 			{
 				requestLoadNavigatorEventHandler2 = requestLoadNavigatorEventHandler;
-				_RequestLoadNavigatorEventHandler value2 = (_RequestLoadNavigatorEventHandler)Delegate.Remove((Delegate?)(object)requestLoadNavigatorEventHandler2, (Delegate?)(object)value);
-				requestLoadNavigatorEventHandler = Interlocked.CompareExchange(ref _RequestLoadNavigatorEvent, value2, requestLoadNavigatorEventHandler2);
+				_RequestLoadNavigatorEventHandler remaining = (_RequestLoadNavigatorEventHandler)Delegate.Remove((Delegate?)(object)requestLoadNavigatorEventHandler2, (Delegate?)(object)value);
+				requestLoadNavigatorEventHandler = Interlocked.CompareExchange(ref _RequestLoadNavigatorEvent, remaining, requestLoadNavigatorEventHandler2);
 			}
 			while ((object)requestLoadNavigatorEventHandler != requestLoadNavigatorEventHandler2);
 		}
@@ -1840,8 +1840,8 @@ internal class fPage : Form
 			do
 			{
 				requestEditRecordEventHandler2 = requestEditRecordEventHandler;
-				_RequestEditRecordEventHandler value2 = (_RequestEditRecordEventHandler)Delegate.Combine((Delegate?)(object)requestEditRecordEventHandler2, (Delegate?)(object)value);
-				requestEditRecordEventHandler = Interlocked.CompareExchange(ref _RequestEditRecordEvent, value2, requestEditRecordEventHandler2);
+				_RequestEditRecordEventHandler combined = (_RequestEditRecordEventHandler)Delegate.Combine((Delegate?)(object)requestEditRecordEventHandler2, (Delegate?)(object)value);
+				requestEditRecordEventHandler = Interlocked.CompareExchange(ref _RequestEditRecordEvent, combined, requestEditRecordEventHandler2);
 			}
 			while ((object)requestEditRecordEventHandler != requestEditRecordEventHandler2);
 		}
@@ -1852,8 +1852,8 @@ internal class fPage : Form
 			do
 			{
 				requestEditRecordEventHandler2 = requestEditRecordEventHandler;
-				_RequestEditRecordEventHandler value2 = (_RequestEditRecordEventHandler)Delegate.Remove((Delegate?)(object)requestEditRecordEventHandler2, (Delegate?)(object)value);
-				requestEditRecordEventHandler = Interlocked.CompareExchange(ref _RequestEditRecordEvent, value2, requestEditRecordEventHandler2);
+				_RequestEditRecordEventHandler remaining = (_RequestEditRecordEventHandler)Delegate.Remove((Delegate?)(object)requestEditRecordEventHandler2, (Delegate?)(object)value);
+				requestEditRecordEventHandler = Interlocked.CompareExchange(ref _RequestEditRecordEvent, remaining, requestEditRecordEventHandler2);
 			}
 			while ((object)requestEditRecordEventHandler != requestEditRecordEventHandler2);
 		}
@@ -1868,8 +1868,8 @@ internal class fPage : Form
 			do
 			{
 				requestPrintReportsEventHandler2 = requestPrintReportsEventHandler;
-				_RequestPrintReportsEventHandler value2 = (_RequestPrintReportsEventHandler)Delegate.Combine((Delegate?)(object)requestPrintReportsEventHandler2, (Delegate?)(object)value);
-				requestPrintReportsEventHandler = Interlocked.CompareExchange(ref _RequestPrintReportsEvent, value2, requestPrintReportsEventHandler2);
+				_RequestPrintReportsEventHandler combined = (_RequestPrintReportsEventHandler)Delegate.Combine((Delegate?)(object)requestPrintReportsEventHandler2, (Delegate?)(object)value);
+				requestPrintReportsEventHandler = Interlocked.CompareExchange(ref _RequestPrintReportsEvent, combined, requestPrintReportsEventHandler2);
 			}
 			while ((object)requestPrintReportsEventHandler != requestPrintReportsEventHandler2);
 		}
@@ -1880,8 +1880,8 @@ internal class fPage : Form
 			do
 			{
 				requestPrintReportsEventHandler2 = requestPrintReportsEventHandler;
-				_RequestPrintReportsEventHandler value2 = (_RequestPrintReportsEventHandler)Delegate.Remove((Delegate?)(object)requestPrintReportsEventHandler2, (Delegate?)(object)value);
-				requestPrintReportsEventHandler = Interlocked.CompareExchange(ref _RequestPrintReportsEvent, value2, requestPrintReportsEventHandler2);
+				_RequestPrintReportsEventHandler remaining = (_RequestPrintReportsEventHandler)Delegate.Remove((Delegate?)(object)requestPrintReportsEventHandler2, (Delegate?)(object)value);
+				requestPrintReportsEventHandler = Interlocked.CompareExchange(ref _RequestPrintReportsEvent, remaining, requestPrintReportsEventHandler2);
 			}
 			while ((object)requestPrintReportsEventHandler != requestPrintReportsEventHandler2);
 		}
@@ -1896,8 +1896,8 @@ internal class fPage : Form
 			do
 			{
 				requestOptionClickedEventHandler2 = requestOptionClickedEventHandler;
-				_RequestOptionClickedEventHandler value2 = (_RequestOptionClickedEventHandler)Delegate.Combine((Delegate?)(object)requestOptionClickedEventHandler2, (Delegate?)(object)value);
-				requestOptionClickedEventHandler = Interlocked.CompareExchange(ref _RequestOptionClickedEvent, value2, requestOptionClickedEventHandler2);
+				_RequestOptionClickedEventHandler combined = (_RequestOptionClickedEventHandler)Delegate.Combine((Delegate?)(object)requestOptionClickedEventHandler2, (Delegate?)(object)value);
+				requestOptionClickedEventHandler = Interlocked.CompareExchange(ref _RequestOptionClickedEvent, combined, requestOptionClickedEventHandler2);
 			}
 			while ((object)requestOptionClickedEventHandler != requestOptionClickedEventHandler2);
 		}
@@ -1908,8 +1908,8 @@ internal class fPage : Form
 			do
 			{
 				requestOptionClickedEventHandler2 = requestOptionClickedEventHandler;
-				_RequestOptionClickedEventHandler value2 = (_RequestOptionClickedEventHandler)Delegate.Remove((Delegate?)(object)requestOptionClickedEventHandler2, (Delegate?)(object)value);
-				requestOptionClickedEventHandler = Interlocked.CompareExchange(ref _RequestOptionClickedEvent, value2, requestOptionClickedEventHandler2);
+				_RequestOptionClickedEventHandler remaining = (_RequestOptionClickedEventHandler)Delegate.Remove((Delegate?)(object)requestOptionClickedEventHandler2, (Delegate?)(object)value);
+				requestOptionClickedEventHandler = Interlocked.CompareExchange(ref _RequestOptionClickedEvent, remaining, requestOptionClickedEventHandler2);
 			}
 			while ((object)requestOptionClickedEventHandler != requestOptionClickedEventHandler2);
 		}
@@ -1924,8 +1924,8 @@ internal class fPage : Form
 			do
 			{
 				requestSaveRecordEventHandler2 = requestSaveRecordEventHandler;
-				_RequestSaveRecordEventHandler value2 = (_RequestSaveRecordEventHandler)Delegate.Combine((Delegate?)(object)requestSaveRecordEventHandler2, (Delegate?)(object)value);
-				requestSaveRecordEventHandler = Interlocked.CompareExchange(ref _RequestSaveRecordEvent, value2, requestSaveRecordEventHandler2);
+				_RequestSaveRecordEventHandler combined = (_RequestSaveRecordEventHandler)Delegate.Combine((Delegate?)(object)requestSaveRecordEventHandler2, (Delegate?)(object)value);
+				requestSaveRecordEventHandler = Interlocked.CompareExchange(ref _RequestSaveRecordEvent, combined, requestSaveRecordEventHandler2);
 			}
 			while ((object)requestSaveRecordEventHandler != requestSaveRecordEventHandler2);
 		}
@@ -1936,8 +1936,8 @@ internal class fPage : Form
 			do
 			{
 				requestSaveRecordEventHandler2 = requestSaveRecordEventHandler;
-				_RequestSaveRecordEventHandler value2 = (_RequestSaveRecordEventHandler)Delegate.Remove((Delegate?)(object)requestSaveRecordEventHandler2, (Delegate?)(object)value);
-				requestSaveRecordEventHandler = Interlocked.CompareExchange(ref _RequestSaveRecordEvent, value2, requestSaveRecordEventHandler2);
+				_RequestSaveRecordEventHandler remaining = (_RequestSaveRecordEventHandler)Delegate.Remove((Delegate?)(object)requestSaveRecordEventHandler2, (Delegate?)(object)value);
+				requestSaveRecordEventHandler = Interlocked.CompareExchange(ref _RequestSaveRecordEvent, remaining, requestSaveRecordEventHandler2);
 			}
 			while ((object)requestSaveRecordEventHandler != requestSaveRecordEventHandler2);
 		}
@@ -1952,8 +1952,8 @@ internal class fPage : Form
 			do
 			{
 				requestSaveAddNewRecordEventHandler2 = requestSaveAddNewRecordEventHandler;
-				_RequestSaveAddNewRecordEventHandler value2 = (_RequestSaveAddNewRecordEventHandler)Delegate.Combine((Delegate?)(object)requestSaveAddNewRecordEventHandler2, (Delegate?)(object)value);
-				requestSaveAddNewRecordEventHandler = Interlocked.CompareExchange(ref _RequestSaveAddNewRecordEvent, value2, requestSaveAddNewRecordEventHandler2);
+				_RequestSaveAddNewRecordEventHandler combined = (_RequestSaveAddNewRecordEventHandler)Delegate.Combine((Delegate?)(object)requestSaveAddNewRecordEventHandler2, (Delegate?)(object)value);
+				requestSaveAddNewRecordEventHandler = Interlocked.CompareExchange(ref _RequestSaveAddNewRecordEvent, combined, requestSaveAddNewRecordEventHandler2);
 			}
 			while ((object)requestSaveAddNewRecordEventHandler != requestSaveAddNewRecordEventHandler2);
 		}
@@ -1964,8 +1964,8 @@ internal class fPage : Form
 			do
 			{
 				requestSaveAddNewRecordEventHandler2 = requestSaveAddNewRecordEventHandler;
-				_RequestSaveAddNewRecordEventHandler value2 = (_RequestSaveAddNewRecordEventHandler)Delegate.Remove((Delegate?)(object)requestSaveAddNewRecordEventHandler2, (Delegate?)(object)value);
-				requestSaveAddNewRecordEventHandler = Interlocked.CompareExchange(ref _RequestSaveAddNewRecordEvent, value2, requestSaveAddNewRecordEventHandler2);
+				_RequestSaveAddNewRecordEventHandler remaining = (_RequestSaveAddNewRecordEventHandler)Delegate.Remove((Delegate?)(object)requestSaveAddNewRecordEventHandler2, (Delegate?)(object)value);
+				requestSaveAddNewRecordEventHandler = Interlocked.CompareExchange(ref _RequestSaveAddNewRecordEvent, remaining, requestSaveAddNewRecordEventHandler2);
 			}
 			while ((object)requestSaveAddNewRecordEventHandler != requestSaveAddNewRecordEventHandler2);
 		}
@@ -1980,8 +1980,8 @@ internal class fPage : Form
 			do
 			{
 				requestTextSearchByTableEventHandler2 = requestTextSearchByTableEventHandler;
-				_RequestTextSearchByTableEventHandler value2 = (_RequestTextSearchByTableEventHandler)Delegate.Combine((Delegate?)(object)requestTextSearchByTableEventHandler2, (Delegate?)(object)value);
-				requestTextSearchByTableEventHandler = Interlocked.CompareExchange(ref _RequestTextSearchByTableEvent, value2, requestTextSearchByTableEventHandler2);
+				_RequestTextSearchByTableEventHandler combined = (_RequestTextSearchByTableEventHandler)Delegate.Combine((Delegate?)(object)requestTextSearchByTableEventHandler2, (Delegate?)(object)value);
+				requestTextSearchByTableEventHandler = Interlocked.CompareExchange(ref _RequestTextSearchByTableEvent, combined, requestTextSearchByTableEventHandler2);
 			}
 			while ((object)requestTextSearchByTableEventHandler != requestTextSearchByTableEventHandler2);
 		}
@@ -1992,8 +1992,8 @@ internal class fPage : Form
 			do
 			{
 				requestTextSearchByTableEventHandler2 = requestTextSearchByTableEventHandler;
-				_RequestTextSearchByTableEventHandler value2 = (_RequestTextSearchByTableEventHandler)Delegate.Remove((Delegate?)(object)requestTextSearchByTableEventHandler2, (Delegate?)(object)value);
-				requestTextSearchByTableEventHandler = Interlocked.CompareExchange(ref _RequestTextSearchByTableEvent, value2, requestTextSearchByTableEventHandler2);
+				_RequestTextSearchByTableEventHandler remaining = (_RequestTextSearchByTableEventHandler)Delegate.Remove((Delegate?)(object)requestTextSearchByTableEventHandler2, (Delegate?)(object)value);
+				requestTextSearchByTableEventHandler = Interlocked.CompareExchange(ref _RequestTextSearchByTableEvent, remaining, requestTextSearchByTableEventHandler2);
 			}
 			while ((object)requestTextSearchByTableEventHandler != requestTextSearchByTableEventHandler2);
 		}
@@ -2008,8 +2008,8 @@ internal class fPage : Form
 			do
 			{
 				requestDeduplicateTableEventHandler2 = requestDeduplicateTableEventHandler;
-				_RequestDeduplicateTableEventHandler value2 = (_RequestDeduplicateTableEventHandler)Delegate.Combine((Delegate?)(object)requestDeduplicateTableEventHandler2, (Delegate?)(object)value);
-				requestDeduplicateTableEventHandler = Interlocked.CompareExchange(ref _RequestDeduplicateTableEvent, value2, requestDeduplicateTableEventHandler2);
+				_RequestDeduplicateTableEventHandler combined = (_RequestDeduplicateTableEventHandler)Delegate.Combine((Delegate?)(object)requestDeduplicateTableEventHandler2, (Delegate?)(object)value);
+				requestDeduplicateTableEventHandler = Interlocked.CompareExchange(ref _RequestDeduplicateTableEvent, combined, requestDeduplicateTableEventHandler2);
 			}
 			while ((object)requestDeduplicateTableEventHandler != requestDeduplicateTableEventHandler2);
 		}
@@ -2020,8 +2020,8 @@ internal class fPage : Form
 			do
 			{
 				requestDeduplicateTableEventHandler2 = requestDeduplicateTableEventHandler;
-				_RequestDeduplicateTableEventHandler value2 = (_RequestDeduplicateTableEventHandler)Delegate.Remove((Delegate?)(object)requestDeduplicateTableEventHandler2, (Delegate?)(object)value);
-				requestDeduplicateTableEventHandler = Interlocked.CompareExchange(ref _RequestDeduplicateTableEvent, value2, requestDeduplicateTableEventHandler2);
+				_RequestDeduplicateTableEventHandler remaining = (_RequestDeduplicateTableEventHandler)Delegate.Remove((Delegate?)(object)requestDeduplicateTableEventHandler2, (Delegate?)(object)value);
+				requestDeduplicateTableEventHandler = Interlocked.CompareExchange(ref _RequestDeduplicateTableEvent, remaining, requestDeduplicateTableEventHandler2);
 			}
 			while ((object)requestDeduplicateTableEventHandler != requestDeduplicateTableEventHandler2);
 		}
@@ -2036,8 +2036,8 @@ internal class fPage : Form
 			do
 			{
 				requestResaveTableEventHandler2 = requestResaveTableEventHandler;
-				_RequestResaveTableEventHandler value2 = (_RequestResaveTableEventHandler)Delegate.Combine((Delegate?)(object)requestResaveTableEventHandler2, (Delegate?)(object)value);
-				requestResaveTableEventHandler = Interlocked.CompareExchange(ref _RequestResaveTableEvent, value2, requestResaveTableEventHandler2);
+				_RequestResaveTableEventHandler combined = (_RequestResaveTableEventHandler)Delegate.Combine((Delegate?)(object)requestResaveTableEventHandler2, (Delegate?)(object)value);
+				requestResaveTableEventHandler = Interlocked.CompareExchange(ref _RequestResaveTableEvent, combined, requestResaveTableEventHandler2);
 			}
 			while ((object)requestResaveTableEventHandler != requestResaveTableEventHandler2);
 		}
@@ -2048,8 +2048,8 @@ internal class fPage : Form
 			do
 			{
 				requestResaveTableEventHandler2 = requestResaveTableEventHandler;
-				_RequestResaveTableEventHandler value2 = (_RequestResaveTableEventHandler)Delegate.Remove((Delegate?)(object)requestResaveTableEventHandler2, (Delegate?)(object)value);
-				requestResaveTableEventHandler = Interlocked.CompareExchange(ref _RequestResaveTableEvent, value2, requestResaveTableEventHandler2);
+				_RequestResaveTableEventHandler remaining = (_RequestResaveTableEventHandler)Delegate.Remove((Delegate?)(object)requestResaveTableEventHandler2, (Delegate?)(object)value);
+				requestResaveTableEventHandler = Interlocked.CompareExchange(ref _RequestResaveTableEvent, remaining, requestResaveTableEventHandler2);
 			}
 			while ((object)requestResaveTableEventHandler != requestResaveTableEventHandler2);
 		}
@@ -2064,8 +2064,8 @@ internal class fPage : Form
 			do
 			{
 				requestImportDataEventHandler2 = requestImportDataEventHandler;
-				_RequestImportDataEventHandler value2 = (_RequestImportDataEventHandler)Delegate.Combine((Delegate?)(object)requestImportDataEventHandler2, (Delegate?)(object)value);
-				requestImportDataEventHandler = Interlocked.CompareExchange(ref _RequestImportDataEvent, value2, requestImportDataEventHandler2);
+				_RequestImportDataEventHandler combined = (_RequestImportDataEventHandler)Delegate.Combine((Delegate?)(object)requestImportDataEventHandler2, (Delegate?)(object)value);
+				requestImportDataEventHandler = Interlocked.CompareExchange(ref _RequestImportDataEvent, combined, requestImportDataEventHandler2);
 			}
 			while ((object)requestImportDataEventHandler != requestImportDataEventHandler2);
 		}
@@ -2076,8 +2076,8 @@ internal class fPage : Form
 			do
 			{
 				requestImportDataEventHandler2 = requestImportDataEventHandler;
-				_RequestImportDataEventHandler value2 = (_RequestImportDataEventHandler)Delegate.Remove((Delegate?)(object)requestImportDataEventHandler2, (Delegate?)(object)value);
-				requestImportDataEventHandler = Interlocked.CompareExchange(ref _RequestImportDataEvent, value2, requestImportDataEventHandler2);
+				_RequestImportDataEventHandler remaining = (_RequestImportDataEventHandler)Delegate.Remove((Delegate?)(object)requestImportDataEventHandler2, (Delegate?)(object)value);
+				requestImportDataEventHandler = Interlocked.CompareExchange(ref _RequestImportDataEvent, remaining, requestImportDataEventHandler2);
 			}
 			while ((object)requestImportDataEventHandler != requestImportDataEventHandler2);
 		}
@@ -2092,8 +2092,8 @@ internal class fPage : Form
 			do
 			{
 				requestExportDataEventHandler2 = requestExportDataEventHandler;
-				_RequestExportDataEventHandler value2 = (_RequestExportDataEventHandler)Delegate.Combine((Delegate?)(object)requestExportDataEventHandler2, (Delegate?)(object)value);
-				requestExportDataEventHandler = Interlocked.CompareExchange(ref _RequestExportDataEvent, value2, requestExportDataEventHandler2);
+				_RequestExportDataEventHandler combined = (_RequestExportDataEventHandler)Delegate.Combine((Delegate?)(object)requestExportDataEventHandler2, (Delegate?)(object)value);
+				requestExportDataEventHandler = Interlocked.CompareExchange(ref _RequestExportDataEvent, combined, requestExportDataEventHandler2);
 			}
 			while ((object)requestExportDataEventHandler != requestExportDataEventHandler2);
 		}
@@ -2104,8 +2104,8 @@ internal class fPage : Form
 			do
 			{
 				requestExportDataEventHandler2 = requestExportDataEventHandler;
-				_RequestExportDataEventHandler value2 = (_RequestExportDataEventHandler)Delegate.Remove((Delegate?)(object)requestExportDataEventHandler2, (Delegate?)(object)value);
-				requestExportDataEventHandler = Interlocked.CompareExchange(ref _RequestExportDataEvent, value2, requestExportDataEventHandler2);
+				_RequestExportDataEventHandler remaining = (_RequestExportDataEventHandler)Delegate.Remove((Delegate?)(object)requestExportDataEventHandler2, (Delegate?)(object)value);
+				requestExportDataEventHandler = Interlocked.CompareExchange(ref _RequestExportDataEvent, remaining, requestExportDataEventHandler2);
 			}
 			while ((object)requestExportDataEventHandler != requestExportDataEventHandler2);
 		}
@@ -2120,8 +2120,8 @@ internal class fPage : Form
 			do
 			{
 				requestUpdateListColorsEventHandler2 = requestUpdateListColorsEventHandler;
-				_RequestUpdateListColorsEventHandler value2 = (_RequestUpdateListColorsEventHandler)Delegate.Combine((Delegate?)(object)requestUpdateListColorsEventHandler2, (Delegate?)(object)value);
-				requestUpdateListColorsEventHandler = Interlocked.CompareExchange(ref _RequestUpdateListColorsEvent, value2, requestUpdateListColorsEventHandler2);
+				_RequestUpdateListColorsEventHandler combined = (_RequestUpdateListColorsEventHandler)Delegate.Combine((Delegate?)(object)requestUpdateListColorsEventHandler2, (Delegate?)(object)value);
+				requestUpdateListColorsEventHandler = Interlocked.CompareExchange(ref _RequestUpdateListColorsEvent, combined, requestUpdateListColorsEventHandler2);
 			}
 			while ((object)requestUpdateListColorsEventHandler != requestUpdateListColorsEventHandler2);
 		}
@@ -2132,8 +2132,8 @@ internal class fPage : Form
 			do
 			{
 				requestUpdateListColorsEventHandler2 = requestUpdateListColorsEventHandler;
-				_RequestUpdateListColorsEventHandler value2 = (_RequestUpdateListColorsEventHandler)Delegate.Remove((Delegate?)(object)requestUpdateListColorsEventHandler2, (Delegate?)(object)value);
-				requestUpdateListColorsEventHandler = Interlocked.CompareExchange(ref _RequestUpdateListColorsEvent, value2, requestUpdateListColorsEventHandler2);
+				_RequestUpdateListColorsEventHandler remaining = (_RequestUpdateListColorsEventHandler)Delegate.Remove((Delegate?)(object)requestUpdateListColorsEventHandler2, (Delegate?)(object)value);
+				requestUpdateListColorsEventHandler = Interlocked.CompareExchange(ref _RequestUpdateListColorsEvent, remaining, requestUpdateListColorsEventHandler2);
 			}
 			while ((object)requestUpdateListColorsEventHandler != requestUpdateListColorsEventHandler2);
 		}
@@ -2148,8 +2148,8 @@ internal class fPage : Form
 			do
 			{
 				requestShowWorksheetEventHandler2 = requestShowWorksheetEventHandler;
-				_RequestShowWorksheetEventHandler value2 = (_RequestShowWorksheetEventHandler)Delegate.Combine((Delegate?)(object)requestShowWorksheetEventHandler2, (Delegate?)(object)value);
-				requestShowWorksheetEventHandler = Interlocked.CompareExchange(ref _RequestShowWorksheetEvent, value2, requestShowWorksheetEventHandler2);
+				_RequestShowWorksheetEventHandler combined = (_RequestShowWorksheetEventHandler)Delegate.Combine((Delegate?)(object)requestShowWorksheetEventHandler2, (Delegate?)(object)value);
+				requestShowWorksheetEventHandler = Interlocked.CompareExchange(ref _RequestShowWorksheetEvent, combined, requestShowWorksheetEventHandler2);
 			}
 			while ((object)requestShowWorksheetEventHandler != requestShowWorksheetEventHandler2);
 		}
@@ -2160,8 +2160,8 @@ internal class fPage : Form
 			do
 			{
 				requestShowWorksheetEventHandler2 = requestShowWorksheetEventHandler;
-				_RequestShowWorksheetEventHandler value2 = (_RequestShowWorksheetEventHandler)Delegate.Remove((Delegate?)(object)requestShowWorksheetEventHandler2, (Delegate?)(object)value);
-				requestShowWorksheetEventHandler = Interlocked.CompareExchange(ref _RequestShowWorksheetEvent, value2, requestShowWorksheetEventHandler2);
+				_RequestShowWorksheetEventHandler remaining = (_RequestShowWorksheetEventHandler)Delegate.Remove((Delegate?)(object)requestShowWorksheetEventHandler2, (Delegate?)(object)value);
+				requestShowWorksheetEventHandler = Interlocked.CompareExchange(ref _RequestShowWorksheetEvent, remaining, requestShowWorksheetEventHandler2);
 			}
 			while ((object)requestShowWorksheetEventHandler != requestShowWorksheetEventHandler2);
 		}
@@ -2176,8 +2176,8 @@ internal class fPage : Form
 			do
 			{
 				requestRebuildNavigatorStoredProcEventHandler2 = requestRebuildNavigatorStoredProcEventHandler;
-				_RequestRebuildNavigatorStoredProcEventHandler value2 = (_RequestRebuildNavigatorStoredProcEventHandler)Delegate.Combine((Delegate?)(object)requestRebuildNavigatorStoredProcEventHandler2, (Delegate?)(object)value);
-				requestRebuildNavigatorStoredProcEventHandler = Interlocked.CompareExchange(ref _RequestRebuildNavigatorStoredProcEvent, value2, requestRebuildNavigatorStoredProcEventHandler2);
+				_RequestRebuildNavigatorStoredProcEventHandler combined = (_RequestRebuildNavigatorStoredProcEventHandler)Delegate.Combine((Delegate?)(object)requestRebuildNavigatorStoredProcEventHandler2, (Delegate?)(object)value);
+				requestRebuildNavigatorStoredProcEventHandler = Interlocked.CompareExchange(ref _RequestRebuildNavigatorStoredProcEvent, combined, requestRebuildNavigatorStoredProcEventHandler2);
 			}
 			while ((object)requestRebuildNavigatorStoredProcEventHandler != requestRebuildNavigatorStoredProcEventHandler2);
 		}
@@ -2188,8 +2188,8 @@ internal class fPage : Form
 			do
 			{
 				requestRebuildNavigatorStoredProcEventHandler2 = requestRebuildNavigatorStoredProcEventHandler;
-				_RequestRebuildNavigatorStoredProcEventHandler value2 = (_RequestRebuildNavigatorStoredProcEventHandler)Delegate.Remove((Delegate?)(object)requestRebuildNavigatorStoredProcEventHandler2, (Delegate?)(object)value);
-				requestRebuildNavigatorStoredProcEventHandler = Interlocked.CompareExchange(ref _RequestRebuildNavigatorStoredProcEvent, value2, requestRebuildNavigatorStoredProcEventHandler2);
+				_RequestRebuildNavigatorStoredProcEventHandler remaining = (_RequestRebuildNavigatorStoredProcEventHandler)Delegate.Remove((Delegate?)(object)requestRebuildNavigatorStoredProcEventHandler2, (Delegate?)(object)value);
+				requestRebuildNavigatorStoredProcEventHandler = Interlocked.CompareExchange(ref _RequestRebuildNavigatorStoredProcEvent, remaining, requestRebuildNavigatorStoredProcEventHandler2);
 			}
 			while ((object)requestRebuildNavigatorStoredProcEventHandler != requestRebuildNavigatorStoredProcEventHandler2);
 		}
@@ -2204,8 +2204,8 @@ internal class fPage : Form
 			do
 			{
 				requestUpdateFieldFromLookupEventHandler2 = requestUpdateFieldFromLookupEventHandler;
-				_RequestUpdateFieldFromLookupEventHandler value2 = (_RequestUpdateFieldFromLookupEventHandler)Delegate.Combine((Delegate?)(object)requestUpdateFieldFromLookupEventHandler2, (Delegate?)(object)value);
-				requestUpdateFieldFromLookupEventHandler = Interlocked.CompareExchange(ref _RequestUpdateFieldFromLookupEvent, value2, requestUpdateFieldFromLookupEventHandler2);
+				_RequestUpdateFieldFromLookupEventHandler combined = (_RequestUpdateFieldFromLookupEventHandler)Delegate.Combine((Delegate?)(object)requestUpdateFieldFromLookupEventHandler2, (Delegate?)(object)value);
+				requestUpdateFieldFromLookupEventHandler = Interlocked.CompareExchange(ref _RequestUpdateFieldFromLookupEvent, combined, requestUpdateFieldFromLookupEventHandler2);
 			}
 			while ((object)requestUpdateFieldFromLookupEventHandler != requestUpdateFieldFromLookupEventHandler2);
 		}
@@ -2216,8 +2216,8 @@ internal class fPage : Form
 			do
 			{
 				requestUpdateFieldFromLookupEventHandler2 = requestUpdateFieldFromLookupEventHandler;
-				_RequestUpdateFieldFromLookupEventHandler value2 = (_RequestUpdateFieldFromLookupEventHandler)Delegate.Remove((Delegate?)(object)requestUpdateFieldFromLookupEventHandler2, (Delegate?)(object)value);
-				requestUpdateFieldFromLookupEventHandler = Interlocked.CompareExchange(ref _RequestUpdateFieldFromLookupEvent, value2, requestUpdateFieldFromLookupEventHandler2);
+				_RequestUpdateFieldFromLookupEventHandler remaining = (_RequestUpdateFieldFromLookupEventHandler)Delegate.Remove((Delegate?)(object)requestUpdateFieldFromLookupEventHandler2, (Delegate?)(object)value);
+				requestUpdateFieldFromLookupEventHandler = Interlocked.CompareExchange(ref _RequestUpdateFieldFromLookupEvent, remaining, requestUpdateFieldFromLookupEventHandler2);
 			}
 			while ((object)requestUpdateFieldFromLookupEventHandler != requestUpdateFieldFromLookupEventHandler2);
 		}
@@ -2232,8 +2232,8 @@ internal class fPage : Form
 			do
 			{
 				requestToggleFieldNamesEventHandler2 = requestToggleFieldNamesEventHandler;
-				_RequestToggleFieldNamesEventHandler value2 = (_RequestToggleFieldNamesEventHandler)Delegate.Combine((Delegate?)(object)requestToggleFieldNamesEventHandler2, (Delegate?)(object)value);
-				requestToggleFieldNamesEventHandler = Interlocked.CompareExchange(ref _RequestToggleFieldNamesEvent, value2, requestToggleFieldNamesEventHandler2);
+				_RequestToggleFieldNamesEventHandler combined = (_RequestToggleFieldNamesEventHandler)Delegate.Combine((Delegate?)(object)requestToggleFieldNamesEventHandler2, (Delegate?)(object)value);
+				requestToggleFieldNamesEventHandler = Interlocked.CompareExchange(ref _RequestToggleFieldNamesEvent, combined, requestToggleFieldNamesEventHandler2);
 			}
 			while ((object)requestToggleFieldNamesEventHandler != requestToggleFieldNamesEventHandler2);
 		}
@@ -2244,8 +2244,8 @@ internal class fPage : Form
 			do
 			{
 				requestToggleFieldNamesEventHandler2 = requestToggleFieldNamesEventHandler;
-				_RequestToggleFieldNamesEventHandler value2 = (_RequestToggleFieldNamesEventHandler)Delegate.Remove((Delegate?)(object)requestToggleFieldNamesEventHandler2, (Delegate?)(object)value);
-				requestToggleFieldNamesEventHandler = Interlocked.CompareExchange(ref _RequestToggleFieldNamesEvent, value2, requestToggleFieldNamesEventHandler2);
+				_RequestToggleFieldNamesEventHandler remaining = (_RequestToggleFieldNamesEventHandler)Delegate.Remove((Delegate?)(object)requestToggleFieldNamesEventHandler2, (Delegate?)(object)value);
+				requestToggleFieldNamesEventHandler = Interlocked.CompareExchange(ref _RequestToggleFieldNamesEvent, remaining, requestToggleFieldNamesEventHandler2);
 			}
 			while ((object)requestToggleFieldNamesEventHandler != requestToggleFieldNamesEventHandler2);
 		}
@@ -2260,8 +2260,8 @@ internal class fPage : Form
 			do
 			{
 				requestSetStorageFolderEventHandler2 = requestSetStorageFolderEventHandler;
-				_RequestSetStorageFolderEventHandler value2 = (_RequestSetStorageFolderEventHandler)Delegate.Combine((Delegate?)(object)requestSetStorageFolderEventHandler2, (Delegate?)(object)value);
-				requestSetStorageFolderEventHandler = Interlocked.CompareExchange(ref _RequestSetStorageFolderEvent, value2, requestSetStorageFolderEventHandler2);
+				_RequestSetStorageFolderEventHandler combined = (_RequestSetStorageFolderEventHandler)Delegate.Combine((Delegate?)(object)requestSetStorageFolderEventHandler2, (Delegate?)(object)value);
+				requestSetStorageFolderEventHandler = Interlocked.CompareExchange(ref _RequestSetStorageFolderEvent, combined, requestSetStorageFolderEventHandler2);
 			}
 			while ((object)requestSetStorageFolderEventHandler != requestSetStorageFolderEventHandler2);
 		}
@@ -2272,8 +2272,8 @@ internal class fPage : Form
 			do
 			{
 				requestSetStorageFolderEventHandler2 = requestSetStorageFolderEventHandler;
-				_RequestSetStorageFolderEventHandler value2 = (_RequestSetStorageFolderEventHandler)Delegate.Remove((Delegate?)(object)requestSetStorageFolderEventHandler2, (Delegate?)(object)value);
-				requestSetStorageFolderEventHandler = Interlocked.CompareExchange(ref _RequestSetStorageFolderEvent, value2, requestSetStorageFolderEventHandler2);
+				_RequestSetStorageFolderEventHandler remaining = (_RequestSetStorageFolderEventHandler)Delegate.Remove((Delegate?)(object)requestSetStorageFolderEventHandler2, (Delegate?)(object)value);
+				requestSetStorageFolderEventHandler = Interlocked.CompareExchange(ref _RequestSetStorageFolderEvent, remaining, requestSetStorageFolderEventHandler2);
 			}
 			while ((object)requestSetStorageFolderEventHandler != requestSetStorageFolderEventHandler2);
 		}
@@ -2288,8 +2288,8 @@ internal class fPage : Form
 			do
 			{
 				requestCustomColorFieldsEventHandler2 = requestCustomColorFieldsEventHandler;
-				_RequestCustomColorFieldsEventHandler value2 = (_RequestCustomColorFieldsEventHandler)Delegate.Combine((Delegate?)(object)requestCustomColorFieldsEventHandler2, (Delegate?)(object)value);
-				requestCustomColorFieldsEventHandler = Interlocked.CompareExchange(ref _RequestCustomColorFieldsEvent, value2, requestCustomColorFieldsEventHandler2);
+				_RequestCustomColorFieldsEventHandler combined = (_RequestCustomColorFieldsEventHandler)Delegate.Combine((Delegate?)(object)requestCustomColorFieldsEventHandler2, (Delegate?)(object)value);
+				requestCustomColorFieldsEventHandler = Interlocked.CompareExchange(ref _RequestCustomColorFieldsEvent, combined, requestCustomColorFieldsEventHandler2);
 			}
 			while ((object)requestCustomColorFieldsEventHandler != requestCustomColorFieldsEventHandler2);
 		}
@@ -2300,8 +2300,8 @@ internal class fPage : Form
 			do
 			{
 				requestCustomColorFieldsEventHandler2 = requestCustomColorFieldsEventHandler;
-				_RequestCustomColorFieldsEventHandler value2 = (_RequestCustomColorFieldsEventHandler)Delegate.Remove((Delegate?)(object)requestCustomColorFieldsEventHandler2, (Delegate?)(object)value);
-				requestCustomColorFieldsEventHandler = Interlocked.CompareExchange(ref _RequestCustomColorFieldsEvent, value2, requestCustomColorFieldsEventHandler2);
+				_RequestCustomColorFieldsEventHandler remaining = (_RequestCustomColorFieldsEventHandler)Delegate.Remove((Delegate?)(object)requestCustomColorFieldsEventHandler2, (Delegate?)(object)value);
+				requestCustomColorFieldsEventHandler = Interlocked.CompareExchange(ref _RequestCustomColorFieldsEvent, remaining, requestCustomColorFieldsEventHandler2);
 			}
 			while ((object)requestCustomColorFieldsEventHandler != requestCustomColorFieldsEventHandler2);
 		}
@@ -2316,8 +2316,8 @@ internal class fPage : Form
 			do
 			{
 				requestToggleDisplayParentOnTabEventHandler2 = requestToggleDisplayParentOnTabEventHandler;
-				_RequestToggleDisplayParentOnTabEventHandler value2 = (_RequestToggleDisplayParentOnTabEventHandler)Delegate.Combine((Delegate?)(object)requestToggleDisplayParentOnTabEventHandler2, (Delegate?)(object)value);
-				requestToggleDisplayParentOnTabEventHandler = Interlocked.CompareExchange(ref _RequestToggleDisplayParentOnTabEvent, value2, requestToggleDisplayParentOnTabEventHandler2);
+				_RequestToggleDisplayParentOnTabEventHandler combined = (_RequestToggleDisplayParentOnTabEventHandler)Delegate.Combine((Delegate?)(object)requestToggleDisplayParentOnTabEventHandler2, (Delegate?)(object)value);
+				requestToggleDisplayParentOnTabEventHandler = Interlocked.CompareExchange(ref _RequestToggleDisplayParentOnTabEvent, combined, requestToggleDisplayParentOnTabEventHandler2);
 			}
 			while ((object)requestToggleDisplayParentOnTabEventHandler != requestToggleDisplayParentOnTabEventHandler2);
 		}
@@ -2328,8 +2328,8 @@ internal class fPage : Form
 			do
 			{
 				requestToggleDisplayParentOnTabEventHandler2 = requestToggleDisplayParentOnTabEventHandler;
-				_RequestToggleDisplayParentOnTabEventHandler value2 = (_RequestToggleDisplayParentOnTabEventHandler)Delegate.Remove((Delegate?)(object)requestToggleDisplayParentOnTabEventHandler2, (Delegate?)(object)value);
-				requestToggleDisplayParentOnTabEventHandler = Interlocked.CompareExchange(ref _RequestToggleDisplayParentOnTabEvent, value2, requestToggleDisplayParentOnTabEventHandler2);
+				_RequestToggleDisplayParentOnTabEventHandler remaining = (_RequestToggleDisplayParentOnTabEventHandler)Delegate.Remove((Delegate?)(object)requestToggleDisplayParentOnTabEventHandler2, (Delegate?)(object)value);
+				requestToggleDisplayParentOnTabEventHandler = Interlocked.CompareExchange(ref _RequestToggleDisplayParentOnTabEvent, remaining, requestToggleDisplayParentOnTabEventHandler2);
 			}
 			while ((object)requestToggleDisplayParentOnTabEventHandler != requestToggleDisplayParentOnTabEventHandler2);
 		}
@@ -2834,19 +2834,19 @@ internal class fPage : Form
 				// Widens the form so the list panel fits beside the minimum layout. For example, a
 				// minimum width of 465 plus a panel of 225 plus 48 gives 738, capped at the screen
 				// working-area width.
-				int num = base.MinimumSize.Width;
+				int neededWidth = base.MinimumSize.Width;
 				int width = MyProject.Computer.Screen.WorkingArea.Width;
-				num = checked(num + split1.Panel1.Width + 48);
-				if (num > width)
+				neededWidth = checked(neededWidth + split1.Panel1.Width + 48);
+				if (neededWidth > width)
 				{
-					num = width;
+					neededWidth = width;
 				}
-				if (base.Width < num)
+				if (base.Width < neededWidth)
 				{
-					base.Width = num;
+					base.Width = neededWidth;
 					// If widening pushes the right edge past the working area, the form is
 					// re-centred. The width is left unchanged.
-					if (checked(Left + num) > width)
+					if (checked(Left + neededWidth) > width)
 					{
 						CenterToScreen();
 					}
@@ -2901,32 +2901,32 @@ internal class fPage : Form
 		try
 		{
 			ProjectData.ClearProjectError();
-			int num3;
+			int pageIndex;
 			if (_hasChildWorksheets && _tabCtrl != null)
 			{
 				// Walks every tab page and detaches its controls before the tab control is
 				// disposed.
-				int num4 = checked(_tabCtrl.TabPages.Count - 1);
-				num3 = 0;
+				int lastPageIndex = checked(_tabCtrl.TabPages.Count - 1);
+				pageIndex = 0;
 				while (true)
 				{
-					int num5 = num3;
-					int num6 = num4;
-					if (num5 > num6)
+					int thisPage = pageIndex;
+					int lastPage = lastPageIndex;
+					if (thisPage > lastPage)
 					{
 						break;
 					}
-					IEnumerator enumerator = _tabCtrl.TabPages[num3].Controls.GetEnumerator();
-					while (enumerator.MoveNext())
+					IEnumerator controlEnum = _tabCtrl.TabPages[pageIndex].Controls.GetEnumerator();
+					while (controlEnum.MoveNext())
 					{
-						Control tabPage = (Control)enumerator.Current;
-						_tabCtrl.TabPages[num3].Controls.Remove(tabPage);
+						Control tabPage = (Control)controlEnum.Current;
+						_tabCtrl.TabPages[pageIndex].Controls.Remove(tabPage);
 					}
-					if (enumerator is IDisposable)
+					if (controlEnum is IDisposable)
 					{
-						(enumerator as IDisposable).Dispose();
+						(controlEnum as IDisposable).Dispose();
 					}
-					num3 = checked(num3 + 1);
+					pageIndex = checked(pageIndex + 1);
 				}
 				// Disposing the tab control and setting it to null also unhooks TabPaintBackground
 				// through the property setter.
@@ -3010,27 +3010,27 @@ internal class fPage : Form
 				btnSaveNew.Font = new Font(font, FontStyle.Regular);
 				// Outside edit mode, only enabled buttons are bolded and coloured. Disabled ones
 				// keep the font they already have.
-				ToolStripButton toolStripButton = btnNew;
-				if (toolStripButton.Enabled)
+				ToolStripButton newButton = btnNew;
+				if (newButton.Enabled)
 				{
-					toolStripButton.ForeColor = Color.Blue;
-					toolStripButton.Font = new Font(font, FontStyle.Bold);
+					newButton.ForeColor = Color.Blue;
+					newButton.Font = new Font(font, FontStyle.Bold);
 				}
-				toolStripButton = null;
-				ToolStripButton toolStripButton2 = btnEdit;
-				if (toolStripButton2.Enabled)
+				newButton = null;
+				ToolStripButton editButton = btnEdit;
+				if (editButton.Enabled)
 				{
-					toolStripButton2.ForeColor = Color.Green;
-					toolStripButton2.Font = new Font(font, FontStyle.Bold);
+					editButton.ForeColor = Color.Green;
+					editButton.Font = new Font(font, FontStyle.Bold);
 				}
-				toolStripButton2 = null;
-				ToolStripButton toolStripButton3 = btnDelete;
-				if (toolStripButton3.Enabled)
+				editButton = null;
+				ToolStripButton deleteButton = btnDelete;
+				if (deleteButton.Enabled)
 				{
-					toolStripButton3.ForeColor = Color.Red;
-					toolStripButton3.Font = new Font(font, FontStyle.Bold);
+					deleteButton.ForeColor = Color.Red;
+					deleteButton.Font = new Font(font, FontStyle.Bold);
 				}
-				toolStripButton3 = null;
+				deleteButton = null;
 			}
 			miImport.Enabled = _userIsEditor;
 			miResave.Enabled = _userIsEditor;
@@ -3046,15 +3046,15 @@ internal class fPage : Form
 			{
 				return;
 			}
-			int num = 0;
-			int num2 = checked(_tabCtrl.TabPages.Count - 1);
-			IEnumerator enumerator = null;
-			num = 0;
+			int pageIndex = 0;
+			int lastPageIndex = checked(_tabCtrl.TabPages.Count - 1);
+			IEnumerator controlEnum = null;
+			pageIndex = 0;
 			while (true)
 			{
-				int num3 = num;
-				int num4 = num2;
-				if (num3 > num4)
+				int thisPage = pageIndex;
+				int lastPage = lastPageIndex;
+				if (thisPage > lastPage)
 				{
 					break;
 				}
@@ -3062,10 +3062,10 @@ internal class fPage : Form
 				{
 					// Each page's enumerator is disposed in finally, even if enabling a control
 					// throws.
-					enumerator = _tabCtrl.TabPages[num].Controls.GetEnumerator();
-					while (enumerator.MoveNext())
+					controlEnum = _tabCtrl.TabPages[pageIndex].Controls.GetEnumerator();
+					while (controlEnum.MoveNext())
 					{
-						Control current = (Control)enumerator.Current;
+						Control current = (Control)controlEnum.Current;
 						// Only ctrlSheet children are locked during editing. The parent field
 						// control on the first tab stays enabled.
 						if (current is ctrlSheet)
@@ -3076,12 +3076,12 @@ internal class fPage : Form
 				}
 				finally
 				{
-					if (enumerator is IDisposable)
+					if (controlEnum is IDisposable)
 					{
-						(enumerator as IDisposable).Dispose();
+						(controlEnum as IDisposable).Dispose();
 					}
 				}
-				num = checked(num + 1);
+				pageIndex = checked(pageIndex + 1);
 			}
 		}
 		catch (Exception ex)
@@ -3191,16 +3191,16 @@ internal class fPage : Form
 
 	private void btnSheet_Click(object sender, EventArgs e)
 	{
-		string text = _currentNavFilter;
+		string navFilter = _currentNavFilter;
 		// This exact filter string, with a case-sensitive compare, is treated as no filter. The
 		// worksheet then opens unfiltered rather than with only the default not-deleted filter.
-		if (Operators.CompareString(text, "IsDeleted = 'No'", TextCompare: false) == 0)
+		if (Operators.CompareString(navFilter, "IsDeleted = 'No'", TextCompare: false) == 0)
 		{
-			text = "";
+			navFilter = "";
 		}
 		if (this._RequestShowWorksheetEvent != null)
 		{
-			this._RequestShowWorksheetEvent(text, _currentRecordKey);
+			this._RequestShowWorksheetEvent(navFilter, _currentRecordKey);
 		}
 	}
 
@@ -3296,32 +3296,32 @@ internal class fPage : Form
 				return;
 			}
 			TabControl tabCtrl = _tabCtrl;
-			IEnumerator enumerator = null;
+			IEnumerator pageEnum = null;
 			try
 			{
-				enumerator = tabCtrl.TabPages.GetEnumerator();
-				while (enumerator.MoveNext())
+				pageEnum = tabCtrl.TabPages.GetEnumerator();
+				while (pageEnum.MoveNext())
 				{
-					TabPage tabPage = (TabPage)enumerator.Current;
+					TabPage tabPage = (TabPage)pageEnum.Current;
 					// Pages without a table name in their Tag are skipped.
 					if (tabPage.Tag == null)
 					{
 						continue;
 					}
-					string text = tabPage.Tag.ToString();
+					string childTable = tabPage.Tag.ToString();
 					// Each child table gets the same saved colour as the parent. An empty string,
 					// as passed by the reset item, is saved as is.
-					gPrefs.PrefFormBackColorByTableSave(text, newColor);
-					IEnumerator enumerator2 = null;
+					gPrefs.PrefFormBackColorByTableSave(childTable, newColor);
+					IEnumerator controlEnum = null;
 					try
 					{
-						enumerator2 = tabPage.Controls.GetEnumerator();
-						while (enumerator2.MoveNext())
+						controlEnum = tabPage.Controls.GetEnumerator();
+						while (controlEnum.MoveNext())
 						{
-							Control control = (Control)enumerator2.Current;
+							Control control = (Control)controlEnum.Current;
 							// Only controls whose Tag equals the page's table name are cast to
 							// ctrlSheet. Any other control on the page is left alone.
-							if (control.Tag != null && Operators.CompareString(control.Tag.ToString(), text, TextCompare: false) == 0)
+							if (control.Tag != null && Operators.CompareString(control.Tag.ToString(), childTable, TextCompare: false) == 0)
 							{
 								((ctrlSheet)control).UpdateBackColor(newColor);
 							}
@@ -3329,18 +3329,18 @@ internal class fPage : Form
 					}
 					finally
 					{
-						if (enumerator2 is IDisposable)
+						if (controlEnum is IDisposable)
 						{
-							(enumerator2 as IDisposable).Dispose();
+							(controlEnum as IDisposable).Dispose();
 						}
 					}
 				}
 			}
 			finally
 			{
-				if (enumerator is IDisposable)
+				if (pageEnum is IDisposable)
 				{
-					(enumerator as IDisposable).Dispose();
+					(pageEnum as IDisposable).Dispose();
 				}
 			}
 			tabCtrl = null;
@@ -3478,16 +3478,16 @@ internal class fPage : Form
 			{
 				return;
 			}
-			DataRow dataRow = gBase.ReadDataRow(_tableName, _currentRecordKey, "", "");
+			DataRow recordRow = gBase.ReadDataRow(_tableName, _currentRecordKey, "", "");
 			// Both a readable row and a loaded table object are needed, because the template
 			// editor takes field names and types from the table object.
-			if (dataRow != null)
+			if (recordRow != null)
 			{
 				bool isLoaded = false;
 				objTbl objTbl = gBase.ReferenceToTableObject(ref isLoaded, _tableName);
 				if (objTbl != null)
 				{
-					gBase.ReportsEditEmailSubjectTemplate(ref dataRow, _tableName, objTbl._fldNames, objTbl._fldTypes);
+					gBase.ReportsEditEmailSubjectTemplate(ref recordRow, _tableName, objTbl._fldNames, objTbl._fldTypes);
 				}
 			}
 		}
@@ -3508,14 +3508,14 @@ internal class fPage : Form
 			{
 				return;
 			}
-			DataRow dataRow = gBase.ReadDataRow(_tableName, _currentRecordKey, "", "");
-			if (dataRow != null)
+			DataRow recordRow = gBase.ReadDataRow(_tableName, _currentRecordKey, "", "");
+			if (recordRow != null)
 			{
 				bool isLoaded = false;
 				objTbl objTbl = gBase.ReferenceToTableObject(ref isLoaded, _tableName);
 				if (objTbl != null)
 				{
-					gBase.ReportsEditEmailFileNameTemplate(ref dataRow, _tableName, objTbl._fldNames, objTbl._fldTypes);
+					gBase.ReportsEditEmailFileNameTemplate(ref recordRow, _tableName, objTbl._fldNames, objTbl._fldTypes);
 				}
 			}
 		}
@@ -3778,8 +3778,8 @@ internal class fPage : Form
 
 	internal void UpdateRecordCountOnTab(string childTableName, string recordCount)
 	{
-		string text = "";
-		int num = 0;
+		string tabLabel = "";
+		int pageIndex = 0;
 		try
 		{
 			if (_tabCtrl == null)
@@ -3787,49 +3787,49 @@ internal class fPage : Form
 				return;
 			}
 			TabControl tabCtrl = _tabCtrl;
-			int num2 = checked(tabCtrl.TabPages.Count - 1);
-			num = 0;
+			int lastPageIndex = checked(tabCtrl.TabPages.Count - 1);
+			pageIndex = 0;
 			while (true)
 			{
-				int num3 = num;
-				int num4 = num2;
-				if (num3 > num4)
+				int thisPage = pageIndex;
+				int lastPage = lastPageIndex;
+				if (thisPage > lastPage)
 				{
 					break;
 				}
 				// Matches on the child table name stored in the page Tag, with a case-sensitive
 				// compare. Only the first matching page is updated.
-				if (tabCtrl.TabPages[num].Tag != null && Operators.CompareString(tabCtrl.TabPages[num].Tag.ToString(), childTableName, TextCompare: false) == 0)
+				if (tabCtrl.TabPages[pageIndex].Tag != null && Operators.CompareString(tabCtrl.TabPages[pageIndex].Tag.ToString(), childTableName, TextCompare: false) == 0)
 				{
 					// InitChildWorksheet stores the bare display text in AccessibleDescription, so
 					// a page it built is relabelled from that text. The count suffix then never
 					// builds up across repeated updates.
-					if (tabCtrl.TabPages[num].AccessibleDescription != null)
+					if (tabCtrl.TabPages[pageIndex].AccessibleDescription != null)
 					{
-						text = tabCtrl.TabPages[num].AccessibleDescription;
+						tabLabel = tabCtrl.TabPages[pageIndex].AccessibleDescription;
 					}
 					else
 					{
-						text = tabCtrl.TabPages[num].Text;
-						if (text.Length > 0 && text.Contains("("))
+						tabLabel = tabCtrl.TabPages[pageIndex].Text;
+						if (tabLabel.Length > 0 && tabLabel.Contains("("))
 						{
 							// Strips a trailing count before a new one is appended. For "Orders
 							// (12)", LastIndexOf("(") is 7, so Substring(0, 6) gives "Orders". The
 							// "- 1" skips the space before the bracket. A "(" at index 0 would
 							// make the length negative and throw, which the catch below logs.
-							text = text.Substring(0, checked(text.LastIndexOf("(") - 1)).Trim();
+							tabLabel = tabLabel.Substring(0, checked(tabLabel.LastIndexOf("(") - 1)).Trim();
 						}
 					}
-					if (text.Length == 0)
+					if (tabLabel.Length == 0)
 					{
-						text = childTableName.Replace("_", " ");
+						tabLabel = childTableName.Replace("_", " ");
 					}
 					// Replaces the whole tab text each time, for example "Orders (12)".
 					// recordCount is inserted as given, with no parsing.
-					tabCtrl.TabPages[num].Text = text + " (" + recordCount + ")";
+					tabCtrl.TabPages[pageIndex].Text = tabLabel + " (" + recordCount + ")";
 					break;
 				}
-				num = checked(num + 1);
+				pageIndex = checked(pageIndex + 1);
 			}
 			tabCtrl = null;
 		}
@@ -3905,14 +3905,14 @@ internal class fPage : Form
 			{
 				// Runs on every change to visible, not only the first showing. Each Show() call
 				// re-applies the saved splitter position.
-				string text = gPrefs.UserPrefRead(_sectionKey, "SplitterSetting", false);
-				if (text.Length == 0)
+				string savedSplitter = gPrefs.UserPrefRead(_sectionKey, "SplitterSetting", false);
+				if (savedSplitter.Length == 0)
 				{
-					text = Conversions.ToString(_defaultSplitter);
+					savedSplitter = Conversions.ToString(_defaultSplitter);
 				}
 				// Applies the stored distance as saved. A saved 225 stays 225. A
 				// stored value that is not a number throws, which is swallowed by the catch below.
-				split1.SplitterDistance = Conversions.ToInteger(text);
+				split1.SplitterDistance = Conversions.ToInteger(savedSplitter);
 			}
 		}
 		catch (Exception ex)
