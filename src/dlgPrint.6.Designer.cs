@@ -114,49 +114,49 @@ namespace BaseCode6
 
 		private void FillLabelNumbers()
 		{
-			int num = default(int);
+			int labelNo = default(int);
 			checked
 			{
 				try
 				{
-					int num2 = default(int);
+					int labelsPerSheet = default(int);
 					picLblDisplay.Visible = true;
 					switch (cboLblType.Text.ToLower())
 					{
 						case "return address":
-							num2 = 80;
+							labelsPerSheet = 80;
 							picLblDisplay.Image = pReturn.Image;
 							break;
 						case "shipping (10)":
-							num2 = 10;
+							labelsPerSheet = 10;
 							picLblDisplay.Image = pShipping.Image;
 							break;
 						case "shipping (6)":
-							num2 = 6;
+							labelsPerSheet = 6;
 							picLblDisplay.Image = pShipping6.Image;
 							break;
 						case "price tags":
-							num2 = 50;
+							labelsPerSheet = 50;
 							picLblDisplay.Image = pPriceTags.Image;
 							break;
 						default:
-							num2 = 30;
+							labelsPerSheet = 30;
 							picLblDisplay.Image = pAddress.Image;
 							break;
 					}
 					ComboBox comboBox = cboLblNo;
-					string text = comboBox.Text;
+					string selectedNo = comboBox.Text;
 					comboBox.Items.Clear();
-					int num3 = num2;
-					num = 1;
-					for (; num <= num3; num++)
+					int maxLabelNo = labelsPerSheet;
+					labelNo = 1;
+					for (; labelNo <= maxLabelNo; labelNo++)
 					{
-						int num4 = num;
-						comboBox.Items.Add(num4.ToString());
+						int thisLabelNo = labelNo;
+						comboBox.Items.Add(thisLabelNo.ToString());
 					}
-					if (text.Length > 0 && comboBox.Items.Contains(text))
+					if (selectedNo.Length > 0 && comboBox.Items.Contains(selectedNo))
 					{
-						comboBox.Text = text;
+						comboBox.Text = selectedNo;
 					}
 				}
 				catch (Exception ex)
@@ -207,15 +207,15 @@ namespace BaseCode6
 
 		private string ReadLabelTemplate()
 		{
-			string text = "";
+			string labelTemplate = "";
 			try
 			{
-				text = text + txtLbl0.Text + "\r\n";
-				text = text + txtLbl1.Text + "\r\n";
-				text = text + txtLbl2.Text + "\r\n";
-				text = text + txtLbl3.Text + "\r\n";
-				text += txtLbl4.Text;
-				text = text.TrimEnd('\r');
+				labelTemplate = labelTemplate + txtLbl0.Text + "\r\n";
+				labelTemplate = labelTemplate + txtLbl1.Text + "\r\n";
+				labelTemplate = labelTemplate + txtLbl2.Text + "\r\n";
+				labelTemplate = labelTemplate + txtLbl3.Text + "\r\n";
+				labelTemplate += txtLbl4.Text;
+				labelTemplate = labelTemplate.TrimEnd('\r');
 			}
 			catch (Exception ex)
 			{
@@ -224,30 +224,30 @@ namespace BaseCode6
 				gLogs.WriteToLog(ref ex2, false);
 				ProjectData.ClearProjectError();
 			}
-			return text;
+			return labelTemplate;
 		}
 
 		private void ParseDesignTemplate(string labelTemplate)
 		{
-			string[] array = labelTemplate.Split('|');
-			string newValue = "\n";
+			string[] templateLines = labelTemplate.Split('|');
+			string lineFeed = "\n";
 			checked
 			{
 				try
 				{
-					txtLbl0.Text = array[0].Replace(newValue, "");
-					if (array.GetUpperBound(0) > 0)
+					txtLbl0.Text = templateLines[0].Replace(lineFeed, "");
+					if (templateLines.GetUpperBound(0) > 0)
 					{
-						txtLbl1.Text = array[1].Replace(newValue, "");
-						if (array.GetUpperBound(0) > 1)
+						txtLbl1.Text = templateLines[1].Replace(lineFeed, "");
+						if (templateLines.GetUpperBound(0) > 1)
 						{
-							txtLbl2.Text = array[2].Replace(newValue, "");
-							if (array.GetUpperBound(0) > 2)
+							txtLbl2.Text = templateLines[2].Replace(lineFeed, "");
+							if (templateLines.GetUpperBound(0) > 2)
 							{
-								txtLbl3.Text = array[3].Replace(newValue, "");
-								if (array.GetUpperBound(0) > 3)
+								txtLbl3.Text = templateLines[3].Replace(lineFeed, "");
+								if (templateLines.GetUpperBound(0) > 3)
 								{
-									txtLbl4.Text = array[4].Replace(newValue, "");
+									txtLbl4.Text = templateLines[4].Replace(lineFeed, "");
 								}
 							}
 						}
@@ -309,13 +309,13 @@ namespace BaseCode6
 
 		private void cboCalFields_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			string text = cboLblFields.Text;
+			string fieldName = cboLblFields.Text;
 			TextBox textBox = new TextBox();
 			checked
 			{
 				try
 				{
-					if (text.Length > 0)
+					if (fieldName.Length > 0)
 					{
 						int selectedTxt = _selectedTxt;
 						if (selectedTxt == 0)
@@ -338,7 +338,7 @@ namespace BaseCode6
 						{
 							textBox = txtLbl4;
 						}
-						textBox.Text = textBox.Text + "[" + text + "]";
+						textBox.Text = textBox.Text + "[" + fieldName + "]";
 					}
 				}
 				catch (Exception ex)
@@ -371,49 +371,49 @@ namespace BaseCode6
 
 		private void UpdatePreview()
 		{
-			string text = "";
-			string text2 = "\r\n";
+			string previewText = "";
+			string newLine = "\r\n";
 			checked
 			{
-				int num = default(int);
-				int num2 = default(int);
+				int fieldIndex = default(int);
+				int columnIndex = default(int);
 				try
 				{
-					text = text + txtLbl0.Text + text2;
-					text = text + txtLbl1.Text + text2;
-					text = text + txtLbl2.Text + text2;
-					text = text + txtLbl3.Text + text2;
-					text += txtLbl4.Text;
+					previewText = previewText + txtLbl0.Text + newLine;
+					previewText = previewText + txtLbl1.Text + newLine;
+					previewText = previewText + txtLbl2.Text + newLine;
+					previewText = previewText + txtLbl3.Text + newLine;
+					previewText += txtLbl4.Text;
 					if (_typs == null)
 					{
 						_typs = new string[_flds.GetUpperBound(0) + 1];
 					}
 					if (_curRow != null)
 					{
-						int num3 = _curRow.Table.Columns.Count - 1;
-						num2 = 0;
-						while (num2 <= num3)
+						int lastColumnIndex = _curRow.Table.Columns.Count - 1;
+						columnIndex = 0;
+						while (columnIndex <= lastColumnIndex)
 						{
-							string columnName = _curRow.Table.Columns[num2].ColumnName;
+							string columnName = _curRow.Table.Columns[columnIndex].ColumnName;
 							int upperBound = _flds.GetUpperBound(0);
-							for (num = 0; num <= upperBound; num++)
+							for (fieldIndex = 0; fieldIndex <= upperBound; fieldIndex++)
 							{
-								if (Operators.CompareString(_flds[num], columnName, TextCompare: false) == 0 && _curRow[_flds[num]] != null)
+								if (Operators.CompareString(_flds[fieldIndex], columnName, TextCompare: false) == 0 && _curRow[_flds[fieldIndex]] != null)
 								{
-									string text3 = _curRow[_flds[num]].ToString();
-									if (text3.Length > 0)
+									string fieldValue = _curRow[_flds[fieldIndex]].ToString();
+									if (fieldValue.Length > 0)
 									{
-										text3 = gPrintLabels.FormatValueForReplacement(text3, _typs[num]);
+										fieldValue = gPrintLabels.FormatValueForReplacement(fieldValue, _typs[fieldIndex]);
 									}
-									text = text.Replace("[" + _flds[num] + "]", text3);
+									previewText = previewText.Replace("[" + _flds[fieldIndex] + "]", fieldValue);
 								}
 							}
-							num2++;
+							columnIndex++;
 						}
 					}
-					text = text.Replace("\r\n\r\n", "\r\n");
-					text = text.TrimEnd('\r');
-					lblPreview.Text = text.TrimEnd('\r');
+					previewText = previewText.Replace("\r\n\r\n", "\r\n");
+					previewText = previewText.TrimEnd('\r');
+					lblPreview.Text = previewText.TrimEnd('\r');
 				}
 				catch (Exception ex)
 				{
@@ -427,10 +427,10 @@ namespace BaseCode6
 
 		private void SetupChartInterface()
 		{
-			string text = "";
+			string prefValue = "";
 			checked
 			{
-				int num = default(int);
+				int fieldIndex = default(int);
 				try
 				{
 					_chtSettingsKey = "CHTS-" + _tableName + ": ";
@@ -438,36 +438,36 @@ namespace BaseCode6
 					if (_flds != null)
 					{
 						int upperBound = _flds.GetUpperBound(0);
-						num = 0;
-						while (num <= upperBound)
+						fieldIndex = 0;
+						while (fieldIndex <= upperBound)
 						{
-							if (!systemFields.Contains(_flds[num]))
+							if (!systemFields.Contains(_flds[fieldIndex]))
 							{
-								string text2 = _typs[num];
-								if (Operators.CompareString(text2, mData.FLDTYPE_DATE, TextCompare: false) == 0)
+								string fieldType = _typs[fieldIndex];
+								if (Operators.CompareString(fieldType, mData.FLDTYPE_DATE, TextCompare: false) == 0)
 								{
-									_datFldList.Add(_flds[num]);
+									_datFldList.Add(_flds[fieldIndex]);
 								}
-								else if (Operators.CompareString(text2, mData.FLDTYPE_NUMERIC, TextCompare: false) == 0 || Operators.CompareString(text2, mData.FLDTYPE_DECIMAL, TextCompare: false) == 0)
+								else if (Operators.CompareString(fieldType, mData.FLDTYPE_NUMERIC, TextCompare: false) == 0 || Operators.CompareString(fieldType, mData.FLDTYPE_DECIMAL, TextCompare: false) == 0)
 								{
-									_numFldList.Add(_flds[num]);
+									_numFldList.Add(_flds[fieldIndex]);
 								}
-								else if (Operators.CompareString(text2, mData.FLDTYPE_INT, TextCompare: false) == 0 || Operators.CompareString(text2, mData.FLDTYPE_BIGINT, TextCompare: false) == 0)
+								else if (Operators.CompareString(fieldType, mData.FLDTYPE_INT, TextCompare: false) == 0 || Operators.CompareString(fieldType, mData.FLDTYPE_BIGINT, TextCompare: false) == 0)
 								{
-									_intFldList.Add(_flds[num]);
+									_intFldList.Add(_flds[fieldIndex]);
 								}
-								else if (Operators.CompareString(text2, mData.FLDTYPE_MEMO, TextCompare: false) == 0 || Operators.CompareString(text2, mData.FLDTYPE_VARCHAR, TextCompare: false) == 0)
+								else if (Operators.CompareString(fieldType, mData.FLDTYPE_MEMO, TextCompare: false) == 0 || Operators.CompareString(fieldType, mData.FLDTYPE_VARCHAR, TextCompare: false) == 0)
 								{
-									_cboCalFldList.Add(_flds[num]);
+									_cboCalFldList.Add(_flds[fieldIndex]);
 								}
 							}
-							num++;
+							fieldIndex++;
 						}
 					}
-					text = gPrefs.UserPrefRead(_tableName, "ChartType");
-					if (text.Length == 0)
+					prefValue = gPrefs.UserPrefRead(_tableName, "ChartType");
+					if (prefValue.Length == 0)
 					{
-						text = "Bar Chart";
+						prefValue = "Bar Chart";
 					}
 					ComboBox comboBox = cboChtType;
 					comboBox.Items.Clear();
@@ -475,69 +475,69 @@ namespace BaseCode6
 					comboBox.Sorted = false;
 					comboBox.Items.Add("Bar Chart");
 					comboBox.Items.Add("Pie Chart");
-					comboBox.Text = text;
+					comboBox.Text = prefValue;
 					ComboBox comboBox2 = cboChtDisplayFld;
 					comboBox2.Items.Clear();
 					comboBox2.Items.Add("");
 					comboBox2.Sorted = true;
-					IEnumerator enumerator = default(IEnumerator);
+					IEnumerator fieldEnumerator = default(IEnumerator);
 					try
 					{
-						enumerator = _cboCalFldList.GetEnumerator();
-						while (enumerator.MoveNext())
+						fieldEnumerator = _cboCalFldList.GetEnumerator();
+						while (fieldEnumerator.MoveNext())
 						{
-							string text3 = Conversions.ToString(enumerator.Current);
-							if (!comboBox2.Items.Contains(text3))
+							string fieldName = Conversions.ToString(fieldEnumerator.Current);
+							if (!comboBox2.Items.Contains(fieldName))
 							{
-								comboBox2.Items.Add(text3);
+								comboBox2.Items.Add(fieldName);
 							}
 						}
 					}
 					finally
 					{
-						if (enumerator is IDisposable)
+						if (fieldEnumerator is IDisposable)
 						{
-							(enumerator as IDisposable).Dispose();
+							(fieldEnumerator as IDisposable).Dispose();
 						}
 					}
-					enumerator = default(IEnumerator);
+					fieldEnumerator = default(IEnumerator);
 					try
 					{
-						enumerator = _datFldList.GetEnumerator();
-						while (enumerator.MoveNext())
+						fieldEnumerator = _datFldList.GetEnumerator();
+						while (fieldEnumerator.MoveNext())
 						{
-							string text3 = Conversions.ToString(enumerator.Current);
-							if (!comboBox2.Items.Contains(text3))
+							string fieldName = Conversions.ToString(fieldEnumerator.Current);
+							if (!comboBox2.Items.Contains(fieldName))
 							{
-								comboBox2.Items.Add(text3);
+								comboBox2.Items.Add(fieldName);
 							}
 						}
 					}
 					finally
 					{
-						if (enumerator is IDisposable)
+						if (fieldEnumerator is IDisposable)
 						{
-							(enumerator as IDisposable).Dispose();
+							(fieldEnumerator as IDisposable).Dispose();
 						}
 					}
-					enumerator = default(IEnumerator);
+					fieldEnumerator = default(IEnumerator);
 					try
 					{
-						enumerator = _intFldList.GetEnumerator();
-						while (enumerator.MoveNext())
+						fieldEnumerator = _intFldList.GetEnumerator();
+						while (fieldEnumerator.MoveNext())
 						{
-							string text3 = Conversions.ToString(enumerator.Current);
-							if (!comboBox2.Items.Contains(text3))
+							string fieldName = Conversions.ToString(fieldEnumerator.Current);
+							if (!comboBox2.Items.Contains(fieldName))
 							{
-								comboBox2.Items.Add(text3);
+								comboBox2.Items.Add(fieldName);
 							}
 						}
 					}
 					finally
 					{
-						if (enumerator is IDisposable)
+						if (fieldEnumerator is IDisposable)
 						{
-							(enumerator as IDisposable).Dispose();
+							(fieldEnumerator as IDisposable).Dispose();
 						}
 					}
 					ComboBox comboBox3 = cboSortByNums;
@@ -565,171 +565,171 @@ namespace BaseCode6
 					comboBox5.Items.Clear();
 					comboBox5.Items.Add("");
 					comboBox5.Sorted = true;
-					enumerator = default(IEnumerator);
+					fieldEnumerator = default(IEnumerator);
 					try
 					{
-						enumerator = _cboCalFldList.GetEnumerator();
-						while (enumerator.MoveNext())
+						fieldEnumerator = _cboCalFldList.GetEnumerator();
+						while (fieldEnumerator.MoveNext())
 						{
-							string text3 = Conversions.ToString(enumerator.Current);
-							if (!comboBox5.Items.Contains(text3))
+							string fieldName = Conversions.ToString(fieldEnumerator.Current);
+							if (!comboBox5.Items.Contains(fieldName))
 							{
-								comboBox5.Items.Add(text3);
+								comboBox5.Items.Add(fieldName);
 							}
 						}
 					}
 					finally
 					{
-						if (enumerator is IDisposable)
+						if (fieldEnumerator is IDisposable)
 						{
-							(enumerator as IDisposable).Dispose();
+							(fieldEnumerator as IDisposable).Dispose();
 						}
 					}
-					enumerator = default(IEnumerator);
+					fieldEnumerator = default(IEnumerator);
 					try
 					{
-						enumerator = _datFldList.GetEnumerator();
-						while (enumerator.MoveNext())
+						fieldEnumerator = _datFldList.GetEnumerator();
+						while (fieldEnumerator.MoveNext())
 						{
-							string text3 = Conversions.ToString(enumerator.Current);
-							if (!comboBox5.Items.Contains(text3))
+							string fieldName = Conversions.ToString(fieldEnumerator.Current);
+							if (!comboBox5.Items.Contains(fieldName))
 							{
-								comboBox5.Items.Add(text3);
+								comboBox5.Items.Add(fieldName);
 							}
 						}
 					}
 					finally
 					{
-						if (enumerator is IDisposable)
+						if (fieldEnumerator is IDisposable)
 						{
-							(enumerator as IDisposable).Dispose();
+							(fieldEnumerator as IDisposable).Dispose();
 						}
 					}
-					enumerator = default(IEnumerator);
+					fieldEnumerator = default(IEnumerator);
 					try
 					{
-						enumerator = _numFldList.GetEnumerator();
-						while (enumerator.MoveNext())
+						fieldEnumerator = _numFldList.GetEnumerator();
+						while (fieldEnumerator.MoveNext())
 						{
-							string text3 = Conversions.ToString(enumerator.Current);
-							if (!comboBox5.Items.Contains(text3))
+							string fieldName = Conversions.ToString(fieldEnumerator.Current);
+							if (!comboBox5.Items.Contains(fieldName))
 							{
-								comboBox5.Items.Add(text3);
+								comboBox5.Items.Add(fieldName);
 							}
 						}
 					}
 					finally
 					{
-						if (enumerator is IDisposable)
+						if (fieldEnumerator is IDisposable)
 						{
-							(enumerator as IDisposable).Dispose();
+							(fieldEnumerator as IDisposable).Dispose();
 						}
 					}
-					enumerator = default(IEnumerator);
+					fieldEnumerator = default(IEnumerator);
 					try
 					{
-						enumerator = _intFldList.GetEnumerator();
-						while (enumerator.MoveNext())
+						fieldEnumerator = _intFldList.GetEnumerator();
+						while (fieldEnumerator.MoveNext())
 						{
-							string text3 = Conversions.ToString(enumerator.Current);
-							if (!comboBox5.Items.Contains(text3))
+							string fieldName = Conversions.ToString(fieldEnumerator.Current);
+							if (!comboBox5.Items.Contains(fieldName))
 							{
-								comboBox5.Items.Add(text3);
+								comboBox5.Items.Add(fieldName);
 							}
 						}
 					}
 					finally
 					{
-						if (enumerator is IDisposable)
+						if (fieldEnumerator is IDisposable)
 						{
-							(enumerator as IDisposable).Dispose();
+							(fieldEnumerator as IDisposable).Dispose();
 						}
 					}
-					text = gPrefs.UserPrefRead(_tableName, "BarColor");
-					if (text.Length == 0)
+					prefValue = gPrefs.UserPrefRead(_tableName, "BarColor");
+					if (prefValue.Length == 0)
 					{
-						text = gCharts.BARCHART_COLORS_DEFAULT;
+						prefValue = gCharts.BARCHART_COLORS_DEFAULT;
 					}
-					string[] array = gCharts.BARCHART_COLORS.Split('|');
+					string[] barColors = gCharts.BARCHART_COLORS.Split('|');
 					ComboBox comboBox6 = cboChtColors;
 					comboBox6.Items.Clear();
 					comboBox6.Sorted = false;
-					string[] array2 = array;
-					foreach (string item in array2)
+					string[] colorNames = barColors;
+					foreach (string colorName in colorNames)
 					{
-						comboBox6.Items.Add(item);
+						comboBox6.Items.Add(colorName);
 					}
-					if (comboBox6.Items.Contains(text))
+					if (comboBox6.Items.Contains(prefValue))
 					{
-						comboBox6.Text = text;
+						comboBox6.Text = prefValue;
 					}
-					bool flag = false;
-					text = gPrefs.UserPrefRead(_tableName, "LastProject");
+					bool projectLoaded = false;
+					prefValue = gPrefs.UserPrefRead(_tableName, "LastProject");
 					ComboBox comboBox7 = cboChtProjects;
 					comboBox7.Items.Clear();
 					comboBox7.Items.Add("");
-					string text4 = "System_Settings_ID Like '" + _chtSettingsKey + "%' AND IsDeleted = 'No'";
-					ArrayList arrayList = gBase.ReadFieldList("System_Settings", "System_Settings_ID", text4, "", false, false);
-					if (arrayList != null)
+					string settingFilter = "System_Settings_ID Like '" + _chtSettingsKey + "%' AND IsDeleted = 'No'";
+					ArrayList settingIds = gBase.ReadFieldList("System_Settings", "System_Settings_ID", settingFilter, "", false, false);
+					if (settingIds != null)
 					{
-						IEnumerator enumerator2 = arrayList.GetEnumerator();
-						while (enumerator2.MoveNext())
+						IEnumerator settingIdEnumerator = settingIds.GetEnumerator();
+						while (settingIdEnumerator.MoveNext())
 						{
-							string text3 = Conversions.ToString(enumerator2.Current);
-							text3 = text3.Replace(_chtSettingsKey, "").Trim();
-							if (!comboBox7.Items.Contains(text3))
+							string projectName = Conversions.ToString(settingIdEnumerator.Current);
+							projectName = projectName.Replace(_chtSettingsKey, "").Trim();
+							if (!comboBox7.Items.Contains(projectName))
 							{
-								comboBox7.Items.Add(text3);
+								comboBox7.Items.Add(projectName);
 							}
 						}
-						arrayList.Clear();
+						settingIds.Clear();
 					}
-					if (text.Length > 0 && comboBox7.Items.Contains(text))
+					if (prefValue.Length > 0 && comboBox7.Items.Contains(prefValue))
 					{
-						comboBox7.Text = text;
+						comboBox7.Text = prefValue;
 						LoadSelectedChartProject();
-						flag = txtChtTitle.Text.Length > 0;
+						projectLoaded = txtChtTitle.Text.Length > 0;
 					}
-					if (!flag)
+					if (!projectLoaded)
 					{
 						ComboBox comboBox8 = cboChtDisplayFld;
-						text = gPrefs.UserPrefRead(_tableName, "DisplayTextField");
-						if (comboBox8.Items.Contains(text))
+						prefValue = gPrefs.UserPrefRead(_tableName, "DisplayTextField");
+						if (comboBox8.Items.Contains(prefValue))
 						{
-							comboBox8.Text = text;
+							comboBox8.Text = prefValue;
 						}
 						ComboBox comboBox9 = cboChtCalcType;
-						text = gPrefs.UserPrefRead(_tableName, "CalculationType");
-						if (comboBox9.Items.Contains(text))
+						prefValue = gPrefs.UserPrefRead(_tableName, "CalculationType");
+						if (comboBox9.Items.Contains(prefValue))
 						{
-							comboBox9.Text = text;
+							comboBox9.Text = prefValue;
 						}
 						ComboBox comboBox10 = cboChtValueFld;
-						text = gPrefs.UserPrefRead(_tableName, "ValueField");
-						if (comboBox10.Items.Contains(text))
+						prefValue = gPrefs.UserPrefRead(_tableName, "ValueField");
+						if (comboBox10.Items.Contains(prefValue))
 						{
-							comboBox10.Text = text;
+							comboBox10.Text = prefValue;
 						}
 						txtChtTitle.Text = gPrefs.UserPrefRead(_tableName, "ChartTitle");
 						cboSortByNums.Text = gPrefs.UserPrefRead(_tableName, "SortByNumberValues");
-						text = gPrefs.UserPrefRead(_tableName, "NumberDecimals");
-						if (text.Length == 0)
+						prefValue = gPrefs.UserPrefRead(_tableName, "NumberDecimals");
+						if (prefValue.Length == 0)
 						{
-							text = "0";
+							prefValue = "0";
 						}
-						txtChtNumDec.Text = text;
-						text = gPrefs.UserPrefRead(_tableName, "SortByDisplayFld");
-						chkChtSortByDisplayFld.Checked = Operators.CompareString(text, "1", TextCompare: false) == 0;
-						text = gPrefs.UserPrefRead(_tableName, "ExcludeEmptyValues");
-						chkChtExcludeEmpty.Checked = Operators.CompareString(text, "1", TextCompare: false) == 0;
-						text = gPrefs.UserPrefRead(_tableName, "IncludePercentAndTotal");
-						chkChtPercentTotal.Checked = Operators.CompareString(text, "1", TextCompare: false) == 0;
-						text = gPrefs.UserPrefRead(_tableName, "IncludeCountsOnLegend");
-						chkChtIncludeCount.Checked = Operators.CompareString(text, "1", TextCompare: false) == 0;
-						text = gPrefs.UserPrefRead(_tableName, "ExcludeZeroValueRows");
-						chkChtExcludeZeroValues.Checked = Operators.CompareString(text, "1", TextCompare: false) == 0;
-						text = gPrefs.UserPrefRead(_tableName, "CalculateByGrandTotal");
-						chkChtCalcGrTotal.Checked = Operators.CompareString(text, "1", TextCompare: false) == 0;
+						txtChtNumDec.Text = prefValue;
+						prefValue = gPrefs.UserPrefRead(_tableName, "SortByDisplayFld");
+						chkChtSortByDisplayFld.Checked = Operators.CompareString(prefValue, "1", TextCompare: false) == 0;
+						prefValue = gPrefs.UserPrefRead(_tableName, "ExcludeEmptyValues");
+						chkChtExcludeEmpty.Checked = Operators.CompareString(prefValue, "1", TextCompare: false) == 0;
+						prefValue = gPrefs.UserPrefRead(_tableName, "IncludePercentAndTotal");
+						chkChtPercentTotal.Checked = Operators.CompareString(prefValue, "1", TextCompare: false) == 0;
+						prefValue = gPrefs.UserPrefRead(_tableName, "IncludeCountsOnLegend");
+						chkChtIncludeCount.Checked = Operators.CompareString(prefValue, "1", TextCompare: false) == 0;
+						prefValue = gPrefs.UserPrefRead(_tableName, "ExcludeZeroValueRows");
+						chkChtExcludeZeroValues.Checked = Operators.CompareString(prefValue, "1", TextCompare: false) == 0;
+						prefValue = gPrefs.UserPrefRead(_tableName, "CalculateByGrandTotal");
+						chkChtCalcGrTotal.Checked = Operators.CompareString(prefValue, "1", TextCompare: false) == 0;
 					}
 				}
 				catch (Exception ex)
@@ -749,15 +749,15 @@ namespace BaseCode6
 
 		private void LoadSelectedChartProject()
 		{
-			string text = cboChtProjects.Text;
+			string projectName = cboChtProjects.Text;
 			try
 			{
-				if (text.Length > 0)
+				if (projectName.Length > 0)
 				{
-					string text2 = gBase.ReadSystemSetting(_chtSettingsKey + text, false);
-					if (text2.Length > 0)
+					string projectInfo = gBase.ReadSystemSetting(_chtSettingsKey + projectName, false);
+					if (projectInfo.Length > 0)
 					{
-						ShowProjectInfo(text2);
+						ShowProjectInfo(projectInfo);
 					}
 				}
 			}
@@ -772,45 +772,45 @@ namespace BaseCode6
 
 		private string ReadProjectInfo()
 		{
-			string text = "";
-			string text2 = "0";
-			string text3 = "0";
-			string text4 = "0";
-			string text5 = "0";
-			string text6 = "0";
-			string text7 = "0";
-			string text8 = "0";
+			string projectInfo = "";
+			string excludeEmpty = "0";
+			string sortByDisplayFld = "0";
+			string percentTotal = "0";
+			string includeCount = "0";
+			string excludeZeroValues = "0";
+			string calcGrTotal = "0";
+			string outlineBars = "0";
 			try
 			{
 				if (chkChtExcludeEmpty.Checked)
 				{
-					text2 = "1";
+					excludeEmpty = "1";
 				}
 				if (chkChtSortByDisplayFld.Checked)
 				{
-					text3 = "1";
+					sortByDisplayFld = "1";
 				}
 				if (chkChtPercentTotal.Checked)
 				{
-					text4 = "1";
+					percentTotal = "1";
 				}
 				if (chkChtIncludeCount.Checked)
 				{
-					text5 = "1";
+					includeCount = "1";
 				}
 				if (chkChtExcludeZeroValues.Checked)
 				{
-					text6 = "1";
+					excludeZeroValues = "1";
 				}
 				if (chkChtCalcGrTotal.Checked)
 				{
-					text7 = "1";
+					calcGrTotal = "1";
 				}
 				if (chkChtOutlineBars.Checked)
 				{
-					text8 = "1";
+					outlineBars = "1";
 				}
-				text = txtChtTitle.Text + "|" + cboChtDisplayFld.Text + "|" + cboChtValueFld.Text + "|" + cboChtCalcType.Text + "|" + txtChtNumDec.Text + "|" + cboSortByNums.Text + "|" + cboChtType.Text + "|" + cboChtColors.Text + "|" + text2 + "|" + text3 + "|" + text4 + "|" + text5 + "|" + text6 + "|" + text7 + "|" + text8;
+				projectInfo = txtChtTitle.Text + "|" + cboChtDisplayFld.Text + "|" + cboChtValueFld.Text + "|" + cboChtCalcType.Text + "|" + txtChtNumDec.Text + "|" + cboSortByNums.Text + "|" + cboChtType.Text + "|" + cboChtColors.Text + "|" + excludeEmpty + "|" + sortByDisplayFld + "|" + percentTotal + "|" + includeCount + "|" + excludeZeroValues + "|" + calcGrTotal + "|" + outlineBars;
 			}
 			catch (Exception ex)
 			{
@@ -819,49 +819,49 @@ namespace BaseCode6
 				gLogs.WriteToLog(ref ex2);
 				ProjectData.ClearProjectError();
 			}
-			return text;
+			return projectInfo;
 		}
 
 		private void ShowProjectInfo(string projectInfo)
 		{
-			string[] array = null;
+			string[] projectFields = null;
 			checked
 			{
-				int num = default(int);
+				int fieldIndex = default(int);
 				try
 				{
 					if (projectInfo.Length <= 0)
 					{
 						return;
 					}
-					array = projectInfo.Split('|');
-					if (array.GetUpperBound(0) < 14)
+					projectFields = projectInfo.Split('|');
+					if (projectFields.GetUpperBound(0) < 14)
 					{
-						array = (string[])Utils.CopyArray(array, new string[15]);
-						int upperBound = array.GetUpperBound(0);
-						for (num = 0; num <= upperBound; num++)
+						projectFields = (string[])Utils.CopyArray(projectFields, new string[15]);
+						int upperBound = projectFields.GetUpperBound(0);
+						for (fieldIndex = 0; fieldIndex <= upperBound; fieldIndex++)
 						{
-							if (array[num] == null)
+							if (projectFields[fieldIndex] == null)
 							{
-								array[num] = "";
+								projectFields[fieldIndex] = "";
 							}
 						}
 					}
-					txtChtTitle.Text = array[0];
-					cboChtDisplayFld.Text = array[1];
-					cboChtValueFld.Text = array[2];
-					cboChtCalcType.Text = array[3];
-					txtChtNumDec.Text = array[4];
-					cboSortByNums.Text = array[5];
-					cboChtType.Text = array[6];
-					cboChtColors.Text = array[7];
-					chkChtExcludeEmpty.Checked = Operators.CompareString(array[8], "1", TextCompare: false) == 0;
-					chkChtSortByDisplayFld.Checked = Operators.CompareString(array[9], "1", TextCompare: false) == 0;
-					chkChtPercentTotal.Checked = Operators.CompareString(array[10], "1", TextCompare: false) == 0;
-					chkChtIncludeCount.Checked = Operators.CompareString(array[11], "1", TextCompare: false) == 0;
-					chkChtExcludeZeroValues.Checked = Operators.CompareString(array[12], "1", TextCompare: false) == 0;
-					chkChtCalcGrTotal.Checked = Operators.CompareString(array[13], "1", TextCompare: false) == 0;
-					chkChtOutlineBars.Checked = Operators.CompareString(array[14], "1", TextCompare: false) == 0;
+					txtChtTitle.Text = projectFields[0];
+					cboChtDisplayFld.Text = projectFields[1];
+					cboChtValueFld.Text = projectFields[2];
+					cboChtCalcType.Text = projectFields[3];
+					txtChtNumDec.Text = projectFields[4];
+					cboSortByNums.Text = projectFields[5];
+					cboChtType.Text = projectFields[6];
+					cboChtColors.Text = projectFields[7];
+					chkChtExcludeEmpty.Checked = Operators.CompareString(projectFields[8], "1", TextCompare: false) == 0;
+					chkChtSortByDisplayFld.Checked = Operators.CompareString(projectFields[9], "1", TextCompare: false) == 0;
+					chkChtPercentTotal.Checked = Operators.CompareString(projectFields[10], "1", TextCompare: false) == 0;
+					chkChtIncludeCount.Checked = Operators.CompareString(projectFields[11], "1", TextCompare: false) == 0;
+					chkChtExcludeZeroValues.Checked = Operators.CompareString(projectFields[12], "1", TextCompare: false) == 0;
+					chkChtCalcGrTotal.Checked = Operators.CompareString(projectFields[13], "1", TextCompare: false) == 0;
+					chkChtOutlineBars.Checked = Operators.CompareString(projectFields[14], "1", TextCompare: false) == 0;
 				}
 				catch (Exception ex)
 				{
@@ -872,33 +872,33 @@ namespace BaseCode6
 				}
 				finally
 				{
-					array = null;
+					projectFields = null;
 				}
 			}
 		}
 
 		private void btnChtSave_Click(object sender, EventArgs e)
 		{
-			string text = cboChtProjects.Text;
+			string defaultName = cboChtProjects.Text;
 			try
 			{
-				if (text.Length == 0)
+				if (defaultName.Length == 0)
 				{
-					text = txtChtTitle.Text;
+					defaultName = txtChtTitle.Text;
 				}
-				string text2 = Interaction.InputBox("Enter a name for this Chart Project", "Enter Name", text);
-				if (text2.Length > 0)
+				string projectName = Interaction.InputBox("Enter a name for this Chart Project", "Enter Name", defaultName);
+				if (projectName.Length > 0)
 				{
 					string systemSettingValue = ReadProjectInfo();
-					string text3 = text2;
-					if (!text3.StartsWith(_chtSettingsKey))
+					string settingId = projectName;
+					if (!settingId.StartsWith(_chtSettingsKey))
 					{
-						text3 = _chtSettingsKey + text3;
+						settingId = _chtSettingsKey + settingId;
 					}
-					if (gBase.SaveSystemSetting(text3, systemSettingValue) && !cboChtProjects.Items.Contains(text2))
+					if (gBase.SaveSystemSetting(settingId, systemSettingValue) && !cboChtProjects.Items.Contains(projectName))
 					{
-						cboChtProjects.Items.Add(text2);
-						cboChtProjects.Text = text2;
+						cboChtProjects.Items.Add(projectName);
+						cboChtProjects.Text = projectName;
 					}
 				}
 			}
@@ -913,12 +913,12 @@ namespace BaseCode6
 
 		private void btnChtDelete_Click(object sender, EventArgs e)
 		{
-			string text = cboChtProjects.Text;
+			string projectName = cboChtProjects.Text;
 			try
 			{
-				if (text.Length > 0 && MessageBox.Show("Do you want to remove this Chart project from the list?", "Delete Selection?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes && gBase.DeleteSystemSetting(_chtSettingsKey + text))
+				if (projectName.Length > 0 && MessageBox.Show("Do you want to remove this Chart project from the list?", "Delete Selection?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes && gBase.DeleteSystemSetting(_chtSettingsKey + projectName))
 				{
-					cboChtProjects.Items.Remove(text);
+					cboChtProjects.Items.Remove(projectName);
 					cboChtProjects.Text = "";
 				}
 			}
