@@ -131,48 +131,48 @@ namespace BaseCode6
 		{
 			string printSettings = PrintSettingMargins();
 			bool textIsUserDefined = false;
-			string text2 = cboCalDateFlds.Text;
-			string text3 = cboCalTextFlds.Text;
+			string dateField = cboCalDateFlds.Text;
+			string subjectField = cboCalTextFlds.Text;
 			try
 			{
-				if (text2.Length == 0)
+				if (dateField.Length == 0)
 				{
 					MessageBox.Show("Please choose a Date Field.", "No Selection", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					cboCalDateFlds.Select();
 					return;
 				}
-				if (text3.Length == 0)
+				if (subjectField.Length == 0)
 				{
 					MessageBox.Show("Please choose a Subject Field.", "No Selection", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					cboCalTextFlds.Select();
 					return;
 				}
-				string text4 = txtCalTitle1.Text;
-				string text5 = txtCalTitle3.Text;
+				string calTitle1 = txtCalTitle1.Text;
+				string calTitle3 = txtCalTitle3.Text;
 				Font font = txtCalTitle2.Font;
-				string fontToText5 = gText.ConvertFontToText(ref font, txtCalTitle2.ForeColor.ToString());
+				string titleFontText = gText.ConvertFontToText(ref font, txtCalTitle2.ForeColor.ToString());
 				txtCalTitle2.Font = font;
 				font = txtCalSample.Font;
-				string fontToText6 = gText.ConvertFontToText(ref font, txtCalSample.ForeColor.ToString());
+				string gridFontText = gText.ConvertFontToText(ref font, txtCalSample.ForeColor.ToString());
 				txtCalSample.Font = font;
-				string text6 = "";
-				string fldName = ConvertFooterStringForSaving((cboCalF1.Text), ref textIsUserDefined);
+				string footerText = "";
+				string footer1 = ConvertFooterStringForSaving((cboCalF1.Text), ref textIsUserDefined);
 				if (textIsUserDefined)
 				{
-					fldName = txtCalF1.Text;
+					footer1 = txtCalF1.Text;
 				}
-				string fldName2 = ConvertFooterStringForSaving((cboCalF2.Text), ref textIsUserDefined);
+				string footer2 = ConvertFooterStringForSaving((cboCalF2.Text), ref textIsUserDefined);
 				if (textIsUserDefined)
 				{
-					fldName2 = txtCalF2.Text;
+					footer2 = txtCalF2.Text;
 				}
-				string fldName3 = ConvertFooterStringForSaving((cboCalF3.Text), ref textIsUserDefined);
+				string footer3 = ConvertFooterStringForSaving((cboCalF3.Text), ref textIsUserDefined);
 				if (textIsUserDefined)
 				{
-					fldName3 = txtCalF3.Text;
+					footer3 = txtCalF3.Text;
 				}
-				text6 = fldName + "|" + fldName2 + "|" + fldName3;
-				_calendarSettings = text4 + "#" + text5 + "#" + fontToText5 + "#" + fontToText6 + "#" + text2 + "#" + text3 + "#" + text6;
+				footerText = footer1 + "|" + footer2 + "|" + footer3;
+				_calendarSettings = calTitle1 + "#" + calTitle3 + "#" + titleFontText + "#" + gridFontText + "#" + dateField + "#" + subjectField + "#" + footerText;
 				_selectedOption = 150;
 				_isClosing = true;
 				base.DialogResult = DialogResult.OK;
@@ -188,12 +188,12 @@ namespace BaseCode6
 
 		private void SetupCalendarInterface()
 		{
-			string[] array = _footerChoices.Split('|');
-			string text = "";
+			string[] footerChoices = _footerChoices.Split('|');
+			string prefValue = "";
 			try
 			{
-				text = gPrefs.UserPrefRead(_tableName, "CalendarOrientation");
-				if (Operators.CompareString(text, "1", TextCompare: false) == 0)
+				prefValue = gPrefs.UserPrefRead(_tableName, "CalendarOrientation");
+				if (Operators.CompareString(prefValue, "1", TextCompare: false) == 0)
 				{
 					rBtnL.Checked = true;
 				}
@@ -201,74 +201,74 @@ namespace BaseCode6
 				{
 					rBtnP.Checked = true;
 				}
-				text = gPrefs.UserPrefRead(_tableName, "CalendarDateField");
-				ComboBox obj = cboCalDateFlds;
-				obj.Items.Clear();
-				obj.Items.Add("");
-				obj.Sorted = true;
-				IEnumerator enumerator = default(IEnumerator);
+				prefValue = gPrefs.UserPrefRead(_tableName, "CalendarDateField");
+				ComboBox dateCombo = cboCalDateFlds;
+				dateCombo.Items.Clear();
+				dateCombo.Items.Add("");
+				dateCombo.Sorted = true;
+				IEnumerator dateFieldEnumerator = default(IEnumerator);
 				try
 				{
-					enumerator = _datFldList.GetEnumerator();
-					while (enumerator.MoveNext())
+					dateFieldEnumerator = _datFldList.GetEnumerator();
+					while (dateFieldEnumerator.MoveNext())
 					{
-						string value = Conversions.ToString(enumerator.Current);
-						obj.Items.Add(value);
+						string fieldName = Conversions.ToString(dateFieldEnumerator.Current);
+						dateCombo.Items.Add(fieldName);
 					}
 				}
 				finally
 				{
-					if (enumerator is IDisposable)
+					if (dateFieldEnumerator is IDisposable)
 					{
-						(enumerator as IDisposable).Dispose();
+						(dateFieldEnumerator as IDisposable).Dispose();
 					}
 				}
-				if (obj.Items.Contains(text))
+				if (dateCombo.Items.Contains(prefValue))
 				{
-					obj.Text = text;
+					dateCombo.Text = prefValue;
 				}
-				obj = null;
-				text = gPrefs.UserPrefRead(_tableName, "CalendarSubjectField");
-				ComboBox obj2 = cboCalTextFlds;
-				obj2.Items.Clear();
-				obj2.Items.Add("");
-				obj2.Sorted = true;
-				IEnumerator enumerator2 = default(IEnumerator);
+				dateCombo = null;
+				prefValue = gPrefs.UserPrefRead(_tableName, "CalendarSubjectField");
+				ComboBox subjectCombo = cboCalTextFlds;
+				subjectCombo.Items.Clear();
+				subjectCombo.Items.Add("");
+				subjectCombo.Sorted = true;
+				IEnumerator subjectFieldEnumerator = default(IEnumerator);
 				try
 				{
-					enumerator2 = _cboCalFldList.GetEnumerator();
-					while (enumerator2.MoveNext())
+					subjectFieldEnumerator = _cboCalFldList.GetEnumerator();
+					while (subjectFieldEnumerator.MoveNext())
 					{
-						string value2 = Conversions.ToString(enumerator2.Current);
-						obj2.Items.Add(value2);
+						string fieldName = Conversions.ToString(subjectFieldEnumerator.Current);
+						subjectCombo.Items.Add(fieldName);
 					}
 				}
 				finally
 				{
-					if (enumerator2 is IDisposable)
+					if (subjectFieldEnumerator is IDisposable)
 					{
-						(enumerator2 as IDisposable).Dispose();
+						(subjectFieldEnumerator as IDisposable).Dispose();
 					}
 				}
-				if (obj2.Items.Contains(text))
+				if (subjectCombo.Items.Contains(prefValue))
 				{
-					obj2.Text = text;
+					subjectCombo.Text = prefValue;
 				}
-				obj2 = null;
+				subjectCombo = null;
 				cboCalF1.Items.Clear();
 				cboCalF2.Items.Clear();
 				cboCalF3.Items.Clear();
-				string[] array2 = array;
-				foreach (string item in array2)
+				string[] choices = footerChoices;
+				foreach (string footerChoice in choices)
 				{
-					cboCalF1.Items.Add(item);
-					cboCalF2.Items.Add(item);
-					cboCalF3.Items.Add(item);
+					cboCalF1.Items.Add(footerChoice);
+					cboCalF2.Items.Add(footerChoice);
+					cboCalF3.Items.Add(footerChoice);
 				}
 				cboCalF1.Text = "";
 				cboCalF2.Text = "";
 				cboCalF3.Text = "";
-				array = null;
+				footerChoices = null;
 				txtCalTitle1.Font = _titleFont;
 				txtCalTitle2.Font = _titleFont;
 				txtCalTitle3.Font = _titleFont;
@@ -293,53 +293,53 @@ namespace BaseCode6
 
 		private void ShowFooterText()
 		{
-			string text = "";
+			string footerDisplay = "";
 			bool textIsUserDefined = false;
 			try
 			{
 				if (_footerText.Length > 0)
 				{
-					string[] array = _footerText.Split('|');
-					text = ConvertFooterStringForDisplay(array[0], ref textIsUserDefined);
+					string[] footerParts = _footerText.Split('|');
+					footerDisplay = ConvertFooterStringForDisplay(footerParts[0], ref textIsUserDefined);
 					if (textIsUserDefined)
 					{
 						cboCalF1.Text = _userDefinedTag;
 						txtCalF1.Enabled = true;
-						txtCalF1.Text = text;
+						txtCalF1.Text = footerDisplay;
 					}
 					else
 					{
-						cboCalF1.Text = text;
+						cboCalF1.Text = footerDisplay;
 						txtCalF1.Text = "";
 						txtCalF1.Enabled = false;
 					}
-					if (array.GetUpperBound(0) > 0)
+					if (footerParts.GetUpperBound(0) > 0)
 					{
-						text = ConvertFooterStringForDisplay(array[1], ref textIsUserDefined);
+						footerDisplay = ConvertFooterStringForDisplay(footerParts[1], ref textIsUserDefined);
 						if (textIsUserDefined)
 						{
 							cboCalF2.Text = _userDefinedTag;
 							txtCalF2.Enabled = true;
-							txtCalF2.Text = text;
+							txtCalF2.Text = footerDisplay;
 						}
 						else
 						{
-							cboCalF2.Text = text;
+							cboCalF2.Text = footerDisplay;
 							txtCalF2.Text = "";
 							txtCalF2.Enabled = false;
 						}
-						if (array.GetUpperBound(0) > 1)
+						if (footerParts.GetUpperBound(0) > 1)
 						{
-							text = ConvertFooterStringForDisplay(array[2], ref textIsUserDefined);
+							footerDisplay = ConvertFooterStringForDisplay(footerParts[2], ref textIsUserDefined);
 							if (textIsUserDefined)
 							{
 								cboCalF3.Text = _userDefinedTag;
 								txtCalF3.Enabled = true;
-								txtCalF3.Text = text;
+								txtCalF3.Text = footerDisplay;
 							}
 							else
 							{
-								cboCalF3.Text = text;
+								cboCalF3.Text = footerDisplay;
 								txtCalF3.Text = "";
 								txtCalF3.Enabled = false;
 							}
@@ -509,10 +509,10 @@ namespace BaseCode6
 
 		private void cboCalF1_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			string text = cboCalF1.Text;
+			string selectedChoice = cboCalF1.Text;
 			try
 			{
-				if (Operators.CompareString(text, _userDefinedTag, TextCompare: false) == 0)
+				if (Operators.CompareString(selectedChoice, _userDefinedTag, TextCompare: false) == 0)
 				{
 					txtCalF1.Enabled = true;
 				}
@@ -533,10 +533,10 @@ namespace BaseCode6
 
 		private void cboCalF2_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			string text = cboCalF2.Text;
+			string selectedChoice = cboCalF2.Text;
 			try
 			{
-				if (Operators.CompareString(text, _userDefinedTag, TextCompare: false) == 0)
+				if (Operators.CompareString(selectedChoice, _userDefinedTag, TextCompare: false) == 0)
 				{
 					txtCalF2.Enabled = true;
 				}
@@ -557,10 +557,10 @@ namespace BaseCode6
 
 		private void cboCalF3_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			string text = cboCalF3.Text;
+			string selectedChoice = cboCalF3.Text;
 			try
 			{
-				if (Operators.CompareString(text, _userDefinedTag, TextCompare: false) == 0)
+				if (Operators.CompareString(selectedChoice, _userDefinedTag, TextCompare: false) == 0)
 				{
 					txtCalF3.Enabled = true;
 				}
@@ -581,44 +581,44 @@ namespace BaseCode6
 
 		private void SetupViewInterface()
 		{
-			string text = "";
+			string lastViewName = "";
 			try
 			{
 				_viewSettingsKey = "VIEW-" + _tableName + ": ";
-				text = gPrefs.UserPrefRead(_tableName, "LastCustomView");
+				lastViewName = gPrefs.UserPrefRead(_tableName, "LastCustomView");
 				ComboBox comboBox = cboViewList;
 				comboBox.Items.Clear();
 				comboBox.Items.Add("");
 				string whereClause = "System_Settings_ID LIKE '" + _viewSettingsKey + "%' AND IsDeleted = 'No'";
-				ArrayList arrayList = gBase.ReadFieldList("System_Settings", "System_Settings_ID", whereClause);
-				if (arrayList != null)
+				ArrayList settingIds = gBase.ReadFieldList("System_Settings", "System_Settings_ID", whereClause);
+				if (settingIds != null)
 				{
-					IEnumerator enumerator = default(IEnumerator);
+					IEnumerator settingIdEnumerator = default(IEnumerator);
 					try
 					{
-						enumerator = arrayList.GetEnumerator();
-						while (enumerator.MoveNext())
+						settingIdEnumerator = settingIds.GetEnumerator();
+						while (settingIdEnumerator.MoveNext())
 						{
-							string text2 = Conversions.ToString(enumerator.Current);
-							text2 = text2.Replace(_viewSettingsKey, "").Trim();
-							if (!comboBox.Items.Contains(text2))
+							string viewName = Conversions.ToString(settingIdEnumerator.Current);
+							viewName = viewName.Replace(_viewSettingsKey, "").Trim();
+							if (!comboBox.Items.Contains(viewName))
 							{
-								comboBox.Items.Add(text2);
+								comboBox.Items.Add(viewName);
 							}
 						}
 					}
 					finally
 					{
-						if (enumerator is IDisposable)
+						if (settingIdEnumerator is IDisposable)
 						{
-							(enumerator as IDisposable).Dispose();
+							(settingIdEnumerator as IDisposable).Dispose();
 						}
 					}
-					arrayList.Clear();
+					settingIds.Clear();
 				}
-				if ((text.Length > 0) && comboBox.Items.Contains(text))
+				if ((lastViewName.Length > 0) && comboBox.Items.Contains(lastViewName))
 				{
-					comboBox.Text = text;
+					comboBox.Text = lastViewName;
 					LoadSelectedViewProject();
 				}
 				comboBox = null;
@@ -639,31 +639,31 @@ namespace BaseCode6
 
 		private void LoadSelectedViewProject()
 		{
-			string text = cboViewList.Text;
+			string viewName = cboViewList.Text;
 			try
 			{
-				if (text.Length > 0)
+				if (viewName.Length > 0)
 				{
-					string viewProject = gBase.ReadSystemSetting(_viewSettingsKey + text);
+					string viewProject = gBase.ReadSystemSetting(_viewSettingsKey + viewName);
 					if (viewProject.Length > 0)
 					{
 						if (viewProject.Contains("|"))
 						{
-							string[] array = viewProject.Split('|');
-							if (array.Length == 3)
+							string[] viewParts = viewProject.Split('|');
+							if (viewParts.Length == 3)
 							{
-								txtViewQry.Text = array[0];
-								txtViewCalc.Text = array[1];
-								txtViewGrp.Text = array[2];
+								txtViewQry.Text = viewParts[0];
+								txtViewCalc.Text = viewParts[1];
+								txtViewGrp.Text = viewParts[2];
 							}
-							else if (array.Length == 2)
+							else if (viewParts.Length == 2)
 							{
-								txtViewQry.Text = array[0];
-								txtViewCalc.Text = array[1];
+								txtViewQry.Text = viewParts[0];
+								txtViewCalc.Text = viewParts[1];
 							}
 							else
 							{
-								txtViewQry.Text = array[0];
+								txtViewQry.Text = viewParts[0];
 							}
 						}
 						else
@@ -688,18 +688,18 @@ namespace BaseCode6
 			bool replaceExisting = false;
 			try
 			{
-				string text = Interaction.InputBox("Edit the name for this Custom View.", "Enter Name", previousName, -1, -1);
-				if (text.Length > 0)
+				string viewName = Interaction.InputBox("Edit the name for this Custom View.", "Enter Name", previousName, -1, -1);
+				if (viewName.Length > 0)
 				{
-					if (previousName.Length > 0 & (Operators.CompareString(previousName, text, TextCompare: false) != 0) && MessageBox.Show("Do you want to replace the current saved View with this one?", "Replace View?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+					if (previousName.Length > 0 & (Operators.CompareString(previousName, viewName, TextCompare: false) != 0) && MessageBox.Show("Do you want to replace the current saved View with this one?", "Replace View?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 					{
 						replaceExisting = true;
 					}
-					string text2 = txtViewQry.Text + "|" + txtViewCalc.Text + "|" + txtViewGrp.Text;
-					if (gBase.SaveSystemSetting(_viewSettingsKey + text, text2) && !cboViewList.Items.Contains(text))
+					string viewProject = txtViewQry.Text + "|" + txtViewCalc.Text + "|" + txtViewGrp.Text;
+					if (gBase.SaveSystemSetting(_viewSettingsKey + viewName, viewProject) && !cboViewList.Items.Contains(viewName))
 					{
-						cboViewList.Items.Add(text);
-						cboViewList.Text = text;
+						cboViewList.Items.Add(viewName);
+						cboViewList.Text = viewName;
 					}
 					if (replaceExisting && gBase.DeleteSystemSetting(_viewSettingsKey + previousName))
 					{
@@ -718,12 +718,12 @@ namespace BaseCode6
 
 		private void btnViewDel_Click(object sender, EventArgs e)
 		{
-			string text = cboViewList.Text;
+			string viewName = cboViewList.Text;
 			try
 			{
-				if ((text.Length > 0) && (MessageBox.Show("Do you want to remove this Custom View from the list?", "Delete Selection?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) && gBase.DeleteSystemSetting(_viewSettingsKey + text))
+				if ((viewName.Length > 0) && (MessageBox.Show("Do you want to remove this Custom View from the list?", "Delete Selection?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) && gBase.DeleteSystemSetting(_viewSettingsKey + viewName))
 				{
-					cboViewList.Items.Remove(text);
+					cboViewList.Items.Remove(viewName);
 					cboViewList.Text = "";
 				}
 			}
@@ -743,19 +743,19 @@ namespace BaseCode6
 
 		private void ShowCustomView()
 		{
-			string text = txtViewQry.Text;
+			string viewQuery = txtViewQry.Text;
 			string currentConnectionString = mData.CurrentConnectionString;
 			try
 			{
 				if (txtViewCalc.Text.Length > 0)
 				{
-					text = mData.InsertCalculatedFields(text, txtViewCalc.Text);
+					viewQuery = mData.InsertCalculatedFields(viewQuery, txtViewCalc.Text);
 				}
 				if (txtViewGrp.Text.Length > 0)
 				{
-					text = mData.InsertGroupByText(text, txtViewGrp.Text);
+					viewQuery = mData.InsertGroupByText(viewQuery, txtViewGrp.Text);
 				}
-				gData.VerifyQuery(text, currentConnectionString, true, true);
+				gData.VerifyQuery(viewQuery, currentConnectionString, true, true);
 			}
 			catch (Exception ex)
 			{
@@ -768,61 +768,61 @@ namespace BaseCode6
 
 		private void btnViewEdit_Click(object sender, EventArgs e)
 		{
-			string text = txtViewQry.Text;
-			string text2 = txtViewCalc.Text;
-			string text3 = txtViewGrp.Text;
+			string viewQuery = txtViewQry.Text;
+			string calcFields = txtViewCalc.Text;
+			string groupBy = txtViewGrp.Text;
 			string currentConnectionString = mData.CurrentConnectionString;
 			string currentDatabaseType = mData.CurrentDatabaseType;
-			if (mData.ShowQueryBuilder(ref text, ref text2, ref text3, currentDatabaseType, currentConnectionString))
+			if (mData.ShowQueryBuilder(ref viewQuery, ref calcFields, ref groupBy, currentDatabaseType, currentConnectionString))
 			{
-				txtViewQry.Text = text;
-				txtViewCalc.Text = text2;
-				txtViewGrp.Text = text3;
+				txtViewQry.Text = viewQuery;
+				txtViewCalc.Text = calcFields;
+				txtViewGrp.Text = groupBy;
 			}
 		}
 
 		private void SetupScriptInterface()
 		{
-			string text = "";
+			string lastScriptName = "";
 			try
 			{
 				lblScripts.Visible = false;
 				tblPanelScripts.Visible = true;
 				_scriptSettingsKey = "SCRIPTS-" + _tableName + ": ";
-				text = gPrefs.UserPrefRead(_tableName, "LastCustomScript");
+				lastScriptName = gPrefs.UserPrefRead(_tableName, "LastCustomScript");
 				ComboBox comboBox = cboScripts;
 				comboBox.Items.Clear();
 				comboBox.Items.Add("");
 				string whereClause = "System_Settings_ID LIKE '" + _scriptSettingsKey + "%' AND IsDeleted = 'No'";
-				ArrayList arrayList = gBase.ReadFieldList("System_Settings", "System_Settings_ID", whereClause);
-				if (arrayList != null)
+				ArrayList settingIds = gBase.ReadFieldList("System_Settings", "System_Settings_ID", whereClause);
+				if (settingIds != null)
 				{
-					IEnumerator enumerator = default(IEnumerator);
+					IEnumerator settingIdEnumerator = default(IEnumerator);
 					try
 					{
-						enumerator = arrayList.GetEnumerator();
-						while (enumerator.MoveNext())
+						settingIdEnumerator = settingIds.GetEnumerator();
+						while (settingIdEnumerator.MoveNext())
 						{
-							string text2 = Conversions.ToString(enumerator.Current);
-							text2 = text2.Replace(_scriptSettingsKey, "").Trim();
-							if (!comboBox.Items.Contains(text2))
+							string scriptName = Conversions.ToString(settingIdEnumerator.Current);
+							scriptName = scriptName.Replace(_scriptSettingsKey, "").Trim();
+							if (!comboBox.Items.Contains(scriptName))
 							{
-								comboBox.Items.Add(text2);
+								comboBox.Items.Add(scriptName);
 							}
 						}
 					}
 					finally
 					{
-						if (enumerator is IDisposable)
+						if (settingIdEnumerator is IDisposable)
 						{
-							(enumerator as IDisposable).Dispose();
+							(settingIdEnumerator as IDisposable).Dispose();
 						}
 					}
-					arrayList.Clear();
+					settingIds.Clear();
 				}
-				if ((text.Length > 0) && comboBox.Items.Contains(text))
+				if ((lastScriptName.Length > 0) && comboBox.Items.Contains(lastScriptName))
 				{
-					comboBox.Text = text;
+					comboBox.Text = lastScriptName;
 					LoadSelectedScriptProject();
 				}
 				comboBox = null;
@@ -843,21 +843,21 @@ namespace BaseCode6
 
 		private void LoadSelectedScriptProject()
 		{
-			string text = cboScripts.Text;
+			string scriptName = cboScripts.Text;
 			try
 			{
-				if (text.Length > 0)
+				if (scriptName.Length > 0)
 				{
-					string text2 = gBase.ReadSystemSetting(_scriptSettingsKey + text);
-					string text3 = "";
-					if (text2.Contains(_scriptDelim))
+					string scriptText = gBase.ReadSystemSetting(_scriptSettingsKey + scriptName);
+					string scriptDesc = "";
+					if (scriptText.Contains(_scriptDelim))
 					{
-						text3 = text2.Substring(text2.IndexOf(_scriptDelim));
-						text2 = text2.Replace(text3, "");
-						text3 = text3.Replace(_scriptDelim, "");
+						scriptDesc = scriptText.Substring(scriptText.IndexOf(_scriptDelim));
+						scriptText = scriptText.Replace(scriptDesc, "");
+						scriptDesc = scriptDesc.Replace(_scriptDelim, "");
 					}
-					txtScripts.Text = text2;
-					txtScriptDesc.Text = text3;
+					txtScripts.Text = scriptText;
+					txtScriptDesc.Text = scriptDesc;
 				}
 			}
 			catch (Exception ex)
@@ -871,31 +871,31 @@ namespace BaseCode6
 
 		private void btnSaveScript_Click(object sender, EventArgs e)
 		{
-			string text = cboScripts.Text;
-			bool flag = false;
+			string previousName = cboScripts.Text;
+			bool replaceExisting = false;
 			try
 			{
-				string text2 = Interaction.InputBox("Edit the name for this Custom Script.", "Enter Name", text, -1, -1);
-				if (text2.Length > 0)
+				string scriptName = Interaction.InputBox("Edit the name for this Custom Script.", "Enter Name", previousName, -1, -1);
+				if (scriptName.Length > 0)
 				{
-					if (text.Length > 0 & (Operators.CompareString(text, text2, TextCompare: false) != 0) && MessageBox.Show("Do you want to replace the current saved Project with this one?", "Replace Script Project?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+					if (previousName.Length > 0 & (Operators.CompareString(previousName, scriptName, TextCompare: false) != 0) && MessageBox.Show("Do you want to replace the current saved Project with this one?", "Replace Script Project?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 					{
-						flag = true;
+						replaceExisting = true;
 					}
-					string text3 = txtScripts.Text;
-					string text4 = txtScriptDesc.Text.Trim();
-					if (text4.Length > 0)
+					string scriptProject = txtScripts.Text;
+					string scriptDesc = txtScriptDesc.Text.Trim();
+					if (scriptDesc.Length > 0)
 					{
-						text3 = text3 + _scriptDelim + text4;
+						scriptProject = scriptProject + _scriptDelim + scriptDesc;
 					}
-					if (gBase.SaveSystemSetting(_scriptSettingsKey + text2, text3) && !cboScripts.Items.Contains(text2))
+					if (gBase.SaveSystemSetting(_scriptSettingsKey + scriptName, scriptProject) && !cboScripts.Items.Contains(scriptName))
 					{
-						cboScripts.Items.Add(text2);
-						cboScripts.Text = text2;
+						cboScripts.Items.Add(scriptName);
+						cboScripts.Text = scriptName;
 					}
-					if (flag && gBase.DeleteSystemSetting(_scriptSettingsKey + text))
+					if (replaceExisting && gBase.DeleteSystemSetting(_scriptSettingsKey + previousName))
 					{
-						cboScripts.Items.Remove(text);
+						cboScripts.Items.Remove(previousName);
 					}
 				}
 			}
@@ -910,12 +910,12 @@ namespace BaseCode6
 
 		private void btnScriptDelete_Click(object sender, EventArgs e)
 		{
-			string text = cboScripts.Text;
+			string scriptName = cboScripts.Text;
 			try
 			{
-				if ((text.Length > 0) && (MessageBox.Show("Do you want to remove this Custom Script Project from the list?", "Delete Selection?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) && gBase.DeleteSystemSetting(_scriptSettingsKey + text))
+				if ((scriptName.Length > 0) && (MessageBox.Show("Do you want to remove this Custom Script Project from the list?", "Delete Selection?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) && gBase.DeleteSystemSetting(_scriptSettingsKey + scriptName))
 				{
-					cboScripts.Items.Remove(text);
+					cboScripts.Items.Remove(scriptName);
 					cboScripts.Text = "";
 				}
 			}
@@ -930,10 +930,10 @@ namespace BaseCode6
 
 		private void btnEditScript_Click(object sender, EventArgs e)
 		{
-			string text = mData.ShowScriptManager(txtScripts.Text, mData.CurrentConnectionString);
-			if (text.Length > 0)
+			string editedScript = mData.ShowScriptManager(txtScripts.Text, mData.CurrentConnectionString);
+			if (editedScript.Length > 0)
 			{
-				txtScripts.Text = text;
+				txtScripts.Text = editedScript;
 			}
 		}
 
