@@ -64,17 +64,17 @@ namespace BaseCode6
                 // The delegate is rebuilt on each set. It still removes the earlier subscription,
                 // because delegates compare equal by target and method. Reassigning the button
                 // therefore leaves exactly one Click handler.
-                EventHandler value2 = new EventHandler(this.btnOK_Click);
+                EventHandler clickHandler = new EventHandler(this.btnOK_Click);
                 ToolStripButton toolStripButton = this._btnOK;
                 if (toolStripButton != null)
                 {
-                    toolStripButton.Click -= value2;
+                    toolStripButton.Click -= clickHandler;
                 }
                 this._btnOK = value;
                 toolStripButton = this._btnOK;
                 if (toolStripButton != null)
                 {
-                    toolStripButton.Click += value2;
+                    toolStripButton.Click += clickHandler;
                 }
             }
         }
@@ -87,17 +87,17 @@ namespace BaseCode6
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = new EventHandler(this.btnCancel_Click);
+                EventHandler clickHandler = new EventHandler(this.btnCancel_Click);
                 ToolStripButton toolStripButton = this._btnCancel;
                 if (toolStripButton != null)
                 {
-                    toolStripButton.Click -= value2;
+                    toolStripButton.Click -= clickHandler;
                 }
                 this._btnCancel = value;
                 toolStripButton = this._btnCancel;
                 if (toolStripButton != null)
                 {
-                    toolStripButton.Click += value2;
+                    toolStripButton.Click += clickHandler;
                 }
             }
         }
@@ -110,17 +110,17 @@ namespace BaseCode6
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = new EventHandler(this.btnAll_Click);
+                EventHandler clickHandler = new EventHandler(this.btnAll_Click);
                 ToolStripButton toolStripButton = this._btnAll;
                 if (toolStripButton != null)
                 {
-                    toolStripButton.Click -= value2;
+                    toolStripButton.Click -= clickHandler;
                 }
                 this._btnAll = value;
                 toolStripButton = this._btnAll;
                 if (toolStripButton != null)
                 {
-                    toolStripButton.Click += value2;
+                    toolStripButton.Click += clickHandler;
                 }
             }
         }
@@ -145,17 +145,17 @@ namespace BaseCode6
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = new EventHandler(this.btnNone_Click);
+                EventHandler clickHandler = new EventHandler(this.btnNone_Click);
                 ToolStripButton toolStripButton = this._btnNone;
                 if (toolStripButton != null)
                 {
-                    toolStripButton.Click -= value2;
+                    toolStripButton.Click -= clickHandler;
                 }
                 this._btnNone = value;
                 toolStripButton = this._btnNone;
                 if (toolStripButton != null)
                 {
-                    toolStripButton.Click += value2;
+                    toolStripButton.Click += clickHandler;
                 }
             }
         }
@@ -216,17 +216,17 @@ namespace BaseCode6
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = new EventHandler(this.btnColor_Click);
+                EventHandler clickHandler = new EventHandler(this.btnColor_Click);
                 ToolStripButton toolStripButton = this._btnColor;
                 if (toolStripButton != null)
                 {
-                    toolStripButton.Click -= value2;
+                    toolStripButton.Click -= clickHandler;
                 }
                 this._btnColor = value;
                 toolStripButton = this._btnColor;
                 if (toolStripButton != null)
                 {
-                    toolStripButton.Click += value2;
+                    toolStripButton.Click += clickHandler;
                 }
             }
         }
@@ -245,8 +245,8 @@ namespace BaseCode6
         {
             try
             {
-                bool flag = disposing && this.components != null;
-                if (flag)
+                bool hasComponents = disposing && this.components != null;
+                if (hasComponents)
                 {
                     this.components.Dispose();
                 }
@@ -273,7 +273,7 @@ namespace BaseCode6
             this.CheckedListBox1 = new CheckedListBox();
             this.ToolStrip1.SuspendLayout();
             base.SuspendLayout();
-            ToolStripItem[] array = new ToolStripItem[]
+            ToolStripItem[] toolStripItems = new ToolStripItem[]
             {
                 this.btnOK,
                 this.sepCancel,
@@ -285,7 +285,7 @@ namespace BaseCode6
                 this.sepColor,
                 this.btnColor
             };
-            this.ToolStrip1.Items.AddRange(array);
+            this.ToolStrip1.Items.AddRange(toolStripItems);
             this.ToolStrip1.Location = new Point(0, 0);
             this.ToolStrip1.Name = "ToolStrip1";
             this.ToolStrip1.Size = new Size(478, 25);
@@ -390,24 +390,24 @@ namespace BaseCode6
                     {
                         if (dtTbl.Rows[i][colIdx].ToString().Length > 0)
                         {
-                            string item = dtTbl.Rows[i][colIdx].ToString();
+                            string listEntry = dtTbl.Rows[i][colIdx].ToString();
                             if (colIdx2 > -1)
                             {
-                                string item2 = dtTbl.Rows[i][colIdx2].ToString();
-                                item = item + multiColumnDelimiter + item2;
+                                string secondValue = dtTbl.Rows[i][colIdx2].ToString();
+                                listEntry = listEntry + multiColumnDelimiter + secondValue;
                                 // An earlier choice may hold only the second-column value. It is
                                 // rewritten to the joined text so it matches the list entry. With
                                 // "Smith", "Acme" and delimiter " ", a saved "Acme" becomes "Smith
                                 // Acme". Only the first equal entry is rewritten.
-                                if (!selectedItems.Contains(item) && selectedItems.Contains(item2))
+                                if (!selectedItems.Contains(listEntry) && selectedItems.Contains(secondValue))
                                 {
                                     for (int j = 0; j < selectedItems.Count; j++)
                                     {
                                         // The last argument is false, so the comparison is
                                         // case-sensitive.
-                                        if (Operators.CompareString(selectedItems[j].ToString(), item2, false) == 0)
+                                        if (Operators.CompareString(selectedItems[j].ToString(), secondValue, false) == 0)
                                         {
-                                            selectedItems[j] = item;
+                                            selectedItems[j] = listEntry;
                                             break;
                                         }
                                     }
@@ -415,9 +415,9 @@ namespace BaseCode6
                             }
                             // Joined texts that repeat are listed once. ArrayList.Contains uses
                             // Equals, which is case-sensitive for strings.
-                            if (!listBox.Items.Contains(item))
+                            if (!listBox.Items.Contains(listEntry))
                             {
-                                listBox.Items.Add(item);
+                                listBox.Items.Add(listEntry);
                             }
                         }
                     }
