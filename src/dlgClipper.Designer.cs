@@ -82,17 +82,17 @@ internal class dlgClipper : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = btnOK_Click;
+			EventHandler clickHandler = btnOK_Click;
 			ToolStripButton btnOK = _btnOK;
 			if (btnOK != null)
 			{
-				btnOK.Click -= value2;
+				btnOK.Click -= clickHandler;
 			}
 			_btnOK = value;
 			btnOK = _btnOK;
 			if (btnOK != null)
 			{
-				btnOK.Click += value2;
+				btnOK.Click += clickHandler;
 			}
 		}
 	}
@@ -106,17 +106,17 @@ internal class dlgClipper : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = btnCancel_Click;
+			EventHandler clickHandler = btnCancel_Click;
 			ToolStripButton btnCancel = _btnCancel;
 			if (btnCancel != null)
 			{
-				btnCancel.Click -= value2;
+				btnCancel.Click -= clickHandler;
 			}
 			_btnCancel = value;
 			btnCancel = _btnCancel;
 			if (btnCancel != null)
 			{
-				btnCancel.Click += value2;
+				btnCancel.Click += clickHandler;
 			}
 		}
 	}
@@ -130,26 +130,26 @@ internal class dlgClipper : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			MouseEventHandler value2 = picImage_MouseDown;
-			MouseEventHandler value3 = picImage_MouseMove;
-			MouseEventHandler value4 = picImage_MouseUp;
-			PaintEventHandler value5 = picImage_Paint;
+			MouseEventHandler mouseDownHandler = picImage_MouseDown;
+			MouseEventHandler mouseMoveHandler = picImage_MouseMove;
+			MouseEventHandler mouseUpHandler = picImage_MouseUp;
+			PaintEventHandler paintHandler = picImage_Paint;
 			PictureBox pictureBox = _picImage;
 			if (pictureBox != null)
 			{
-				pictureBox.MouseDown -= value2;
-				pictureBox.MouseMove -= value3;
-				pictureBox.MouseUp -= value4;
-				pictureBox.Paint -= value5;
+				pictureBox.MouseDown -= mouseDownHandler;
+				pictureBox.MouseMove -= mouseMoveHandler;
+				pictureBox.MouseUp -= mouseUpHandler;
+				pictureBox.Paint -= paintHandler;
 			}
 			_picImage = value;
 			pictureBox = _picImage;
 			if (pictureBox != null)
 			{
-				pictureBox.MouseDown += value2;
-				pictureBox.MouseMove += value3;
-				pictureBox.MouseUp += value4;
-				pictureBox.Paint += value5;
+				pictureBox.MouseDown += mouseDownHandler;
+				pictureBox.MouseMove += mouseMoveHandler;
+				pictureBox.MouseUp += mouseUpHandler;
+				pictureBox.Paint += paintHandler;
 			}
 		}
 	}
@@ -202,17 +202,17 @@ internal class dlgClipper : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler value2 = cboZoom_DropDownClosed;
+			EventHandler dropDownClosedHandler = cboZoom_DropDownClosed;
 			ToolStripComboBox cboZoom = _cboZoom;
 			if (cboZoom != null)
 			{
-				cboZoom.DropDownClosed -= value2;
+				cboZoom.DropDownClosed -= dropDownClosedHandler;
 			}
 			_cboZoom = value;
 			cboZoom = _cboZoom;
 			if (cboZoom != null)
 			{
-				cboZoom.DropDownClosed += value2;
+				cboZoom.DropDownClosed += dropDownClosedHandler;
 			}
 		}
 	}
@@ -425,7 +425,7 @@ internal class dlgClipper : Form
 	internal bool ShowImageOnClipper(string imageFileName)
 	{
 		bool result = false;
-		int num = 0;
+		int zoomPercent = 0;
 		checked
 		{
 			try
@@ -437,13 +437,13 @@ internal class dlgClipper : Form
 				toolStripComboBox.Visible = true;
 				toolStripComboBox.Items.Clear();
 				toolStripComboBox.Sorted = false;
-				num = 100;
+				zoomPercent = 100;
 				do
 				{
-					toolStripComboBox.Items.Add(num + "%");
-					num += -10;
+					toolStripComboBox.Items.Add(zoomPercent + "%");
+					zoomPercent += -10;
 				}
-				while (num >= 10);
+				while (zoomPercent >= 10);
 				toolStripComboBox.Text = "100%";
 				toolStripComboBox = null;
 				PictureBox pictureBox = picImage;
@@ -464,8 +464,8 @@ internal class dlgClipper : Form
 				MinimizeBox = true;
 				DoubleBuffered = true;
 				_saveAsFile = false;
-				Form control = this;
-				gForms.LocateMe(ref control, false, "", false, false);
+				Form thisForm = this;
+				gForms.LocateMe(ref thisForm, false, "", false, false);
 				if (ShowDialog() == DialogResult.OK)
 				{
 					result = true;
@@ -504,8 +504,8 @@ internal class dlgClipper : Form
 			}
 			if (_isShowingDialog)
 			{
-				Form control = this;
-				gForms.LocateMeSave(ref control, "");
+				Form thisForm = this;
+				gForms.LocateMeSave(ref thisForm, "");
 			}
 		}
 		catch (Exception ex) when ((ex is Exception && num != 0) ? true : false)
@@ -636,13 +636,13 @@ internal class dlgClipper : Form
 			{
 				Brush brush = new SolidBrush(Color.FromArgb(120, Color.White));
 				int x = _rectSelect.X;
-				int num = _rectSelect.X + _rectSelect.Width;
+				int right = _rectSelect.X + _rectSelect.Width;
 				int y = _rectSelect.Y;
-				int num2 = _rectSelect.Y + _rectSelect.Height;
+				int bottom = _rectSelect.Y + _rectSelect.Height;
 				e.Graphics.FillRectangle(brush, new Rectangle(0, 0, x, picImage.Height));
-				e.Graphics.FillRectangle(brush, new Rectangle(num, 0, picImage.Width - num, picImage.Height));
-				e.Graphics.FillRectangle(brush, new Rectangle(x, 0, num - x, y));
-				e.Graphics.FillRectangle(brush, new Rectangle(x, num2, num - x, picImage.Height - num2));
+				e.Graphics.FillRectangle(brush, new Rectangle(right, 0, picImage.Width - right, picImage.Height));
+				e.Graphics.FillRectangle(brush, new Rectangle(x, 0, right - x, y));
+				e.Graphics.FillRectangle(brush, new Rectangle(x, bottom, right - x, picImage.Height - bottom));
 				Pen pen = new Pen(Color.LimeGreen, 2f);
 				pen.DashStyle = DashStyle.Dot;
 				e.Graphics.DrawRectangle(pen, _rectSelect);
@@ -666,19 +666,19 @@ internal class dlgClipper : Form
 			{
 				ProjectData.ClearProjectError();
 				num = -2;
-				string text = cboZoom.Text;
-				if (text.Length > 0)
+				string zoomText = cboZoom.Text;
+				if (zoomText.Length > 0)
 				{
-					double num2 = Conversions.ToDouble(text.Replace("%", ""));
-					if (num2 == 100.0)
+					double zoom = Conversions.ToDouble(zoomText.Replace("%", ""));
+					if (zoom == 100.0)
 					{
 						picImage.BackgroundImage = picOriginal.BackgroundImage;
 					}
 					else
 					{
-						num2 /= 100.0;
+						zoom /= 100.0;
 						picImage.BackgroundImage = null;
-						picImage.BackgroundImage = PictureBoxZoom(picOriginal.BackgroundImage, num2);
+						picImage.BackgroundImage = PictureBoxZoom(picOriginal.BackgroundImage, zoom);
 					}
 				}
 			}
