@@ -93,27 +93,27 @@ namespace BaseCode6
             {
                 string msgText;
                 string email;
-                string thName;
+                string subject;
                 if (txtLogin.Text.Length > 0)
                 {
-                    string thOne = txtLogin.Text;
-                    var fRow = _sTbl.Select("System_Security_ID = '" + thOne.Replace("'", "''") + "'");
+                    string loginName = txtLogin.Text;
+                    var fRow = _sTbl.Select("System_Security_ID = '" + loginName.Replace("'", "''") + "'");
                     if (fRow is object && fRow.Length > 0)
                     {
                         string thPwd = fRow[0]["User_Password"].ToString();
                         thPwd = gText.UnencryptText(thPwd);
                         email = fRow[0]["User_Email_Address"].ToString();
-                        thName = gApp.AppTitleCustom + " User Information";
-                        msgText = "Your password for the login name '" + thOne + "' is " + thPwd + ".";
+                        subject = gApp.AppTitleCustom + " User Information";
+                        msgText = "Your password for the login name '" + loginName + "' is " + thPwd + ".";
                         if (gMSOutlook.OutlookIsActive(true) == true)
                         {
                             string ccTo = "";
                             string bccTo = "";
-                            gMSOutlook.SendEmailMessage(email, thName, msgText, null, ccTo, bccTo, true, "HTML");
+                            gMSOutlook.SendEmailMessage(email, subject, msgText, null, ccTo, bccTo, true, "HTML");
                         }
                         else
                         {
-                            gUtils.SendEmailNote(email, thName, msgText);
+                            gUtils.SendEmailNote(email, subject, msgText);
                         }
 
                         MessageBox.Show("Your login information has been sent. Please check your email shortly and try logging in again.", "Info Sent", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -224,9 +224,9 @@ namespace BaseCode6
                 }
                 else
                 {
-                    string thOne = txtLogin.Text;
+                    string loginName = txtLogin.Text;
                     string thPwd = "";
-                    var fRow = _sTbl.Select("System_Security_ID = '" + thOne.Replace("'", "''") + "'");
+                    var fRow = _sTbl.Select("System_Security_ID = '" + loginName.Replace("'", "''") + "'");
                     if (fRow is object && fRow.Length > 0)
                     {
                         thPwd = fRow[0]["User_Password"].ToString();
@@ -245,7 +245,7 @@ namespace BaseCode6
 
                     if (thPwd.Length == 0 && !retv)
                     {
-                        MessageBox.Show("The name, '" + thOne + "', is not active in this database", "Incorrect Login Name", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show("The name, '" + loginName + "', is not active in this database", "Incorrect Login Name", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
             }
