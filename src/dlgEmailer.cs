@@ -102,67 +102,67 @@ namespace BaseCode6
 				_sourceTable = sourceTable;
 				_versionNo = versionNo;
 
-				IEnumerator enumerator = default;
+				IEnumerator emailEnumerator = default;
 				try
 				{
-					enumerator = emailList.GetEnumerator();
-					while (enumerator.MoveNext())
+					emailEnumerator = emailList.GetEnumerator();
+					while (emailEnumerator.MoveNext())
 					{
-						var email = Conversions.ToString(enumerator.Current);
+						var email = Conversions.ToString(emailEnumerator.Current);
 						_emailList.Add(email);
 					}
 				}
 				finally
 				{
-					if (enumerator is IDisposable disposable)
+					if (emailEnumerator is IDisposable disposable)
 						disposable.Dispose();
 				}
 
-				IEnumerator enumerator2 = default;
+				IEnumerator nameEnumerator = default;
 				try
 				{
-					enumerator2 = nameList.GetEnumerator();
-					while (enumerator2.MoveNext())
+					nameEnumerator = nameList.GetEnumerator();
+					while (nameEnumerator.MoveNext())
 					{
-						var name = Conversions.ToString(enumerator2.Current);
+						var name = Conversions.ToString(nameEnumerator.Current);
 						_nameList.Add(name);
 					}
 				}
 				finally
 				{
-					if (enumerator2 is IDisposable disposable2)
+					if (nameEnumerator is IDisposable disposable2)
 						disposable2.Dispose();
 				}
 
-				IEnumerator enumerator3 = default;
+				IEnumerator contactKeyEnumerator = default;
 				try
 				{
-					enumerator3 = contactKeyList.GetEnumerator();
-					while (enumerator3.MoveNext())
+					contactKeyEnumerator = contactKeyList.GetEnumerator();
+					while (contactKeyEnumerator.MoveNext())
 					{
-						var key = Conversions.ToString(enumerator3.Current);
+						var key = Conversions.ToString(contactKeyEnumerator.Current);
 						_contactKeyList.Add(key);
 					}
 				}
 				finally
 				{
-					if (enumerator3 is IDisposable disposable3)
+					if (contactKeyEnumerator is IDisposable disposable3)
 						disposable3.Dispose();
 				}
 
-				IEnumerator enumerator4 = default;
+				IEnumerator licenseKeyEnumerator = default;
 				try
 				{
-					enumerator4 = licenseKeyList.GetEnumerator();
-					while (enumerator4.MoveNext())
+					licenseKeyEnumerator = licenseKeyList.GetEnumerator();
+					while (licenseKeyEnumerator.MoveNext())
 					{
-						var licKey = Conversions.ToString(enumerator4.Current);
+						var licKey = Conversions.ToString(licenseKeyEnumerator.Current);
 						_licenseKeyList.Add(licKey);
 					}
 				}
 				finally
 				{
-					if (enumerator4 is IDisposable disposable4)
+					if (licenseKeyEnumerator is IDisposable disposable4)
 						disposable4.Dispose();
 				}
 
@@ -214,13 +214,13 @@ namespace BaseCode6
 				lstEmails.Sorted = true;
 				lstEmails.CheckOnClick = true;
 
-				IEnumerator enumerator = default;
+				IEnumerator emailEnumerator = default;
 				try
 				{
-					enumerator = _emailList.GetEnumerator();
-					while (enumerator.MoveNext())
+					emailEnumerator = _emailList.GetEnumerator();
+					while (emailEnumerator.MoveNext())
 					{
-						var email = Conversions.ToString(enumerator.Current);
+						var email = Conversions.ToString(emailEnumerator.Current);
 						// Duplicate addresses appear once; lookups by address then always resolve
 						// to the first matching entry in the parallel lists.
 						if (!lstEmails.Items.Contains(email))
@@ -231,7 +231,7 @@ namespace BaseCode6
 				}
 				finally
 				{
-					if (enumerator is IDisposable disposable)
+					if (emailEnumerator is IDisposable disposable)
 						disposable.Dispose();
 				}
 
@@ -335,9 +335,9 @@ namespace BaseCode6
 				toLicenseKeys = new string[lstEmails.CheckedItems.Count - 1 + 1];
 				toContacts = new string[lstEmails.CheckedItems.Count - 1 + 1];
 
-				var num = lstEmails.CheckedItems.Count - 1;
+				var lastIndex = lstEmails.CheckedItems.Count - 1;
 
-				var loopTo = num;
+				var loopTo = lastIndex;
 				for (var i = 0; i <= loopTo; i++)
 				{
 					toRecipients[i] = lstEmails.CheckedItems[i].ToString();
@@ -527,9 +527,9 @@ namespace BaseCode6
 			{
 				if (emailAddress.Length > 0)
 				{
-					var num = _emailList.Count - 1;
+					var lastIndex = _emailList.Count - 1;
 
-					var loopTo = num;
+					var loopTo = lastIndex;
 					for (var i = 0; i <= loopTo; i++)
 					{
 						// The match is an exact, case-sensitive comparison, and the first match
@@ -562,9 +562,9 @@ namespace BaseCode6
 			{
 				if (contactKey.Length > 0)
 				{
-					var num = _contactKeyList.Count - 1;
+					var lastIndex = _contactKeyList.Count - 1;
 
-					var loopTo = num;
+					var loopTo = lastIndex;
 					for (var i = 0; i <= loopTo; i++)
 					{
 						if (Operators.CompareString(_contactKeyList[i].ToString(), contactKey, false) == 0)
@@ -623,9 +623,9 @@ namespace BaseCode6
 
 				var lstEmails = this.lstEmails;
 
-				var num = lstEmails.Items.Count - 1;
+				var lastIndex = lstEmails.Items.Count - 1;
 
-				var loopTo = num;
+				var loopTo = lastIndex;
 				for (var i = 0; i <= loopTo; i++)
 				{
 					lstEmails.SetItemChecked(i, selectAll);
@@ -648,10 +648,10 @@ namespace BaseCode6
 				ProjectData.ClearProjectError();
 				// These buttons are set only when the settings are read, so they reflect the list
 				// as loaded.
-				var setting = lstEmails.Items.Count > 0;
-				btnAll.Enabled = setting;
-				btnNone.Enabled = setting;
-				btnSend.Enabled = setting;
+				var hasItems = lstEmails.Items.Count > 0;
+				btnAll.Enabled = hasItems;
+				btnNone.Enabled = hasItems;
+				btnSend.Enabled = hasItems;
 			}
 			catch (Exception ex) when (ex != null)
 			{
