@@ -60,17 +60,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnPgSetup_Click;
+				EventHandler handler = btnPgSetup_Click;
 				ToolStripButton btnPgSetup = _btnPgSetup;
 				if (btnPgSetup != null)
 				{
-					btnPgSetup.Click -= value2;
+					btnPgSetup.Click -= handler;
 				}
 				_btnPgSetup = value;
 				btnPgSetup = _btnPgSetup;
 				if (btnPgSetup != null)
 				{
-					btnPgSetup.Click += value2;
+					btnPgSetup.Click += handler;
 				}
 			}
 		}
@@ -84,17 +84,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnPrint_Click;
+				EventHandler handler = btnPrint_Click;
 				ToolStripButton btnPrint = _btnPrint;
 				if (btnPrint != null)
 				{
-					btnPrint.Click -= value2;
+					btnPrint.Click -= handler;
 				}
 				_btnPrint = value;
 				btnPrint = _btnPrint;
 				if (btnPrint != null)
 				{
-					btnPrint.Click += value2;
+					btnPrint.Click += handler;
 				}
 			}
 		}
@@ -121,17 +121,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnImport_Click;
+				EventHandler handler = btnImport_Click;
 				ToolStripButton btnImport = _btnImport;
 				if (btnImport != null)
 				{
-					btnImport.Click -= value2;
+					btnImport.Click -= handler;
 				}
 				_btnImport = value;
 				btnImport = _btnImport;
 				if (btnImport != null)
 				{
-					btnImport.Click += value2;
+					btnImport.Click += handler;
 				}
 			}
 		}
@@ -145,17 +145,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnExport_Click;
+				EventHandler handler = btnExport_Click;
 				ToolStripButton btnExport = _btnExport;
 				if (btnExport != null)
 				{
-					btnExport.Click -= value2;
+					btnExport.Click -= handler;
 				}
 				_btnExport = value;
 				btnExport = _btnExport;
 				if (btnExport != null)
 				{
-					btnExport.Click += value2;
+					btnExport.Click += handler;
 				}
 			}
 		}
@@ -182,17 +182,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnFont_Click;
+				EventHandler handler = btnFont_Click;
 				ToolStripButton btnFont = _btnFont;
 				if (btnFont != null)
 				{
-					btnFont.Click -= value2;
+					btnFont.Click -= handler;
 				}
 				_btnFont = value;
 				btnFont = _btnFont;
 				if (btnFont != null)
 				{
-					btnFont.Click += value2;
+					btnFont.Click += handler;
 				}
 			}
 		}
@@ -206,17 +206,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnAlignLeft_Click;
+				EventHandler handler = btnAlignLeft_Click;
 				ToolStripButton btnAlignLeft = _btnAlignLeft;
 				if (btnAlignLeft != null)
 				{
-					btnAlignLeft.Click -= value2;
+					btnAlignLeft.Click -= handler;
 				}
 				_btnAlignLeft = value;
 				btnAlignLeft = _btnAlignLeft;
 				if (btnAlignLeft != null)
 				{
-					btnAlignLeft.Click += value2;
+					btnAlignLeft.Click += handler;
 				}
 			}
 		}
@@ -230,17 +230,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnAlignCtr_Click;
+				EventHandler handler = btnAlignCtr_Click;
 				ToolStripButton btnAlignCtr = _btnAlignCtr;
 				if (btnAlignCtr != null)
 				{
-					btnAlignCtr.Click -= value2;
+					btnAlignCtr.Click -= handler;
 				}
 				_btnAlignCtr = value;
 				btnAlignCtr = _btnAlignCtr;
 				if (btnAlignCtr != null)
 				{
-					btnAlignCtr.Click += value2;
+					btnAlignCtr.Click += handler;
 				}
 			}
 		}
@@ -254,17 +254,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnAlignRt_Click;
+				EventHandler handler = btnAlignRt_Click;
 				ToolStripButton btnAlignRt = _btnAlignRt;
 				if (btnAlignRt != null)
 				{
-					btnAlignRt.Click -= value2;
+					btnAlignRt.Click -= handler;
 				}
 				_btnAlignRt = value;
 				btnAlignRt = _btnAlignRt;
 				if (btnAlignRt != null)
 				{
-					btnAlignRt.Click += value2;
+					btnAlignRt.Click += handler;
 				}
 			}
 		}
@@ -291,17 +291,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnBullets_Click;
+				EventHandler handler = btnBullets_Click;
 				ToolStripButton btnBullets = _btnBullets;
 				if (btnBullets != null)
 				{
-					btnBullets.Click -= value2;
+					btnBullets.Click -= handler;
 				}
 				_btnBullets = value;
 				btnBullets = _btnBullets;
 				if (btnBullets != null)
 				{
-					btnBullets.Click += value2;
+					btnBullets.Click += handler;
 				}
 			}
 		}
@@ -315,17 +315,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnBulletsOff_Click;
+				EventHandler handler = btnBulletsOff_Click;
 				ToolStripButton btnBulletsOff = _btnBulletsOff;
 				if (btnBulletsOff != null)
 				{
-					btnBulletsOff.Click -= value2;
+					btnBulletsOff.Click -= handler;
 				}
 				_btnBulletsOff = value;
 				btnBulletsOff = _btnBulletsOff;
 				if (btnBulletsOff != null)
 				{
-					btnBulletsOff.Click += value2;
+					btnBulletsOff.Click += handler;
 				}
 			}
 		}
@@ -352,17 +352,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnIndentLft_Click;
+				EventHandler handler = btnIndentLft_Click;
 				ToolStripButton btnIndentLft = _btnIndentLft;
 				if (btnIndentLft != null)
 				{
-					btnIndentLft.Click -= value2;
+					btnIndentLft.Click -= handler;
 				}
 				_btnIndentLft = value;
 				btnIndentLft = _btnIndentLft;
 				if (btnIndentLft != null)
 				{
-					btnIndentLft.Click += value2;
+					btnIndentLft.Click += handler;
 				}
 			}
 		}
@@ -376,17 +376,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnIndentRt_Click;
+				EventHandler handler = btnIndentRt_Click;
 				ToolStripButton btnIndentRt = _btnIndentRt;
 				if (btnIndentRt != null)
 				{
-					btnIndentRt.Click -= value2;
+					btnIndentRt.Click -= handler;
 				}
 				_btnIndentRt = value;
 				btnIndentRt = _btnIndentRt;
 				if (btnIndentRt != null)
 				{
-					btnIndentRt.Click += value2;
+					btnIndentRt.Click += handler;
 				}
 			}
 		}
@@ -413,17 +413,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnBold_Click;
+				EventHandler handler = btnBold_Click;
 				ToolStripButton btnBold = _btnBold;
 				if (btnBold != null)
 				{
-					btnBold.Click -= value2;
+					btnBold.Click -= handler;
 				}
 				_btnBold = value;
 				btnBold = _btnBold;
 				if (btnBold != null)
 				{
-					btnBold.Click += value2;
+					btnBold.Click += handler;
 				}
 			}
 		}
@@ -437,17 +437,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnItalic_Click;
+				EventHandler handler = btnItalic_Click;
 				ToolStripButton btnItalic = _btnItalic;
 				if (btnItalic != null)
 				{
-					btnItalic.Click -= value2;
+					btnItalic.Click -= handler;
 				}
 				_btnItalic = value;
 				btnItalic = _btnItalic;
 				if (btnItalic != null)
 				{
-					btnItalic.Click += value2;
+					btnItalic.Click += handler;
 				}
 			}
 		}
@@ -461,17 +461,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnUnderline_Click;
+				EventHandler handler = btnUnderline_Click;
 				ToolStripButton btnUnderline = _btnUnderline;
 				if (btnUnderline != null)
 				{
-					btnUnderline.Click -= value2;
+					btnUnderline.Click -= handler;
 				}
 				_btnUnderline = value;
 				btnUnderline = _btnUnderline;
 				if (btnUnderline != null)
 				{
-					btnUnderline.Click += value2;
+					btnUnderline.Click += handler;
 				}
 			}
 		}
@@ -485,17 +485,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnNormal_Click;
+				EventHandler handler = btnNormal_Click;
 				ToolStripButton btnNormal = _btnNormal;
 				if (btnNormal != null)
 				{
-					btnNormal.Click -= value2;
+					btnNormal.Click -= handler;
 				}
 				_btnNormal = value;
 				btnNormal = _btnNormal;
 				if (btnNormal != null)
 				{
-					btnNormal.Click += value2;
+					btnNormal.Click += handler;
 				}
 			}
 		}
@@ -522,17 +522,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnImage_Click;
+				EventHandler handler = btnImage_Click;
 				ToolStripButton btnImage = _btnImage;
 				if (btnImage != null)
 				{
-					btnImage.Click -= value2;
+					btnImage.Click -= handler;
 				}
 				_btnImage = value;
 				btnImage = _btnImage;
 				if (btnImage != null)
 				{
-					btnImage.Click += value2;
+					btnImage.Click += handler;
 				}
 			}
 		}
@@ -559,17 +559,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnUndo_Click;
+				EventHandler handler = btnUndo_Click;
 				ToolStripButton btnUndo = _btnUndo;
 				if (btnUndo != null)
 				{
-					btnUndo.Click -= value2;
+					btnUndo.Click -= handler;
 				}
 				_btnUndo = value;
 				btnUndo = _btnUndo;
 				if (btnUndo != null)
 				{
-					btnUndo.Click += value2;
+					btnUndo.Click += handler;
 				}
 			}
 		}
@@ -583,17 +583,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnRedo_Click;
+				EventHandler handler = btnRedo_Click;
 				ToolStripButton btnRedo = _btnRedo;
 				if (btnRedo != null)
 				{
-					btnRedo.Click -= value2;
+					btnRedo.Click -= handler;
 				}
 				_btnRedo = value;
 				btnRedo = _btnRedo;
 				if (btnRedo != null)
 				{
-					btnRedo.Click += value2;
+					btnRedo.Click += handler;
 				}
 			}
 		}
@@ -620,17 +620,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnFind_Click;
+				EventHandler handler = btnFind_Click;
 				ToolStripButton btnFind = _btnFind;
 				if (btnFind != null)
 				{
-					btnFind.Click -= value2;
+					btnFind.Click -= handler;
 				}
 				_btnFind = value;
 				btnFind = _btnFind;
 				if (btnFind != null)
 				{
-					btnFind.Click += value2;
+					btnFind.Click += handler;
 				}
 			}
 		}
@@ -644,17 +644,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnReplace_Click;
+				EventHandler handler = btnReplace_Click;
 				ToolStripButton btnReplace = _btnReplace;
 				if (btnReplace != null)
 				{
-					btnReplace.Click -= value2;
+					btnReplace.Click -= handler;
 				}
 				_btnReplace = value;
 				btnReplace = _btnReplace;
 				if (btnReplace != null)
 				{
-					btnReplace.Click += value2;
+					btnReplace.Click += handler;
 				}
 			}
 		}
@@ -668,17 +668,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = cboFont_TextChanged;
+				EventHandler handler = cboFont_TextChanged;
 				ToolStripComboBox cboFont = _cboFont;
 				if (cboFont != null)
 				{
-					cboFont.TextChanged -= value2;
+					cboFont.TextChanged -= handler;
 				}
 				_cboFont = value;
 				cboFont = _cboFont;
 				if (cboFont != null)
 				{
-					cboFont.TextChanged += value2;
+					cboFont.TextChanged += handler;
 				}
 			}
 		}
@@ -692,17 +692,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = cboFontSize_TextChanged;
+				EventHandler handler = cboFontSize_TextChanged;
 				ToolStripComboBox cboFontSize = _cboFontSize;
 				if (cboFontSize != null)
 				{
-					cboFontSize.TextChanged -= value2;
+					cboFontSize.TextChanged -= handler;
 				}
 				_cboFontSize = value;
 				cboFontSize = _cboFontSize;
 				if (cboFontSize != null)
 				{
-					cboFontSize.TextChanged += value2;
+					cboFontSize.TextChanged += handler;
 				}
 			}
 		}
@@ -716,17 +716,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnScan_Click;
+				EventHandler handler = btnScan_Click;
 				ToolStripButton btnScan = _btnScan;
 				if (btnScan != null)
 				{
-					btnScan.Click -= value2;
+					btnScan.Click -= handler;
 				}
 				_btnScan = value;
 				btnScan = _btnScan;
 				if (btnScan != null)
 				{
-					btnScan.Click += value2;
+					btnScan.Click += handler;
 				}
 			}
 		}
@@ -740,17 +740,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				ToolStripItemClickedEventHandler value2 = mnuScan_ItemClicked;
+				ToolStripItemClickedEventHandler handler = mnuScan_ItemClicked;
 				ContextMenuStrip mnuScan = _mnuScan;
 				if (mnuScan != null)
 				{
-					mnuScan.ItemClicked -= value2;
+					mnuScan.ItemClicked -= handler;
 				}
 				_mnuScan = value;
 				mnuScan = _mnuScan;
 				if (mnuScan != null)
 				{
-					mnuScan.ItemClicked += value2;
+					mnuScan.ItemClicked += handler;
 				}
 			}
 		}
@@ -803,17 +803,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnMergeFlds_Click;
+				EventHandler handler = btnMergeFlds_Click;
 				ToolStripButton btnMergeFlds = _btnMergeFlds;
 				if (btnMergeFlds != null)
 				{
-					btnMergeFlds.Click -= value2;
+					btnMergeFlds.Click -= handler;
 				}
 				_btnMergeFlds = value;
 				btnMergeFlds = _btnMergeFlds;
 				if (btnMergeFlds != null)
 				{
-					btnMergeFlds.Click += value2;
+					btnMergeFlds.Click += handler;
 				}
 			}
 		}
@@ -827,17 +827,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnSpellCheck_Click;
+				EventHandler handler = btnSpellCheck_Click;
 				ToolStripButton btnSpellCheck = _btnSpellCheck;
 				if (btnSpellCheck != null)
 				{
-					btnSpellCheck.Click -= value2;
+					btnSpellCheck.Click -= handler;
 				}
 				_btnSpellCheck = value;
 				btnSpellCheck = _btnSpellCheck;
 				if (btnSpellCheck != null)
 				{
-					btnSpellCheck.Click += value2;
+					btnSpellCheck.Click += handler;
 				}
 			}
 		}
@@ -890,17 +890,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnSpace_Click;
+				EventHandler handler = btnSpace_Click;
 				ToolStripButton btnSpace = _btnSpace;
 				if (btnSpace != null)
 				{
-					btnSpace.Click -= value2;
+					btnSpace.Click -= handler;
 				}
 				_btnSpace = value;
 				btnSpace = _btnSpace;
 				if (btnSpace != null)
 				{
-					btnSpace.Click += value2;
+					btnSpace.Click += handler;
 				}
 			}
 		}
@@ -927,17 +927,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = miSpace1_Click;
+				EventHandler handler = miSpace1_Click;
 				ToolStripMenuItem miSpace = _miSpace1;
 				if (miSpace != null)
 				{
-					miSpace.Click -= value2;
+					miSpace.Click -= handler;
 				}
 				_miSpace1 = value;
 				miSpace = _miSpace1;
 				if (miSpace != null)
 				{
-					miSpace.Click += value2;
+					miSpace.Click += handler;
 				}
 			}
 		}
@@ -951,17 +951,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = miSpace15_Click;
+				EventHandler handler = miSpace15_Click;
 				ToolStripMenuItem miSpace = _miSpace15;
 				if (miSpace != null)
 				{
-					miSpace.Click -= value2;
+					miSpace.Click -= handler;
 				}
 				_miSpace15 = value;
 				miSpace = _miSpace15;
 				if (miSpace != null)
 				{
-					miSpace.Click += value2;
+					miSpace.Click += handler;
 				}
 			}
 		}
@@ -975,17 +975,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = miSpace2_Click;
+				EventHandler handler = miSpace2_Click;
 				ToolStripMenuItem miSpace = _miSpace2;
 				if (miSpace != null)
 				{
-					miSpace.Click -= value2;
+					miSpace.Click -= handler;
 				}
 				_miSpace2 = value;
 				miSpace = _miSpace2;
 				if (miSpace != null)
 				{
-					miSpace.Click += value2;
+					miSpace.Click += handler;
 				}
 			}
 		}
@@ -1012,17 +1012,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnReColor_Click;
+				EventHandler handler = btnReColor_Click;
 				ToolStripButton btnReColor = _btnReColor;
 				if (btnReColor != null)
 				{
-					btnReColor.Click -= value2;
+					btnReColor.Click -= handler;
 				}
 				_btnReColor = value;
 				btnReColor = _btnReColor;
 				if (btnReColor != null)
 				{
-					btnReColor.Click += value2;
+					btnReColor.Click += handler;
 				}
 			}
 		}
@@ -1036,17 +1036,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = btnFontApplyDefault_Click;
+				EventHandler handler = btnFontApplyDefault_Click;
 				ToolStripButton btnFontApplyDefault = _btnFontApplyDefault;
 				if (btnFontApplyDefault != null)
 				{
-					btnFontApplyDefault.Click -= value2;
+					btnFontApplyDefault.Click -= handler;
 				}
 				_btnFontApplyDefault = value;
 				btnFontApplyDefault = _btnFontApplyDefault;
 				if (btnFontApplyDefault != null)
 				{
-					btnFontApplyDefault.Click += value2;
+					btnFontApplyDefault.Click += handler;
 				}
 			}
 		}
@@ -1060,17 +1060,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = miFontSetDefault_Click;
+				EventHandler handler = miFontSetDefault_Click;
 				ToolStripButton miFontSetDefault = _miFontSetDefault;
 				if (miFontSetDefault != null)
 				{
-					miFontSetDefault.Click -= value2;
+					miFontSetDefault.Click -= handler;
 				}
 				_miFontSetDefault = value;
 				miFontSetDefault = _miFontSetDefault;
 				if (miFontSetDefault != null)
 				{
-					miFontSetDefault.Click += value2;
+					miFontSetDefault.Click += handler;
 				}
 			}
 		}
@@ -1354,17 +1354,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				dlgFloater.ListItemSelectedEventHandler value2 = _dlgFlds_ListItemSelected;
+				dlgFloater.ListItemSelectedEventHandler handler = _dlgFlds_ListItemSelected;
 				dlgFloater dlgFlds = __dlgFlds;
 				if (dlgFlds != null)
 				{
-					dlgFlds.ListItemSelected -= value2;
+					dlgFlds.ListItemSelected -= handler;
 				}
 				__dlgFlds = value;
 				dlgFlds = __dlgFlds;
 				if (dlgFlds != null)
 				{
-					dlgFlds.ListItemSelected += value2;
+					dlgFlds.ListItemSelected += handler;
 				}
 			}
 		}
@@ -1378,17 +1378,17 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				objScanner.ImageScannedEventHandler value2 = gScan_ImageScanned;
+				objScanner.ImageScannedEventHandler handler = gScan_ImageScanned;
 				objScanner gScan = _gScan;
 				if (gScan != null)
 				{
-					gScan.ImageScanned -= value2;
+					gScan.ImageScanned -= handler;
 				}
 				_gScan = value;
 				gScan = _gScan;
 				if (gScan != null)
 				{
-					gScan.ImageScanned += value2;
+					gScan.ImageScanned += handler;
 				}
 			}
 		}
@@ -1402,23 +1402,23 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = _richTxtCtrl_ModifiedChanged;
-				KeyEventHandler value3 = _richTxtCtrl_KeyDown;
-				EventHandler value4 = _richTxtCtrl_SelectionChanged;
+				EventHandler modifiedChangedHandler = _richTxtCtrl_ModifiedChanged;
+				KeyEventHandler keyDownHandler = _richTxtCtrl_KeyDown;
+				EventHandler selectionChangedHandler = _richTxtCtrl_SelectionChanged;
 				CtrlRTFI richTxtCtrl = __richTxtCtrl;
 				if (richTxtCtrl != null)
 				{
-					richTxtCtrl.ModifiedChanged -= value2;
-					richTxtCtrl.KeyDown -= value3;
-					richTxtCtrl.SelectionChanged -= value4;
+					richTxtCtrl.ModifiedChanged -= modifiedChangedHandler;
+					richTxtCtrl.KeyDown -= keyDownHandler;
+					richTxtCtrl.SelectionChanged -= selectionChangedHandler;
 				}
 				__richTxtCtrl = value;
 				richTxtCtrl = __richTxtCtrl;
 				if (richTxtCtrl != null)
 				{
-					richTxtCtrl.ModifiedChanged += value2;
-					richTxtCtrl.KeyDown += value3;
-					richTxtCtrl.SelectionChanged += value4;
+					richTxtCtrl.ModifiedChanged += modifiedChangedHandler;
+					richTxtCtrl.KeyDown += keyDownHandler;
+					richTxtCtrl.SelectionChanged += selectionChangedHandler;
 				}
 			}
 		}
@@ -1432,20 +1432,20 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				PrintEventHandler value2 = PrintDocument1_BeginPrint;
-				PrintPageEventHandler value3 = PrintDocument1_PrintPage;
+				PrintEventHandler beginPrintHandler = PrintDocument1_BeginPrint;
+				PrintPageEventHandler printPageHandler = PrintDocument1_PrintPage;
 				PrintDocument printDocument = _PrintDocument1;
 				if (printDocument != null)
 				{
-					printDocument.BeginPrint -= value2;
-					printDocument.PrintPage -= value3;
+					printDocument.BeginPrint -= beginPrintHandler;
+					printDocument.PrintPage -= printPageHandler;
 				}
 				_PrintDocument1 = value;
 				printDocument = _PrintDocument1;
 				if (printDocument != null)
 				{
-					printDocument.BeginPrint += value2;
-					printDocument.PrintPage += value3;
+					printDocument.BeginPrint += beginPrintHandler;
+					printDocument.PrintPage += printPageHandler;
 				}
 			}
 		}
@@ -1459,20 +1459,20 @@ namespace BaseCode6
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				dlgPrintPreview.StoreInMailboxEventHandler value2 = myPreview_StoreInMailbox;
-				dlgPrintPreview.SendEmailEventHandler value3 = myPreview_SendEmail;
+				dlgPrintPreview.StoreInMailboxEventHandler storeInMailboxHandler = myPreview_StoreInMailbox;
+				dlgPrintPreview.SendEmailEventHandler sendEmailHandler = myPreview_SendEmail;
 				dlgPrintPreview preview = _myPreview;
 				if (preview != null)
 				{
-					preview.StoreInMailbox -= value2;
-					preview.SendEmail -= value3;
+					preview.StoreInMailbox -= storeInMailboxHandler;
+					preview.SendEmail -= sendEmailHandler;
 				}
 				_myPreview = value;
 				preview = _myPreview;
 				if (preview != null)
 				{
-					preview.StoreInMailbox += value2;
-					preview.SendEmail += value3;
+					preview.StoreInMailbox += storeInMailboxHandler;
+					preview.SendEmail += sendEmailHandler;
 				}
 			}
 		}
@@ -1536,10 +1536,10 @@ namespace BaseCode6
 				{
 					// The control is only ever enlarged, never shrunk, so that it holds the text
 					// box plus the bottom margin.
-					int num = _richTxtCtrl.Height + _btmMargin;
-					if (Height < num)
+					int neededHeight = _richTxtCtrl.Height + _btmMargin;
+					if (Height < neededHeight)
 					{
-						Height = num;
+						Height = neededHeight;
 					}
 				}
 			}
@@ -1613,26 +1613,26 @@ namespace BaseCode6
 			}
 			set
 			{
-				string[] array = value.Split(_delimPipe[0]);
+				string[] margins = value.Split(_delimPipe[0]);
 				// Fewer than four fields leaves every margin unchanged. Each non-numeric field
 				// keeps its previous value, while the numeric ones still apply.
-				if (array.GetUpperBound(0) >= 3)
+				if (margins.GetUpperBound(0) >= 3)
 				{
-					if (Versioned.IsNumeric(array[0]))
+					if (Versioned.IsNumeric(margins[0]))
 					{
-						_rightMargin = Conversions.ToInteger(array[0]);
+						_rightMargin = Conversions.ToInteger(margins[0]);
 					}
-					if (Versioned.IsNumeric(array[1]))
+					if (Versioned.IsNumeric(margins[1]))
 					{
-						_leftMargin = Conversions.ToInteger(array[1]);
+						_leftMargin = Conversions.ToInteger(margins[1]);
 					}
-					if (Versioned.IsNumeric(array[2]))
+					if (Versioned.IsNumeric(margins[2]))
 					{
-						_topMargin = Conversions.ToInteger(array[2]);
+						_topMargin = Conversions.ToInteger(margins[2]);
 					}
-					if (Versioned.IsNumeric(array[3]))
+					if (Versioned.IsNumeric(margins[3]))
 					{
-						_btmMargin = Conversions.ToInteger(array[3]);
+						_btmMargin = Conversions.ToInteger(margins[3]);
 					}
 					PrintDocument1.DefaultPageSettings.Margins.Left = _leftMargin;
 					PrintDocument1.DefaultPageSettings.Margins.Right = _rightMargin;
@@ -2229,7 +2229,7 @@ namespace BaseCode6
 
 		private void SetupInterface()
 		{
-			int num = 0;
+			int fontSize = 0;
 			try
 			{
 				// The text control is placed inside the page panel, and PageSizeChanged then sizes
@@ -2253,26 +2253,26 @@ namespace BaseCode6
 				// Size choices run 6 to 12 in steps of 1, then 14 to 72 in steps of 2, giving 7 +
 				// 30 = 37 entries. Sizes outside this list are not reflected back by
 				// SelectionChanged.
-				num = 6;
+				fontSize = 6;
 				do
 				{
-					toolStripComboBox2.Items.Add(num.ToString());
+					toolStripComboBox2.Items.Add(fontSize.ToString());
 					checked
 					{
-						num += 1;
+						fontSize += 1;
 					}
 				}
-				while (num <= 12);
-				num = 14;
+				while (fontSize <= 12);
+				fontSize = 14;
 				do
 				{
-					toolStripComboBox2.Items.Add(num.ToString());
+					toolStripComboBox2.Items.Add(fontSize.ToString());
 					checked
 					{
-						num += 2;
+						fontSize += 2;
 					}
 				}
-				while (num <= 72);
+				while (fontSize <= 72);
 				toolStripComboBox2 = null;
 				// The scanner is given this control's window handle, which forces the handle to be
 				// created during construction.
@@ -2293,7 +2293,7 @@ namespace BaseCode6
 		/// </summary>
 		private void PageSizeChanged()
 		{
-			int num = 850;
+			int pageWidth = 850;
 			try
 			{
 				// PageSizeChanged can run from OrientationSetting or Resize before the constructor
@@ -2302,10 +2302,10 @@ namespace BaseCode6
 				{
 					if (_orientation == 1)
 					{
-						num = 1100;
+						pageWidth = 1100;
 					}
 					Panel panel = pnlPage;
-					panel.Width = num;
+					panel.Width = pageWidth;
 					checked
 					{
 						// The panel fills the control's height below its own top, minus a 10-pixel
@@ -2331,7 +2331,7 @@ namespace BaseCode6
 						// default margins of 100 this is 850 - 200 = 650, or 900 in landscape.
 						// Margins totalling more than the sheet width give a negative width inside
 						// the checked block; the catch only logs that error.
-						richTxtCtrl.Width = num - _leftMargin - _rightMargin;
+						richTxtCtrl.Width = pageWidth - _leftMargin - _rightMargin;
 						richTxtCtrl.Height = pnlPage.Height - _btmMargin - _topMargin;
 						richTxtCtrl.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 					}
@@ -2457,7 +2457,7 @@ namespace BaseCode6
 		private void ShowMergeFields()
 		{
 			ArrayList arrayList = new ArrayList();
-			string text = "Double-Click To Insert A Field";
+			string listTitle = "Double-Click To Insert A Field";
 			try
 			{
 				// The field list opens only after setup has finished and btnMergeFlds has set
@@ -2488,22 +2488,22 @@ namespace BaseCode6
 				// fields in alphabetical order.
 				if (_mergeFields.Length > 0)
 				{
-					string[] array = _mergeFields.Split(_delimPipe[0]);
+					string[] fieldNames = _mergeFields.Split(_delimPipe[0]);
 					checked
 					{
-						Array.Sort(array);
-						int upperBound = array.GetUpperBound(0);
+						Array.Sort(fieldNames);
+						int upperBound = fieldNames.GetUpperBound(0);
 						for (int i = 0; i <= upperBound; i++)
 						{
 							// This is a substring test on the system fields string, so a merge
 							// field whose name appears inside any system field name is also left
 							// out.
-							if (!_sysFields.Contains(array[i]))
+							if (!_sysFields.Contains(fieldNames[i]))
 							{
-								arrayList.Add(array[i]);
+								arrayList.Add(fieldNames[i]);
 							}
 						}
-						array = null;
+						fieldNames = null;
 					}
 				}
 				// A new floater is created only when there is none or the previous one was closed
@@ -2517,7 +2517,7 @@ namespace BaseCode6
 					_dlgFlds = new dlgFloater();
 				}
 				System.Windows.Forms.Form parentForm = ParentForm;
-				_dlgFlds.ShowFloaterListBox(ref parentForm, arrayList, "", text, null, false, true, false, false, false);
+				_dlgFlds.ShowFloaterListBox(ref parentForm, arrayList, "", listTitle, null, false, true, false, false, false);
 			}
 			catch (Exception ex)
 			{
@@ -2629,7 +2629,7 @@ namespace BaseCode6
 
 		private void ShowPageSetupDlg()
 		{
-			bool flag = _orientation == 1;
+			bool isLandscape = _orientation == 1;
 			System.Windows.Forms.PageSetupDialog pageSetupDialog1 = PageSetupDialog1;
 			// The margins and orientation are pushed into the dialog before it opens, so it shows
 			// the values this control is using.
@@ -2638,7 +2638,7 @@ namespace BaseCode6
 			pageSetupDialog1.PageSettings.Margins.Right = _rightMargin;
 			pageSetupDialog1.PageSettings.Margins.Top = _topMargin;
 			pageSetupDialog1.PageSettings.Margins.Bottom = _btmMargin;
-			pageSetupDialog1.PageSettings.Landscape = flag;
+			pageSetupDialog1.PageSettings.Landscape = isLandscape;
 			// Values are copied back only on OK, and the orientation is rederived from Landscape
 			// so that _orientation stays 0 or 1.
 			if (pageSetupDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -2664,7 +2664,7 @@ namespace BaseCode6
 
 		private void myPreview_StoreInMailbox(bool attachAsWordDoc)
 		{
-			string text = "";
+			string tempFile = "";
 			string prefix = "Document1";
 			string ext = ".rtf";
 			try
@@ -2683,15 +2683,15 @@ namespace BaseCode6
 					{
 						ext = ".doc";
 					}
-					text = gFiles.CreateTempDirTempFile(ext, prefix, "");
-					_richTxtCtrl.SaveFile(text);
+					tempFile = gFiles.CreateTempDirTempFile(ext, prefix, "");
+					_richTxtCtrl.SaveFile(tempFile);
 				}
 				else
 				{
-					text = gFiles.CreateTempDirTempFile(".txt", prefix, "");
-					_richTxtCtrl.SaveFile(text, RichTextBoxStreamType.PlainText);
+					tempFile = gFiles.CreateTempDirTempFile(".txt", prefix, "");
+					_richTxtCtrl.SaveFile(tempFile, RichTextBoxStreamType.PlainText);
 				}
-				gMailbox.AddFileToMailbox(text, "", "");
+				gMailbox.AddFileToMailbox(tempFile, "", "");
 			}
 			catch (Exception ex)
 			{
@@ -2704,18 +2704,18 @@ namespace BaseCode6
 
 		private void myPreview_SendEmail(bool attachAsWordDocument = false)
 		{
-			string text = "";
-			string text2 = "Document1";
-			string text3 = "See Attached File";
+			string tempFile = "";
+			string prefix = "Document1";
+			string subject = "See Attached File";
 			string ext = ".rtf";
 			try
 			{
 				if (_documentName.Length > 0)
 				{
-					text2 = _documentName;
+					prefix = _documentName;
 					// The document name also becomes the message subject when set; otherwise the
 					// default text is used.
-					text3 = _documentName;
+					subject = _documentName;
 				}
 				if (_textIsRTF)
 				{
@@ -2723,18 +2723,18 @@ namespace BaseCode6
 					{
 						ext = ".doc";
 					}
-					text = gFiles.CreateTempDirTempFile(ext, text2, "");
-					_richTxtCtrl.SaveFile(text);
+					tempFile = gFiles.CreateTempDirTempFile(ext, prefix, "");
+					_richTxtCtrl.SaveFile(tempFile);
 				}
 				else
 				{
-					text = gFiles.CreateTempDirTempFile(".txt", text2, "");
-					_richTxtCtrl.SaveFile(text, RichTextBoxStreamType.PlainText);
+					tempFile = gFiles.CreateTempDirTempFile(".txt", prefix, "");
+					_richTxtCtrl.SaveFile(tempFile, RichTextBoxStreamType.PlainText);
 				}
 				ArrayList arrayList = new ArrayList();
-				arrayList.Add(text);
+				arrayList.Add(tempFile);
 				// A failed send only plays the exclamation sound; no message is shown.
-				if (!gMSOutlook.SendEmailMessage("", text3, "", arrayList, "", "", true, "HTML"))
+				if (!gMSOutlook.SendEmailMessage("", subject, "", arrayList, "", "", true, "HTML"))
 				{
 					My.MyProject.Computer.Audio.PlaySystemSound(System.Media.SystemSounds.Exclamation);
 				}
@@ -2749,10 +2749,10 @@ namespace BaseCode6
 
 		private void ExportFile()
 		{
-			string text = gDialogs.ShowSaveDialog("Export Document as RTF File", ".rtf", "", "", true, "");
-			if (text.Length > 0)
+			string fileName = gDialogs.ShowSaveDialog("Export Document as RTF File", ".rtf", "", "", true, "");
+			if (fileName.Length > 0)
 			{
-				_richTxtCtrl.SaveFile(text);
+				_richTxtCtrl.SaveFile(fileName);
 			}
 		}
 
@@ -2831,18 +2831,18 @@ namespace BaseCode6
 			{
 				font = _richTxtCtrl.Font;
 			}
-			string text = cboFont.Text;
-			string text2 = cboFontSize.Text;
+			string fontName = cboFont.Text;
+			string fontSizeText = cboFontSize.Text;
 			// A non-numeric size box falls back to 10 points. The size is converted to an integer,
 			// so a fractional size is rounded off.
-			int num = 10;
-			if (Versioned.IsNumeric(text2))
+			int fontSize = 10;
+			if (Versioned.IsNumeric(fontSizeText))
 			{
-				num = Conversions.ToInteger(text2);
+				fontSize = Conversions.ToInteger(fontSizeText);
 			}
 			// The family name comes straight from the combo text, which can be partial while the
 			// user is typing into it.
-			return new System.Drawing.Font(text, num, font.Style);
+			return new System.Drawing.Font(fontName, fontSize, font.Style);
 		}
 
 		private void ShowItalicText()
@@ -2887,17 +2887,17 @@ namespace BaseCode6
 
 		private void RightIndentText()
 		{
-			int num = _richTxtCtrl.SelectionIndent;
+			int indent = _richTxtCtrl.SelectionIndent;
 			checked
 			{
 				// The indent decreases by 5 pixels and is clamped at 0, so the indent never goes
 				// negative.
-				num -= 5;
-				if (num < 0)
+				indent -= 5;
+				if (indent < 0)
 				{
-					num = 0;
+					indent = 0;
 				}
-				_richTxtCtrl.SelectionIndent = num;
+				_richTxtCtrl.SelectionIndent = indent;
 			}
 		}
 
@@ -3008,16 +3008,16 @@ namespace BaseCode6
 			try
 			{
 				ProjectData.ClearProjectError();
-				string text = cboFont.Text;
-				string text2 = cboFontSize.Text;
+				string fontName = cboFont.Text;
+				string fontSize = cboFontSize.Text;
 				// Both the name and the size must be non-empty. They are saved to preferences and
 				// also cached for btnFontApplyDefault.
-				if (text.Length > 0 & text2.Length > 0)
+				if (fontName.Length > 0 & fontSize.Length > 0)
 				{
-					gPrefs.SaveSetting(_sectionKey, "DefaultFontName", text, false);
-					gPrefs.SaveSetting(_sectionKey, "DefaultFontSize", text2, false);
-					_defaultFontName = text;
-					_defaultFontSize = text2;
+					gPrefs.SaveSetting(_sectionKey, "DefaultFontName", fontName, false);
+					gPrefs.SaveSetting(_sectionKey, "DefaultFontSize", fontSize, false);
+					_defaultFontName = fontName;
+					_defaultFontSize = fontSize;
 				}
 			}
 			catch (Exception ex)
@@ -3047,7 +3047,7 @@ namespace BaseCode6
 
 		private void FindReplaceText()
 		{
-			int num = 1;
+			int startPos = 1;
 			// Binary compare makes replace case-sensitive, which matches the prompt wording;
 			// FindText uses Text compare and is case-insensitive.
 			CompareMethod compare = CompareMethod.Binary;
@@ -3061,12 +3061,12 @@ namespace BaseCode6
 				// On a repeat search the start is moved past the current match. InStr is
 				// one-based, so SelectionStart + 1 is the match itself and + 2 skips its first
 				// character; this stops the same hit from being found again.
-				num = checked(_richTxtCtrl.SelectionStart + 2);
+				startPos = checked(_richTxtCtrl.SelectionStart + 2);
 			}
 			// InStr returns a one-based position, or 0 when there is no match, which is why Select
-			// later uses num2 - 1. For example, "abc" found at the start of the text returns 1 and
+			// later uses matchPos - 1. For example, "abc" found at the start of the text returns 1 and
 			// selects from index 0.
-			int num2 = Strings.InStr(num, _richTxtCtrl.Text, _searchText, compare);
+			int matchPos = Strings.InStr(startPos, _richTxtCtrl.Text, _searchText, compare);
 			// The search runs before this emptiness check, so an empty search text is passed to
 			// InStr before the method returns.
 			if (!(_searchText.Length > 0 | _replaceText.Length > 0))
@@ -3075,7 +3075,7 @@ namespace BaseCode6
 			}
 			checked
 			{
-				if (num2 == 0)
+				if (matchPos == 0)
 				{
 					MessageBox.Show("Text '" + _searchText + "' not found", "Text Not Found", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					// A miss clears the search and replacement text, so the next Ctrl+F or Ctrl+H
@@ -3086,13 +3086,13 @@ namespace BaseCode6
 				}
 				else
 				{
-					_richTxtCtrl.Select(num2 - 1, _searchText.Length);
+					_richTxtCtrl.Select(matchPos - 1, _searchText.Length);
 					_richTxtCtrl.ScrollToCaret();
 					// The replacement overwrites the selection, and then the replaced span is
 					// selected again using the replacement's own length, so the next search starts
 					// from the new text.
 					_richTxtCtrl.SelectedText = _replaceText;
-					_richTxtCtrl.Select(num2 - 1, _replaceText.Length);
+					_richTxtCtrl.Select(matchPos - 1, _replaceText.Length);
 					_findAction = "replace";
 				}
 			}
@@ -3100,7 +3100,7 @@ namespace BaseCode6
 
 		private void FindText()
 		{
-			int num = 1;
+			int startPos = 1;
 			CompareMethod compare = CompareMethod.Text;
 			if (_searchText.Length == 0)
 			{
@@ -3108,16 +3108,16 @@ namespace BaseCode6
 			}
 			else
 			{
-				num = checked(_richTxtCtrl.SelectionStart + 2);
+				startPos = checked(_richTxtCtrl.SelectionStart + 2);
 			}
-			int num2 = Strings.InStr(num, _richTxtCtrl.Text, _searchText, compare);
+			int matchPos = Strings.InStr(startPos, _richTxtCtrl.Text, _searchText, compare);
 			if (!(_searchText.Length > 0))
 			{
 				return;
 			}
 			checked
 			{
-				if (num2 == 0)
+				if (matchPos == 0)
 				{
 					MessageBox.Show("Text '" + _searchText + "' not found", "Text Not Found", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					_findAction = "";
@@ -3126,7 +3126,7 @@ namespace BaseCode6
 				}
 				else
 				{
-					_richTxtCtrl.Select(num2 - 1, _searchText.Length);
+					_richTxtCtrl.Select(matchPos - 1, _searchText.Length);
 					_richTxtCtrl.ScrollToCaret();
 					_findAction = "find";
 				}
@@ -3169,10 +3169,10 @@ namespace BaseCode6
 				{
 					// The size is rounded to the nearest whole number before the lookup. For
 					// example, 10.5 becomes 10 under banker's rounding, and 11.5 becomes 12.
-					int num = (int)Math.Round((double)selectionFont.Size);
-					if (cboFontSize.Items.Contains(num.ToString()))
+					int roundedSize = (int)Math.Round((double)selectionFont.Size);
+					if (cboFontSize.Items.Contains(roundedSize.ToString()))
 					{
-						cboFontSize.Text = num.ToString();
+						cboFontSize.Text = roundedSize.ToString();
 					}
 				}
 			}
@@ -3302,12 +3302,12 @@ namespace BaseCode6
 		private void mnuScan_ItemClicked(object sender, System.Windows.Forms.ToolStripItemClickedEventArgs e)
 		{
 			mnuScan.Close();
-			string text = e.ClickedItem.Text;
+			string itemText = e.ClickedItem.Text;
 			// Menu items are matched by their visible text, so renaming a menu item stops that
 			// action from running.
-			if (Operators.CompareString(text, "Select Scanner", TextCompare: false) != 0)
+			if (Operators.CompareString(itemText, "Select Scanner", TextCompare: false) != 0)
 			{
-				if (Operators.CompareString(text, "Scan Image", TextCompare: false) == 0)
+				if (Operators.CompareString(itemText, "Scan Image", TextCompare: false) == 0)
 				{
 					gScan.StartScanner();
 				}
@@ -3411,10 +3411,10 @@ namespace BaseCode6
 		{
 			checked
 			{
-				int num = (int)Math.Round((double)GetCurrentFont().Size);
+				int fontSize = (int)Math.Round((double)GetCurrentFont().Size);
 				// One and a half spacing is half the rounded font size plus 2. For example, size
 				// 10 gives 5 + 2 = 7 and size 9 gives 4 + 2 = 6, because 4.5 rounds to even.
-				_richTxtCtrl.SelectionCharOffset = (int)Math.Round((double)num / 2.0) + 2;
+				_richTxtCtrl.SelectionCharOffset = (int)Math.Round((double)fontSize / 2.0) + 2;
 			}
 		}
 
@@ -3448,13 +3448,13 @@ namespace BaseCode6
 				// When Word was not available at construction, this does nothing.
 				if (_spellCheckEnabled)
 				{
-					string text = _richTxtCtrl.Text;
-					string text2 = _richTxtCtrl.Rtf;
+					string plainText = _richTxtCtrl.Text;
+					string rtfText = _richTxtCtrl.Rtf;
 					// The Rtf is replaced only when the dialog reports success; the plain-text
 					// result is not used.
-					if (gDialogs.ShowSpellCheck(ref text, ref text2))
+					if (gDialogs.ShowSpellCheck(ref plainText, ref rtfText))
 					{
-						_richTxtCtrl.Rtf = text2;
+						_richTxtCtrl.Rtf = rtfText;
 					}
 				}
 			}
