@@ -24,22 +24,22 @@ namespace BaseCode6
 				InitializeGeneralUtilities();
 				// The saved tab index falls back to 0 when it is empty, not numeric, or past the
 				// last tab. A negative number passes these checks.
-				string text = gPrefs.ReadSetting(this._sectionKey, "SelectedTab", false);
-				if (text.Length == 0)
+				string selectedTab = gPrefs.ReadSetting(this._sectionKey, "SelectedTab", false);
+				if (selectedTab.Length == 0)
 				{
-					text = "0";
+					selectedTab = "0";
 				}
-				if (!Versioned.IsNumeric(text))
+				if (!Versioned.IsNumeric(selectedTab))
 				{
-					text = "0";
+					selectedTab = "0";
 				}
 				// This check runs only after IsNumeric, so ToInteger does not fail on text.
-				if (Conversions.ToInteger(text) > this.TabControl1.TabCount - 1)
+				if (Conversions.ToInteger(selectedTab) > this.TabControl1.TabCount - 1)
 				{
-					text = "0";
+					selectedTab = "0";
 				}
 				TabControl tabControl1 = this.TabControl1;
-				tabControl1.SelectTab(Conversions.ToInteger(text));
+				tabControl1.SelectTab(Conversions.ToInteger(selectedTab));
 				this._isLoaded = true;
 				this.Show();
 			}
@@ -96,14 +96,14 @@ namespace BaseCode6
 
 		private void ReadFRSettings()
 		{
-			string text = "";
+			string projectPath = "";
 			try
 			{
 				this.txtFRFolder.Text = gPrefs.ReadSetting(this._sectionKey, "FR_Folder", false);
-				text = gPrefs.ReadSetting(this._sectionKey, "FR_Project", false);
-				if (text.Length > 0)
+				projectPath = gPrefs.ReadSetting(this._sectionKey, "FR_Project", false);
+				if (projectPath.Length > 0)
 				{
-					this.LoadFRProject(text);
+					this.LoadFRProject(projectPath);
 				}
 			}
 			catch (Exception exception)
@@ -153,20 +153,20 @@ namespace BaseCode6
 					// A missing file leaves the current list, path and label unchanged.
 					if (File.Exists(filePath))
 					{
-						string[] array = File.ReadAllLines(filePath);
+						string[] fileLines = File.ReadAllLines(filePath);
 						ListBox listBox = this.lstFRText;
 						// Sorted is set before adding, so the list shows the file's lines in
 						// alphabetical order, not file order. A later save writes them back in
 						// that sorted order.
 						listBox.Sorted = true;
 						listBox.Items.Clear();
-						string[] array2 = array;
-						foreach (string value in array2)
+						string[] lines = fileLines;
+						foreach (string line in lines)
 						{
-							listBox.Items.Add(value);
+							listBox.Items.Add(line);
 						}
 						listBox = null;
-						array = null;
+						fileLines = null;
 						this._lastFRProjectPath = filePath;
 						this._hasChanges = false;
 						this.lblProjectPath.Text = this._lastFRProjectPath;
@@ -189,33 +189,33 @@ namespace BaseCode6
 		private void SaveFRProject()
 		{
 			// If the dialog is cancelled it returns an empty string, and nothing is written.
-			string text = gDialogs.ShowSaveDialog("Save Project As..", "*.txt", this._lastFRProjectPath, "", true, "");
-			int num = 0;
+			string filePath = gDialogs.ShowSaveDialog("Save Project As..", "*.txt", this._lastFRProjectPath, "", true, "");
+			int index = 0;
 			try
 			{
-				if (text.Length > 0)
+				if (filePath.Length > 0)
 				{
-					string[] array = null;
+					string[] lines = null;
 					// The array has exactly one slot per item. Count - 1 + 1 is Count, so an empty
 					// list makes a zero-length array.
-					array = new string[this.lstFRText.Items.Count - 1 + 1];
+					lines = new string[this.lstFRText.Items.Count - 1 + 1];
 					ListBox listBox = this.lstFRText;
-					int num2 = listBox.Items.Count - 1;
-					num = 0;
-					while (num <= num2)
+					int lastIndex = listBox.Items.Count - 1;
+					index = 0;
+					while (index <= lastIndex)
 					{
-						array[num] = listBox.Items[num].ToString();
-						num++;
+						lines[index] = listBox.Items[index].ToString();
+						index++;
 					}
 					listBox = null;
-					if (File.Exists(text))
+					if (File.Exists(filePath))
 					{
 						// An existing file is deleted first, so WriteAllLines always starts from
 						// nothing.
-						File.Delete(text);
+						File.Delete(filePath);
 					}
-					File.WriteAllLines(text, array);
-					this._lastFRProjectPath = text;
+					File.WriteAllLines(filePath, lines);
+					this._lastFRProjectPath = filePath;
 					this.lblProjectPath.Text = this._lastFRProjectPath;
 					this._hasChanges = false;
 				}
@@ -231,14 +231,14 @@ namespace BaseCode6
 
 		private void btnFRBrowseFldr_Click(object sender, EventArgs e)
 		{
-			string text = this.txtFRFolder.Text;
-			string text2 = "";
+			string startFolder = this.txtFRFolder.Text;
+			string chosenFolder = "";
 			try
 			{
-				text2 = gDialogs.ShowOpenFolder("Choose the Top Level Folder to Search", text);
-				if (text2.Length > 0)
+				chosenFolder = gDialogs.ShowOpenFolder("Choose the Top Level Folder to Search", startFolder);
+				if (chosenFolder.Length > 0)
 				{
-					this.txtFRFolder.Text = text2;
+					this.txtFRFolder.Text = chosenFolder;
 				}
 			}
 			catch (Exception exception)
@@ -252,30 +252,30 @@ namespace BaseCode6
 
 		private void btnFRAddText_Click(object sender, EventArgs e)
 		{
-			string item = "";
-			string text = "";
+			string findText = "";
+			string replaceText = "";
 			dlgDataEntry2 dlgDataEntry = new dlgDataEntry2();
 			try
 			{
-				if (dlgDataEntry.ShowTwoFieldDataEntry(ref item, ref text, "Enter the Value to Find", "Enter the Value To Replace It", false, false))
+				if (dlgDataEntry.ShowTwoFieldDataEntry(ref findText, ref replaceText, "Enter the Value to Find", "Enter the Value To Replace It", false, false))
 				{
-					int num = item.Length + 10;
-					if (num < 60)
+					int padWidth = findText.Length + 10;
+					if (padWidth < 60)
 					{
-						num = 60;
+						padWidth = 60;
 					}
 					// Pads the find text to at least 60 characters, or its length plus 10, so the
 					// '=' columns line up in the list. For example, "Foo" gets padded to 60
 					// characters, and a 55-character find text gets padded to 65. Trimming both
 					// sides on read removes this padding, so find and replace texts lose any
 					// leading or trailing spaces.
-					string value = item.PadRight(num, ' ') + "=          " + text;
+					string entry = findText.PadRight(padWidth, ' ') + "=          " + replaceText;
 					ListBox listBox = this.lstFRText;
 					// An exact duplicate line is not added again. The same find text with a
 					// different replacement still gets added.
-					if (!listBox.Items.Contains(value))
+					if (!listBox.Items.Contains(entry))
 					{
-						listBox.Items.Add(value);
+						listBox.Items.Add(entry);
 						this._hasChanges = true;
 					}
 					listBox = null;
@@ -313,12 +313,12 @@ namespace BaseCode6
 
 		private void btnFROpenProj_Click(object sender, EventArgs e)
 		{
-			string text = gDialogs.ShowOpenDialog("Open Project..", "*.txt", this._lastFRProjectPath, false);
+			string filePath = gDialogs.ShowOpenDialog("Open Project..", "*.txt", this._lastFRProjectPath, false);
 			try
 			{
-				if (text.Length > 0)
+				if (filePath.Length > 0)
 				{
-					this.LoadFRProject(text);
+					this.LoadFRProject(filePath);
 				}
 			}
 			catch (Exception exception)
@@ -332,7 +332,7 @@ namespace BaseCode6
 
 		private void btnFRNewProject_Click(object sender, EventArgs e)
 		{
-			string text = this._lastFRProjectPath;
+			string projectPath = this._lastFRProjectPath;
 			try
 			{
 				if (this.lstFRText.Items.Count > 0 & this._hasChanges && MessageBox.Show("Do you want to save the Find/Replace values in this list?", "Save Project?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -343,14 +343,14 @@ namespace BaseCode6
 						return;
 					}
 				}
-				if (text.Length > 0)
+				if (projectPath.Length > 0)
 				{
-					string fileName = Path.GetFileName(text);
+					string fileName = Path.GetFileName(projectPath);
 					// Swaps the file name for "New_Project.txt", keeping the folder. Replace
 					// affects every occurrence of the name text in the path, so a folder with the
 					// same name changes too. When no project path exists, only the list is
 					// cleared.
-					text = (this._lastFRProjectPath = text.Replace(fileName, "New_Project.txt"));
+					projectPath = (this._lastFRProjectPath = projectPath.Replace(fileName, "New_Project.txt"));
 					this.lblProjectPath.Text = this._lastFRProjectPath;
 				}
 				this.lstFRText.Items.Clear();
@@ -372,10 +372,10 @@ namespace BaseCode6
 
 		private void btnFRRun_Click(object sender, EventArgs e)
 		{
-			string text = "";
-			List<string> list = new List<string>();
-			List<string> list2 = new List<string>();
-			int num = 0;
+			string folder = "";
+			List<string> findList = new List<string>();
+			List<string> replaceList = new List<string>();
+			int index = 0;
 			try
 			{
 				// The trimmed folder is written back, so a folder made only of spaces counts as
@@ -383,37 +383,37 @@ namespace BaseCode6
 				this.txtFRFolder.Text = this.txtFRFolder.Text.Trim();
 				if (this.txtFRFolder.Text.Length > 0)
 				{
-					text = this.txtFRFolder.Text;
+					folder = this.txtFRFolder.Text;
 					if (this.lstFRText.Items.Count > 0)
 					{
 						ListBox listBox = this.lstFRText;
-						int num2 = listBox.Items.Count - 1;
-						num = 0;
-						while (num <= num2)
+						int lastIndex = listBox.Items.Count - 1;
+						index = 0;
+						while (index <= lastIndex)
 						{
-							string text2 = listBox.Items[num].ToString();
+							string entry = listBox.Items[index].ToString();
 							// A stored item looks like "find<padding>=          replace". The
 							// padding is at least ten spaces, so the find part ends where ten
 							// spaces, '=' and ten spaces first occur, and the replace part starts
 							// after them. An item without that separator makes Substring throw,
 							// and that ends the whole run in the catch.
-							int sep = text2.IndexOf("          =          ");
-							string item = text2.Substring(0, sep).Trim();
-							string item2 = text2.Substring(sep + 21).Trim();
-							list.Add(item);
-							list2.Add(item2);
-							num++;
+							int sep = entry.IndexOf("          =          ");
+							string findText = entry.Substring(0, sep).Trim();
+							string replaceText = entry.Substring(sep + 21).Trim();
+							findList.Add(findText);
+							replaceList.Add(replaceText);
+							index++;
 						}
 						listBox = null;
-						if (list.Count > 0)
+						if (findList.Count > 0)
 						{
-							string text3 = "No files were updated.";
-							if (this.RunFindReplaceUtility(ref list, ref list2, text))
+							string message = "No files were updated.";
+							if (this.RunFindReplaceUtility(ref findList, ref replaceList, folder))
 							{
-								text3 = "All Updates have been made in the " + text + " directory.";
+								message = "All Updates have been made in the " + folder + " directory.";
 							}
 
-							MessageBox.Show(text3, "Utility Finished", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+							MessageBox.Show(message, "Utility Finished", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						}
 					}
 					else
@@ -439,10 +439,10 @@ namespace BaseCode6
 			{
 				// Runs on both the normal and the error paths. The early returns in the try still
 				// pass through here.
-				list.Clear();
-				list = null;
-				list2.Clear();
-				list2 = null;
+				findList.Clear();
+				findList = null;
+				replaceList.Clear();
+				replaceList = null;
 			}
 		}
 
@@ -453,29 +453,29 @@ namespace BaseCode6
 
 		private void ReformatListItems()
 		{
-			int num = 0;
+			int index = 0;
 			try
 			{
 				ListBox listBox = this.lstFRText;
-				int num2 = listBox.Items.Count - 1;
-				num = 0;
-				while (num <= num2)
+				int lastIndex = listBox.Items.Count - 1;
+				index = 0;
+				while (index <= lastIndex)
 				{
-					string text = listBox.Items[num].ToString();
+					string entry = listBox.Items[index].ToString();
 					// This parses items exactly as btnFRRun_Click does. Any item without the
 					// separator throws here, and items already rebuilt before that point keep
 					// their new formatting.
-					int sep = text.IndexOf("          =          ");
-					string item = text.Substring(0, sep).Trim();
-					string item2 = text.Substring(sep + 21).Trim();
-					int num3 = item.Length + 10;
-					if (num3 < 60)
+					int sep = entry.IndexOf("          =          ");
+					string findText = entry.Substring(0, sep).Trim();
+					string replaceText = entry.Substring(sep + 21).Trim();
+					int padWidth = findText.Length + 10;
+					if (padWidth < 60)
 					{
-						num3 = 60;
+						padWidth = 60;
 					}
-					string value = item.PadRight(num3, ' ') + "=          " + item2;
-					listBox.Items[num] = value;
-					num++;
+					string alignedEntry = findText.PadRight(padWidth, ' ') + "=          " + replaceText;
+					listBox.Items[index] = alignedEntry;
+					index++;
 				}
 				listBox = null;
 			}
@@ -496,72 +496,72 @@ namespace BaseCode6
 		private bool RunFindReplaceUtility(ref List<string> findList, ref List<string> replaceList, string folderToSearch)
 		{
 			bool result = false;
-			ArrayList arrayList = new ArrayList();
-			ArrayList arrayList2 = new ArrayList();
-			int num = 0;
+			ArrayList folders = new ArrayList();
+			ArrayList vbFiles = new ArrayList();
+			int pairIndex = 0;
 			try
 			{
 				// The return value is discarded. ReadDirectoryAndSubFolders adds the separator
 				// itself.
 				this.CheckSeparator(folderToSearch);
-				if (this.ReadDirectoryAndSubFolders(ref arrayList, folderToSearch, true))
+				if (this.ReadDirectoryAndSubFolders(ref folders, folderToSearch, true))
 				{
-					foreach (object current in arrayList)
+					foreach (object folderItem in folders)
 					{
-						string text = Conversions.ToString(current);
-						gWait.ShowProgressBar("Searching " + text + " for .vb Files...");
-						string[] files = Directory.GetFiles(text, "*.vb");
+						string folder = Conversions.ToString(folderItem);
+						gWait.ShowProgressBar("Searching " + folder + " for .vb Files...");
+						string[] files = Directory.GetFiles(folder, "*.vb");
 						if (files != null && files.Length > 0)
 						{
-							string[] array = files;
-							foreach (string value in array)
+							string[] folderFiles = files;
+							foreach (string vbFile in folderFiles)
 							{
-								arrayList2.Add(value);
+								vbFiles.Add(vbFile);
 							}
 						}
 					}
 					gWait.ShowProgressBar("");
-					if (arrayList2.Count > 0)
+					if (vbFiles.Count > 0)
 					{
-						IEnumerator enumerator2 = default(IEnumerator);
+						IEnumerator fileEnumerator = default(IEnumerator);
 						try
 						{
-							enumerator2 = arrayList2.GetEnumerator();
-							while (enumerator2.MoveNext())
+							fileEnumerator = vbFiles.GetEnumerator();
+							while (fileEnumerator.MoveNext())
 							{
-								string path = Conversions.ToString(enumerator2.Current);
+								string path = Conversions.ToString(fileEnumerator.Current);
 								string fileName = Path.GetFileName(path).ToLower();
 								// Empty files are skipped and never count toward a true result.
-								string text2 = File.ReadAllText(path);
-								if (text2.Length > 0)
+								string contents = File.ReadAllText(path);
+								if (contents.Length > 0)
 								{
 									gWait.ShowProgressBar("Updating " + fileName + "...");
-									int num2 = findList.Count - 1;
-									num = 0;
-									while (num <= num2)
+									int lastPair = findList.Count - 1;
+									pairIndex = 0;
+									while (pairIndex <= lastPair)
 									{
 										// Replacements run in list order on the same text, so a
 										// later pair can rewrite the output of an earlier one. The
 										// list box is Sorted after a load, so the order is
 										// alphabetical, not the order of entry. Matching is
 										// ordinal and case-sensitive.
-										text2 = text2.Replace(findList[num], replaceList[num]);
-										num++;
+										contents = contents.Replace(findList[pairIndex], replaceList[pairIndex]);
+										pairIndex++;
 									}
 									// Every non-empty .vb file is rewritten, even when no find
 									// text matched. This replaces the file's contents in place,
 									// and no copy is kept.
-									File.WriteAllText(path, text2);
-									text2 = "";
+									File.WriteAllText(path, contents);
+									contents = "";
 									result = true;
 								}
 							}
 						}
 						finally
 						{
-							if (enumerator2 is IDisposable)
+							if (fileEnumerator is IDisposable)
 							{
-								(enumerator2 as IDisposable).Dispose();
+								(fileEnumerator as IDisposable).Dispose();
 							}
 						}
 					}
@@ -576,8 +576,8 @@ namespace BaseCode6
 			}
 			finally
 			{
-				arrayList.Clear();
-				arrayList2.Clear();
+				folders.Clear();
+				vbFiles.Clear();
 				gWait.ShowProgressBar("");
 			}
 			return result;
@@ -592,33 +592,33 @@ namespace BaseCode6
 		private bool ReadDirectoryAndSubFolders(ref ArrayList dirList, string startDirectory, bool searchSubFolders = true)
 		{
 			bool result = true;
-			string text = "";
-			int num = 0;
+			string folder = "";
+			int index = 0;
 			try
 			{
-				text = this.CheckSeparator(startDirectory);
-				if (Directory.Exists(text))
+				folder = this.CheckSeparator(startDirectory);
+				if (Directory.Exists(folder))
 				{
-					if (!dirList.Contains(text))
+					if (!dirList.Contains(folder))
 					{
-						dirList.Add(text);
+						dirList.Add(folder);
 					}
 					if (searchSubFolders)
 					{
-						string[] directories = Directory.GetDirectories(text);
+						string[] directories = Directory.GetDirectories(folder);
 						int upperBound = directories.GetUpperBound(0);
-						num = 0;
-						while (num <= upperBound)
+						index = 0;
+						while (index <= upperBound)
 						{
-							text = this.CheckSeparator(directories[num]);
-							if (!dirList.Contains(text))
+							folder = this.CheckSeparator(directories[index]);
+							if (!dirList.Contains(folder))
 							{
-								dirList.Add(text);
+								dirList.Add(folder);
 								// The recursive result is ignored, so a failure in a subfolder
 								// still leaves this call returning true.
-								this.ReadDirectoryAndSubFolders(ref dirList, text, searchSubFolders);
+								this.ReadDirectoryAndSubFolders(ref dirList, folder, searchSubFolders);
 							}
-							num++;
+							index++;
 						}
 					}
 				}
@@ -663,65 +663,65 @@ namespace BaseCode6
 			try
 			{
 				ProjectData.ClearProjectError();
-				string text = gPrefs.UserPrefRead(this._keyCS, "SubFolders", false);
-				if (text.Length == 0)
+				string prefValue = gPrefs.UserPrefRead(this._keyCS, "SubFolders", false);
+				if (prefValue.Length == 0)
 				{
-					text = "1";
+					prefValue = "1";
 				}
 				// Sub-folders, ignore case and trim spaces default to on when no setting exists.
 				// Exclude types defaults to off.
-				this.chkSubFldrs.Checked = (Operators.CompareString(text, "1", false) == 0);
-				text = gPrefs.UserPrefRead(this._keyCS, "IgnoreCase", false);
-				if (text.Length == 0)
+				this.chkSubFldrs.Checked = (Operators.CompareString(prefValue, "1", false) == 0);
+				prefValue = gPrefs.UserPrefRead(this._keyCS, "IgnoreCase", false);
+				if (prefValue.Length == 0)
 				{
-					text = "1";
+					prefValue = "1";
 				}
-				this.chkCase.Checked = (Operators.CompareString(text, "1", false) == 0);
-				text = gPrefs.UserPrefRead(this._keyCS, "TrimSpaces", false);
-				if (text.Length == 0)
+				this.chkCase.Checked = (Operators.CompareString(prefValue, "1", false) == 0);
+				prefValue = gPrefs.UserPrefRead(this._keyCS, "TrimSpaces", false);
+				if (prefValue.Length == 0)
 				{
-					text = "1";
+					prefValue = "1";
 				}
-				this.chkSpaces.Checked = (Operators.CompareString(text, "1", false) == 0);
-				text = gPrefs.UserPrefRead(this._keyCS, "ExcludeTypes", false);
-				if (text.Length == 0)
+				this.chkSpaces.Checked = (Operators.CompareString(prefValue, "1", false) == 0);
+				prefValue = gPrefs.UserPrefRead(this._keyCS, "ExcludeTypes", false);
+				if (prefValue.Length == 0)
 				{
-					text = "0";
+					prefValue = "0";
 				}
-				this.chkExclude.Checked = (Operators.CompareString(text, "1", false) == 0);
-				text = gPrefs.UserPrefRead(this._keyCS, "TopFolder", false);
+				this.chkExclude.Checked = (Operators.CompareString(prefValue, "1", false) == 0);
+				prefValue = gPrefs.UserPrefRead(this._keyCS, "TopFolder", false);
 				// A saved folder that no longer exists is dropped, which leaves the Run button
 				// disabled.
-				if (text.Length > 0 && !Directory.Exists(text))
+				if (prefValue.Length > 0 && !Directory.Exists(prefValue))
 				{
-					text = "";
+					prefValue = "";
 				}
-				this.txtFolder.Text = text;
-				text = gPrefs.UserPrefRead(this._keyCS, "SearchText", false);
-				this.txtItems.Text = text;
-				text = gPrefs.UserPrefRead(this._keyCS, "FileTypes", false);
-				this.txtTypes.Text = text;
-				text = gPrefs.UserPrefRead(this._keyCS, "ExcludeFolders", false);
-				this.chkExcludeFldrs.Checked = (Operators.CompareString(text, "1", false) == 0);
-				this.btnSearchFldrAdd.Enabled = (Operators.CompareString(text, "1", false) == 0);
-				this.btnSearchFldrDel.Enabled = (Operators.CompareString(text, "1", false) == 0);
+				this.txtFolder.Text = prefValue;
+				prefValue = gPrefs.UserPrefRead(this._keyCS, "SearchText", false);
+				this.txtItems.Text = prefValue;
+				prefValue = gPrefs.UserPrefRead(this._keyCS, "FileTypes", false);
+				this.txtTypes.Text = prefValue;
+				prefValue = gPrefs.UserPrefRead(this._keyCS, "ExcludeFolders", false);
+				this.chkExcludeFldrs.Checked = (Operators.CompareString(prefValue, "1", false) == 0);
+				this.btnSearchFldrAdd.Enabled = (Operators.CompareString(prefValue, "1", false) == 0);
+				this.btnSearchFldrDel.Enabled = (Operators.CompareString(prefValue, "1", false) == 0);
 				this.lstExcludeFolders.Items.Clear();
-				text = gPrefs.UserPrefRead(this._keyCS, "ExcludedFoldersList", false);
-				if (text.Length > 0)
+				prefValue = gPrefs.UserPrefRead(this._keyCS, "ExcludedFoldersList", false);
+				if (prefValue.Length > 0)
 				{
-					string[] array = text.Split(new char[]
+					string[] folderList = prefValue.Split(new char[]
 					{
 						'|'
 					});
 					ListBox listBox = this.lstExcludeFolders;
-					string[] array2 = array;
-					foreach (string value in array2)
+					string[] savedFolders = folderList;
+					foreach (string folder in savedFolders)
 					{
 						// Saved excluded folders that no longer exist are silently discarded on
 						// load.
-						if (Directory.Exists(value))
+						if (Directory.Exists(folder))
 						{
-							listBox.Items.Add(value);
+							listBox.Items.Add(folder);
 						}
 					}
 					listBox = null;
@@ -739,56 +739,56 @@ namespace BaseCode6
 			try
 			{
 				ProjectData.ClearProjectError();
-				string text = "0";
+				string prefValue = "0";
 				if (this.chkSubFldrs.Checked)
 				{
-					text = "1";
+					prefValue = "1";
 				}
-				gPrefs.UserPrefSave(this._keyCS, "SubFolders", text, false);
-				text = "0";
+				gPrefs.UserPrefSave(this._keyCS, "SubFolders", prefValue, false);
+				prefValue = "0";
 				if (this.chkExclude.Checked)
 				{
-					text = "1";
+					prefValue = "1";
 				}
-				gPrefs.UserPrefSave(this._keyCS, "ExcludeTypes", text, false);
-				text = "0";
+				gPrefs.UserPrefSave(this._keyCS, "ExcludeTypes", prefValue, false);
+				prefValue = "0";
 				if (this.chkCase.Checked)
 				{
-					text = "1";
+					prefValue = "1";
 				}
-				gPrefs.UserPrefSave(this._keyCS, "IgnoreCase", text, false);
-				text = "0";
+				gPrefs.UserPrefSave(this._keyCS, "IgnoreCase", prefValue, false);
+				prefValue = "0";
 				if (this.chkSpaces.Checked)
 				{
-					text = "1";
+					prefValue = "1";
 				}
-				gPrefs.UserPrefSave(this._keyCS, "TrimSpaces", text, false);
+				gPrefs.UserPrefSave(this._keyCS, "TrimSpaces", prefValue, false);
 				gPrefs.UserPrefSave(this._keyCS, "FileTypes", this.txtTypes.Text, false);
 				gPrefs.UserPrefSave(this._keyCS, "TopFolder", this.txtFolder.Text, false);
 				gPrefs.UserPrefSave(this._keyCS, "SearchText", this.txtItems.Text, false);
-				text = "0";
+				prefValue = "0";
 				if (this.chkExcludeFldrs.Checked)
 				{
-					text = "1";
+					prefValue = "1";
 				}
-				gPrefs.UserPrefSave(this._keyCS, "ExcludeFolders", text, false);
-				text = "";
-				IEnumerator enumerator = this.lstExcludeFolders.Items.GetEnumerator();
-				while (enumerator.MoveNext())
+				gPrefs.UserPrefSave(this._keyCS, "ExcludeFolders", prefValue, false);
+				prefValue = "";
+				IEnumerator folderEnumerator = this.lstExcludeFolders.Items.GetEnumerator();
+				while (folderEnumerator.MoveNext())
 				{
-					string str = Conversions.ToString(enumerator.Current);
-					text = text + str + "|";
+					string folder = Conversions.ToString(folderEnumerator.Current);
+					prefValue = prefValue + folder + "|";
 				}
-				if (enumerator is IDisposable)
+				if (folderEnumerator is IDisposable)
 				{
-					(enumerator as IDisposable).Dispose();
+					(folderEnumerator as IDisposable).Dispose();
 				}
 				// Joins the folders with '|', which is the same separator the load step splits on.
-				text = text.TrimEnd(new char[]
+				prefValue = prefValue.TrimEnd(new char[]
 				{
 					'|'
 				});
-				gPrefs.UserPrefSave(this._keyCS, "ExcludedFoldersList", text, false);
+				gPrefs.UserPrefSave(this._keyCS, "ExcludedFoldersList", prefValue, false);
 			}
 			catch (Exception exception)
 			{
@@ -798,32 +798,32 @@ namespace BaseCode6
 
 		private void CodeSearchCleanupTypesText()
 		{
-			string[] array = null;
-			int num = 0;
+			string[] fileTypes = null;
+			int index = 0;
 			try
 			{
 				this.txtTypes.Text = this.txtTypes.Text.Trim();
 				if (this.txtTypes.Text.Length > 0)
 				{
-					array = this.txtTypes.Text.Split(new char[]
+					fileTypes = this.txtTypes.Text.Split(new char[]
 					{
 						','
 					});
-					int upperBound = array.GetUpperBound(0);
-					num = 0;
-					while (num <= upperBound)
+					int upperBound = fileTypes.GetUpperBound(0);
+					index = 0;
+					while (index <= upperBound)
 					{
 						// Normalises each type to lower case with a leading dot. For example, "VB
 						// , Txt" becomes ".vb, .txt". Empty entries, such as one left by a
 						// trailing comma, become ".".
-						array[num] = array[num].ToLower().Trim();
-						if (!array[num].StartsWith("."))
+						fileTypes[index] = fileTypes[index].ToLower().Trim();
+						if (!fileTypes[index].StartsWith("."))
 						{
-							array[num] = "." + array[num];
+							fileTypes[index] = "." + fileTypes[index];
 						}
-						num++;
+						index++;
 					}
-					this.txtTypes.Text = string.Join(", ", array);
+					this.txtTypes.Text = string.Join(", ", fileTypes);
 				}
 			}
 			catch (Exception exception)
@@ -835,7 +835,7 @@ namespace BaseCode6
 			}
 			finally
 			{
-				array = null;
+				fileTypes = null;
 			}
 		}
 
@@ -846,7 +846,7 @@ namespace BaseCode6
 
 		private void btnExclude_Click(object sender, EventArgs e)
 		{
-			string text = "";
+			string typesToAdd = "";
 			try
 			{
 				this.CodeSearchCleanupTypesText();
@@ -855,116 +855,116 @@ namespace BaseCode6
 				// ".tiff".
 				if (!this.txtTypes.Text.Contains(".doc"))
 				{
-					text += ".doc, ";
+					typesToAdd += ".doc, ";
 				}
 				if (!this.txtTypes.Text.Contains(".docx"))
 				{
-					text += ".docx, ";
+					typesToAdd += ".docx, ";
 				}
 				if (!this.txtTypes.Text.Contains(".xls"))
 				{
-					text += ".xls, ";
+					typesToAdd += ".xls, ";
 				}
 				if (!this.txtTypes.Text.Contains(".xlsx"))
 				{
-					text += ".xlsx, ";
+					typesToAdd += ".xlsx, ";
 				}
 				if (!this.txtTypes.Text.Contains(".xlsm"))
 				{
-					text += ".xlsm, ";
+					typesToAdd += ".xlsm, ";
 				}
 				if (!this.txtTypes.Text.Contains(".exe"))
 				{
-					text += ".exe, ";
+					typesToAdd += ".exe, ";
 				}
 				if (!this.txtTypes.Text.Contains(".log"))
 				{
-					text += ".log, ";
+					typesToAdd += ".log, ";
 				}
 				if (!this.txtTypes.Text.Contains(".dll"))
 				{
-					text += ".dll, ";
+					typesToAdd += ".dll, ";
 				}
 				if (!this.txtTypes.Text.Contains(".ocx"))
 				{
-					text += ".ocx, ";
+					typesToAdd += ".ocx, ";
 				}
 				if (!this.txtTypes.Text.Contains(".mdb"))
 				{
-					text += ".mdb, ";
+					typesToAdd += ".mdb, ";
 				}
 				if (!this.txtTypes.Text.Contains(".jpg"))
 				{
-					text += ".jpg, ";
+					typesToAdd += ".jpg, ";
 				}
 				if (!this.txtTypes.Text.Contains(".bmp"))
 				{
-					text += ".bmp, ";
+					typesToAdd += ".bmp, ";
 				}
 				if (!this.txtTypes.Text.Contains(".gif"))
 				{
-					text += ".gif, ";
+					typesToAdd += ".gif, ";
 				}
 				if (!this.txtTypes.Text.Contains(".tif"))
 				{
-					text += ".tif, ";
+					typesToAdd += ".tif, ";
 				}
 				if (!this.txtTypes.Text.Contains(".eps"))
 				{
-					text += ".eps, ";
+					typesToAdd += ".eps, ";
 				}
 				if (!this.txtTypes.Text.Contains(".pdb"))
 				{
-					text += ".pdb, ";
+					typesToAdd += ".pdb, ";
 				}
 				if (!this.txtTypes.Text.Contains(".msi"))
 				{
-					text += ".msi, ";
+					typesToAdd += ".msi, ";
 				}
 				if (!this.txtTypes.Text.Contains(".zip"))
 				{
-					text += ".zip, ";
+					typesToAdd += ".zip, ";
 				}
 				if (!this.txtTypes.Text.Contains(".snk"))
 				{
-					text += ".snk, ";
+					typesToAdd += ".snk, ";
 				}
 				if (!this.txtTypes.Text.Contains(".rdl"))
 				{
-					text += ".rdl, ";
+					typesToAdd += ".rdl, ";
 				}
 				if (!this.txtTypes.Text.Contains(".dat"))
 				{
-					text += ".dat, ";
+					typesToAdd += ".dat, ";
 				}
 				if (!this.txtTypes.Text.Contains(".bak"))
 				{
-					text += ".bak, ";
+					typesToAdd += ".bak, ";
 				}
 				if (!this.txtTypes.Text.Contains(".svn-base"))
 				{
-					text += ".svn-base, ";
+					typesToAdd += ".svn-base, ";
 				}
 				if (!this.txtTypes.Text.Contains(".rpt"))
 				{
-					text += ".rpt, ";
+					typesToAdd += ".rpt, ";
 				}
-				if (text.Length > 0)
+				if (typesToAdd.Length > 0)
 				{
-					text = text.Trim();
+					typesToAdd = typesToAdd.Trim();
 					// Trim removes the final space and TrimEnd removes the trailing comma. For
 					// example, ".doc, .exe, " becomes ".doc, .exe".
-					text = text.TrimEnd(new char[]
+					typesToAdd = typesToAdd.TrimEnd(new char[]
 					{
 						','
 					});
 					if (this.txtTypes.Text.Length > 0)
 					{
-						this.txtTypes.Text = this.txtTypes.Text + ", " + text;
+						this.txtTypes.Text = this.txtTypes.Text + ", " + typesToAdd;
 					}
 					else
 					{
-						this.txtTypes.Text = text;
+						this.txtTypes.Text = typesToAdd;
 					}
 				}
 				this.chkExclude.Checked = true;
@@ -980,56 +980,56 @@ namespace BaseCode6
 
 		private void btnVB6_Click(object sender, EventArgs e)
 		{
-			string text = "";
+			string typesToAdd = "";
 			try
 			{
 				this.CodeSearchCleanupTypesText();
 				if (!this.txtTypes.Text.Contains(".cls"))
 				{
-					text += ".cls, ";
+					typesToAdd += ".cls, ";
 				}
 				if (!this.txtTypes.Text.Contains(".ctl"))
 				{
-					text += ".ctl, ";
+					typesToAdd += ".ctl, ";
 				}
 				if (!this.txtTypes.Text.Contains(".bas"))
 				{
-					text += ".bas, ";
+					typesToAdd += ".bas, ";
 				}
 				if (!this.txtTypes.Text.Contains(".vbp"))
 				{
-					text += ".vbp, ";
+					typesToAdd += ".vbp, ";
 				}
 				if (!this.txtTypes.Text.Contains(".vbw"))
 				{
-					text += ".vbw, ";
+					typesToAdd += ".vbw, ";
 				}
 				if (!this.txtTypes.Text.Contains(".frm"))
 				{
-					text += ".frm, ";
+					typesToAdd += ".frm, ";
 				}
 				if (!this.txtTypes.Text.Contains(".frx"))
 				{
-					text += ".frx, ";
+					typesToAdd += ".frx, ";
 				}
 				if (!this.txtTypes.Text.Contains(".ini"))
 				{
-					text += ".ini, ";
+					typesToAdd += ".ini, ";
 				}
-				if (text.Length > 0)
+				if (typesToAdd.Length > 0)
 				{
-					text = text.Trim();
-					text = text.TrimEnd(new char[]
+					typesToAdd = typesToAdd.Trim();
+					typesToAdd = typesToAdd.TrimEnd(new char[]
 					{
 						','
 					});
 					if (this.txtTypes.Text.Length > 0)
 					{
-						this.txtTypes.Text = this.txtTypes.Text + ", " + text;
+						this.txtTypes.Text = this.txtTypes.Text + ", " + typesToAdd;
 					}
 					else
 					{
-						this.txtTypes.Text = text;
+						this.txtTypes.Text = typesToAdd;
 					}
 				}
 			}
