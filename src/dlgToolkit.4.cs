@@ -206,8 +206,8 @@ namespace BaseCode6
                 string dataPath = txtPath1.Text;
                 string databaseType = mData.DatabaseTypeFromPath(ref dataPath, false);
 
-                string dt = databaseType;
-                if (CompareString(dt, mData.FileTypeSQL, false) == 0 || CompareString(dt, mData.FileTypeSQLEXP, false) == 0)
+                string dbType = databaseType;
+                if (CompareString(dbType, mData.FileTypeSQL, false) == 0 || CompareString(dbType, mData.FileTypeSQLEXP, false) == 0)
                 {
                     if (readSystemObjectsOnly)
                     {
@@ -360,10 +360,10 @@ namespace BaseCode6
                             {
                                 gWait.ShowProgressBar("Reading Column Information in " + tblName + "...");
 
-                                int n2 = objRS.Columns.Count - 1;
-                                for (int j = 0, loopTo = n2; j <= loopTo; j++)
+                                int lastColumn = objRS.Columns.Count - 1;
+                                for (int j = 0, loopTo = lastColumn; j <= loopTo; j++)
                                 {
-                                    var I = resultsTbl.NewRow();
+                                    var newRow = resultsTbl.NewRow();
                                     fldName = objRS.Columns[j].ColumnName;
                                     fldType = mData.TranslateSystemTypeToCustom(objRS.Columns[j].DataType.ToString());
 
@@ -487,7 +487,7 @@ namespace BaseCode6
                                                 i = i == 7 ? objRS.Columns.Count + 10 : i + 1;
                                                 switch (fldType ?? "")
                                                 {
-                                                    case var case1 when case1 == mData.FLDTYPE_VARCHAR:
+                                                    case var fieldType when fieldType == mData.FLDTYPE_VARCHAR:
                                                         {
                                                             // Brackets in the column name are doubled so that a
                                                             // ']' in the name cannot end the quoted identifier
@@ -545,25 +545,25 @@ namespace BaseCode6
                                                             break;
                                                         }
 
-                                                    case var case2 when case2 == mData.FLDTYPE_INT:
+                                                    case var fieldType when fieldType == mData.FLDTYPE_INT:
                                                         {
                                                             fldFormat = "n0";
                                                             break;
                                                         }
 
-                                                    case var case3 when case3 == mData.FLDTYPE_NUMERIC:
+                                                    case var fieldType when fieldType == mData.FLDTYPE_NUMERIC:
                                                         {
                                                             fldFormat = "n2";
                                                             break;
                                                         }
 
-                                                    case var case4 when case4 == mData.FLDTYPE_MEMO:
+                                                    case var fieldType when fieldType == mData.FLDTYPE_MEMO:
                                                         {
                                                             fldControl = "txt-m";
                                                             break;
                                                         }
 
-                                                    case var case5 when case5 == mData.FLDTYPE_IMAGE:
+                                                    case var fieldType when fieldType == mData.FLDTYPE_IMAGE:
                                                         {
                                                             fldControl = "IMAGE";
                                                             break;
@@ -580,19 +580,19 @@ namespace BaseCode6
                                             }
                                     }       // See if we can find an index name for this field
 
-                                    I["TableName"] = tblName;
-                                    I["Item_No"] = i;
-                                    I["FieldName"] = fldName;
-                                    I["FieldDisplay"] = fldName.Replace("_", " ");
-                                    I["FieldType"] = fldType;
-                                    I["FieldLength"] = fldLen.ToString();
-                                    I["FieldFormat"] = fldFormat;
-                                    I["FieldRequired"] = fldRequired;
-                                    I["FieldVisible"] = fldVisible;
-                                    I["FieldCalc"] = fldCalc;
-                                    I["FieldControl"] = fldControl;
-                                    I["FieldButtons"] = fldBtns;
-                                    I["FieldColWidth"] = "1.0";
+                                    newRow["TableName"] = tblName;
+                                    newRow["Item_No"] = i;
+                                    newRow["FieldName"] = fldName;
+                                    newRow["FieldDisplay"] = fldName.Replace("_", " ");
+                                    newRow["FieldType"] = fldType;
+                                    newRow["FieldLength"] = fldLen.ToString();
+                                    newRow["FieldFormat"] = fldFormat;
+                                    newRow["FieldRequired"] = fldRequired;
+                                    newRow["FieldVisible"] = fldVisible;
+                                    newRow["FieldCalc"] = fldCalc;
+                                    newRow["FieldControl"] = fldControl;
+                                    newRow["FieldButtons"] = fldBtns;
+                                    newRow["FieldColWidth"] = "1.0";
 
                                     // indexesAvailable is never set to true in this method, so
                                     // this block never runs and the index columns stay empty.
@@ -607,16 +607,16 @@ namespace BaseCode6
                                         {
                                             if (n <= tmpIdxTbl.Rows.Count - 1)
                                             {
-                                                I["IndexName"] = tmpIdxTbl.Rows[n]["IndexName"];
-                                                I["IsPrimaryKey"] = tmpIdxTbl.Rows[n]["IsPrimaryKey"];
-                                                I["IsUnique"] = tmpIdxTbl.Rows[n]["IsUnique"];
-                                                I["AllowNulls"] = tmpIdxTbl.Rows[n]["AllowNulls"];
+                                                newRow["IndexName"] = tmpIdxTbl.Rows[n]["IndexName"];
+                                                newRow["IsPrimaryKey"] = tmpIdxTbl.Rows[n]["IsPrimaryKey"];
+                                                newRow["IsUnique"] = tmpIdxTbl.Rows[n]["IsUnique"];
+                                                newRow["AllowNulls"] = tmpIdxTbl.Rows[n]["AllowNulls"];
                                                 n += 1;
                                             }
                                         }
                                     }
 
-                                    resultsTbl.Rows.Add(I);
+                                    resultsTbl.Rows.Add(newRow);
                                 }
                             }
 
@@ -684,9 +684,9 @@ namespace BaseCode6
                     if (!(resultsTbl is null))
                     {
                         int n;
-                        int n2 = tblNames.Count - 1;
+                        int lastTable = tblNames.Count - 1;
                         var origNames = new Hashtable();
-                        for (n = 0; n <= n2; n += 1)
+                        for (n = 0; n <= lastTable; n += 1)
                         {
                             // Spaces in table names become underscores before the sort. The same
                             // change is made for the second source, so names can match across both
@@ -745,20 +745,20 @@ namespace BaseCode6
                                     // Item_No is the 1-based row position at the time the row is
                                     // added.
                                     int iNo = resultsTbl.Rows.Count + 1;
-                                    var I = resultsTbl.NewRow();
-                                    I["Item_No"] = iNo;
-                                    I["TableName"] = tblName;
-                                    I["Database_1"] = dataPath1;
+                                    var newRow = resultsTbl.NewRow();
+                                    newRow["Item_No"] = iNo;
+                                    newRow["TableName"] = tblName;
+                                    newRow["Database_1"] = dataPath1;
                                     // Columns 1 to 3 of the second dimension hold the field name,
                                     // type and length.
-                                    I["FieldName1"] = fieldsList[n, 1].ToString();
-                                    I["FieldType1"] = fieldsList[n, 2].ToString();
-                                    I["FieldLength1"] = fieldsList[n, 3].ToString();
-                                    I["Database_2"] = dataPath2;
-                                    I["FieldName2"] = "";
-                                    I["FieldType2"] = "";
-                                    I["FieldLength2"] = "0";
-                                    resultsTbl.Rows.Add(I);
+                                    newRow["FieldName1"] = fieldsList[n, 1].ToString();
+                                    newRow["FieldType1"] = fieldsList[n, 2].ToString();
+                                    newRow["FieldLength1"] = fieldsList[n, 3].ToString();
+                                    newRow["Database_2"] = dataPath2;
+                                    newRow["FieldName2"] = "";
+                                    newRow["FieldType2"] = "";
+                                    newRow["FieldLength2"] = "0";
+                                    resultsTbl.Rows.Add(newRow);
                                 }
                             }
                         }
@@ -784,9 +784,9 @@ namespace BaseCode6
                     if (!(resultsTbl is null))
                     {
                         int n;
-                        int n2 = tblNames.Count - 1;
+                        int lastTable = tblNames.Count - 1;
                         var origNames = new Hashtable();
-                        for (n = 0; n <= n2; n += 1)
+                        for (n = 0; n <= lastTable; n += 1)
                         {
                             string origName = tblNames[n].ToString();
                             tblNames[n] = origName.Replace(" ", "_");
@@ -796,9 +796,9 @@ namespace BaseCode6
                         tblNames.Sort();      // Arrange list of table names in ascending order
 
                         // The recordset and following code works on all OLEDB users tables
-                        foreach (string object_Name1 in tblNames)
+                        foreach (string tableName in tblNames)
                         {
-                            var tblName = object_Name1;
+                            var tblName = tableName;
                             fieldsList = null;      // Write over values with each iteration
                             fieldsList = (object[,])gData.ReadFieldNames(_conn2, (string)origNames[tblName]);
 
@@ -826,18 +826,18 @@ namespace BaseCode6
                                     if (!updated)
                                     {
                                         int iNo = resultsTbl.Rows.Count + 1;
-                                        var I = resultsTbl.NewRow();
-                                        I["Item_No"] = iNo;
-                                        I["TableName"] = tblName;
-                                        I["Database_1"] = dataPath1;
-                                        I["Database_2"] = dataPath2;
-                                        I["FieldName1"] = "";
-                                        I["FieldType1"] = "";
-                                        I["FieldLength1"] = "0";
-                                        I["FieldName2"] = fieldsList[n, 1].ToString();
-                                        I["FieldType2"] = fieldsList[n, 2].ToString();
-                                        I["FieldLength2"] = fieldsList[n, 3].ToString();
-                                        resultsTbl.Rows.Add(I);
+                                        var newRow = resultsTbl.NewRow();
+                                        newRow["Item_No"] = iNo;
+                                        newRow["TableName"] = tblName;
+                                        newRow["Database_1"] = dataPath1;
+                                        newRow["Database_2"] = dataPath2;
+                                        newRow["FieldName1"] = "";
+                                        newRow["FieldType1"] = "";
+                                        newRow["FieldLength1"] = "0";
+                                        newRow["FieldName2"] = fieldsList[n, 1].ToString();
+                                        newRow["FieldType2"] = fieldsList[n, 2].ToString();
+                                        newRow["FieldLength2"] = fieldsList[n, 3].ToString();
+                                        resultsTbl.Rows.Add(newRow);
                                     }
                                 }
                             }
