@@ -794,13 +794,13 @@ namespace BaseCode6
                             DataTable distinctGroups = sortedTable.DefaultView.ToTable(true, groupColumnNames);
                             if (distinctGroups != null)
                             {
-                                IEnumerator enumerator = null;
+                                IEnumerator groupEnumerator = null;
                                 try
                                 {
-                                    enumerator = distinctGroups.Rows.GetEnumerator();
-                                    while (enumerator.MoveNext())
+                                    groupEnumerator = distinctGroups.Rows.GetEnumerator();
+                                    while (groupEnumerator.MoveNext())
                                     {
-                                        DataRow groupRow = (DataRow)enumerator.Current;
+                                        DataRow groupRow = (DataRow)groupEnumerator.Current;
                                         string rowFilter = filterTemplate;
                                         int lastFilterIndex = checked(groupFields.Count - 1);
                                         for (index = 0; index <= lastFilterIndex; index = checked(index + 1))
@@ -940,9 +940,9 @@ namespace BaseCode6
                                 {
                                     // Disposes the row enumerator if it supports IDisposable, the
                                     // same as foreach would.
-                                    if (enumerator is IDisposable)
+                                    if (groupEnumerator is IDisposable)
                                     {
-                                        (enumerator as IDisposable).Dispose();
+                                        (groupEnumerator as IDisposable).Dispose();
                                     }
                                 }
                                 if (summaryTable.Rows.Count > 0)
