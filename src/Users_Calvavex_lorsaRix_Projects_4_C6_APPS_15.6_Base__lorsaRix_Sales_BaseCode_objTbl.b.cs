@@ -411,25 +411,25 @@ namespace BaseCode6
                                     navigatorValue = navigatorValue.Replace("'", "''");
                                     string parentKeyID = dRow[mData.FLD_KEYID].ToString().Replace("'", "''");
                                     string[] _UpdateQueryArray = null;
-                                    int idx2 = 0;
+                                    int childIdx = 0;
                                     var _SystemFieldUpdateQry = mData.SystemFieldUpdateQry();
                                     _UpdateQueryArray = new string[checked(_childTbls.GetUpperBound(0) + 1)];
-                                    int num7 = this._childTbls.GetUpperBound(0);
-                                    idx2 = 0;
-                                    for (; idx2 <= num7; idx2 = checked(idx2 + 1))
+                                    int lastChild = this._childTbls.GetUpperBound(0);
+                                    childIdx = 0;
+                                    for (; childIdx <= lastChild; childIdx = checked(childIdx + 1))
                                     {
-                                        var childTbl = _childTbls[idx2];
+                                        var childTbl = _childTbls[childIdx];
                                         string cFilter = "";
                                         // AdditionalFilter may replace the table name. An empty
                                         // result falls back to the plain child table name.
                                         AdditionalFilter(ref cFilter, ref childTbl);
                                         if (childTbl.Length == 0)
                                         {
-                                            childTbl = _childTbls[idx2];
+                                            childTbl = _childTbls[childIdx];
                                         }
-                                        _UpdateQueryArray[idx2] = "UPDATE " + childTbl + " SET " + _SystemFieldUpdateQry + ", " + _parentNavFld + " = '" + navigatorValue + "' WHERE " + _parentKeyFld + " = '" + parentKeyID + "'";
+                                        _UpdateQueryArray[childIdx] = "UPDATE " + childTbl + " SET " + _SystemFieldUpdateQry + ", " + _parentNavFld + " = '" + navigatorValue + "' WHERE " + _parentKeyFld + " = '" + parentKeyID + "'";
                                     }
-                                    idx2 = gData.ExecuteUpdateQueryArray(this._connString, ref _UpdateQueryArray);
+                                    childIdx = gData.ExecuteUpdateQueryArray(this._connString, ref _UpdateQueryArray);
                                     _UpdateQueryArray = null;
                                 }
                             }
@@ -648,9 +648,9 @@ namespace BaseCode6
                             }
 
                             _newTbl.Rows[0].BeginEdit();
-                            int num4 = checked(fieldList.Count - 1);
+                            int lastField = checked(fieldList.Count - 1);
                             i = 0;
-                            for (; i <= num4; i = checked(i + 1))
+                            for (; i <= lastField; i = checked(i + 1))
                             {
                                 string fName = fieldList[i].ToString();
                                 _newTbl.Rows[0][fName] = RuntimeHelpers.GetObjectValue(valueList[i]);
@@ -716,7 +716,7 @@ namespace BaseCode6
             ArrayList copiedRecords = new ArrayList();
 
             int copiedChildren = 0;
-            int copiedRecords2 = 0;
+            int copiedCount = 0;
             int i = 0;
             int objCopied = 0;
 
@@ -758,23 +758,23 @@ namespace BaseCode6
                         }
                     }
 
-                    copiedRecords2 = gBase.CopyRecord(ref dRow, ref _newTbl, 
+                    copiedCount = gBase.CopyRecord(ref dRow, ref _newTbl, 
                         this._copyField, this._autoNumField, this._autoNumIsItem, rawAutoNum, 0);
 
                     // gBase.CopyRecord signals failure with -9. A positive count is the number of
                     // rows placed in _newTbl, which may be more than one.
-                    if (copiedRecords2 == -9)
+                    if (copiedCount == -9)
                     {
                         return;
                     }
-                    else if (copiedRecords2 > 0)
+                    else if (copiedCount > 0)
                     {
                         int iLastRec = this._newTbl.Rows.Count - 1;
                         for (i = 0; i <= iLastRec; i++)
                         {
                             DataRow newRow = this._newTbl.Rows[i];
                             BeforeSavingCopiedRecord(ref newRow, ref dRow, 
-                                selectedKey, (i + 1) + " of " + copiedRecords2);
+                                selectedKey, (i + 1) + " of " + copiedCount);
 
                             // The row is re-read from _newTbl after each ref call, because
                             // BeforeSavingCopiedRecord or SaveDataRow may hand back a different
@@ -875,7 +875,7 @@ namespace BaseCode6
                     // errorOccurred is only set when the navigator cannot take the new row, which
                     // is reported as the record not being found. dRow is dereferenced here, so a
                     // failed read throws and is only logged.
-                    gLogs.WriteErrorLog(Strings.FormatNumber(copiedRecords2, 0, TriState.UseDefault, TriState.UseDefault, TriState.UseDefault) + " record(s) copied from " + dRow[this._navigatorFld].ToString() + "; " + Strings.FormatNumber(copiedChildren, 0, TriState.UseDefault, TriState.UseDefault, TriState.UseDefault) + " child records copied (child tables = " + this._childTables.Replace("|", ", ") + ")");
+                    gLogs.WriteErrorLog(Strings.FormatNumber(copiedCount, 0, TriState.UseDefault, TriState.UseDefault, TriState.UseDefault) + " record(s) copied from " + dRow[this._navigatorFld].ToString() + "; " + Strings.FormatNumber(copiedChildren, 0, TriState.UseDefault, TriState.UseDefault, TriState.UseDefault) + " child records copied (child tables = " + this._childTables.Replace("|", ", ") + ")");
                 }
                 else
                 {
@@ -918,9 +918,9 @@ namespace BaseCode6
                     if (dTbl != null)
                     {
                         int totRows = newParentKeyList.Count;
-                        int num2 = checked(newParentKeyList.Count - 1);
+                        int lastParentKey = checked(newParentKeyList.Count - 1);
                         i = 0;
-                        for (; i <= num2; i = checked(i + 1))
+                        for (; i <= lastParentKey; i = checked(i + 1))
                         {
                             string newParentKeyID = newParentKeyList[i].ToString();
                             if (newParentKeyID.Length > 0)
@@ -1013,9 +1013,9 @@ namespace BaseCode6
                                 // through its navigator value, with an empty key, therefore
                                 // deletes nothing.
                                 string sqlKey = selectedKey.Replace("'", "''");
-                                string str = "DELETE FROM " + this._tableName + " WHERE " + mData.FLD_KEYID + " = '" + sqlKey + "'";
+                                string deleteSql = "DELETE FROM " + this._tableName + " WHERE " + mData.FLD_KEYID + " = '" + sqlKey + "'";
 
-                                rowAffected = gData.ExecuteUpdateQuery(this._connString, str);
+                                rowAffected = gData.ExecuteUpdateQuery(this._connString, deleteSql);
 
                                 if ((rowAffected > 0) && (this._storageField.Length > 0))
                                 {
@@ -1030,8 +1030,8 @@ namespace BaseCode6
 
                                     if (this._crossLinkFld.Length > 0)
                                     {
-                                        str = "DELETE FROM " + gBase._tblSysLinks + " WHERE Parent_Table = '" + this._tableName + "' AND ( Record1_KeyID = '" + sqlKey + "' OR Record2_KeyID = '" + sqlKey + "' ) ";
-                                        rowAffected = gData.ExecuteUpdateQuery(this._connString, str);
+                                        deleteSql = "DELETE FROM " + gBase._tblSysLinks + " WHERE Parent_Table = '" + this._tableName + "' AND ( Record1_KeyID = '" + sqlKey + "' OR Record2_KeyID = '" + sqlKey + "' ) ";
+                                        rowAffected = gData.ExecuteUpdateQuery(this._connString, deleteSql);
                                     }
                                 }
                             }
@@ -1123,9 +1123,9 @@ namespace BaseCode6
                     string[] _UpdateQueryArray = null;
                     _UpdateQueryArray = new string[checked(this._childTbls.Count() - 1 + 1)];
                     int i = 0;
-                    int num7 = checked(this._childTbls.Count() - 1);
+                    int lastChild = checked(this._childTbls.Count() - 1);
                     i = 0;
-                    for (; i <= num7; i = checked(i + 1))
+                    for (; i <= lastChild; i = checked(i + 1))
                     {
                         string childTbl = "";
                         // childTbl is reset to "" on every pass. AdditionalFilter may change the
