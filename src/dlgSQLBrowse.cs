@@ -402,18 +402,18 @@ namespace BaseCode6
                 // Each button setter moves the Click handler from the old control to the new one.
                 // Reassigning the property therefore never leaves the handler on two buttons or
                 // hooks it twice.
-                EventHandler value1 = btnOK_Click;
+                EventHandler handler = btnOK_Click;
                 ToolStripButton oldbtnOK = _btnOK;
                 if (oldbtnOK != null)
                 {
-                    oldbtnOK.Click -= value1;
+                    oldbtnOK.Click -= handler;
                 }
 
                 _btnOK = value;
                 oldbtnOK = _btnOK;
                 if (oldbtnOK != null)
                 {
-                    oldbtnOK.Click += value1;
+                    oldbtnOK.Click += handler;
                 }
             }
         }
@@ -430,18 +430,18 @@ namespace BaseCode6
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value1 = btnCancel_Click;
+                EventHandler handler = btnCancel_Click;
                 ToolStripButton oldbtnCancel = _btnCancel;
                 if (oldbtnCancel != null)
                 {
-                    oldbtnCancel.Click -= value1;
+                    oldbtnCancel.Click -= handler;
                 }
 
                 _btnCancel = value;
                 oldbtnCancel = _btnCancel;
                 if (oldbtnCancel != null)
                 {
-                    oldbtnCancel.Click += value1;
+                    oldbtnCancel.Click += handler;
                 }
             }
         }
@@ -634,18 +634,18 @@ namespace BaseCode6
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value1 = btnPwd1_Click;
+                EventHandler handler = btnPwd1_Click;
                 Button oldbtnPwd1 = _btnPwd1;
                 if (oldbtnPwd1 != null)
                 {
-                    oldbtnPwd1.Click -= value1;
+                    oldbtnPwd1.Click -= handler;
                 }
 
                 _btnPwd1 = value;
                 oldbtnPwd1 = _btnPwd1;
                 if (oldbtnPwd1 != null)
                 {
-                    oldbtnPwd1.Click += value1;
+                    oldbtnPwd1.Click += handler;
                 }
             }
         }
@@ -662,18 +662,18 @@ namespace BaseCode6
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value1 = btnPwd2_Click;
+                EventHandler handler = btnPwd2_Click;
                 Button oldbtnPwd2 = _btnPwd2;
                 if (oldbtnPwd2 != null)
                 {
-                    oldbtnPwd2.Click -= value1;
+                    oldbtnPwd2.Click -= handler;
                 }
 
                 _btnPwd2 = value;
                 oldbtnPwd2 = _btnPwd2;
                 if (oldbtnPwd2 != null)
                 {
-                    oldbtnPwd2.Click += value1;
+                    oldbtnPwd2.Click += handler;
                 }
             }
         }
@@ -770,18 +770,18 @@ namespace BaseCode6
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value1 = btnDefaults_Click;
+                EventHandler handler = btnDefaults_Click;
                 Button oldbtnDefaults = _btnDefaults;
                 if (oldbtnDefaults != null)
                 {
-                    oldbtnDefaults.Click -= value1;
+                    oldbtnDefaults.Click -= handler;
                 }
 
                 _btnDefaults = value;
                 oldbtnDefaults = _btnDefaults;
                 if (oldbtnDefaults != null)
                 {
-                    oldbtnDefaults.Click += value1;
+                    oldbtnDefaults.Click += handler;
                 }
             }
         }
@@ -814,18 +814,18 @@ namespace BaseCode6
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value1 = btnDBPath_Click;
+                EventHandler handler = btnDBPath_Click;
                 ToolStripButton oldbtnDBPath = _btnDBPath;
                 if (oldbtnDBPath != null)
                 {
-                    oldbtnDBPath.Click -= value1;
+                    oldbtnDBPath.Click -= handler;
                 }
 
                 _btnDBPath = value;
                 oldbtnDBPath = _btnDBPath;
                 if (oldbtnDBPath != null)
                 {
-                    oldbtnDBPath.Click += value1;
+                    oldbtnDBPath.Click += handler;
                 }
             }
         }
@@ -878,50 +878,50 @@ namespace BaseCode6
                     serverName = gPrefs.UserPrefRead(_sectionKey, "ServerName");
 
                 // -- Update the Server Name Combo Box
-                var withBlock = cboServer;
-                withBlock.Items.Clear();
-                withBlock.Sorted = true;
+                var serverCombo = cboServer;
+                serverCombo.Items.Clear();
+                serverCombo.Sorted = true;
                 // The designer sets DropDownList. DropDown lets the user type a server that is not
                 // in the list and lets Text hold any value.
-                withBlock.DropDownStyle = ComboBoxStyle.DropDown;
-                IEnumerator enumerator = default;
+                serverCombo.DropDownStyle = ComboBoxStyle.DropDown;
+                IEnumerator serverEnumerator = default;
                 try
                 {
-                    enumerator = serverList.GetEnumerator();
-                    while (enumerator.MoveNext())
+                    serverEnumerator = serverList.GetEnumerator();
+                    while (serverEnumerator.MoveNext())
                     {
-                        string server = Conversions.ToString(enumerator.Current);
+                        string server = Conversions.ToString(serverEnumerator.Current);
                         // Duplicate names in serverList are added once.
-                        if (!withBlock.Items.Contains(server))
+                        if (!serverCombo.Items.Contains(server))
                         {
-                            withBlock.Items.Add(server);
+                            serverCombo.Items.Add(server);
                         }
                     }
                 }
                 finally
                 {
-                    if (enumerator is IDisposable)
-                        ((IDisposable)enumerator).Dispose();
+                    if (serverEnumerator is IDisposable)
+                        ((IDisposable)serverEnumerator).Dispose();
                 }
 
                 // Adds the passed or stored server so the Text set next matches a list item.
-                if (serverName.Length > 0 & !withBlock.Items.Contains(serverName))
+                if (serverName.Length > 0 & !serverCombo.Items.Contains(serverName))
                 {
-                    withBlock.Items.Add(serverName);
+                    serverCombo.Items.Add(serverName);
                 }
 
-                withBlock.Text = serverName;
-                withBlock = null;
+                serverCombo.Text = serverName;
+                serverCombo = null;
 
                 if (!updateloginInfoOnly)
                 {
                     // -- Update the Database Name Combo Box
-                    var withBlock1 = cboDatabases;
-                    withBlock1.Items.Clear();
-                    withBlock1.Sorted = true;
+                    var databaseCombo = cboDatabases;
+                    databaseCombo.Items.Clear();
+                    databaseCombo.Sorted = true;
                     // The blank entry sorts first, so Items[0] is always "" and the fallback below
                     // leaves the box empty.
-                    withBlock1.Items.Add("");
+                    databaseCombo.Items.Add("");
                     if (_isNewDatabase)
                         lblSQL.Text = "Enter the Server Name, then enter a new Database name";
                     else
@@ -930,14 +930,14 @@ namespace BaseCode6
                     }
 
                     // DropDown lets a new database name be typed instead of picked.
-                    withBlock1.DropDownStyle = ComboBoxStyle.DropDown;
-                    IEnumerator enumerator1 = default;
+                    databaseCombo.DropDownStyle = ComboBoxStyle.DropDown;
+                    IEnumerator databaseEnumerator = default;
                     try
                     {
-                        enumerator1 = databaseList.GetEnumerator();
-                        while (enumerator1.MoveNext())
+                        databaseEnumerator = databaseList.GetEnumerator();
+                        while (databaseEnumerator.MoveNext())
                         {
-                            string database = Conversions.ToString(enumerator1.Current);
+                            string database = Conversions.ToString(databaseEnumerator.Current);
                             // Strips leading backslashes, then drops everything up to the first
                             // double backslash. For example, "\\SRV\\Sales" becomes "SRV\\Sales"
                             // and then "Sales". A name with a single backslash, such as
@@ -949,16 +949,16 @@ namespace BaseCode6
                             }
 
                             // Names that become equal after trimming are listed once.
-                            if (!withBlock1.Items.Contains(database))
+                            if (!databaseCombo.Items.Contains(database))
                             {
-                                withBlock1.Items.Add(database);
+                                databaseCombo.Items.Add(database);
                             }
                         }
                     }
                     finally
                     {
-                        if (enumerator1 is IDisposable)
-                            ((IDisposable)enumerator1).Dispose();
+                        if (databaseEnumerator is IDisposable)
+                            ((IDisposable)databaseEnumerator).Dispose();
                     }
 
                     // -- Update the database name.
@@ -975,9 +975,9 @@ namespace BaseCode6
                         {
                             // Adds a stored or passed name that is not in the list, so it can
                             // still be shown and returned.
-                            if (!withBlock1.Items.Contains(databaseName))
+                            if (!databaseCombo.Items.Contains(databaseName))
                             {
-                                withBlock1.Items.Add(databaseName);
+                                databaseCombo.Items.Add(databaseName);
                             }
 
                             cboDatabases.Text = databaseName;
@@ -989,7 +989,7 @@ namespace BaseCode6
                         }
                     }
 
-                    withBlock1 = null;
+                    databaseCombo = null;
                 }
 
                 // -- Update the Login Information Controls
