@@ -1007,8 +1007,7 @@ namespace BaseCode6
             catch (Exception exc) when (exc != null )
             {
                 SetProjectError(exc);
-                var ex = exc;
-                gLogs.WriteErrorLog(_myName + "PrintPage Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), "", true);
+                gLogs.WriteErrorLog(_myName + "PrintPage Failed" + "\r\n" + exc.Message + "\r\n" + exc.ToString(), "", true);
                 ClearProjectError();
             }
             
@@ -1063,8 +1062,7 @@ namespace BaseCode6
             catch (Exception exc) when (exc != null)
             {
                 SetProjectError(exc);
-                var ex = exc;
-                gLogs.WriteToLog(ref ex, false, "");
+                gLogs.WriteToLog(ref exc, false, "");
                 ClearProjectError();
             }
 
@@ -1091,9 +1089,8 @@ namespace BaseCode6
             catch (Exception exc) when (exc != null )
             {
                 SetProjectError(exc);
-                var ex = exc;
                 footerText = "";
-                gLogs.WriteErrorLog(_myName + "GetFooterValue Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), "", false);
+                gLogs.WriteErrorLog(_myName + "GetFooterValue Failed" + "\r\n" + exc.Message + "\r\n" + exc.ToString(), "", false);
                 ClearProjectError();
             }
             return footerText;
@@ -1221,9 +1218,8 @@ namespace BaseCode6
             catch (Exception exc) when (exc != null)
             {
                 SetProjectError(exc);
-                var ex = exc;
                 res = singleRowHeight;
-                gLogs.WriteErrorLog(_myName + "AdjustRowHeight Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), "", false);
+                gLogs.WriteErrorLog(_myName + "AdjustRowHeight Failed" + "\r\n" + exc.Message + "\r\n" + exc.ToString(), "", false);
                 ClearProjectError();
             }
 
@@ -1257,9 +1253,8 @@ namespace BaseCode6
             catch (Exception exc) when (exc != null)
             {
                 SetProjectError(exc);
-                var ex = exc;
                 res = 0;
-                gLogs.WriteErrorLog(_myName + "AdjustAlignment Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), "", false);
+                gLogs.WriteErrorLog(_myName + "AdjustAlignment Failed" + "\r\n" + exc.Message + "\r\n" + exc.ToString(), "", false);
                 ClearProjectError();
             }
             return res;
@@ -1297,8 +1292,7 @@ namespace BaseCode6
             catch (Exception exc) when (exc != null)
             {
                 SetProjectError(exc);
-                var ex = exc;
-                gLogs.WriteErrorLog(_myName + "CalcPageCols Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), "", false);
+                gLogs.WriteErrorLog(_myName + "CalcPageCols Failed" + "\r\n" + exc.Message + "\r\n" + exc.ToString(), "", false);
                 ClearProjectError();
             }
         }                                                               // CalcPageCols
@@ -1371,8 +1365,7 @@ namespace BaseCode6
             catch (Exception exc) when (exc != null )
             {
                 SetProjectError(exc);
-                var ex = exc;
-                gLogs.WriteErrorLog(_myName + "GetColCount Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), "", false);
+                gLogs.WriteErrorLog(_myName + "GetColCount Failed" + "\r\n" + exc.Message + "\r\n" + exc.ToString(), "", false);
                 ClearProjectError();
             }
             return UBound;
@@ -1404,8 +1397,7 @@ namespace BaseCode6
             catch (Exception exc) when (exc != null)
             {
                 SetProjectError(exc);
-                var ex = exc;
-                gLogs.WriteErrorLog(_myName + "GetRowCount Failed" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), "", false);
+                gLogs.WriteErrorLog(_myName + "GetRowCount Failed" + "\r\n" + exc.Message + "\r\n" + exc.ToString(), "", false);
                 ClearProjectError();
             }
             return UBound;

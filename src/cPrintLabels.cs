@@ -239,8 +239,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception Ex = ex;
-                gLogs.WriteToLog(ref Ex, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -422,10 +421,9 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception Ex = ex;
                 // An error is logged and the page ends. HasMorePages then keeps its current value,
                 // which leaves it false unless it was set earlier.
-                gLogs.WriteErrorLog(_myName + "PrintPage:" + Constants.vbCrLf + Ex.Message + Constants.vbCrLf + Ex.ToString(), Conversions.ToString(true), false);
+                gLogs.WriteErrorLog(_myName + "PrintPage:" + Constants.vbCrLf + ex.Message + Constants.vbCrLf + ex.ToString(), Conversions.ToString(true), false);
                 ProjectData.ClearProjectError();
             }
         }
@@ -460,8 +458,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception Ex = ex;
-                gLogs.WriteToLog(ref Ex, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
 
@@ -507,8 +504,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception Ex = ex;
-                gLogs.WriteToLog(ref Ex, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }

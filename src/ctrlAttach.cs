@@ -61,8 +61,7 @@ namespace BaseCode6
                 catch (Exception ex)
                 {
                     Information.Err().Clear();
-                    Exception argEx = ex;
-                    gLogs.WriteToLog(ref argEx, true, "");
+                    gLogs.WriteToLog(ref ex, true, "");
                 }
             }
         }
@@ -106,8 +105,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Information.Err().Clear();
-                Exception argEx = ex;
-                gLogs.WriteToLog(ref argEx, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -154,8 +152,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Information.Err().Clear();
-                Exception argEx = ex;
-                gLogs.WriteToLog(ref argEx, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -182,8 +179,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Information.Err().Clear();
-                Exception argEx = ex;
-                gLogs.WriteToLog(ref argEx, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -213,8 +209,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Information.Err().Clear();
-                Exception argEx = ex;
-                gLogs.WriteToLog(ref argEx, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -263,8 +258,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Information.Err().Clear();
-                Exception argEx = ex;
-                gLogs.WriteToLog(ref argEx, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -283,8 +277,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Information.Err().Clear();
-                Exception argEx = ex;
-                gLogs.WriteToLog(ref argEx, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
             }
         }
 
@@ -301,8 +294,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Information.Err().Clear();
-                Exception argEx = ex;
-                gLogs.WriteToLog(ref argEx, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -319,8 +311,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Information.Err().Clear();
-                Exception argEx = ex;
-                gLogs.WriteToLog(ref argEx, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -337,8 +328,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Information.Err().Clear();
-                Exception argEx = ex;
-                gLogs.WriteToLog(ref argEx, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -360,8 +350,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Information.Err().Clear();
-                Exception argEx = ex;
-                gLogs.WriteToLog(ref argEx, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -389,8 +378,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Information.Err().Clear();
-                Exception argEx = ex;
-                gLogs.WriteToLog(ref argEx, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -415,8 +403,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Information.Err().Clear();
-                Exception argEx = ex;
-                gLogs.WriteToLog(ref argEx, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -482,8 +469,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 Information.Err().Clear();
-                Exception argEx = ex;
-                gLogs.WriteToLog(ref argEx, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -518,8 +504,7 @@ namespace BaseCode6
             {
                 Information.Err().Clear();
                 dr = null;
-                Exception argEx = ex;
-                gLogs.WriteToLog(ref argEx, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
             return dr;
         }

@@ -49,8 +49,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				gLogs.WriteToLog(ref exception, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -99,8 +98,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception exception = ex;
-					gLogs.WriteToLog(ref exception, true, "");
+					gLogs.WriteToLog(ref ex, true, "");
 					ProjectData.ClearProjectError();
 				}
 		}
@@ -238,8 +236,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception exception = ex;
-					gLogs.WriteToLog(ref exception, true, "");
+					gLogs.WriteToLog(ref ex, true, "");
 					ProjectData.ClearProjectError();
 				}
 		}
@@ -310,8 +307,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				gLogs.WriteToLog(ref exception, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -340,8 +336,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception exception = ex;
-					gLogs.WriteToLog(ref exception, true, "");
+					gLogs.WriteToLog(ref ex, true, "");
 					ProjectData.ClearProjectError();
 				}
 		}
@@ -365,10 +360,9 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception exception = ex;
 					// On failure an empty string is returned instead of a partial value.
 					fldVal = "";
-					gLogs.WriteToLog(ref exception, false, "");
+					gLogs.WriteToLog(ref ex, false, "");
 					ProjectData.ClearProjectError();
 				}
 
@@ -524,8 +518,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				gLogs.WriteToLog(ref exception, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 
 				return;
@@ -602,8 +595,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception exception = ex;
-					gLogs.WriteToLog(ref exception, true, "");
+					gLogs.WriteToLog(ref ex, true, "");
 					ProjectData.ClearProjectError();
 				}
 
@@ -669,8 +661,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception exception = ex;
-					gLogs.WriteToLog(ref exception, true, "");
+					gLogs.WriteToLog(ref ex, true, "");
 					ProjectData.ClearProjectError();
 				}
 
@@ -704,8 +695,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception exception = ex;
-					gLogs.WriteToLog(ref exception, true, "");
+					gLogs.WriteToLog(ref ex, true, "");
 					ProjectData.ClearProjectError();
 				}
 		}
@@ -731,8 +721,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception exception = ex;
-					gLogs.WriteToLog(ref exception, true, "");
+					gLogs.WriteToLog(ref ex, true, "");
 					ProjectData.ClearProjectError();
 				}
 
@@ -789,8 +778,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception exception = ex;
-					gLogs.WriteToLog(ref exception, true, "");
+					gLogs.WriteToLog(ref ex, true, "");
 					ProjectData.ClearProjectError();
 				}
 		}
@@ -819,8 +807,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				gLogs.WriteToLog(ref exception, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 
@@ -849,8 +836,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				gLogs.WriteToLog(ref exception, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -904,8 +890,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception exception = ex;
-					gLogs.WriteToLog(ref exception, true, "");
+					gLogs.WriteToLog(ref ex, true, "");
 					ProjectData.ClearProjectError();
 				}
 		}
@@ -927,8 +912,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception exception = ex;
-					gLogs.WriteToLog(ref exception, true, "");
+					gLogs.WriteToLog(ref ex, true, "");
 					ProjectData.ClearProjectError();
 				}
 		}
@@ -980,8 +964,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception exception = ex;
-					gLogs.WriteToLog(ref exception, true, "");
+					gLogs.WriteToLog(ref ex, true, "");
 					ProjectData.ClearProjectError();
 				}
 		}
@@ -1049,8 +1032,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception exception = ex;
-					gLogs.WriteToLog(ref exception, true, "");
+					gLogs.WriteToLog(ref ex, true, "");
 					ProjectData.ClearProjectError();
 				}
 		}
@@ -1078,8 +1060,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception exception = ex;
-					gLogs.WriteToLog(ref exception, true, "");
+					gLogs.WriteToLog(ref ex, true, "");
 					ProjectData.ClearProjectError();
 				}
 		}
@@ -1105,8 +1086,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception exception = ex;
-					gLogs.WriteToLog(ref exception, true, "");
+					gLogs.WriteToLog(ref ex, true, "");
 					ProjectData.ClearProjectError();
 
 				}

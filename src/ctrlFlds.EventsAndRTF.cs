@@ -79,8 +79,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                Exception exThrow = ex;
-                gLogs.WriteToLog(ref exThrow, true);
+                gLogs.WriteToLog(ref ex, true);
             }
         }
 
@@ -107,8 +106,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                Exception exThrow = ex;
-                gLogs.WriteToLog(ref exThrow, true);
+                gLogs.WriteToLog(ref ex, true);
             }
         }
 
@@ -146,8 +144,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                Exception exThrow = ex;
-                gLogs.WriteToLog(ref exThrow, true);
+                gLogs.WriteToLog(ref ex, true);
             }
         }
 
@@ -178,8 +175,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                Exception exThrow = ex;
-                gLogs.WriteToLog(ref exThrow, true);
+                gLogs.WriteToLog(ref ex, true);
             }
         }
         internal bool EditRichText(ref string rtfData, string fieldName)
@@ -223,8 +219,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                Exception exThrow = ex;
-                gLogs.WriteToLog(ref exThrow, true);
+                gLogs.WriteToLog(ref ex, true);
 
                 // Any failure reports no change, so callers never overwrite the field with partly
                 // edited text.

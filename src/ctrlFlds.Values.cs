@@ -74,8 +74,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 			}
 		}
 
@@ -97,8 +96,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 			}
 		}
 
@@ -112,8 +110,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 			}
 		}
 
@@ -129,9 +126,8 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var ex2 = ex;
 				ret = null;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 			}
 
 			return ret;
@@ -158,9 +154,8 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var ex2 = ex;
 				ret = null;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 			}
 
 			return ret;
@@ -187,9 +182,8 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var ex2 = ex;
 				ret = null;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 			}
 
 			return ret;
@@ -209,8 +203,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 			}
 		}
 
@@ -262,8 +255,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 			}
 		}
 
@@ -277,8 +269,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 			}
 		}
 
@@ -295,8 +286,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 			}
 		}
 
@@ -449,8 +439,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 			}
 		}
 
@@ -465,9 +454,8 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var ex2 = ex;
 				ret = 0;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 			}
 
 			return ret;
@@ -508,8 +496,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ret.Clear();
 				selIdx = -1;
 			}
@@ -626,9 +613,8 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var ex2 = ex;
 				ret = "";
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 			}
 
 			return ret;
@@ -654,8 +640,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				var ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 			}
 		}
 
@@ -699,8 +684,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var ex2 = ex;
-                gLogs.WriteToLog(ref ex2);
+                gLogs.WriteToLog(ref ex);
             }
         }
         
@@ -810,8 +794,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var ex2 = ex;
-                gLogs.WriteToLog(ref ex2, false);
+                gLogs.WriteToLog(ref ex, false);
             }
         }
 
@@ -831,8 +814,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var ex2 = ex;
-                gLogs.WriteToLog(ref ex2, false);
+                gLogs.WriteToLog(ref ex, false);
             }
         }
 
@@ -857,8 +839,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var ex2 = ex;
-                gLogs.WriteToLog(ref ex2, false);
+                gLogs.WriteToLog(ref ex, false);
             }
         }
 
@@ -881,8 +862,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var ex2 = ex;
-                gLogs.WriteToLog(ref ex2, false);
+                gLogs.WriteToLog(ref ex, false);
             }
         }
 
@@ -906,8 +886,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var ex2 = ex;
-                gLogs.WriteToLog(ref ex2);
+                gLogs.WriteToLog(ref ex);
             }
         }
 
@@ -924,8 +903,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var ex2 = ex;
-                gLogs.WriteToLog(ref ex2, false);
+                gLogs.WriteToLog(ref ex, false);
             }
         }
 
@@ -947,8 +925,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var ex2 = ex;
-                gLogs.WriteToLog(ref ex2, false);
+                gLogs.WriteToLog(ref ex, false);
             }
         }
 
@@ -968,8 +945,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var ex2 = ex;
-                gLogs.WriteToLog(ref ex2, false);
+                gLogs.WriteToLog(ref ex, false);
             }
         }
 
@@ -1014,8 +990,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var ex2 = ex;
-                gLogs.WriteToLog(ref ex2, false);
+                gLogs.WriteToLog(ref ex, false);
             }
         }
 
@@ -1052,8 +1027,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var ex2 = ex;
-                gLogs.WriteToLog(ref ex2);
+                gLogs.WriteToLog(ref ex);
             }
         }
 

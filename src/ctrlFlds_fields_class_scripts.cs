@@ -60,8 +60,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exCS = ex;
-                gLogs.WriteToLog(ref exCS, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -87,8 +86,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exCS = ex;
-                gLogs.WriteToLog(ref exCS, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -115,8 +113,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exCS = ex;
-                gLogs.WriteToLog(ref exCS, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -142,8 +139,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exCS = ex;
-                gLogs.WriteToLog(ref exCS, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -302,8 +298,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exCS = ex;
-                gLogs.WriteToLog(ref exCS, false);
+                gLogs.WriteToLog(ref ex, false);
                 ProjectData.ClearProjectError();
             }
         }
@@ -418,8 +413,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exCS = ex;
-                gLogs.WriteToLog(ref exCS, false);
+                gLogs.WriteToLog(ref ex, false);
                 ProjectData.ClearProjectError();
             }
         }
@@ -454,8 +448,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exCS = ex;
-                gLogs.WriteToLog(ref exCS, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
 
@@ -487,8 +480,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exCS = ex;
-                gLogs.WriteToLog(ref exCS, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
 
@@ -608,8 +600,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exCS = ex;
-                gLogs.WriteToLog(ref exCS, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -727,8 +718,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exCS = ex;
-                gLogs.WriteToLog(ref exCS, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -832,9 +822,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exCS = ex;
                 rVal = false;
-                gLogs.WriteToLog(ref exCS, false);
+                gLogs.WriteToLog(ref ex, false);
                 ProjectData.ClearProjectError();
             }
 
@@ -912,8 +901,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exCS = ex;
-                gLogs.WriteToLog(ref exCS, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -935,8 +923,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exCS = ex;
-                gLogs.WriteToLog(ref exCS, false);
+                gLogs.WriteToLog(ref ex, false);
                 ProjectData.ClearProjectError();
             }
         }

@@ -1083,8 +1083,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var exLogErrIgnore = ex;
-                gLogs.WriteToLog(ref exLogErrIgnore, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
             }
         }
         #endregion
@@ -1128,8 +1127,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var exLogErrIgnore = ex;
-                gLogs.WriteToLog(ref exLogErrIgnore, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
             }
         }
 

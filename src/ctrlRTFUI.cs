@@ -2217,8 +2217,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 			finally
@@ -2281,8 +2280,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -2340,8 +2338,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -2433,8 +2430,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -2448,8 +2444,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -2522,8 +2517,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -2696,8 +2690,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, false, "");
+				gLogs.WriteToLog(ref ex, false, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -2936,8 +2929,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -3198,8 +3190,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, false, "");
+				gLogs.WriteToLog(ref ex, false, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -3220,8 +3211,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -3461,8 +3451,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}

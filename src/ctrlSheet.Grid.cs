@@ -52,8 +52,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
         }
 
@@ -70,8 +69,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
         }
 
@@ -165,8 +163,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
         }
 
@@ -277,8 +274,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
         }
 
@@ -368,8 +364,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
         }
 
@@ -393,8 +388,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
         }
 
@@ -426,8 +420,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
         }
 
@@ -457,8 +450,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
         }
 
@@ -481,8 +473,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
         }
 
@@ -497,8 +488,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
         }
 
@@ -632,8 +622,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
         }
 
@@ -716,10 +705,9 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
                 _searchText = "";
                 lblMessage.Text = _searchText;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
         }
 
@@ -808,8 +796,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
             finally
             {
@@ -827,8 +814,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
             finally
             {
@@ -846,8 +832,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
             finally
             {
@@ -865,8 +850,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
             finally
             {
@@ -884,8 +868,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
             finally
             {
@@ -903,8 +886,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
             finally
             {
@@ -928,8 +910,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
             finally
             {
@@ -953,8 +934,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
             finally
             {
@@ -978,8 +958,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
             finally
             {
@@ -1006,8 +985,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex);
+                gLogs.WriteToLog(ref ex);
             }
         }
     }

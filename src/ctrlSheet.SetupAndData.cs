@@ -146,9 +146,8 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
                 returnValue = false;
-                gLogs.WriteToLog(ref argex, true);
+                gLogs.WriteToLog(ref ex, true);
             }
 
             return returnValue;
@@ -342,9 +341,8 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
                 returnValue = false;
-                gLogs.WriteToLog(ref argex, true);
+                gLogs.WriteToLog(ref ex, true);
             }
 
             return returnValue;
@@ -446,8 +444,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true);
+                gLogs.WriteToLog(ref ex, true);
             }
         }
 
@@ -580,8 +577,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true);
+                gLogs.WriteToLog(ref ex, true);
             }
         }
 
@@ -639,8 +635,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true);
+                gLogs.WriteToLog(ref ex, true);
             }
         }
 
@@ -686,9 +681,8 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
                 returnValue = false;
-                gLogs.WriteToLog(ref argex, true);
+                gLogs.WriteToLog(ref ex, true);
             }
             finally
             {
@@ -710,9 +704,8 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
                 returnValue = false;
-                gLogs.WriteToLog(ref argex, true);
+                gLogs.WriteToLog(ref ex, true);
             }
             finally
             {
@@ -735,9 +728,8 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
                 returnValue = false;
-                gLogs.WriteToLog(ref argex, true);
+                gLogs.WriteToLog(ref ex, true);
             }
 
             return returnValue;
@@ -862,9 +854,8 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
                 returnValue = false;
-                gLogs.WriteToLog(ref argex, true);
+                gLogs.WriteToLog(ref ex, true);
             }
             finally
             {
@@ -885,8 +876,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true);
+                gLogs.WriteToLog(ref ex, true);
             }
         }
 
@@ -933,9 +923,8 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
                 returnValue = false;
-                gLogs.WriteToLog(ref argex, true);
+                gLogs.WriteToLog(ref ex, true);
             }
 
             return returnValue;
@@ -957,8 +946,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true);
+                gLogs.WriteToLog(ref ex, true);
             }
         }
     }

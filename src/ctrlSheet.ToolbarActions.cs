@@ -79,8 +79,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
             finally
@@ -137,8 +136,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -189,8 +187,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -222,8 +219,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
 
@@ -258,8 +254,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
 
@@ -318,8 +313,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
             finally
@@ -407,8 +401,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -461,8 +454,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var excp = ex;
-                gLogs.WriteToLog(ref excp, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -497,8 +489,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -535,9 +526,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 aa.Clear();
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
 
@@ -570,8 +560,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -592,8 +581,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -617,8 +605,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -642,8 +629,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -663,8 +649,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -687,8 +672,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -706,8 +690,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -725,8 +708,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -748,8 +730,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -767,8 +748,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -786,8 +766,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -903,8 +882,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -919,8 +897,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -937,8 +914,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -962,8 +938,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -1003,8 +978,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                gLogs.WriteToLog(ref exception, true);
+                gLogs.WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }

@@ -116,8 +116,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true);
+                gLogs.WriteToLog(ref ex, true);
             }
         }
 
@@ -138,8 +137,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true);
+                gLogs.WriteToLog(ref ex, true);
             }
         }
 
@@ -185,8 +183,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true);
+                gLogs.WriteToLog(ref ex, true);
             }
         }
 
@@ -233,8 +230,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true);
+                gLogs.WriteToLog(ref ex, true);
             }
         }
 
@@ -290,8 +286,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true);
+                gLogs.WriteToLog(ref ex, true);
             }
         }
     }

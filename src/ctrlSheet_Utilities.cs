@@ -64,8 +64,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -115,8 +114,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -163,10 +161,9 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 thisList.Clear();
                 retVal = false;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
 
@@ -205,9 +202,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 retVal = null;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
 
@@ -244,9 +240,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 retVal = "";
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
 
@@ -283,9 +278,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 vals.Clear();
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
 
@@ -346,8 +340,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -399,8 +392,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -479,8 +471,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -605,8 +596,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -682,8 +672,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -708,8 +697,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -740,8 +728,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -803,8 +790,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 // If the saved hidden list cannot be turned into a menu, it is wiped and the grid
                 // is reformatted so that all columns can be reached again.
                 gPrefs.UserPrefSave(this._userPrefsKey, "HiddenColumns", "", false);
@@ -825,8 +811,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -862,8 +847,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -926,8 +910,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -961,8 +944,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -996,8 +978,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -1067,8 +1048,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -1151,8 +1131,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -1175,8 +1154,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -1236,8 +1214,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
-                gLogs.WriteToLog(ref exception1, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 MessageBox.Show("Invalid search filter (" + this._currentFilter + "); please re-select a column value to filter on and try again.", "Filter Error");
                 ProjectData.ClearProjectError();
             }

@@ -43,11 +43,10 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex2 = ex;
                 // A failure returns the same "" as cancel, so the caller cannot tell the two
                 // apart.
                 ShowBillingHistoryUpdateRet = "";
-                gLogs.WriteErrorLog(_myName + "Update Billing History Failed" + Constants.vbCrLf + ex2.Message, ex2.ToString(), true);
+                gLogs.WriteErrorLog(_myName + "Update Billing History Failed" + Constants.vbCrLf + ex.Message, ex.ToString(), true);
                 ProjectData.ClearProjectError();
             }
 
@@ -124,8 +123,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex2 = ex;
-                gLogs.WriteToLog(ref ex2, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -178,9 +176,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex2 = ex;
                 ValidateInputRet = false;
-                gLogs.WriteErrorLog("ValidateInput" + Constants.vbCrLf + ex2.Message, ex2.ToString(), false);
+                gLogs.WriteErrorLog("ValidateInput" + Constants.vbCrLf + ex.Message, ex.ToString(), false);
                 ProjectData.ClearProjectError();
             }
 

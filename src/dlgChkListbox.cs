@@ -603,8 +603,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                gLogs.WriteToLog(ref ex2, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -650,8 +649,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                gLogs.WriteToLog(ref ex2, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -709,8 +707,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                gLogs.WriteToLog(ref ex2, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -736,8 +733,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                gLogs.WriteToLog(ref ex2, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -774,9 +770,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
                 result = false;
-                gLogs.WriteToLog(ref ex2, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
                 ProjectData.ClearProjectError();
             }
             return result;

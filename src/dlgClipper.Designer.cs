@@ -414,9 +414,8 @@ internal class dlgClipper : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
 			result = false;
-			gLogs.WriteErrorLog("ShowClipper:\r\n" + ex2.Message, ex2.ToString());
+			gLogs.WriteErrorLog("ShowClipper:\r\n" + ex.Message, ex.ToString());
 			ProjectData.ClearProjectError();
 		}
 		return result;
@@ -474,9 +473,8 @@ internal class dlgClipper : Form
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
 				result = false;
-				gLogs.WriteErrorLog("ShowClipper:\r\n" + ex2.Message, ex2.ToString());
+				gLogs.WriteErrorLog("ShowClipper:\r\n" + ex.Message, ex.ToString());
 				ProjectData.ClearProjectError();
 			}
 			return result;
@@ -558,8 +556,7 @@ internal class dlgClipper : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			gLogs.WriteToLog(ref ex2);
+			gLogs.WriteToLog(ref ex);
 			ProjectData.ClearProjectError();
 		}
 	}
@@ -622,8 +619,7 @@ internal class dlgClipper : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			gLogs.WriteToLog(ref ex2);
+			gLogs.WriteToLog(ref ex);
 			ProjectData.ClearProjectError();
 		}
 	}
@@ -651,8 +647,7 @@ internal class dlgClipper : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			gLogs.WriteErrorLog("Error on Paint Event:\r\n" + ex2.Message, ex2.ToString());
+			gLogs.WriteErrorLog("Error on Paint Event:\r\n" + ex.Message, ex.ToString());
 			ProjectData.ClearProjectError();
 		}
 	}
@@ -766,9 +761,8 @@ internal class dlgClipper : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
 			result = false;
-			gLogs.WriteErrorLog("ValidateInput Failed:\r\n" + ex2.Message, ex2.ToString());
+			gLogs.WriteErrorLog("ValidateInput Failed:\r\n" + ex.Message, ex.ToString());
 			ProjectData.ClearProjectError();
 		}
 		return result;

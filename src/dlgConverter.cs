@@ -634,11 +634,10 @@ namespace BaseCode6 {
                 // This mirrors the exception into the Visual Basic runtime's Err object while the
                 // handler runs. ClearProjectError resets Err afterwards.
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
                 // Any failure while showing the dialog also returns an empty string, so the caller
                 // cannot tell an error apart from a cancel.
                 sResult = "";
-                gLogs.WriteErrorLog("ShowConverter Failed:\r\n" + err.Message + "\r\n" + err.ToString(), Conversions.ToString(true), false);
+                gLogs.WriteErrorLog("ShowConverter Failed:\r\n" + ex.Message + "\r\n" + ex.ToString(), Conversions.ToString(true), false);
                 ProjectData.ClearProjectError();
             }
             return sResult;
@@ -707,8 +706,7 @@ namespace BaseCode6 {
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                gLogs.WriteToLog(ref err, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -780,8 +778,7 @@ namespace BaseCode6 {
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                gLogs.WriteToLog(ref err, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally {
@@ -2091,8 +2088,7 @@ namespace BaseCode6 {
                 // Errors are logged instead of being rethrown, so a failed conversion never closes
                 // the dialog.
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                gLogs.WriteToLog(ref err, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -2112,8 +2108,7 @@ namespace BaseCode6 {
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                gLogs.WriteToLog(ref err, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -2141,9 +2136,8 @@ namespace BaseCode6 {
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
                 bResult = false;
-                gLogs.WriteErrorLog("ValidateInput:\r\n" + err.Message + "\r\n" + err.ToString(), Conversions.ToString(false), false);
+                gLogs.WriteErrorLog("ValidateInput:\r\n" + ex.Message + "\r\n" + ex.ToString(), Conversions.ToString(false), false);
                 ProjectData.ClearProjectError();
             }
             return bResult;

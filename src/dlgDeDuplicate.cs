@@ -178,8 +178,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 functionReturnValue = false;
-                var exx = ex;
-                gLogs.WriteToLog(ref exx, showErrorMessage: false);
+                gLogs.WriteToLog(ref ex, showErrorMessage: false);
             }
 
             return functionReturnValue;

@@ -180,8 +180,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -241,8 +240,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -303,8 +301,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -375,8 +372,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 			finally
@@ -454,9 +450,8 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
 				result = false;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 			return result;
@@ -546,8 +541,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 
@@ -579,8 +573,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 

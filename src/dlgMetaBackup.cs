@@ -88,8 +88,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-			Exception argexp = ex;
-				gLogs.WriteToLog(ref argexp);
+				gLogs.WriteToLog(ref ex);
 			}
 		}
 
@@ -110,8 +109,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-			Exception argexp = ex;
-				gLogs.WriteToLog(ref argexp, false);
+				gLogs.WriteToLog(ref ex, false);
 			}
 		}
 
@@ -148,8 +146,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-			Exception argexp = ex;
-				gLogs.WriteToLog(ref argexp, false);
+				gLogs.WriteToLog(ref ex, false);
 			}
 
 		}
@@ -209,8 +206,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-			Exception argexp = ex;
-				gLogs.WriteToLog(ref argexp);
+				gLogs.WriteToLog(ref ex);
 				return;
 			}
 			finally
@@ -244,8 +240,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-			Exception argexp = ex;
-				gLogs.WriteToLog(ref argexp);
+				gLogs.WriteToLog(ref ex);
 			}
 		}
 
@@ -309,8 +304,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-			Exception argexp = ex;
-				gLogs.WriteToLog(ref argexp);
+				gLogs.WriteToLog(ref ex);
 			}
 		}
 
@@ -333,10 +327,9 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-			Exception argexp = ex;
 				// On failure this returns an empty list, never a partial one.
 				alTables.Clear();
-				gLogs.WriteToLog(ref argexp);
+				gLogs.WriteToLog(ref ex);
 			}
 
 			return alTables;
@@ -408,8 +401,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-			Exception argexp = ex;
-				gLogs.WriteToLog(ref argexp);
+				gLogs.WriteToLog(ref ex);
 			}
 		}
 
@@ -443,9 +435,8 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-			Exception argexp = ex;
 				bReturn = false;
-				gLogs.WriteToLog(ref argexp, false);
+				gLogs.WriteToLog(ref ex, false);
 				return bReturn;
 			}
 		}

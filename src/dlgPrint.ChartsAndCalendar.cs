@@ -35,8 +35,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, false, "");
+				gLogs.WriteToLog(ref ex, false, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -109,8 +108,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, false, "");
+				gLogs.WriteToLog(ref ex, false, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -180,8 +178,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -285,8 +282,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -356,8 +352,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -398,8 +393,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 			return result;
@@ -440,8 +434,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 			return result;
@@ -469,8 +462,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 			finally
@@ -497,8 +489,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 			finally
@@ -525,8 +516,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -549,8 +539,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -573,8 +562,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -626,8 +614,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -676,8 +663,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -710,8 +696,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -730,8 +715,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -760,8 +744,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -830,8 +813,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -863,8 +845,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -902,8 +883,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -922,8 +902,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}

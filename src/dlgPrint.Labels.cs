@@ -78,9 +78,8 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception ex2 = ex;
 					result = new Font("Arial", 9f, FontStyle.Regular);
-					gLogs.WriteErrorLog("TranlateFontStyle: \r\n" + ex2.Message, ex2.ToString());
+					gLogs.WriteErrorLog("TranlateFontStyle: \r\n" + ex.Message, ex.ToString());
 					ProjectData.ClearProjectError();
 				}
 				return result;
@@ -162,8 +161,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception ex2 = ex;
-					gLogs.WriteToLog(ref ex2);
+					gLogs.WriteToLog(ref ex);
 					ProjectData.ClearProjectError();
 					return;
 				}
@@ -195,8 +193,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 			finally
@@ -220,8 +217,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, false);
+				gLogs.WriteToLog(ref ex, false);
 				ProjectData.ClearProjectError();
 			}
 			return labelTemplate;
@@ -256,8 +252,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception ex2 = ex;
-					gLogs.WriteToLog(ref ex2);
+					gLogs.WriteToLog(ref ex);
 					ProjectData.ClearProjectError();
 					return;
 				}
@@ -275,8 +270,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception ex2 = ex;
-					gLogs.WriteToLog(ref ex2);
+					gLogs.WriteToLog(ref ex);
 					ProjectData.ClearProjectError();
 				}
 			}
@@ -344,8 +338,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception ex2 = ex;
-					gLogs.WriteToLog(ref ex2);
+					gLogs.WriteToLog(ref ex);
 					ProjectData.ClearProjectError();
 				}
 			}
@@ -363,8 +356,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -418,8 +410,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception ex2 = ex;
-					gLogs.WriteToLog(ref ex2);
+					gLogs.WriteToLog(ref ex);
 					ProjectData.ClearProjectError();
 				}
 			}
@@ -735,8 +726,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception ex2 = ex;
-					gLogs.WriteToLog(ref ex2);
+					gLogs.WriteToLog(ref ex);
 					ProjectData.ClearProjectError();
 				}
 			}
@@ -764,8 +754,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -815,8 +804,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 			return projectInfo;
@@ -866,8 +854,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception ex2 = ex;
-					gLogs.WriteToLog(ref ex2);
+					gLogs.WriteToLog(ref ex);
 					ProjectData.ClearProjectError();
 				}
 				finally
@@ -905,8 +892,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -925,8 +911,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}

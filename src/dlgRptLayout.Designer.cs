@@ -2162,8 +2162,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -2195,8 +2194,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -2216,8 +2214,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ret = false;
             }
 
@@ -2250,8 +2247,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
             }
         }
 
@@ -2266,8 +2262,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
             }
         }
 
@@ -2451,8 +2446,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
             }
         }
 
@@ -2481,8 +2475,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
             }
         }
 
@@ -2958,8 +2951,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -2978,8 +2970,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -3003,8 +2994,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -3030,8 +3020,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -3062,8 +3051,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -3094,8 +3082,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -3128,8 +3115,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                var argex = ex;
-                gLogs.WriteToLog(ref argex, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
     }

@@ -58,8 +58,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                Exception exSave = ex;
-                gLogs.WriteToLog(ref exSave);
+                gLogs.WriteToLog(ref ex);
             }
         }
 
@@ -76,8 +75,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                Exception exSave = ex;
-                gLogs.WriteToLog(ref exSave);
+                gLogs.WriteToLog(ref ex);
             }
 
         }
@@ -95,8 +93,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                Exception exSave = ex;
-                gLogs.WriteToLog(ref exSave);
+                gLogs.WriteToLog(ref ex);
             }
 
         }
@@ -138,9 +135,8 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                Exception exSave = ex;
                 returnBoolean = false;
-                gLogs.WriteToLog(ref exSave);
+                gLogs.WriteToLog(ref ex);
             }
 
             return returnBoolean;
@@ -166,8 +162,7 @@ namespace BaseCode6
 
             catch (Exception ex)
             {
-                Exception exSave = ex;
-                gLogs.WriteToLog(ref exSave, false);
+                gLogs.WriteToLog(ref ex, false);
             }
         }
 

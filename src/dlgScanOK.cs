@@ -62,10 +62,9 @@ namespace BaseCode6
 			catch (Exception e)
 			{
 				ProjectData.SetProjectError(e);
-				Exception ex = e;
 
 				_retValue = false;
-				gLogs.WriteErrorLog(_myName + "ShowScanConfirmation:" + "\r\n" + ex.Message, ex.ToString(), false);
+				gLogs.WriteErrorLog(_myName + "ShowScanConfirmation:" + "\r\n" + e.Message, e.ToString(), false);
 				ProjectData.ClearProjectError();
 			}
 
@@ -264,10 +263,9 @@ namespace BaseCode6
 			catch (Exception e)
 			{
 				ProjectData.SetProjectError(e);
-				Exception ex = e;
 				validateInputRet = false;
 
-				gLogs.WriteErrorLog("ValidateInput:" + "\r\n" + ex.Message, ex.ToString(), false);
+				gLogs.WriteErrorLog("ValidateInput:" + "\r\n" + e.Message, e.ToString(), false);
 				ProjectData.ClearProjectError();
 			}
 			return validateInputRet;

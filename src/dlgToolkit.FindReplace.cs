@@ -46,8 +46,7 @@ namespace BaseCode6
 			catch (Exception exception)
 			{
 				ProjectData.SetProjectError(exception);
-				Exception exception2 = exception;
-				gLogs.WriteToLog(ref exception2, true, "");
+				gLogs.WriteToLog(ref exception, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -109,8 +108,7 @@ namespace BaseCode6
 			catch (Exception exception)
 			{
 				ProjectData.SetProjectError(exception);
-				Exception exception2 = exception;
-				gLogs.WriteToLog(ref exception2, true, "");
+				gLogs.WriteToLog(ref exception, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -138,8 +136,7 @@ namespace BaseCode6
 			catch (Exception exception)
 			{
 				ProjectData.SetProjectError(exception);
-				Exception exception2 = exception;
-				gLogs.WriteToLog(ref exception2, true, "");
+				gLogs.WriteToLog(ref exception, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -180,8 +177,7 @@ namespace BaseCode6
 			catch (Exception exception)
 			{
 				ProjectData.SetProjectError(exception);
-				Exception exception2 = exception;
-				gLogs.WriteToLog(ref exception2, true, "");
+				gLogs.WriteToLog(ref exception, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -223,8 +219,7 @@ namespace BaseCode6
 			catch (Exception exception)
 			{
 				ProjectData.SetProjectError(exception);
-				Exception exception2 = exception;
-				gLogs.WriteToLog(ref exception2, true, "");
+				gLogs.WriteToLog(ref exception, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -244,8 +239,7 @@ namespace BaseCode6
 			catch (Exception exception)
 			{
 				ProjectData.SetProjectError(exception);
-				Exception exception2 = exception;
-				gLogs.WriteToLog(ref exception2, true, "");
+				gLogs.WriteToLog(ref exception, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -284,8 +278,7 @@ namespace BaseCode6
 			catch (Exception exception)
 			{
 				ProjectData.SetProjectError(exception);
-				Exception exception2 = exception;
-				gLogs.WriteToLog(ref exception2, true, "");
+				gLogs.WriteToLog(ref exception, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -305,8 +298,7 @@ namespace BaseCode6
 			catch (Exception exception)
 			{
 				ProjectData.SetProjectError(exception);
-				Exception exception2 = exception;
-				gLogs.WriteToLog(ref exception2, true, "");
+				gLogs.WriteToLog(ref exception, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -324,8 +316,7 @@ namespace BaseCode6
 			catch (Exception exception)
 			{
 				ProjectData.SetProjectError(exception);
-				Exception exception2 = exception;
-				gLogs.WriteToLog(ref exception2, true, "");
+				gLogs.WriteToLog(ref exception, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -359,8 +350,7 @@ namespace BaseCode6
 			catch (Exception exception)
 			{
 				ProjectData.SetProjectError(exception);
-				Exception exception2 = exception;
-				gLogs.WriteToLog(ref exception2, true, "");
+				gLogs.WriteToLog(ref exception, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -430,8 +420,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 				return;
 			}
@@ -482,8 +471,7 @@ namespace BaseCode6
 			catch (Exception exception)
 			{
 				ProjectData.SetProjectError(exception);
-				Exception exception2 = exception;
-				gLogs.WriteToLog(ref exception2, true, "");
+				gLogs.WriteToLog(ref exception, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -570,8 +558,7 @@ namespace BaseCode6
 			catch (Exception exception)
 			{
 				ProjectData.SetProjectError(exception);
-				Exception exception2 = exception;
-				gLogs.WriteErrorLog(".RunFindReplaceUtility Failed\r\n" + exception2.Message, exception2.ToString(), true);
+				gLogs.WriteErrorLog(".RunFindReplaceUtility Failed\r\n" + exception.Message, exception.ToString(), true);
 				ProjectData.ClearProjectError();
 			}
 			finally
@@ -626,9 +613,8 @@ namespace BaseCode6
 			catch (Exception exception)
 			{
 				ProjectData.SetProjectError(exception);
-				Exception exception2 = exception;
 				result = false;
-				gLogs.WriteErrorLog("ReadDirectoryAndSubFolders Failed\r\n" + exception2.Message, exception2.ToString(), true);
+				gLogs.WriteErrorLog("ReadDirectoryAndSubFolders Failed\r\n" + exception.Message, exception.ToString(), true);
 				ProjectData.ClearProjectError();
 			}
 			return result;
@@ -829,8 +815,7 @@ namespace BaseCode6
 			catch (Exception exception)
 			{
 				ProjectData.SetProjectError(exception);
-				Exception exception2 = exception;
-				gLogs.WriteErrorLog(".CleanupTypesText Failed\r\n" + exception2.Message, exception2.ToString(), true);
+				gLogs.WriteErrorLog(".CleanupTypesText Failed\r\n" + exception.Message, exception.ToString(), true);
 				ProjectData.ClearProjectError();
 			}
 			finally
@@ -972,8 +957,7 @@ namespace BaseCode6
 			catch (Exception exception)
 			{
 				ProjectData.SetProjectError(exception);
-				Exception exception2 = exception;
-				gLogs.WriteErrorLog(".Adding Excluded Extensions Failed\r\n" + exception2.Message, exception2.ToString(), true);
+				gLogs.WriteErrorLog(".Adding Excluded Extensions Failed\r\n" + exception.Message, exception.ToString(), true);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -1036,8 +1020,7 @@ namespace BaseCode6
 			catch (Exception exception)
 			{
 				ProjectData.SetProjectError(exception);
-				Exception exception2 = exception;
-				gLogs.WriteErrorLog(".Adding VB6 Extensions Failed\r\n" + exception2.Message, exception2.ToString(), true);
+				gLogs.WriteErrorLog(".Adding VB6 Extensions Failed\r\n" + exception.Message, exception.ToString(), true);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -1086,8 +1069,7 @@ namespace BaseCode6
 			catch (Exception exception)
 			{
 				ProjectData.SetProjectError(exception);
-				Exception exception2 = exception;
-				gLogs.WriteErrorLog(".Adding VB.NET Extensions Failed\r\n" + exception2.Message, exception2.ToString(), true);
+				gLogs.WriteErrorLog(".Adding VB.NET Extensions Failed\r\n" + exception.Message, exception.ToString(), true);
 				ProjectData.ClearProjectError();
 			}
 		}

@@ -323,8 +323,7 @@ namespace BaseCode6
             catch (Exception ex)
                 {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
                 }
             finally
@@ -405,8 +404,7 @@ namespace BaseCode6
             catch (Exception ex)
                 {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, false);
+                gLogs.WriteToLog(ref ex, false);
                 parentIndex = -1;
                 ProjectData.ClearProjectError();
                 }
@@ -427,8 +425,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                MessageBox.Show(exc.Message + "\r\n" + exc.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(ex.Message + "\r\n" + ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 ProjectData.ClearProjectError();
             }
         }
@@ -450,8 +447,7 @@ namespace BaseCode6
             catch (Exception ex)
                 {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
                 }
             }
@@ -522,8 +518,7 @@ namespace BaseCode6
             catch (Exception ex)
                 {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
                 }
             }
@@ -550,8 +545,7 @@ namespace BaseCode6
             catch (Exception ex)
                 {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
                 }
             }
@@ -675,8 +669,7 @@ namespace BaseCode6
             catch (Exception ex)
                 {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
                 }
             }
@@ -727,8 +720,7 @@ namespace BaseCode6
             catch (Exception ex)
                 {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
                 }
             }

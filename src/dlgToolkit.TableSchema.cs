@@ -66,8 +66,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex1 = ex;
-                gLogs.WriteToLog(ref ex1);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
             }
 
@@ -176,8 +175,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex1 = ex;
-                gLogs.WriteToLog(ref ex1);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
             }
 
@@ -257,10 +255,9 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex1 = ex;
                 gWait.ShowProgressBar("");
                 this.Cursor = Cursors.Default;
-                gLogs.WriteToLog(ref ex1);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
                 return;
             }
@@ -631,10 +628,9 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex1 = ex;
                 gWait.ShowProgressBar("");
                 this.Cursor = Cursors.Default;
-                gLogs.WriteToLog(ref ex1);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
                 return;
             }
@@ -872,10 +868,9 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex1 = ex;
                 gWait.ShowProgressBar("");
                 this.Cursor = Cursors.Default;
-                gLogs.WriteToLog(ref ex1);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
                 return;
             }

@@ -35,8 +35,7 @@ namespace BaseCode6
       }
       catch (Exception ex)
       {
-        Exception logEx = ex;
-        gLogs.WriteToLog(ref logEx, true, "");
+        gLogs.WriteToLog(ref ex, true, "");
       }
 
       return success;
@@ -75,8 +74,7 @@ namespace BaseCode6
       }
       catch (Exception ex)
       {
-        Exception logEx = ex;
-        gLogs.WriteToLog(ref logEx, true, "");
+        gLogs.WriteToLog(ref ex, true, "");
       }
     }
 

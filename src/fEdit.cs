@@ -323,8 +323,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				Exception exx = ex;
-				gLogs.WriteToLog(ref exx, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 			}
 			return functionReturnValue;
 		}
@@ -373,8 +372,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				Exception exx = ex;
-				gLogs.WriteToLog(ref exx, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 			}
 		}
 		/// <summary>
@@ -442,8 +440,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				Exception exx = ex;
-				gLogs.WriteToLog(ref exx, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 			}
 		}
 		private void btnOK_Click(object sender, EventArgs e)
@@ -512,8 +509,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				Exception exx = ex;
-				gLogs.WriteToLog(ref exx, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 			}
 		}
 
@@ -531,8 +527,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				Exception exx = ex;
-				gLogs.WriteToLog(ref exx, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 			}
 		}
 
@@ -548,8 +543,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				Exception exx = ex;
-				gLogs.WriteToLog(ref exx, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 			}
 		}
 
@@ -565,8 +559,7 @@ namespace BaseCode6
 			}
 			catch (Exception ex)
 			{
-				Exception exx = ex;
-				gLogs.WriteToLog(ref exx, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 			}
 		}
 

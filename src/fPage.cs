@@ -2866,8 +2866,7 @@ internal class fPage : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			gLogs.WriteToLog(ref ex2, true, "");
+			gLogs.WriteToLog(ref ex, true, "");
 			result = false;
 			ProjectData.ClearProjectError();
 		}
@@ -3087,8 +3086,7 @@ internal class fPage : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			gLogs.WriteToLog(ref ex2, true, "");
+			gLogs.WriteToLog(ref ex, true, "");
 			ProjectData.ClearProjectError();
 		}
 	}
@@ -3281,8 +3279,7 @@ internal class fPage : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			gLogs.WriteToLog(ref ex2, false, "");
+			gLogs.WriteToLog(ref ex, false, "");
 			ProjectData.ClearProjectError();
 		}
 	}
@@ -3348,8 +3345,7 @@ internal class fPage : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			gLogs.WriteToLog(ref ex2, false, "");
+			gLogs.WriteToLog(ref ex, false, "");
 			ProjectData.ClearProjectError();
 		}
 	}
@@ -3494,8 +3490,7 @@ internal class fPage : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			gLogs.WriteToLog(ref ex2, true, "");
+			gLogs.WriteToLog(ref ex, true, "");
 			ProjectData.ClearProjectError();
 		}
 	}
@@ -3522,8 +3517,7 @@ internal class fPage : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			gLogs.WriteToLog(ref ex2, true, "");
+			gLogs.WriteToLog(ref ex, true, "");
 			ProjectData.ClearProjectError();
 		}
 	}
@@ -3558,8 +3552,7 @@ internal class fPage : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			gLogs.WriteToLog(ref ex2, true, "");
+			gLogs.WriteToLog(ref ex, true, "");
 			ProjectData.ClearProjectError();
 		}
 	}
@@ -3581,8 +3574,7 @@ internal class fPage : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			gLogs.WriteToLog(ref ex2, true, "");
+			gLogs.WriteToLog(ref ex, true, "");
 			ProjectData.ClearProjectError();
 		}
 	}
@@ -3602,8 +3594,7 @@ internal class fPage : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			gLogs.WriteToLog(ref ex2, true, "");
+			gLogs.WriteToLog(ref ex, true, "");
 			ProjectData.ClearProjectError();
 		}
 	}
@@ -3621,8 +3612,7 @@ internal class fPage : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			gLogs.WriteToLog(ref ex2, true, "");
+			gLogs.WriteToLog(ref ex, true, "");
 			ProjectData.ClearProjectError();
 		}
 	}
@@ -3640,8 +3630,7 @@ internal class fPage : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			gLogs.WriteToLog(ref ex2, true, "");
+			gLogs.WriteToLog(ref ex, true, "");
 			ProjectData.ClearProjectError();
 		}
 	}
@@ -3699,8 +3688,7 @@ internal class fPage : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			gLogs.WriteToLog(ref ex2, true, "");
+			gLogs.WriteToLog(ref ex, true, "");
 			result = false;
 			ProjectData.ClearProjectError();
 		}
@@ -3768,8 +3756,7 @@ internal class fPage : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			gLogs.WriteToLog(ref ex2, true, "");
+			gLogs.WriteToLog(ref ex, true, "");
 			result = false;
 			ProjectData.ClearProjectError();
 		}
@@ -3836,8 +3823,7 @@ internal class fPage : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			gLogs.WriteToLog(ref ex2, true, "");
+			gLogs.WriteToLog(ref ex, true, "");
 			ProjectData.ClearProjectError();
 		}
 	}

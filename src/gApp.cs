@@ -233,9 +233,8 @@ namespace BaseCode6
 			}
 			catch (Exception Exc)
 			{
-				Exception e = Exc;
 				functionReturnValue = false;
-				gLogs.WriteToLog(ref e, true);
+				gLogs.WriteToLog(ref Exc, true);
 			}
 			return functionReturnValue;
 		}
@@ -286,8 +285,7 @@ namespace BaseCode6
 			}
 			catch (Exception Exc)
 			{
-				Exception e = Exc;
-				gLogs.WriteToLog(ref e);
+				gLogs.WriteToLog(ref Exc);
 				functionReturnValue = null;
 			}
 			return functionReturnValue;
@@ -363,8 +361,7 @@ namespace BaseCode6
 			}
 			catch (Exception Exc)
 			{
-				Exception e = Exc;
-				gLogs.WriteToLog(ref e, true);
+				gLogs.WriteToLog(ref Exc, true);
 			}
 		}
 
@@ -389,8 +386,7 @@ namespace BaseCode6
 			}
 			catch (Exception Exc)
 			{
-				Exception e = Exc;
-				gLogs.WriteToLog(ref e);
+				gLogs.WriteToLog(ref Exc);
 			}
 		}
 
@@ -416,8 +412,7 @@ namespace BaseCode6
 			}
 			catch (Exception Exc)
 			{
-				Exception e = Exc;
-				gLogs.WriteToLog(ref e);
+				gLogs.WriteToLog(ref Exc);
 			}
 		}
 
@@ -442,8 +437,7 @@ namespace BaseCode6
 			}
 			catch (Exception Exc)
 			{
-				Exception e = Exc;
-				gLogs.WriteToLog(ref e, true);
+				gLogs.WriteToLog(ref Exc, true);
 			}
 			return functionReturnValue;
 		}
@@ -468,9 +462,8 @@ namespace BaseCode6
 			}
 			catch (Exception Exc)
 			{
-				Exception e = Exc;
 				functionReturnValue = false;
-				gLogs.WriteToLog(ref e, true);
+				gLogs.WriteToLog(ref Exc, true);
 			}
 			return functionReturnValue;
 		}
@@ -502,8 +495,7 @@ namespace BaseCode6
 			}
 			catch (Exception Exc)
 			{
-				Exception e = Exc;
-				gLogs.WriteToLog(ref e, true);
+				gLogs.WriteToLog(ref Exc, true);
 			}
 		}
 

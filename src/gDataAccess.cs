@@ -170,9 +170,8 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
 				result = false;
-				mData.WriteToLog(ref ex2, true, "");
+				mData.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 			return result;
@@ -193,9 +192,8 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
 				dataTable = null;
-				mData.WriteToLog(ref ex2, showMessage, "");
+				mData.WriteToLog(ref ex, showMessage, "");
 				ProjectData.ClearProjectError();
 			}
 			return dataTable;
@@ -236,8 +234,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, false, "");
+				gLogs.WriteToLog(ref ex, false, "");
 				result = false;
 				ProjectData.ClearProjectError();
 			}
@@ -278,9 +275,8 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
 				result = "";
-				mData.WriteToLog(ref ex2, false, "");
+				mData.WriteToLog(ref ex, false, "");
 				ProjectData.ClearProjectError();
 			}
 			return result;
@@ -324,8 +320,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				mData.WriteToLog(ref ex2, showMessages, "");
+				mData.WriteToLog(ref ex, showMessages, "");
 				result = false;
 				ProjectData.ClearProjectError();
 			}
@@ -611,9 +606,8 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
 				result = false;
-				mData.WriteToLog(ref ex2, true, "");
+				mData.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 			finally
@@ -692,9 +686,8 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
 				result = "";
-				mData.WriteToLog(ref ex2, false, "");
+				mData.WriteToLog(ref ex, false, "");
 				ProjectData.ClearProjectError();
 			}
 			return result;
@@ -817,12 +810,11 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception ex2 = ex;
 					if (gDataAccess.readFieldNamesTryCount < 5)
 					{
 						gDataAccess.readFieldNamesTryCount++;
 						string prologue = "ReadFieldNames:\r\nUnable to connect to: TBL: " + tableName + "; (TRY#: " + gDataAccess.readFieldNamesTryCount.ToString() + ")";
-						mData.WriteToLog(ref ex2, false, prologue);
+						mData.WriteToLog(ref ex, false, prologue);
 						// The retry always passes includeFieldLengths as true, whatever the caller
 						// originally asked for.
 						result = gDataAccess.ReadFieldNames(ref fieldAry, tableName, connString, showMessages, true);
@@ -835,7 +827,7 @@ namespace BaseCode6
 					{
 						result = false;
 						string prologue2 = "ReadFieldNames:\r\nUnable to connect to: TBL: " + tableName + "; (TRY#: " + gDataAccess.readFieldNamesTryCount.ToString() + ")";
-						mData.WriteToLog(ref ex2, false, prologue2);
+						mData.WriteToLog(ref ex, false, prologue2);
 					}
 					ProjectData.ClearProjectError();
 				}

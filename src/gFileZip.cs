@@ -51,9 +51,8 @@ namespace BaseCode6
             }
             catch (Exception exception)
             {
-                Exception message = exception;
                 flag = false;
-                gLogs.WriteToLog(ref message, true, string.Concat(new string[] { "CompressFile:\r\nFILE: ", filePath, "\r\nTARGET: ", targetFilePath, "\r\n", message.Message, "\r\n", message.ToString() }));
+                gLogs.WriteToLog(ref exception, true, string.Concat(new string[] { "CompressFile:\r\nFILE: ", filePath, "\r\nTARGET: ", targetFilePath, "\r\n", exception.Message, "\r\n", exception.ToString() }));
             }
             finally
             {
@@ -138,9 +137,8 @@ namespace BaseCode6
             }
             catch (Exception exception)
             {
-                Exception message = exception;
                 flag = false;
-                gLogs.WriteToLog(ref message, true, string.Concat(new string[] { "UncompressFile:\r\nZIPFILE: ", sourceZipFile, "\r\nTARGET: ", targetFilePath, "\r\n", message.Message, "\r\n", message.ToString() }));
+                gLogs.WriteToLog(ref exception, true, string.Concat(new string[] { "UncompressFile:\r\nZIPFILE: ", sourceZipFile, "\r\nTARGET: ", targetFilePath, "\r\n", exception.Message, "\r\n", exception.ToString() }));
             }
             finally
             {
@@ -178,9 +176,8 @@ namespace BaseCode6
             }
             catch (Exception exception)
             {
-                Exception message = exception;
                 flag = false;
-                gLogs.WriteToLog(ref message, true, string.Concat(new string[] { "CompressFolder:\r\nFOLDER: ", sourceFolder, "\r\nTARGET: ", zipFileName, "\r\n", message.Message, "\r\n", message.ToString() }));
+                gLogs.WriteToLog(ref exception, true, string.Concat(new string[] { "CompressFolder:\r\nFOLDER: ", sourceFolder, "\r\nTARGET: ", zipFileName, "\r\n", exception.Message, "\r\n", exception.ToString() }));
             }
             finally
             {
@@ -219,9 +216,8 @@ namespace BaseCode6
             }
             catch (Exception exception)
             {
-                Exception message = exception;
                 flag = false;
-                gLogs.WriteToLog(ref message, true, string.Concat(new string[] { "UncompressFolder:\r\nFILE: ", sourceZipFile, "\r\nTARGET: ", targetFolder, "\r\n", message.Message, "\r\n", message.ToString() }));
+                gLogs.WriteToLog(ref exception, true, string.Concat(new string[] { "UncompressFolder:\r\nFILE: ", sourceZipFile, "\r\nTARGET: ", targetFolder, "\r\n", exception.Message, "\r\n", exception.ToString() }));
             }
             finally
             {

@@ -198,8 +198,7 @@ namespace BaseCode6
             }
             catch (Exception exception)
             {
-                Exception message = exception;
-                gLogs.WriteToLog(ref message, false, "");
+                gLogs.WriteToLog(ref exception, false, "");
             }
         }
 
@@ -255,8 +254,7 @@ namespace BaseCode6
             }
             catch (Exception exception)
             {
-                Exception message = exception;
-                gLogs.WriteToLog(ref message, false, "");
+                gLogs.WriteToLog(ref exception, false, "");
             }
         }
 
@@ -281,8 +279,7 @@ namespace BaseCode6
             }
             catch (Exception exception)
             {
-                Exception myErr = exception;
-                gLogs.WriteToLog(ref myErr, true, "");
+                gLogs.WriteToLog(ref exception, true, "");
             }
         }
     }

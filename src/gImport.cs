@@ -482,8 +482,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 // Errors here report 0, the same code as "no records", so ImportRecords shows "No
                 // records were imported" rather than the unknown-error text.
                 rint = 0;
@@ -511,9 +510,8 @@ namespace BaseCode6
             }
             catch (Exception ex1)
             {
-                Exception ex = ex1;
                 rstr = "";
-                gLogs.WriteToLog(ref ex, true, "");
+                gLogs.WriteToLog(ref ex1, true, "");
             }
             finally
             {
@@ -800,10 +798,9 @@ namespace BaseCode6
             }
             catch (Exception ex1)
             {
-                Exception ex = ex1;
 
                 rint = -1;
-                mData.WriteToLog(ref ex, false, "");
+                mData.WriteToLog(ref ex1, false, "");
             }
             finally
             {
@@ -881,8 +878,7 @@ namespace BaseCode6
             }
             catch (Exception ex)
             {
-                Exception exc = ex;
-                mData.WriteToLog(ref exc, false, "");
+                mData.WriteToLog(ref ex, false, "");
                 rStr = "";
             }
 

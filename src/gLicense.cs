@@ -94,11 +94,10 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
                 // On failure the old key is returned unchanged, so a stored key is never replaced
                 // by a partial one.
                 text = lastKey;
-                gLogs.WriteErrorLog("CreateUpdateDateKey:\r\n" + e.Message + "\r\n" + e.ToString(), RuntimeHelpers.GetObjectValue(true).ToString());
+                gLogs.WriteErrorLog("CreateUpdateDateKey:\r\n" + ex.Message + "\r\n" + ex.ToString(), RuntimeHelpers.GetObjectValue(true).ToString());
                 ProjectData.ClearProjectError();
             }
             return text;
@@ -206,8 +205,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                string extrasMsg = "GenerateKeyCodes:\r\n(APP: " + text + ")\r\n" + e.Message + "\r\n" + e.ToString();
+                string extrasMsg = "GenerateKeyCodes:\r\n(APP: " + text + ")\r\n" + ex.Message + "\r\n" + ex.ToString();
                 gLogs.WriteErrorLog(extrasMsg, RuntimeHelpers.GetObjectValue(true).ToString());
                 result = false;
                 ProjectData.ClearProjectError();
@@ -252,8 +250,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                gLogs.WriteToLog(ref ex2);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
             }
             return text;
@@ -436,8 +433,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                gLogs.WriteErrorLog("GenerateKeyCodeByName:\r\n(APP: " + appName + ")\r\n" + ex2.Message, ex2.ToString());
+                gLogs.WriteErrorLog("GenerateKeyCodeByName:\r\n(APP: " + appName + ")\r\n" + ex.Message, ex.ToString());
                 text = "";
                 ProjectData.ClearProjectError();
             }
@@ -482,8 +478,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                gLogs.WriteToLog(ref ex2);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
             }
             return result;
@@ -510,8 +505,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                string extrasMsg = "WriteRegistry:\r\n(KEY: " + keyValue + "; VAL: " + regValue + ")\r\n" + e.Message + "\r\n" + e.ToString();
+                string extrasMsg = "WriteRegistry:\r\n(KEY: " + keyValue + "; VAL: " + regValue + ")\r\n" + ex.Message + "\r\n" + ex.ToString();
                 gLogs.WriteErrorLog(extrasMsg, RuntimeHelpers.GetObjectValue(true).ToString());
                 result = false;
                 ProjectData.ClearProjectError();
@@ -544,8 +538,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                string extrasMsg = "ReadRegistry:\r\n(KEY: " + keyValue + "; DEF: " + defaultValue + ")\r\n" + e.Message + "\r\n" + e.ToString();
+                string extrasMsg = "ReadRegistry:\r\n(KEY: " + keyValue + "; DEF: " + defaultValue + ")\r\n" + ex.Message + "\r\n" + ex.ToString();
                 gLogs.WriteErrorLog(extrasMsg, RuntimeHelpers.GetObjectValue(true).ToString());
                 text = defaultValue;
                 ProjectData.ClearProjectError();

@@ -76,10 +76,9 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
                 // This goes through the same logging path, so if the log itself cannot be written,
                 // the error shown here is lost as well.
-                WriteToLog(ref ex2, true);
+                WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -270,8 +269,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                WriteToLog(ref ex2, true);
+                WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -302,8 +300,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                WriteToLog(ref ex2, true);
+                WriteToLog(ref ex, true);
                 ProjectData.ClearProjectError();
             }
         }

@@ -493,8 +493,7 @@ namespace BaseCode6
 			{
 				ProjectData.SetProjectError(ex);
 
-				Exception e = ex;
-				gLogs.WriteErrorLog(_myName + "ReadAllInfoFromSelectedEmails:" + "\r\n" + e.Message + "\r\n" + e.ToString(), Conversions.ToString(true), false);
+				gLogs.WriteErrorLog(_myName + "ReadAllInfoFromSelectedEmails:" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), Conversions.ToString(true), false);
 
 				ReadAllInfoFromSelectedEmailsRet = -1;
 
@@ -586,8 +585,7 @@ namespace BaseCode6
 			{
 				ProjectData.SetProjectError(ex);
 
-				Exception e = ex;
-				gLogs.WriteErrorLog(_myName + "ReadMessageFromSelectedEmails:" + "\r\n" + e.Message + "\r\n" + e.ToString(), Conversions.ToString(true), false);
+				gLogs.WriteErrorLog(_myName + "ReadMessageFromSelectedEmails:" + "\r\n" + ex.Message + "\r\n" + ex.ToString(), Conversions.ToString(true), false);
 
 				ReadMessageFromSelectedEmailsRet = "";
 
@@ -1923,9 +1921,8 @@ namespace BaseCode6
 			{
 				ProjectData.SetProjectError(ex);
 
-				Exception e = ex;
 				newText = origText;
-				gLogs.WriteErrorLog(_myName + "CleanupBodyText:" + "\r\n" + e.Message, e.ToString(), false);
+				gLogs.WriteErrorLog(_myName + "CleanupBodyText:" + "\r\n" + ex.Message, ex.ToString(), false);
 
 				ProjectData.ClearProjectError();
 			}
@@ -1985,8 +1982,7 @@ namespace BaseCode6
 			{
 				ProjectData.SetProjectError(ex);
 
-				Exception e = ex;
-				gLogs.WriteToLog(ref e, false, "");
+				gLogs.WriteToLog(ref ex, false, "");
 
 				ProjectData.ClearProjectError();
 			}

@@ -34,8 +34,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                gLogs.WriteToLog(ref ex2, showErrorMessage: true);
+                gLogs.WriteToLog(ref ex, showErrorMessage: true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -58,8 +57,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                gLogs.WriteToLog(ref ex2, showErrorMessage: true);
+                gLogs.WriteToLog(ref ex, showErrorMessage: true);
                 result = false;
                 ProjectData.ClearProjectError();
             }
@@ -81,8 +79,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                gLogs.WriteToLog(ref ex2, showErrorMessage: true);
+                gLogs.WriteToLog(ref ex, showErrorMessage: true);
                 ProjectData.ClearProjectError();
             }
         }
@@ -149,9 +146,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
                 result = currentSubject;
-                gLogs.WriteToLog(ref ex2, showErrorMessage: true);
+                gLogs.WriteToLog(ref ex, showErrorMessage: true);
                 ProjectData.ClearProjectError();
             }
             return result;

@@ -788,8 +788,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                gLogs.WriteToLog(ref err, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -853,8 +852,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                gLogs.WriteToLog(ref err, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
                 ProjectData.ClearProjectError();
             }
             return retValue;
@@ -875,8 +873,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                gLogs.WriteToLog(ref err, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
                 xValue = "";
                 ProjectData.ClearProjectError();
             }
@@ -902,8 +899,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                gLogs.WriteToLog(ref err, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
                 ProjectData.ClearProjectError();
             }
             return retValue;
@@ -928,8 +924,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                gLogs.WriteToLog(ref err, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
 
                 flag = false;
                 ProjectData.ClearProjectError();
@@ -950,8 +945,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                gLogs.WriteToLog(ref err, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
 
                 ProjectData.ClearProjectError();
             }
@@ -1027,8 +1021,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                gLogs.WriteToLog(ref err, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -1060,8 +1053,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                gLogs.WriteToLog(ref err, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
 
                 ProjectData.ClearProjectError();
             }
@@ -1110,10 +1102,9 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
                 retValue = originalValue;
-                gLogs.WriteErrorLog("EncryptText:\r\n" + err.Message + "\r\n"
-                    + err.ToString(), "", false);
+                gLogs.WriteErrorLog("EncryptText:\r\n" + ex.Message + "\r\n"
+                    + ex.ToString(), "", false);
                 ProjectData.ClearProjectError();
             }
             return retValue;
@@ -1132,10 +1123,9 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
                 retValue = originalValue;
-                gLogs.WriteErrorLog("UnencryptText:\r\n" + err.Message + "\r\n"
-                    + err.ToString(), "", false);
+                gLogs.WriteErrorLog("UnencryptText:\r\n" + ex.Message + "\r\n"
+                    + ex.ToString(), "", false);
                 ProjectData.ClearProjectError();
             }
             return retValue;
@@ -1169,10 +1159,9 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
                 retValue = false;
-                gLogs.WriteErrorLog("IsEncrypted:\r\n" + err.Message
-                    + "\r\n" + err.ToString(), "", false);
+                gLogs.WriteErrorLog("IsEncrypted:\r\n" + ex.Message
+                    + "\r\n" + ex.ToString(), "", false);
                 ProjectData.ClearProjectError();
             }
             return retValue;
@@ -1206,10 +1195,9 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
                 retValue = valueText;
-                gLogs.WriteErrorLog("ScrambleText:\r\n" + err.Message 
-                    + "\r\n" + err.ToString(), "", false);
+                gLogs.WriteErrorLog("ScrambleText:\r\n" + ex.Message 
+                    + "\r\n" + ex.ToString(), "", false);
                 ProjectData.ClearProjectError();
             }
             return retValue;
@@ -1245,10 +1233,9 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
                 retValue = origValue;
-                gLogs.WriteErrorLog("UnscrambleText:\r\n" + err.Message 
-                    + "\r\n" + err.ToString(), "", false);
+                gLogs.WriteErrorLog("UnscrambleText:\r\n" + ex.Message 
+                    + "\r\n" + ex.ToString(), "", false);
                 ProjectData.ClearProjectError();
             }
             return retValue;

@@ -65,8 +65,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				mData.WriteToLog(ref ex2, true, "");
+				mData.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 			finally
@@ -266,9 +265,8 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
 				result = "";
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 			finally
@@ -381,8 +379,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				mData.WriteToLog(ref ex2, true, "");
+				mData.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 			finally
@@ -469,9 +466,8 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
 				result = "";
-				mData.WriteToLog(ref ex2, false, "");
+				mData.WriteToLog(ref ex, false, "");
 				ProjectData.ClearProjectError();
 			}
 			return result;

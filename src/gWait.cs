@@ -111,8 +111,7 @@ namespace BaseCode6
 			catch (Exception e)
 			{
 				ProjectData.SetProjectError(e);
-				Exception ex = e;
-				gLogs.WriteToLog(ref ex);
+				gLogs.WriteToLog(ref e);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -157,8 +156,7 @@ namespace BaseCode6
 			catch (Exception e)
 			{
 				ProjectData.SetProjectError(e);
-				Exception ex = e;
-				gLogs.WriteToLog(ref ex);
+				gLogs.WriteToLog(ref e);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -212,8 +210,7 @@ namespace BaseCode6
 			catch (Exception e)
 			{
 				ProjectData.SetProjectError(e);
-				Exception ex = e;
-				gLogs.WriteToLog(ref ex);
+				gLogs.WriteToLog(ref e);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -260,9 +257,8 @@ namespace BaseCode6
 			catch (Exception e)
 			{
 				ProjectData.SetProjectError(e);
-				Exception ex = e;
 				result = false;
-				gLogs.WriteErrorLog(_myName + "CreateProgressBarForm:\r\n" + ex.Message, ex.ToString(), false);
+				gLogs.WriteErrorLog(_myName + "CreateProgressBarForm:\r\n" + e.Message, e.ToString(), false);
 				ProjectData.ClearProjectError();
 			}
 			return result;
@@ -313,8 +309,7 @@ namespace BaseCode6
 			catch (Exception e)
 			{
 				ProjectData.SetProjectError(e);
-				Exception ex = e;
-				gLogs.WriteToLog(ref ex);
+				gLogs.WriteToLog(ref e);
 				ProjectData.ClearProjectError();
 			}
 		}

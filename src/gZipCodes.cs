@@ -85,8 +85,7 @@ namespace BaseCode6
 			catch (Exception e)
 			{
 				ProjectData.SetProjectError(e);
-				Exception ex = e;
-				gLogs.WriteToLog(ref ex, true);
+				gLogs.WriteToLog(ref e, true);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -108,9 +107,8 @@ namespace BaseCode6
 			catch (Exception e)
 			{
 				ProjectData.SetProjectError(e);
-				Exception ex = e;
 				result = -1.0;
-				gLogs.WriteToLog(ref ex, true);
+				gLogs.WriteToLog(ref e, true);
 				ProjectData.ClearProjectError();
 			}
 			finally
@@ -167,9 +165,8 @@ namespace BaseCode6
 			catch (Exception e)
 			{
 				ProjectData.SetProjectError(e);
-				Exception ex = e;
 				result = -1.0;
-				gLogs.WriteToLog(ref ex, true);
+				gLogs.WriteToLog(ref e, true);
 				ProjectData.ClearProjectError();
 			}
 			return result;
@@ -223,8 +220,7 @@ namespace BaseCode6
 			catch (Exception e)
 			{
 				ProjectData.SetProjectError(e);
-				Exception ex = e;
-				gLogs.WriteToLog(ref ex, true);
+				gLogs.WriteToLog(ref e, true);
 				result = false;
 				ProjectData.ClearProjectError();
 			}
@@ -375,8 +371,7 @@ namespace BaseCode6
 			catch (Exception e)
 			{
 				ProjectData.SetProjectError(e);
-				Exception ex = e;
-				gLogs.WriteToLog(ref ex, true);
+				gLogs.WriteToLog(ref e, true);
 				ProjectData.ClearProjectError();
 			}
 			finally
@@ -448,9 +443,8 @@ namespace BaseCode6
 			catch (Exception e)
 			{
 				ProjectData.SetProjectError(e);
-				Exception ex = e;
 				result = "";
-				gLogs.WriteToLog(ref ex, true);
+				gLogs.WriteToLog(ref e, true);
 				ProjectData.ClearProjectError();
 			}
 			return result;
@@ -516,8 +510,7 @@ namespace BaseCode6
 				catch (Exception e)
 				{
 					ProjectData.SetProjectError(e);
-					Exception ex = e;
-					gLogs.WriteToLog(ref ex, true);
+					gLogs.WriteToLog(ref e, true);
 					ProjectData.ClearProjectError();
 				}
 				return result;

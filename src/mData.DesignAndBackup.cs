@@ -389,8 +389,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				// Any exception discards the count, even if some rows were already saved.
 				returnVal = 0;
 				ProjectData.ClearProjectError();
@@ -494,8 +493,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				returnVal = false;
 				ProjectData.ClearProjectError();
 			}
@@ -586,8 +584,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -622,8 +619,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -743,8 +739,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, true, "");
+				gLogs.WriteToLog(ref ex, true, "");
 				ProjectData.ClearProjectError();
 			}
 			return returnVal;
@@ -871,8 +866,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, showMessages, "");
+				gLogs.WriteToLog(ref ex, showMessages, "");
 				ProjectData.ClearProjectError();
 			}
 			finally

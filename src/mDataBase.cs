@@ -126,8 +126,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                WriteToLog(ref e, true, "");
+                WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -451,11 +450,10 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
                 // Any exception empties removeList, so a caller never acts on a partial list of
                 // keys to remove.
                 removeList.Clear();
-                gLogs.WriteToLog(ref ex2, showMessages, "");
+                gLogs.WriteToLog(ref ex, showMessages, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -554,8 +552,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                WriteToLog(ref ex2, true, "");
+                WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
                 return;
             }
@@ -598,9 +595,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
                 answer = false;
-                WriteToLog(ref e, true, "");
+                WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             return answer;
@@ -678,8 +674,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                WriteToLog(ref e, true, "");
+                WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -874,8 +869,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                WriteToLog(ref e, true, "");
+                WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -945,8 +939,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                WriteToLog(ref e, true, "");
+                WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally

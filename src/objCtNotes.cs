@@ -199,8 +199,7 @@ namespace BaseCode6
 			catch (Exception exception1)
 			{
 				ProjectData.SetProjectError(exception1);
-				Exception exception = exception1;
-				gLogs.WriteToLog(ref exception, true, "");
+				gLogs.WriteToLog(ref exception1, true, "");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -301,8 +300,7 @@ namespace BaseCode6
 			catch (Exception exception1)
 			{
 				ProjectData.SetProjectError(exception1);
-				Exception exception = exception1;
-				gLogs.WriteToLog(ref exception, true, "");
+				gLogs.WriteToLog(ref exception1, true, "");
 				ProjectData.ClearProjectError();
 			}
 			finally
@@ -405,8 +403,7 @@ namespace BaseCode6
 			catch (Exception exception1)
 			{
 				ProjectData.SetProjectError(exception1);
-				Exception exception = exception1;
-				gLogs.WriteToLog(ref exception, true, "");
+				gLogs.WriteToLog(ref exception1, true, "");
 				isValid = false;
 				ProjectData.ClearProjectError();
 			}
@@ -472,9 +469,8 @@ namespace BaseCode6
 			catch (Exception exception1)
 			{
 				ProjectData.SetProjectError(exception1);
-				Exception exception = exception1;
 				// Unlike the other handlers, this one passes false as the second log argument.
-				gLogs.WriteToLog(ref exception, false, "");
+				gLogs.WriteToLog(ref exception1, false, "");
 				ProjectData.ClearProjectError();
 			}
 		}

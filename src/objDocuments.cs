@@ -177,8 +177,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -272,8 +271,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception ex2 = ex;
-					gLogs.WriteToLog(ref ex2);
+					gLogs.WriteToLog(ref ex);
 					ProjectData.ClearProjectError();
 				}
 				finally
@@ -390,8 +388,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				result = false;
 				ProjectData.ClearProjectError();
 			}
@@ -469,8 +466,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				result = false;
 				ProjectData.ClearProjectError();
 			}
@@ -495,8 +491,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -549,8 +544,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -582,8 +576,7 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception ex2 = ex;
-					gLogs.WriteToLog(ref ex2);
+					gLogs.WriteToLog(ref ex);
 					ProjectData.ClearProjectError();
 				}
 				finally
@@ -620,8 +613,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2);
+				gLogs.WriteToLog(ref ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -834,9 +826,8 @@ namespace BaseCode6
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception ex2 = ex;
 					result = false;
-					gLogs.WriteToLog(ref ex2);
+					gLogs.WriteToLog(ref ex);
 					ProjectData.ClearProjectError();
 					return result;
 				}
@@ -1016,8 +1007,7 @@ namespace BaseCode6
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, false);
+				gLogs.WriteToLog(ref ex, false);
 				ProjectData.ClearProjectError();
 			}
 		}

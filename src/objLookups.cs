@@ -175,8 +175,7 @@ namespace BaseCode6
                 catch (Exception exception1)
                 {
                     ProjectData.SetProjectError(exception1);
-                    Exception exception2 = exception1;
-                    gLogs.WriteToLog(ref exception2, true, "");
+                    gLogs.WriteToLog(ref exception1, true, "");
                     ProjectData.ClearProjectError();
                 }
             }
@@ -267,8 +266,7 @@ namespace BaseCode6
                 catch (Exception exception1)
                 {
                     ProjectData.SetProjectError(exception1);
-                    Exception exception2 = exception1;
-                    gLogs.WriteToLog(ref exception2, true, "");
+                    gLogs.WriteToLog(ref exception1, true, "");
                     ProjectData.ClearProjectError();
                     return;
                 }
@@ -507,8 +505,7 @@ namespace BaseCode6
             catch (Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                Exception exception2 = exception1;
-                gLogs.WriteToLog(ref exception2, true, "");
+                gLogs.WriteToLog(ref exception1, true, "");
                 valid = false;
                 ProjectData.ClearProjectError();
             }

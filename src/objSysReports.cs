@@ -249,8 +249,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -373,8 +372,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -600,8 +598,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 success = false;
                 ProjectData.ClearProjectError();
             }
@@ -634,8 +631,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -686,9 +682,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
                 success = false;
-                gLogs.WriteToLog(ref exc, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -711,8 +706,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, showMessages, "");
+                gLogs.WriteToLog(ref ex, showMessages, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -731,8 +725,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             return useDateSet;
@@ -748,8 +741,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             return success;
@@ -771,8 +763,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             return info;
@@ -791,8 +782,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             return success;
@@ -811,8 +801,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             return imgLogoPath;
@@ -831,8 +820,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 success = false;
                 ProjectData.ClearProjectError();
             }
@@ -872,9 +860,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
                 success = false;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -1007,9 +994,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
                 success = false;
-                gLogs.WriteToLog(ref exc, showMessages, "");
+                gLogs.WriteToLog(ref ex, showMessages, "");
                 ProjectData.ClearProjectError();
             }
             return success;
@@ -1052,9 +1038,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
                 layoutFile = "";
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -1109,9 +1094,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
                 selItem = "";
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -1166,8 +1150,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -1226,8 +1209,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -1342,8 +1324,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -1397,9 +1378,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
                 outFile = "";
-                gLogs.WriteToLog(ref exc, showMessages, "");
+                gLogs.WriteToLog(ref ex, showMessages, "");
                 ProjectData.ClearProjectError();
             }
             return outFile;
@@ -1519,8 +1499,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -1633,9 +1612,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
                 success = false;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             return success;
@@ -1663,8 +1641,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
 
@@ -1686,8 +1663,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }
@@ -1817,8 +1793,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -1885,9 +1860,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
                 success = false;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -1910,9 +1884,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
                 result = "";
-                gLogs.WriteToLog(ref exc, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
                 ProjectData.ClearProjectError();
             }
 
@@ -1929,9 +1902,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
                 result = "";
-                gLogs.WriteToLog(ref exc, false, "");
+                gLogs.WriteToLog(ref ex, false, "");
                 ProjectData.ClearProjectError();
             }
 
@@ -1948,8 +1920,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -1968,8 +1939,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -2030,10 +2000,9 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
                 emailSubjectTemplate = "";
                 filenameTemplate = "";
-                gLogs.WriteToLog(ref exc, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
                 ProjectData.ClearProjectError();
             }
         }

@@ -56,8 +56,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exx = ex;
-                gLogs.WriteToLog(ref exx);
+                gLogs.WriteToLog(ref ex);
                 rVal = false;
                 ProjectData.ClearProjectError();
             }
@@ -105,8 +104,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exx = ex;
-                gLogs.WriteToLog(ref exx);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -155,8 +153,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exx = ex;
-                gLogs.WriteToLog(ref exx);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
                 return;
             }
@@ -177,8 +174,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception Exp = ex;
-                gLogs.WriteToLog(ref Exp);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -203,8 +199,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exx = ex;
-                gLogs.WriteToLog(ref exx, false);
+                gLogs.WriteToLog(ref ex, false);
                 ProjectData.ClearProjectError();
                 return null;
             }
@@ -259,8 +254,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exx = ex;
-                gLogs.WriteToLog(ref exx, false);
+                gLogs.WriteToLog(ref ex, false);
                 ProjectData.ClearProjectError();
             }
         }
@@ -452,8 +446,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exx = ex;
-                gLogs.WriteToLog(ref exx);
+                gLogs.WriteToLog(ref ex);
                 rVal = -9;
                 ProjectData.ClearProjectError();
             }
@@ -482,8 +475,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exx = ex;
-                gLogs.WriteToLog(ref exx);
+                gLogs.WriteToLog(ref ex);
                 rVal = false;
                 ProjectData.ClearProjectError();
             }
@@ -542,8 +534,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exx = ex;
-                gLogs.WriteToLog(ref exx, false);
+                gLogs.WriteToLog(ref ex, false);
                 ProjectData.ClearProjectError();
             }
         }
@@ -597,9 +588,8 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exx = ex;
                 retVal = "";
-                gLogs.WriteToLog(ref exx);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
             }
             return retVal;
@@ -691,8 +681,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exx = ex;
-                gLogs.WriteToLog(ref exx);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
             }
             finally
@@ -886,8 +875,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exx = ex;
-                gLogs.WriteToLog(ref exx);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
                 return;
             }
@@ -953,8 +941,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exx = ex;
-                gLogs.WriteToLog(ref exx);
+                gLogs.WriteToLog(ref ex);
                 copiedRecords = -1;
                 ProjectData.ClearProjectError();
             }
@@ -1095,8 +1082,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exx = ex;
-                gLogs.WriteToLog(ref exx);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
             }
             finally
@@ -1155,8 +1141,7 @@ namespace BaseCode6
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exx = ex;
-                gLogs.WriteToLog(ref exx);
+                gLogs.WriteToLog(ref ex);
                 ProjectData.ClearProjectError();
             }
 
