@@ -93,8 +93,7 @@ namespace BaseCode6
             }
             catch (System.Exception ex)
             {
-                System.Exception exReturned = ex;
-                gLogs.WriteToLog(ref exReturned, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -135,8 +134,7 @@ namespace BaseCode6
             }
             catch (System.Exception ex)
             {
-                System.Exception exReturned = ex;
-                gLogs.WriteToLog(ref exReturned, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
         private void miFilterActive_Click(object sender, System.EventArgs e)
@@ -152,8 +150,7 @@ namespace BaseCode6
             }
             catch (System.Exception ex)
             {
-                System.Exception exReturned = ex;
-                gLogs.WriteToLog(ref exReturned, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -170,8 +167,7 @@ namespace BaseCode6
             }
             catch (System.Exception ex)
             {
-                System.Exception exReturned = ex;
-                gLogs.WriteToLog(ref exReturned, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -193,8 +189,7 @@ namespace BaseCode6
             }
             catch (System.Exception ex)
             {
-                System.Exception exReturned = ex;
-                gLogs.WriteToLog(ref exReturned, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -330,8 +325,7 @@ namespace BaseCode6
             }
             catch (System.Exception ex)
             {
-                System.Exception exReturned = ex;
-                gLogs.WriteToLog(ref exReturned, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -380,9 +374,8 @@ namespace BaseCode6
             }
             catch (System.Exception ex)
             {
-                System.Exception exReturned = ex;
                 filterInfo = "";
-                gLogs.WriteToLog(ref exReturned, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
 
             return filterInfo;
@@ -405,8 +398,7 @@ namespace BaseCode6
             }
             catch (System.Exception ex)
             {
-                System.Exception exReturned = ex;
-                gLogs.WriteToLog(ref exReturned, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -439,8 +431,7 @@ namespace BaseCode6
             }
             catch (System.Exception ex)
             {
-                System.Exception exReturned = ex;
-                gLogs.WriteToLog(ref exReturned, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -490,8 +481,7 @@ namespace BaseCode6
             }
             catch (System.Exception ex)
             {
-                System.Exception exReturned = ex;
-                gLogs.WriteToLog(ref exReturned, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -535,8 +525,7 @@ namespace BaseCode6
             }
             catch (System.Exception ex)
             {
-                System.Exception exReturned = ex;
-                gLogs.WriteToLog(ref exReturned, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -570,8 +559,7 @@ namespace BaseCode6
             }
             catch (System.Exception ex)
             {
-                System.Exception exReturned = ex;
-                gLogs.WriteToLog(ref exReturned, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -590,8 +578,7 @@ namespace BaseCode6
             }
             catch (System.Exception ex)
             {
-                System.Exception exReturned = ex;
-                gLogs.WriteToLog(ref exReturned, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -609,8 +596,7 @@ namespace BaseCode6
             }
             catch (System.Exception ex)
             {
-                System.Exception exReturned = ex;
-                gLogs.WriteToLog(ref exReturned, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
         }
 
@@ -881,9 +867,8 @@ namespace BaseCode6
             }
             catch (System.Exception ex)
             {
-                System.Exception exReturned = ex;
                 ret = false;
-                gLogs.WriteToLog(ref exReturned, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
             finally
             {
@@ -989,8 +974,7 @@ namespace BaseCode6
             }
             catch (System.Exception ex)
             {
-                System.Exception exReturned = ex;
-                gLogs.WriteToLog(ref exReturned, true, "");
+                gLogs.WriteToLog(ref ex, true, "");
             }
             finally
             {

@@ -39,18 +39,17 @@ namespace BaseCode6
 			catch (System.Exception ex)
 			{
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				System.Exception ex2 = ex;
 				// readQueryTryCount is a static shared by every call. After five failed connection
 				// attempts, later failures log the query and return null without retrying.
 				if (readQueryTryCount >= 5)
 				{
-					mData.WriteToLog(ref ex2, false, "ExecuteReadDataQuery:\r\n(QRY: " + selectQry + ")");
+					mData.WriteToLog(ref ex, false, "ExecuteReadDataQuery:\r\n(QRY: " + selectQry + ")");
 					outDataTable = null;
 				}
 				else if (conn.State != ConnectionState.Open)
 				{
 					readQueryTryCount = checked(readQueryTryCount + 1);
-					mData.WriteToLog(ref ex2, false, "ExecuteReadDataQuery:\r\nUnable to connect; (TRY#: " + readQueryTryCount.ToString() + ")");
+					mData.WriteToLog(ref ex, false, "ExecuteReadDataQuery:\r\nUnable to connect; (TRY#: " + readQueryTryCount.ToString() + ")");
 					// The retry replaces conn with a connection that has no connection string, so
 					// the query is run again through a fresh call. The counter is reset only when
 					// that call returns a table.
@@ -63,7 +62,7 @@ namespace BaseCode6
 				}
 				else
 				{
-					mData.WriteToLog(ref ex2, showMessage);
+					mData.WriteToLog(ref ex, showMessage);
 					outDataTable = null;
 				}
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
@@ -126,8 +125,7 @@ namespace BaseCode6
 			catch (System.Exception ex)
 			{
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				System.Exception ex2 = ex;
-				gLogs.WriteToLog(ref ex2, false, "ReadAllSQLSchemaObjects:\r\n(QRY: " + selectQry + ")");
+				gLogs.WriteToLog(ref ex, false, "ReadAllSQLSchemaObjects:\r\n(QRY: " + selectQry + ")");
 				outDataTable = null;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
@@ -229,13 +227,12 @@ namespace BaseCode6
 			catch (System.Exception ex)
 			{
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				System.Exception ex2 = ex;
 				// Allows exactly one recursive retry per failure chain, through a static counter.
 				// If the retry also fails it returns -1 and the counter stays at 1, so every later
 				// failure in the process skips the retry until a call succeeds.
 				if (saveRowTryCount < 1)
 				{
-					mData.WriteToLog(ref ex2, false);
+					mData.WriteToLog(ref ex, false);
 					saveRowTryCount = checked(saveRowTryCount + 1);
 					recCnt = SaveDataRow(ref dRow, connString, updateQry, fldNames, fldTypes, isSQL, isNewData, showMessages);
 					if (recCnt > -1)
@@ -246,7 +243,7 @@ namespace BaseCode6
 				else
 				{
 					recCnt = -1;
-					mData.WriteToLog(ref ex2, showMessages);
+					mData.WriteToLog(ref ex, showMessages);
 				}
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
@@ -434,8 +431,7 @@ namespace BaseCode6
 			catch (System.Exception ex)
             {
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				System.Exception ex2 = ex;
-				mData.WriteToLog(ref ex2, false);
+				mData.WriteToLog(ref ex, false);
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 				}
 			finally
@@ -472,8 +468,7 @@ namespace BaseCode6
 			catch (System.Exception ex)
 			{
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				System.Exception ex2 = ex;
-				outString = "ExecuteCommandText Failed: " + myCommand.CommandText + ".  " + ex2.Message + " / " + ex2.ToString();
+				outString = "ExecuteCommandText Failed: " + myCommand.CommandText + ".  " + ex.Message + " / " + ex.ToString();
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
 			return outString;
@@ -527,9 +522,8 @@ namespace BaseCode6
 			catch (System.Exception ex)
             {
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				System.Exception ex2 = ex;
 				thisQry = "";
-				mData.WriteToLog(ref ex2, false);
+				mData.WriteToLog(ref ex, false);
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 				}
 			finally
@@ -583,8 +577,7 @@ namespace BaseCode6
 			catch (System.Exception ex)
 			{
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				System.Exception ex2 = ex;
-				mData.WriteToLog(ref ex2, showMessage, "ExecuteUpdateQuery:\r\n(QRY: " + updateQry + ")");
+				mData.WriteToLog(ref ex, showMessage, "ExecuteUpdateQuery:\r\n(QRY: " + updateQry + ")");
 				recCnt = -1;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
@@ -661,8 +654,7 @@ namespace BaseCode6
 			catch (System.Exception ex)
 			{
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				System.Exception ex2 = ex;
-				mData.WriteToLog(ref ex2, showMessage);
+				mData.WriteToLog(ref ex, showMessage);
 				recCnt = -1;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
@@ -704,8 +696,7 @@ namespace BaseCode6
 			catch (System.Exception ex)
 			{
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				System.Exception ex2 = ex;
-				mData.WriteToLog(ref ex2, false);
+				mData.WriteToLog(ref ex, false);
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
 			return outQry;
@@ -750,9 +741,8 @@ namespace BaseCode6
 			catch (System.Exception ex)
 			{
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				System.Exception ex2 = ex;
 				outVal = false;
-				mData.WriteToLog(ref ex2, false, "ValidateSQLConnectionString FAILED!\r\nConnection String = " + HidePassword(connString));
+				mData.WriteToLog(ref ex, false, "ValidateSQLConnectionString FAILED!\r\nConnection String = " + HidePassword(connString));
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
 			finally
@@ -803,9 +793,8 @@ namespace BaseCode6
 			catch (System.Exception ex)
 			{
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				System.Exception ex2 = ex;
 				recCnt = -1;
-				mData.WriteToLog(ref ex2, showMessage, "ExecuteSchemaUpdateQuery: \r\n(QRY: " + updateQry + ")");
+				mData.WriteToLog(ref ex, showMessage, "ExecuteSchemaUpdateQuery: \r\n(QRY: " + updateQry + ")");
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
 			finally
@@ -859,8 +848,7 @@ namespace BaseCode6
 			catch (System.Exception ex)
 			{
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				System.Exception ex2 = ex;
-				mData.WriteToLog(ref ex2, false);
+				mData.WriteToLog(ref ex, false);
 				outVal = false;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
@@ -931,8 +919,7 @@ namespace BaseCode6
 			catch (System.Exception ex)
             {
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				System.Exception ex2 = ex;
-				mData.WriteToLog(ref ex2, false);
+				mData.WriteToLog(ref ex, false);
 				outVal = null;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 				}
