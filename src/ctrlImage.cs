@@ -227,9 +227,7 @@ namespace BaseCode6
                 if (!string.Equals(_markerInfo ?? "", value ?? "", StringComparison.Ordinal))
                 {
                     _markerInfo = value;
-                    // A non-null value is assumed here. Null is only equal to "" when _markerInfo
-                    // was already empty.
-                    if (_markerInfo.Length > 0)
+                    if (!string.IsNullOrEmpty(_markerInfo))
                     {
                         ShowLocations();
                     }
@@ -406,6 +404,7 @@ namespace BaseCode6
                     {
                         memStream = new MemoryStream();
                         memStream.Write(imgData, 0, imgData.Length);
+                        memStream.Position = 0;
                         LoadSelectedImageFromMemoryStream(ref memStream);
                         clearRetVal = false;
 
@@ -1070,7 +1069,7 @@ namespace BaseCode6
                 for (lr = 0; lr <= lMax; lr++)
                 {
                     // An empty labelText marks a slot freed by DeleteMarker. The first free slot
-                    // is reused before the array is grown.
+                    // is reused before the array is grown, unless a slot already holds this label.
                     if (_lblLocs[lr].labelText.Length > 0)
                     {
                         if (string.Equals(_lblLocs[lr].labelText, thisLabel.Text, StringComparison.Ordinal))
@@ -1080,7 +1079,7 @@ namespace BaseCode6
                             break;
                         }
                     }
-                    else
+                    else if (Array.IndexOf(Array.ConvertAll(_lblLocs, l => l.labelText), thisLabel.Text) < 0)
                     {
                         _lblLocs[lr].labelText = thisLabel.Text;
                         lblIdx = lr;

@@ -2525,11 +2525,10 @@ namespace BaseCode6
 		internal void CloseMergeFields()
 		{
 			// The window is found by its caption, which must stay equal to the text passed to
-			// ShowFloaterListBox; then the active form is closed, which assumes the floater is the
-			// active window.
+			// ShowFloaterListBox; then this editor's field list is closed.
 			if (gUtils.FindWindow("Double-Click To Insert A Field"))
 			{
-				Form.ActiveForm.Close();
+				_dlgFlds?.Close();
 			}
 			_allowFields = false;
 		}
@@ -3152,7 +3151,9 @@ namespace BaseCode6
 				System.Drawing.Font selectionFont = _richTxtCtrl.SelectionFont;
 				string name = selectionFont.FontFamily.Name;
 				// The combos are updated only for names and rounded sizes they already list.
-				// Setting Text raises TextChanged, which reapplies the font to the selection.
+				// _isLoaded is off meanwhile, so their TextChanged leaves the selection as it is.
+				bool wasLoaded = _isLoaded;
+				_isLoaded = false;
 				if (cboFont.Items.Contains(name))
 				{
 					cboFont.Text = name;
@@ -3167,6 +3168,7 @@ namespace BaseCode6
 						cboFontSize.Text = roundedSize.ToString();
 					}
 				}
+				_isLoaded = wasLoaded;
 			}
 		}
 

@@ -361,9 +361,14 @@ namespace BaseCode6
                             // Company info, logos and the signature are loaded once per control
                             // instance. Later reports reuse the cached values, so changes made
                             // after the first load are not seen until a new control is created.
+                            // Each later layout still gets its font and ending checked.
                             if (!_companyInfoDataIsLoaded)
                             {
                                 LoadCompanyInfoData();
+                            }
+                            else
+                            {
+                                CheckXMLFile(_layoutFile, _defaultFont);
                             }
                             _dsnBuild = new EndUserDesigner();
                             _dsnBuild.LoadLayout(_layoutFile);

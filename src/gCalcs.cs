@@ -1570,7 +1570,8 @@ namespace BaseCode6 {
                     formula = formula.Substring((formula.IndexOf("(") + 1));
                     formula = formula.Substring(0, (formula.Length - 1));
                 }
-                string[] calcItems = formula.Split(new char[] { '!' });
+                // "!=" is read as "<>", so its "!" does not split the condition.
+                string[] calcItems = formula.Replace("!=", "<>").Split(new char[] { '!' });
                 if (calcItems.Length == 4 && Operators.CompareString(calcItems[0].ToUpper(), "C:\\", false) == 0) {
                     calcItems[0] = calcItems[0] + calcItems[1];
                     calcItems[1] = calcItems[2];

@@ -2152,9 +2152,8 @@ namespace BaseCode6
                         // fileToSaveAs already exists.
                         if ((nonStdDelimiter.Length > 0))
                         {
-                            // The source is overwritten further down with its tab-separated
-                            // version. With an .xlsx source that is the temporary copy; otherwise
-                            // it is the caller's own file.
+                            // The tab-separated version is written further down to a temp .txt
+                            // file, which is the one opened.
                             string[] srcFileLines = System.IO.File.ReadAllLines(fileToConvert);
                             string[] destFileLines = null;
 
@@ -2240,7 +2239,8 @@ namespace BaseCode6
                                     sheetCnt++;
                                 }
 
-                                // make our file
+                                // make our file, in a temp copy so the caller's source stays as it is
+                                fileToConvert = gFiles.CreateTempDirTempFile(".txt");
                                 System.IO.File.WriteAllLines(fileToConvert, destFileLines);
 
                                 destFileLines = null;

@@ -558,8 +558,8 @@ namespace BaseCode6
                     int mLen = dTable.Columns[i].MaxLength;
                     if ((checkForTableName | col.Contains(" ")))
                     { col = gMSExcel.ValidateFieldName(col); }
-                    // The cases are tested in order, so "bigint" must come before "int". A type
-                    // name that contains "date" is matched first.
+                    // The cases are tested in order, so "bigint" and "int64" must come before
+                    // "int". A type name that contains "date" is matched first.
                     switch (true)
                     {
                         case var case3 when ((case3 == typ.Contains("date"))):
@@ -568,7 +568,7 @@ namespace BaseCode6
                                 mLen = 0;
                                 break;
                             }
-                        case var case4 when ((case4 == typ.Contains("bigint"))):
+                        case var case4 when ((case4 == typ.Contains("bigint") | case4 == typ.Contains("int64"))):
                             {
                                 typ = FLDTYPE_BIGINT;
                                 mLen = 0;
@@ -702,7 +702,7 @@ namespace BaseCode6
                 }
                 else if (sysType == "SQLDATETIME" || sysType == "TIME")
                 {
-                    retValue = FLDTYPE_DECIMAL;
+                    retValue = FLDTYPE_DATE;
                     if (returnFormatString)
                     { retValue = "t"; }
                 }

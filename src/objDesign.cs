@@ -418,11 +418,9 @@ namespace BaseCode6
                                                 {
                                                     break;
                                                 }
-                                                // If the field was empty, the join starts from the
-                                                // single empty entry, so the new value goes after a
-                                                // leading separator.
+                                                // If the field was empty, the new value stands alone.
                                                 fieldText = string.Join("|", values);
-                                                fieldText = fieldText + "|" + newValue;
+                                                fieldText = fieldText.Length > 0 ? fieldText + "|" + newValue : newValue;
                                                 fieldText = fieldText.Replace("|", "; ");
                                                 _cFlds.SetFieldValue(fieldText, fieldName, "");
                                                 break;

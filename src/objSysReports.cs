@@ -1362,10 +1362,9 @@ namespace BaseCode6
                             // An older file is removed first, so the existence check below shows
                             // that this run produced the file.
                             if (File.Exists(filePath)) File.Delete(filePath);
-                            // The full PDF file path is passed as the export folder.
-                            // PrintPreviewReport treats it as a directory, so the existence check
-                            // decides the result.
-                            RunReports(sngList, rptList, currentRecordKeyID, tableName, false, true, filePath, false, false);
+                            // The reports are written to the temp folder, each named after its
+                            // title, so the existence check decides the result.
+                            RunReports(sngList, rptList, currentRecordKeyID, tableName, false, true, pdfTempDir, false, false);
                         }
                     }
 

@@ -100,6 +100,19 @@ namespace BaseCode6.Tests
         }
 
         [Fact]
+        public void SchemaTypes_Int64IsBigintAndTimeIsADate()
+        {
+            var dt = new DataTable("Big");
+            dt.Columns.Add("Serial", typeof(long));
+            string names = "", types = "", lens = "";
+            Assert.True(mData.ReadSchemaFromTable(ref dt, ref names, ref types, ref lens));
+            Assert.Equal("BIGINT", types);
+            string conn = NewSQLite(NewFolder("times"));
+            Assert.True(gData.ExecuteUpdateQuery(conn, "CREATE TABLE Shifts (KeyID VARCHAR(50), Starts TIME)", false, false) >= 0);
+            Assert.Equal("DATETIME", ((object[,])gData.ReadFieldNames(conn, "Shifts", true))[1, 2]);
+        }
+
+        [Fact]
         public void BDF_CreateReadSaveUpdateDelete()
         {
             string conn = NewBDF(NewFolder("bdf"));

@@ -222,6 +222,15 @@ namespace BaseCode6.Tests
             // Markers 1 and 3 are shown, so only 2 is free for the next marker.
             var free = (ArrayList)typeof(ctrlImage).GetField("_ctrList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(img);
             Assert.Equal(new[] { "2" }, free.Cast<string>().ToArray());
+
+            // Marker 3's slot is freed; marker 1, dragged after that, is still written once.
+            img.DeleteMarker("3");
+            var one = (Label)img.picImage.Controls.Find("1", false)[0];
+            one.Left = 100;
+            typeof(ctrlImage).GetMethod("LabelMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(img, new object[] { one, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+            Assert.Single(img.MarkerInfo.Split('#'));
+            img.MarkerInfo = null;
+            Assert.Empty(img.picImage.Controls.Find("1", false));
         }
 
         [Fact]

@@ -118,6 +118,8 @@ namespace BaseCode6.Tests
             Assert.Contains("Contacts", text);
             Assert.Contains("Region", text);
             Assert.Contains("Page 1 of 1", text);
+            // The PDF written for a list of reports comes back by its path.
+            Assert.True(File.Exists(gBase.ReportsWriteMultipleToPDF(new ArrayList(), new ArrayList { "Lookup List" }, "", "Lookup List", gBase._tblSysLkups, false)));
 
             // Print (no preview): the pages go to the default printer, CUPS's PDF printer here.
             string pdfDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
@@ -194,6 +196,13 @@ namespace BaseCode6.Tests
             string htmlFile = Path.ChangeExtension(html, ".html");
             Assert.True(File.Exists(htmlFile));
             Assert.Contains("Contacts", File.ReadAllText(htmlFile));
+
+            // A second layout on the same preview gets the font it asks for.
+            string layout = Path.Combine(NewFolder("layout"), "lookups.xml");
+            File.WriteAllText(layout, Layout.Replace("FontSize=\"14\"", "FontName=\"Arial\" FontSize=\"14\""));
+            DataTable data = lookups.ReadTableData(false, 0, "", "", false, false);
+            ctrl.SaveReportAsPDFFile(ref data, layout, "0", "DejaVu Sans", Path.ChangeExtension(layout, ".pdf"), false);
+            Assert.Contains("FontName=\"DejaVu Sans\"", File.ReadAllText(layout));
 
             // The preview's close button closes the toolbar with it.
             Call(preview, "btnClose_Click", null, EventArgs.Empty);

@@ -382,10 +382,17 @@ namespace BaseCode6.Tests
             int orientation = 0;
             string exported = Path.Combine(NewFolder("docwriter"), "letter.rtf");
             DateTime start = DateTime.Now.AddSeconds(-1);
+            bool fieldListOpen = true;
+            Exception closeError = null;
             Answer<dlgDocWriter>(dlg =>
             {
                 ctrlRTFUI editor = FindControl<ctrlRTFUI>(dlg);
                 RichTextBox box = FindControl<CtrlRTFI>(editor);
+                // Closing the field list closes it alone.
+                Click(editor, "btnMergeFlds_Click");
+                dlg.Activate();
+                closeError = Record.Exception(() => editor.CloseMergeFields());
+                fieldListOpen = Application.OpenForms.Cast<Form>().Any(f => f.Text == "Double-Click To Insert A Field");
                 box.SelectionStart = box.TextLength;
                 box.SelectedText = ", thank you.";
                 editor.SaveRTFDocument(exported);
@@ -393,6 +400,8 @@ namespace BaseCode6.Tests
             });
             Assert.True(new dlgDocWriter().ShowDocWriter(ref title, ref rtf, ref fmt, ref orientation, "Name|City", true, false, "Notes"));
             Assert.Contains("Dear customer, thank you.", rtf);
+            Assert.Null(closeError);
+            Assert.False(fieldListOpen);
             var check = new RichTextBox();
             check.LoadFile(exported);
             Assert.Equal("Dear customer, thank you.", check.Text.Trim());
@@ -413,6 +422,16 @@ namespace BaseCode6.Tests
             Assert.Equal(2, dt.Rows.Count);
             Assert.Equal("Smith, Ann", dt.Rows[0]["Name"].ToString());
             Assert.Equal("Denver", dt.Rows[1]["City"].ToString());
+
+            // A ';' file limited to its sample rows: the workbook gets ten, the source keeps all.
+            string semi = Path.Combine(dir, "orders.csv");
+            File.WriteAllLines(semi, new[] { "Name;Qty" }.Concat(Enumerable.Range(1, 15).Select(i => "Order " + i + ";" + i)));
+            string orders = Path.Combine(dir, "orders" + gMSExcel.GetExcelExtensionByVersion());
+            Assert.True(gMSExcel.ConvertFileToSpreadsheet(semi, orders, ";", true, "Orders"));
+            Assert.Equal(16, File.ReadAllLines(semi).Length);
+            dt = gMSExcel.ReadSpreadsheetData(orders, "Orders", false);
+            Assert.Equal(10, dt.Rows.Count);
+            Assert.Equal("Order 10", dt.Rows[9]["Name"].ToString());
         }
 
         [Fact]
