@@ -297,35 +297,38 @@ namespace BaseCode6
             // The system field list is wrapped in pipes so that Contains matches whole names only:
             // "|Name|" will not match inside "|UserName|".
             string sysFields = "|" + mData.SystemFields + "|";
+            // The dialog's lists are copies, so the sheet's own field list keeps every name.
+            string[] flds = (string[])this._flds.Clone();
+            string[] typs = (string[])this._typs.Clone();
 
             int i;
 
             try
             {
                 // PREPARE FIELD & TYPE LISTS BEFORE CALLING FILTER DIALOG
-                var loopTo = this._flds.GetUpperBound(0);
+                var loopTo = flds.GetUpperBound(0);
                 for (i = 0; i <= loopTo; i++)
                 {
                     // DON'T DISPLAY SYSTEM FLDS, DON'T DISPLAY *_KEYID FLDS
-                    if (sysFields.Contains("|" + this._flds[i] + "|"))
+                    if (sysFields.Contains("|" + flds[i] + "|"))
                     {
                         // CLEAR THEM OUT IN-PLACE to keep indices constant
-                        this._flds[i] = "";
+                        flds[i] = "";
                         // Types are blanked along with names so the two joined lists stay aligned
                         // position by position.
-                        this._typs[i] = "";
+                        typs[i] = "";
                     }
-                    else if (this._flds[i].EndsWith("_KeyID"))
+                    else if (flds[i].EndsWith("_KeyID"))
                     {
-                        this._flds[i] = "";
-                        this._typs[i] = "";
+                        flds[i] = "";
+                        typs[i] = "";
                     }
                 }
 
                 // Blanked entries still take a slot in the joined text, e.g. "Name||City", so
                 // positions in the field and type lists keep lining up.
-                fldList = String.Join("|", this._flds);
-                typList = String.Join("|", this._typs);
+                fldList = String.Join("|", flds);
+                typList = String.Join("|", typs);
 
                 if (mData.ShowFiltersDialog(ref currFilters, fldList, typList, false))
                 {
@@ -715,12 +718,14 @@ namespace BaseCode6
                 {
                     DataGridView grd = this.DataGridView1;
                     int i = 0;
+                    int ndx = 0;
                     var loopTo = this._flds.GetUpperBound(0);
                     for (i = 0; i <= loopTo; i++)
                     {
-                        // The order of _flds is treated as the default column order, and each
-                        // field's position in it becomes the column's display index.
-                        grd.Columns[this._flds[i]].DisplayIndex = i;
+                        // The order of _flds is treated as the default column order. A field with
+                        // no grid column (Mono's grid makes none for an image field) takes no place.
+                        if (grd.Columns[this._flds[i]] != null)
+                            grd.Columns[this._flds[i]].DisplayIndex = ndx++;
                     }
                     grd = null;
                 }

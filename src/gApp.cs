@@ -58,7 +58,7 @@ namespace BaseCode6
 		{
 			get
 			{
-				return (gBase.TABLES_SYSTEM);
+				return (gBase.TABLES_SYSTEM + "|" + TABLES_CUSTOM);
 			}
 		}
 

@@ -125,7 +125,7 @@ namespace BaseCode6 {
                                 newValue = Conversions.ToString(0);
                             }
                             if (Versioned.IsNumeric(newValue)) {
-                                dRow[fldAry[f]] = Conversions.ToInteger(newValue);
+                                dRow[fldAry[f]] = Conversions.ToLong(newValue);
                             } else {
                                 dRow[fldAry[f]] = 0;
                             }

@@ -1168,18 +1168,17 @@ namespace BaseCode6
                             else {
                                 filterText = "";
                             }
-
-                            // This runs after the WHERE part has been cut out, so " ORDER BY " is
-                            // found only when it follows the WHERE condition; that text also stays
-                            // in the RowFilter.
-                            if ((filterText.Contains(" ORDER BY "))) {
-                                sortText = filterText.Substring(filterText.IndexOf(" ORDER BY ")).Trim();
-                                sortText = sortText.Substring("ORDER BY".Length).Trim();
-                            }
-
                         }
 
-                        if ((filterText.Length > 0)) {
+                        // A condition that ends in ORDER BY, as a query's WHERE part does, gives
+                        // that part as the sort and keeps it out of the RowFilter.
+                        if ((filterText.Contains(" ORDER BY "))) {
+                            sortText = filterText.Substring(filterText.IndexOf(" ORDER BY ")).Trim();
+                            sortText = sortText.Substring("ORDER BY".Length).Trim();
+                            filterText = filterText.Substring(0, filterText.IndexOf(" ORDER BY ")).Trim();
+                        }
+
+                        if ((filterText.Length > 0 | sortText.Length > 0)) {
                             DataView dv = dtImported.DefaultView;
                             // RowFilter uses DataView expression syntax, not SQL; a bad expression
                             // throws and the result is null.
@@ -1370,6 +1369,9 @@ namespace BaseCode6
 			// exception.
 			int retVal = 0;
 			
+			// Without a field list, the row's own columns and their types are written.
+			DataTable rowTable = dRow?.Table;
+			if (bdfFldNames.Length == 0) mData.ReadSchemaFromTable(ref rowTable, ref bdfFldNames, ref bdfFldTypes);
 			string[] fldNames = bdfFldNames.Split('|');
 			string[] fldTypes = bdfFldTypes.Split('|');
 			
@@ -1737,8 +1739,8 @@ namespace BaseCode6
 
 				//Time Types
 				else if (thisType == "SQLDATETIME" || thisType == "TIME") {
-                    // SQLDATETIME and TIME are mapped to DECIMAL with the "t" time format.
-                    retVal = FLDTYPE_DECIMAL;
+                    // SQLDATETIME and TIME are dates, with the "t" time format.
+                    retVal = FLDTYPE_DATE;
 					if (returnFormatString) {
                         retVal = "t";
                     }

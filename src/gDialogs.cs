@@ -1059,6 +1059,8 @@ namespace BaseCode6
 
                 // let user select new color for this field
                 Color colorResult = ShowColorDialog(oldArgbValue);
+                // A cancelled picker hands back the starting colour; the field is left as it was.
+                if (colorResult == oldArgbValue) return;
 
                 // set the resulting color argb into this field picker
                 // this will eventually be saved into database if user clicks save on navigator

@@ -327,6 +327,7 @@ namespace BaseCode6
             DataTable dt = null;
             string[] fldList = null;
             string[] fldList2 = null;
+            int[] colList = null;
             string fldNames = "";
             string fldTypes = "";
             int xy = 0;
@@ -346,18 +347,20 @@ namespace BaseCode6
                         { tableName = "Table1"; }
                         fldList = new string[1];
                         fldList2 = new string[1];
+                        colList = new int[1];
                         int xc = -1;
                         int tu = dataAry.GetUpperBound(1);
                         for (xy = 1; xy <= tu; xy++)
                         {
-                            // Empty header cells are skipped. Because of that, fldList positions
-                            // no longer line up with grid columns once a blank header appears
-                            // before a filled one.
+                            // Empty header cells are skipped; colList keeps the grid column of
+                            // each field kept.
                             if (dataAry[zd, xy] != null)
                             {
                                 xc += 1;
                                 fldList = (string[])Utils.CopyArray(fldList, new string[xc + 1]);
                                 fldList[xc] = dataAry[zd, xy].ToString().Trim();
+                                colList = (int[])Utils.CopyArray(colList, new int[xc + 1]);
+                                colList[xc] = xy;
                                 fldList2 = (string[])Utils.CopyArray(fldList2, new string[xc + 1]);
                                 // Every column is typed VARCHAR. Values are stored as trimmed
                                 // text.
@@ -387,9 +390,7 @@ namespace BaseCode6
                                         // duplicates then overwrite the same field in each row.
                                         if (dt.Columns.Contains(fildName))
                                         {
-                                            // The grid columns are 1-based, so list index yz maps
-                                            // to grid column yz + 1.
-                                            object fd = dataAry[xy, yz + 1];
+                                            object fd = dataAry[xy, colList[yz]];
                                             if (fd == null)
                                             { fd = ""; }
                                             else if ((fd == DBNull.Value) == true)
@@ -510,11 +511,10 @@ namespace BaseCode6
                     if ((originalDataQry.ToUpper().Contains(" * FROM")))
                     {
                         // For SELECT * queries, the single table name is the word right after
-                        // FROM. This needs a space after that word, or Substring throws and the
-                        // whole call returns false.
-                        string tbl = originalDataQry.Substring(originalDataQry.IndexOf(" FROM ")).Trim();
+                        // FROM, in any case.
+                        string tbl = originalDataQry.Substring(originalDataQry.ToUpper().IndexOf(" FROM ")).Trim();
                         tbl = tbl.Substring("FROM".Length + 1).Trim();
-                        tbl = tbl.Substring(0, tbl.IndexOf(" ")).Trim();
+                        tbl = tbl.Split(' ')[0].Trim();
                         tableNamesList.Add(tbl);
                     }
                     else
@@ -532,7 +532,7 @@ namespace BaseCode6
                             { tsp[i] = tsp[i].Substring("SELECT ".Length).Trim(); }
                             else if ((tsp[i].ToUpper().Contains(" FROM ")))
                             {
-                                tsp[i] = tsp[i].Substring(0, tsp[i].IndexOf(" FROM ")).Trim();
+                                tsp[i] = tsp[i].Substring(0, tsp[i].ToUpper().IndexOf(" FROM ")).Trim();
                                 chk = true;
                             }
                             if ((tsp[i].Contains("].")))

@@ -265,8 +265,8 @@ namespace BaseCode6
                     }
                     else
                     {
-                        // Clearing the name marks the field as having no list, so it is not passed
-                        // to FillListBoxes.
+                        // Clearing the name keeps the field off the filled list, so FillListBoxes
+                        // fills it by its control (Product_Category from the table, Item_No 1 to 100).
                         thisFld = "";
                     }
 

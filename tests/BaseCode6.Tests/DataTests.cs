@@ -110,6 +110,28 @@ namespace BaseCode6.Tests
             string conn = NewSQLite(NewFolder("times"));
             Assert.True(gData.ExecuteUpdateQuery(conn, "CREATE TABLE Shifts (KeyID VARCHAR(50), Starts TIME)", false, false) >= 0);
             Assert.Equal("DATETIME", ((object[,])gData.ReadFieldNames(conn, "Shifts", true))[1, 2]);
+            Assert.Equal("DATETIME", gDataBDF.TranslateSystemTypeToCustom("TIME"));
+        }
+
+        [Fact]
+        public void Schema_TableNamesFromALowercaseQuery_AndGridColumnsAfterABlankHeader()
+        {
+            var dt = new DataTable("Big");
+            dt.Columns.Add("Serial", typeof(long));
+            string names = "", types = "", lens = "";
+            Assert.True(mData.ReadSchemaFromTable(ref dt, ref names, ref types, ref lens, "select * from Big", true));
+            Assert.Equal("Big.Serial", names);
+            Assert.True(mData.ReadSchemaFromTable(ref dt, ref names, ref types, ref lens, "select [Big].[Serial], 1 from [Big]", true));
+
+            var grid = (object[,])Array.CreateInstance(typeof(object), new[] { 2, 3 }, new[] { 1, 1 });
+            grid[1, 2] = "Name";
+            grid[1, 3] = "City";
+            grid[2, 1] = "x";
+            grid[2, 2] = "Ann";
+            grid[2, 3] = "Oslo";
+            DataTable people = mData.ConvertDataArrayToTable(ref grid, "People", false);
+            Assert.Equal("Ann", people.Rows[0]["Name"]);
+            Assert.Equal("Oslo", people.Rows[0]["City"]);
         }
 
         [Fact]
@@ -118,6 +140,27 @@ namespace BaseCode6.Tests
             string conn = NewBDF(NewFolder("bdf"));
             Assert.EndsWith("_Data" + Path.DirectorySeparatorChar, conn);
             Crud(conn);
+        }
+
+        [Fact]
+        public void BDF_SortsWithOrWithoutAFilter_AndSavesARowByItsOwnColumns()
+        {
+            string conn = NewBDF(NewFolder("bdfsort"));
+            Fill(conn);
+            string keys = "";
+            foreach (DataRow r in Read(conn, "SELECT * FROM Things WHERE Qty > 2 ORDER BY Qty DESC").Rows)
+                keys += r["KeyID"] + ",";
+            Assert.Equal("KEY5,KEY4,KEY3,", keys);
+            DataTable dt = gData.ReadDataTable(conn, "SELECT * FROM Things", "", "Things", "", Names, Types, "", "Qty DESC", 0, false);
+            keys = "";
+            foreach (DataRow r in dt.Rows)
+                keys += r["KeyID"] + ",";
+            Assert.Equal("KEY5,KEY4,KEY3,KEY2,KEY1,", keys);
+
+            DataRow row = dt.Rows[0];
+            row["Name"] = "Saved alone";
+            Assert.Equal(1, gDataBDF.BDFSaveDataRow(ref row, conn, "Things"));
+            Assert.Equal("Saved alone", Read(conn, "SELECT * FROM Things WHERE KeyID = 'KEY5'").Rows[0]["Name"].ToString());
         }
 
         [Fact]

@@ -76,6 +76,11 @@ namespace BaseCode6.Tests
             flds.SetFieldValue("Acme", "Client_Name");
             Assert.Equal("Acme", flds.GetFieldValue("Client_Name"));
 
+            // A cancelled colour picker leaves the field as it was.
+            Ui.Answer(f => f.Modal && f.Text.Contains("Color"), f => f.DialogResult = DialogResult.Cancel);
+            gDialogs.ShowNavigatorColorDialog(ref flds, "Client_Name", "Acme");
+            Assert.Equal("Acme", flds.GetFieldValue("Client_Name"));
+
             flds.FillComboListBox("red|green|blue", "Tags", true, false);
             flds.SetFieldValue("blue; red", "Tags");
             Assert.Equal("blue, red", flds.GetFieldValue("Tags"));
@@ -118,6 +123,7 @@ namespace BaseCode6.Tests
         public void WorksheetToolbarAndMenusAskTheHostForTheirWork()
         {
             var dt = OrdersTable();
+            dt.Columns.Add("Photo", typeof(byte[])).SetOrdinal(3);
             var form = new Form { Width = 900, Height = 500 };
             var sheet = new ctrlSheet { Dock = DockStyle.Fill };
             form.Controls.Add(sheet);
@@ -126,9 +132,9 @@ namespace BaseCode6.Tests
             try
             {
                 Assert.True(sheet.InitializeControl("", "", "Orders", "KeyID", "Order_Name",
-                    "KeyID|IsActive|IsDeleted|Item_No|Order_Name|Paid", "Key|Active|Deleted|Item No|Name|Paid",
-                    "VARCHAR|VARCHAR|VARCHAR|VARCHAR|VARCHAR|VARCHAR", "sys|sys|sys|||", "|x|x|x|x|x",
-                    "txt|chktxt|chktxt|txt|txt|chktxt", "Item_No ASC", "Item_No", 0));
+                    "KeyID|IsActive|IsDeleted|Photo|Item_No|Order_Name|Paid", "Key|Active|Deleted|Photo|Item No|Name|Paid",
+                    "VARCHAR|VARCHAR|VARCHAR|IMAGE|VARCHAR|VARCHAR|VARCHAR", "sys|sys|sys||||", "|x|x|x|x|x|x",
+                    "txt|chktxt|chktxt|ctrlImage|txt|txt|chktxt", "Item_No ASC", "Item_No", 0));
                 Application.DoEvents();
                 Assert.Equal(3, sheet.DataGridView1.Rows.Count);
 
@@ -180,6 +186,14 @@ namespace BaseCode6.Tests
                 Assert.Equal("Delete/Undelete", sheet.btnDelete.Text);
                 Run(sheet, "miViewCurrent_Click");
                 Assert.Equal("Delete", sheet.btnDelete.Text);
+
+                // After the user filter dialog, the default column order still restores.
+                Ui.Answer<dlgFilterMini>(d => d.DialogResult = DialogResult.Cancel);
+                Run(sheet, "miUserFilter_Click");
+                grid.Columns["Paid"].DisplayIndex = 1;
+                Ui.AnswerMessage("Restore Columns?", DialogResult.Yes);
+                typeof(ctrlSheet).GetMethod("RestoreDefaultColumnOrder", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sheet, null);
+                Assert.Equal(5, grid.Columns["Paid"].DisplayIndex);
             }
             finally
             {
