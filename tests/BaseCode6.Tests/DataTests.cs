@@ -147,15 +147,10 @@ namespace BaseCode6.Tests
         {
             string conn = NewBDF(NewFolder("bdfsort"));
             Fill(conn);
-            string keys = "";
-            foreach (DataRow r in Read(conn, "SELECT * FROM Things WHERE Qty > 2 ORDER BY Qty DESC").Rows)
-                keys += r["KeyID"] + ",";
-            Assert.Equal("KEY5,KEY4,KEY3,", keys);
-            DataTable dt = gData.ReadDataTable(conn, "SELECT * FROM Things", "", "Things", "", Names, Types, "", "Qty DESC", 0, false);
-            keys = "";
-            foreach (DataRow r in dt.Rows)
-                keys += r["KeyID"] + ",";
-            Assert.Equal("KEY5,KEY4,KEY3,KEY2,KEY1,", keys);
+            DataTable dt = Read(conn, "SELECT * FROM Things WHERE Qty > 2 ORDER BY Qty DESC");
+            Assert.Equal("KEY5,KEY4,KEY3", string.Join(",", dt.Rows.Cast<DataRow>().Select(r => r["KeyID"])));
+            dt = gData.ReadDataTable(conn, "SELECT * FROM Things", "", "Things", "", Names, Types, "", "Qty DESC", 0, false);
+            Assert.Equal("KEY5,KEY4,KEY3,KEY2,KEY1", string.Join(",", dt.Rows.Cast<DataRow>().Select(r => r["KeyID"])));
 
             DataRow row = dt.Rows[0];
             row["Name"] = "Saved alone";

@@ -192,7 +192,7 @@ namespace BaseCode6.Tests
                 Run(sheet, "miUserFilter_Click");
                 grid.Columns["Paid"].DisplayIndex = 1;
                 Ui.AnswerMessage("Restore Columns?", DialogResult.Yes);
-                typeof(ctrlSheet).GetMethod("RestoreDefaultColumnOrder", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sheet, null);
+                Ui.Call(sheet, "RestoreDefaultColumnOrder");
                 Assert.Equal(5, grid.Columns["Paid"].DisplayIndex);
             }
             finally
